@@ -1,0 +1,16 @@
+namespace BackupServices.ClientFacade
+{
+    /// <summary>
+    /// Represents type of an object being backed-up.
+    /// Note: INCLUDE NEW TYPES AT THE END OF THE ENUMERATION!
+    /// </summary>
+    public enum BackupObjectType
+    {
+        /// <summary>
+        /// Values are positional; new types must go at the end.
+        /// </summary>
+        Message,
+        MessageBody,
+        Attachment,
+    }
+}

@@ -1,0 +1,15 @@
+using System.Runtime.InteropServices;
+
+namespace InterceptorContext
+{
+    /// <summary>
+    /// The handler logs only these three values; any other value fails the logger event lookup.
+    /// </summary>
+    [ComVisible(true)]
+    public enum FilterAction
+    {
+        Pass,
+        Block,
+        Delete
+    }
+}

@@ -1,0 +1,13 @@
+namespace Enterprise.Updater.Tasks
+{
+    using global::Updater.BusinessRules.Interfaces;
+    using Enterprise.Configuration.Subsets.Updates;
+
+    /// <summary>
+    /// Adds a way to record an update's result code on top of the base configuration container.
+    /// </summary>
+    public interface IExtendedConfigurationContainer : IConfigurationContainer
+    {
+        void SetResultCode(ResultCode resultCode);
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+
+namespace ClusterAwareness
+{    
+    /// <summary>
+    /// Carries no message and no inner exception.
+    /// </summary>
+    public class NodeStateIsNotRunningException : Exception
+    {      
+        public NodeStateIsNotRunningException()
+            :base()
+        {
+        }
+
+    }
+}

@@ -1,0 +1,97 @@
+using Enterprise.Common;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+using ClusterAwareness.Win32Imports;
+
+namespace ClusterAwareness
+{
+    /// <summary>
+    /// Represents a resource state mapping.
+    /// </summary>
+    public sealed class ResourceStateDescriptor
+    {
+        // Required for serialization
+        public ResourceStateDescriptor()
+        {
+        }
+
+        public ResourceStateDescriptor(string resourceName, ResourceState state)
+        {
+            Guard.CheckNotEmpty(resourceName, "resourceName");
+
+            ResourceName = resourceName;
+            ProtectionState = state;
+        }
+
+        public string ResourceName
+        {
+            get;
+            set;
+        }
+
+        public ResourceState ProtectionState
+        {
+            get;
+            set;
+        }
+    }
+
+    /// <summary>
+    /// Represents a mapping between resource names and their protection states with serialization
+    /// support.
+    /// </summary>
+    [System.Serializable]
+    [XmlRoot("ResourceStateCookie", Namespace = "")]
+    public class ResourceStateCookie
+    {
+        [XmlArray("Resources")]
+        public List<ResourceStateDescriptor> States
+        {
+            // Every read adds all entries to the cached list again without clearing it, so
+            // repeated reads collect duplicates. XmlSerializer reads this getter when it
+            // serializes.
+            get
+            {
+                foreach (var pair in _state)
+                {
+                    ResourceStateDescriptor descriptor = new ResourceStateDescriptor {ResourceName = pair.Key, ProtectionState = pair.Value};
+                    _stateList.Add(descriptor);
+                }
+                return _stateList;
+            }
+
+            set
+            {
+                // Entries are merged by name and the last one wins. A null ResourceName throws.
+                foreach (var state in value)
+                {
+                    _state[state.ResourceName] = state.ProtectionState;
+                }
+            }
+        }
+
+        [XmlIgnore]
+        public ResourceState this[string key]
+        {
+            get
+            {
+                Guard.CheckNotEmpty(key, "key");
+
+                // Throws KeyNotFoundException for an unknown resource name.
+                return _state[key];
+            }
+
+            set
+            {
+                // The setter does not check the key, unlike the getter; a null key throws.
+                _state[key] = value;
+            }
+        }
+
+        private List<ResourceStateDescriptor> _stateList = new List<ResourceStateDescriptor>();
+        /// <summary>
+        /// Keys are case-sensitive.
+        /// </summary>
+        private readonly Dictionary<string, ResourceState> _state = new Dictionary<string, ResourceState>();
+    }
+}

@@ -1,0 +1,56 @@
+using System;
+using Enterprise.Common.Utilities;
+using Scanning.Antivirus.Engine.Interop;
+
+namespace Scanning.Antivirus.Engine
+{
+	/// <summary>
+	/// Перечисляет допустимые режимы работы антивирусного движка.
+	/// </summary>
+	[Flags, EnumMappingType(typeof(ScannerHostAndEngineType))]
+	public enum AntivirusEngineType
+	{
+		/// <summary>
+		/// Антивирус.
+		/// </summary>
+		[EnumMapping(ScannerHostAndEngineType.Antivirus)]
+		Antivirus = 0,
+
+		/// <summary>
+		/// Антивирус с возможностью проверки веб-объектов.
+		/// </summary>
+		[EnumMapping(ScannerHostAndEngineType.AntivirusPlusWeb)]
+		AntivirusPlusWeb,
+
+		/// <summary>
+		/// Алгоритмический антивирус (использует алгоритм сканирования со старыми записями в files.rtd).
+		/// </summary>
+		[EnumMapping(ScannerHostAndEngineType.OldAntivirus)]
+		OldAntivirus,
+
+		/// <summary>
+		/// Алгоритмический антивирус с возможностью проверки веб-объектов.
+		/// </summary>
+		[EnumMapping(ScannerHostAndEngineType.OldAntivirusPlusWeb)]
+		OldAntivirusPlusWeb,
+
+		/// <summary>
+		/// Эвристический анализатор.
+		/// </summary>
+		[EnumMapping(ScannerHostAndEngineType.Heuristic)]
+		Heuristic,
+
+		/// <summary>
+		/// Эвристический анализатор с возможностью проверки веб-объектов.
+		/// </summary>
+		[EnumMapping(ScannerHostAndEngineType.HeuristicPlusWeb)]
+		HeuristicPlusWeb,
+
+		/// <summary>
+		/// Подсистема сканирования HTTP-трафика, предотвращающая проникновение вредоносного ПО через скачиваемый веб-контент через протоколы HTTP, POP3, FTP, SMTP.<br />
+		/// При использовании данного режима обнаружение угроз невозможно. Недопустимо использование этого режима со всеми функциями сканирования файлов, так как в этом случае файлы, скачиваемые через браузер, не будут проверяться на вирусы. Поэтому этот режим используется с настройками сканирования, когда будет использоваться только проверка веб-объектов.
+		/// </summary>
+		[EnumMapping(ScannerHostAndEngineType.OnlyWebAntivirus)]
+		OnlyWebAntivirus,
+	}
+}

@@ -1,0 +1,30 @@
+using Enterprise.Common.Utilities;
+using Scanning.Antivirus.Engine.Interop;
+
+namespace Scanning.Antivirus.Engine
+{
+	/// <summary>
+	/// Планируемое действие по обработке события.
+	/// </summary>
+	[EnumMappingType(typeof(CallbackResult))]
+	public enum ScanEventResponseType
+	{
+		/// <summary>
+		/// Не совершать никакое действие.
+		/// </summary>
+		[EnumMapping(CallbackResult.Continue)]
+		Nothing,
+
+		/// <summary>
+		/// Отменить только текущий объект.
+		/// </summary>
+		[EnumMapping(CallbackResult.CancelObjectOnly)]
+		CancelObject,
+
+		/// <summary>
+		/// Отменить всю задачу.
+		/// </summary>
+		[EnumMapping(CallbackResult.CancelAll)]
+		CancelAll,
+	}
+}

@@ -1,0 +1,7 @@
+namespace Updater.BusinessRules
+{
+    /// <summary>
+    ///   Custom step action
+    /// </summary>
+    public delegate void CustomStepAction();
+}

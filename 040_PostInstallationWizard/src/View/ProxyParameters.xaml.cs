@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace PostInstallationWizard.View
+{
+    public partial class ProxyParameters : UserControl
+    {
+        /// <summary>
+        /// This loads the XAML-defined content and must run before any named element is used.
+        /// </summary>
+        public ProxyParameters()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,61 @@
+using System.Runtime.InteropServices;
+using Enterprise.Common.Localizing;
+
+namespace Enterprise.Common.Licensing
+{
+    /// <summary>
+    /// Contains information about license key type.
+    /// </summary>
+    // ReSharper disable once CheckNamespace
+    [ComVisible(true)]
+    public enum LicenseKeyType
+    {
+        /// <summary>
+        /// Бета-версия 
+        /// </summary>
+        [LocalizationId("Licensing_KeyTypeBeta")]
+        Beta,
+
+        /// <summary>
+        /// Коммерческая версия 
+        /// </summary>
+        [LocalizationId("Licensing_KeyTypeCommercial")]
+        Commercial,
+
+        /// <summary>
+        /// Неограниченная версия 
+        /// </summary>
+        [LocalizationId("Licensing_KeyTypeOEM")]
+        OEM,
+
+        /// <summary>
+        /// Коммерческая подписная версия 
+        /// </summary>
+        [LocalizationId("Licensing_KeyTypeSubscription")]
+        Subscription,
+
+        /// <summary>
+        /// Версия, обеспечивающая защиту при истечении подписной версии
+        /// </summary>
+        [LocalizationId("Licensing_KeyTypeSubscriptionProtection")]
+        SubscriptionProtection,
+
+        /// <summary>
+        /// Тестовая версия
+        /// </summary>
+        [LocalizationId("Licensing_KeyTypeTest")]
+        Test,
+
+        /// <summary>
+        /// Пробная версия 
+        /// </summary>
+        [LocalizationId("Licensing_KeyTypeTrial")]
+        Trial,
+
+        /// <summary>
+        /// License doesn't present because software activation needed
+        /// </summary>
+        [LocalizationId("Licensing_KeyTypeAbsent")]
+        Absent
+    }
+}

@@ -1,0 +1,10 @@
+namespace Enterprise.Common.Services
+{
+    public interface IWcfServiceWrapper<T>
+    {
+        /// <summary>
+        /// Returns a proxy for contract T.
+        /// </summary>
+        T GetService();
+    }
+}

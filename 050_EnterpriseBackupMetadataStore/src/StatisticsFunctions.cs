@@ -1,0 +1,14 @@
+namespace Enterprise.Backup.MetadataStore
+{
+    public enum StatisticsFunctions
+    {
+        /// <summary>
+        /// None is the default value of this enum.
+        /// </summary>
+        None,
+        Count,
+        Max,
+        Min,
+        Sum
+    }
+}

@@ -1,0 +1,11 @@
+using Enterprise.Configuration.Storage;
+
+namespace Enterprise.Configuration.Subsets.DeploymentInformation
+{
+    /// <summary>
+    /// Read-only, prototype-based storage of the deployment description.
+    /// </summary>
+    public abstract class DeploymentInformationPrototypeProvider : ReadonlyPrototypeBasedSubsetStorage<IDeploymentInformation>
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using System.Xml.Serialization;
+
+namespace Enterprise.Configuration.Subsets.Miscellaneous
+{
+    public interface IEmailListItem
+    {
+        [XmlText]
+        string Item { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Enterprise.Configuration.Subsets.Statistics
+{
+    public enum StatisticsScheduleType
+    {
+        Daily,
+        Weekly,
+        Monthly
+    }
+}

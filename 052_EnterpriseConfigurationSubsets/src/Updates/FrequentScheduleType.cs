@@ -1,0 +1,10 @@
+namespace Enterprise.Configuration.Subsets.Updates
+{
+    public enum FrequentScheduleType
+    {
+        Manual,
+        Periodical,
+        EveryDay,
+        SpecifiedDaysOfWeek
+    }
+}

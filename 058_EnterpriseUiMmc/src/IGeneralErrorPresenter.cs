@@ -1,0 +1,12 @@
+using System;
+
+namespace Enterprise.Ui.Mmc
+{
+	/// <summary>
+	/// Reports an exception to the user.
+	/// </summary>
+	public interface IGeneralErrorPresenter
+	{
+		void PresentError(Exception exception);
+	}
+}

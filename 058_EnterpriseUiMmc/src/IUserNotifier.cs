@@ -1,0 +1,10 @@
+namespace Enterprise.Ui.Mmc
+{
+	/// <summary>
+	/// Shows a notification to the user.
+	/// </summary>
+	public interface IUserNotifier
+	{
+		void Notify(NotificationViewModel notification);
+	}
+}

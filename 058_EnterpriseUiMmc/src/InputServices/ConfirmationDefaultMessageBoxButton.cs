@@ -1,0 +1,10 @@
+namespace Enterprise.Ui.Mmc.InputServices
+{
+	/// <summary>
+	/// Which message box button starts out as the default.
+	/// </summary>
+	public enum ConfirmationDefaultMessageBoxButton
+	{
+		Yes, No
+	}
+}

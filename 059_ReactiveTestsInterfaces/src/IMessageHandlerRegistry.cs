@@ -1,0 +1,11 @@
+using System.ServiceModel;
+
+namespace ReactiveTests.Interfaces
+{
+    [ServiceContract(CallbackContract = typeof(IMessageHandler))]
+    public interface IMessageHandlerRegistry
+    {
+        [OperationContract]
+        void RegisterMessageHandler(string componentName);
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace Enterprise.Ui.Mmc.Presentation.Controls.Updater.View
+{
+	public sealed partial class UpdaterConnectionSettings : UserControl
+	{
+		/// <summary>
+		/// Code-behind only; behaviour lives in XAML and its DataContext.
+		/// </summary>
+		public UpdaterConnectionSettings()
+		{
+			InitializeComponent();
+		}
+	}
+}

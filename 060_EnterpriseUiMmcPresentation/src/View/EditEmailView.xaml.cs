@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace Enterprise.Ui.Mmc.Presentation.View
+{
+	public sealed partial class EditEmailView : UserControl
+	{
+		/// <summary>
+		/// All content comes from the markup. The code-behind adds nothing.
+		/// </summary>
+		public EditEmailView()
+		{
+			InitializeComponent();
+		}
+	}
+}
