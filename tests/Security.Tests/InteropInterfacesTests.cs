@@ -1,0 +1,10 @@
+using Xunit;
+
+namespace Security.Tests
+{
+    public class InteropInterfacesTests
+    {
+        [Fact]
+        public void Placeholder() { Assert.True(true); }
+    }
+}
