@@ -23,7 +23,7 @@ namespace Enterprise.Common.Localizing
 			// The key string must match the resource ID named in the surrounding region exactly,
 			// character for character. The method name is only a wrapper, so renaming the method
 			// is harmless, but editing this literal changes which text is fetched.
-			return resourceProvider.GetResource("Service_ObjectStore_FileStoreInitSucceeded");
+			return (string)resourceProvider.GetResource("Service_ObjectStore_FileStoreInitSucceeded");
 		}
 
 		#endregion [<] ResourceID: Service_ObjectStore_FileStoreInitSucceeded
@@ -41,7 +41,7 @@ namespace Enterprise.Common.Localizing
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 			// Whatever the provider returns for this key is passed back unchanged. No trimming,
 			// fallback or formatting is added here.
-			return resourceProvider.GetResource("Service_ObjectStore_MemoryAccessError");
+			return (string)resourceProvider.GetResource("Service_ObjectStore_MemoryAccessError");
 		}
 
 		#endregion [<] ResourceID: Service_ObjectStore_MemoryAccessError
@@ -57,7 +57,7 @@ namespace Enterprise.Common.Localizing
 			// A null provider is rejected here, so nothing below ever dereferences a null
 			// reference.
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Service_ObjectStore_MemoryStoreInitCreated");
+			return (string)resourceProvider.GetResource("Service_ObjectStore_MemoryStoreInitCreated");
 		}
 
 		#endregion [<] ResourceID: Service_ObjectStore_MemoryStoreInitCreated
@@ -75,7 +75,7 @@ namespace Enterprise.Common.Localizing
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 			// The key matches the region's ResourceID, and the region markers and this literal
 			// must be kept in step when entries are added or renamed.
-			return resourceProvider.GetResource("Service_ObjectStore_MemoryStoreInitFailed");
+			return (string)resourceProvider.GetResource("Service_ObjectStore_MemoryStoreInitFailed");
 		}
 
 		#endregion [<] ResourceID: Service_ObjectStore_MemoryStoreInitFailed
@@ -90,7 +90,7 @@ namespace Enterprise.Common.Localizing
 		{
 			// A null provider throws before the lookup, as in every other accessor here.
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Service_ObjectStore_MemoryStoreInitOpened");
+			return (string)resourceProvider.GetResource("Service_ObjectStore_MemoryStoreInitOpened");
 		}
 
 		#endregion [<] ResourceID: Service_ObjectStore_MemoryStoreInitOpened
@@ -105,7 +105,7 @@ namespace Enterprise.Common.Localizing
 		{
 			// A null provider throws before the lookup, as in every other accessor here.
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Service_ObjectStore_MemoryStoreNotEnoughMemory");
+			return (string)resourceProvider.GetResource("Service_ObjectStore_MemoryStoreNotEnoughMemory");
 		}
 
 		#endregion [<] ResourceID: Service_ObjectStore_MemoryStoreNotEnoughMemory
@@ -120,7 +120,7 @@ namespace Enterprise.Common.Localizing
 		{
 			// A null provider throws before the lookup, as in every other accessor here.
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Service_ObjectStore_OutOfDiskSpace");
+			return (string)resourceProvider.GetResource("Service_ObjectStore_OutOfDiskSpace");
 		}
 
 		#endregion [<] ResourceID: Service_ObjectStore_OutOfDiskSpace
@@ -135,7 +135,7 @@ namespace Enterprise.Common.Localizing
 		{
 			// A null provider throws before the lookup, as in every other accessor here.
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Service_Statistics_CannotAddStats");
+			return (string)resourceProvider.GetResource("Service_Statistics_CannotAddStats");
 		}
 
 		#endregion [<] ResourceID: Service_Statistics_CannotAddStats
@@ -154,7 +154,7 @@ namespace Enterprise.Common.Localizing
 			// Service_Statistics_CannotRegisterStats. It has to stay spelled exactly as the
 			// resource ID, so fixing the casing in one place only would change the text that is
 			// looked up.
-			return resourceProvider.GetResource("Service_Statistics_CannotregisterRequests");
+			return (string)resourceProvider.GetResource("Service_Statistics_CannotregisterRequests");
 		}
 
 		#endregion [<] ResourceID: Service_Statistics_CannotregisterRequests
@@ -170,7 +170,7 @@ namespace Enterprise.Common.Localizing
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 			// This key uses an uppercase "Register". It is a different string from the lowercase
 			// variant above and selects a different entry.
-			return resourceProvider.GetResource("Service_Statistics_CannotRegisterStats");
+			return (string)resourceProvider.GetResource("Service_Statistics_CannotRegisterStats");
 		}
 
 		#endregion [<] ResourceID: Service_Statistics_CannotRegisterStats
@@ -185,7 +185,7 @@ namespace Enterprise.Common.Localizing
 		{
 			// A null provider throws before the lookup, as in every other accessor here.
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Service_Statistics_DbClearFinish");
+			return (string)resourceProvider.GetResource("Service_Statistics_DbClearFinish");
 		}
 
 		#endregion [<] ResourceID: Service_Statistics_DbClearFinish
@@ -200,7 +200,7 @@ namespace Enterprise.Common.Localizing
 		{
 			// A null provider throws before the lookup, as in every other accessor here.
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Service_Statistics_DbClearStart");
+			return (string)resourceProvider.GetResource("Service_Statistics_DbClearStart");
 		}
 
 		#endregion [<] ResourceID: Service_Statistics_DbClearStart
@@ -215,7 +215,7 @@ namespace Enterprise.Common.Localizing
 		{
 			// A null provider throws before the lookup, as in every other accessor here.
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Service_Statistics_DbError");
+			return (string)resourceProvider.GetResource("Service_Statistics_DbError");
 		}
 
 		#endregion [<] ResourceID: Service_Statistics_DbError
@@ -229,7 +229,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Service_Statistics_LogicError(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Service_Statistics_LogicError");
+			return (string)resourceProvider.GetResource("Service_Statistics_LogicError");
 		}
 
 		#endregion [<] ResourceID: Service_Statistics_LogicError
@@ -243,7 +243,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Service_Statistics_RequestFailed(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Service_Statistics_RequestFailed");
+			return (string)resourceProvider.GetResource("Service_Statistics_RequestFailed");
 		}
 
 		#endregion [<] ResourceID: Service_Statistics_RequestFailed
@@ -259,7 +259,7 @@ namespace Enterprise.Common.Localizing
 			// Only the key differs from the other statistics accessors. The "SqLite" casing is
 			// part of the key and must be kept as written.
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Service_Statistics_SqLiteError");
+			return (string)resourceProvider.GetResource("Service_Statistics_SqLiteError");
 		}
 
 		#endregion [<] ResourceID: Service_Statistics_SqLiteError
@@ -273,7 +273,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Service_Statistics_StatsRegistered(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Service_Statistics_StatsRegistered");
+			return (string)resourceProvider.GetResource("Service_Statistics_StatsRegistered");
 		}
 
 		#endregion [<] ResourceID: Service_Statistics_StatsRegistered
@@ -288,7 +288,7 @@ namespace Enterprise.Common.Localizing
 		{
 			// A null provider throws before the lookup, as in every other accessor here.
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Service_Watchdog_NoSuchImplementationInContainer");
+			return (string)resourceProvider.GetResource("Service_Watchdog_NoSuchImplementationInContainer");
 		}
 
 		#endregion [<] ResourceID: Service_Watchdog_NoSuchImplementationInContainer
@@ -302,7 +302,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Service_Watchdog_NoSuchObjectInContainer(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Service_Watchdog_NoSuchObjectInContainer");
+			return (string)resourceProvider.GetResource("Service_Watchdog_NoSuchObjectInContainer");
 		}
 
 		#endregion [<] ResourceID: Service_Watchdog_NoSuchObjectInContainer
@@ -316,7 +316,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Service_Watchdog_ServiceMustBeImplemented(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Service_Watchdog_ServiceMustBeImplemented");
+			return (string)resourceProvider.GetResource("Service_Watchdog_ServiceMustBeImplemented");
 		}
 
 		#endregion [<] ResourceID: Service_Watchdog_ServiceMustBeImplemented
@@ -333,7 +333,7 @@ namespace Enterprise.Common.Localizing
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 			// This key differs from Service_Watchdog_ServiceMustBeImplemented only by the "Once"
 			// suffix, so the two must not be merged or swapped.
-			return resourceProvider.GetResource("Service_Watchdog_ServiceMustBeImplementedOnce");
+			return (string)resourceProvider.GetResource("Service_Watchdog_ServiceMustBeImplementedOnce");
 		}
 
 		#endregion [<] ResourceID: Service_Watchdog_ServiceMustBeImplementedOnce
@@ -347,7 +347,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Settings_StatisticsHeader(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Settings_StatisticsHeader");
+			return (string)resourceProvider.GetResource("Settings_StatisticsHeader");
 		}
 
 		#endregion [<] ResourceID: Settings_StatisticsHeader
@@ -363,7 +363,7 @@ namespace Enterprise.Common.Localizing
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 			// Settings_SubsystemName and Update_SubsystemName are separate keys, and each accessor
 			// fetches only its own entry.
-			return resourceProvider.GetResource("Settings_SubsystemName");
+			return (string)resourceProvider.GetResource("Settings_SubsystemName");
 		}
 
 		#endregion [<] ResourceID: Settings_SubsystemName
@@ -377,7 +377,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Stats_ReportNodeName(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Stats_ReportNodeName");
+			return (string)resourceProvider.GetResource("Stats_ReportNodeName");
 		}
 
 		#endregion [<] ResourceID: Stats_ReportNodeName
@@ -393,7 +393,7 @@ namespace Enterprise.Common.Localizing
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 			// The table action keys are short and generic. The literal is still the only link to
 			// the resource entry, so it must match the ID exactly.
-			return resourceProvider.GetResource("Table_Delete");
+			return (string)resourceProvider.GetResource("Table_Delete");
 		}
 
 		#endregion [<] ResourceID: Table_Delete
@@ -407,7 +407,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Table_New(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Table_New");
+			return (string)resourceProvider.GetResource("Table_New");
 		}
 
 		#endregion [<] ResourceID: Table_New
@@ -421,7 +421,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Table_Properties(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Table_Properties");
+			return (string)resourceProvider.GetResource("Table_Properties");
 		}
 
 		#endregion [<] ResourceID: Table_Properties
@@ -437,7 +437,7 @@ namespace Enterprise.Common.Localizing
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 			// This key has no group prefix, unlike its neighbours. The lookup uses the string
 			// exactly as written.
-			return resourceProvider.GetResource("UnhandledExceptionFilterLogMessage");
+			return (string)resourceProvider.GetResource("UnhandledExceptionFilterLogMessage");
 		}
 
 		#endregion [<] ResourceID: UnhandledExceptionFilterLogMessage
@@ -452,7 +452,7 @@ namespace Enterprise.Common.Localizing
 		{
 			// A null provider throws before the lookup, as in every other accessor here.
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_Abort");
+			return (string)resourceProvider.GetResource("Update_Abort");
 		}
 
 		#endregion [<] ResourceID: Update_Abort
@@ -466,7 +466,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_AdditionalSettings(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_AdditionalSettings");
+			return (string)resourceProvider.GetResource("Update_AdditionalSettings");
 		}
 
 		#endregion [<] ResourceID: Update_AdditionalSettings
@@ -482,7 +482,7 @@ namespace Enterprise.Common.Localizing
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 			// The "As" and "Av" key pairs differ by a single letter. Each accessor must keep its
 			// own letter, or the two texts swap.
-			return resourceProvider.GetResource("Update_AsBasesOutdated");
+			return (string)resourceProvider.GetResource("Update_AsBasesOutdated");
 		}
 
 		#endregion [<] ResourceID: Update_AsBasesOutdated
@@ -496,7 +496,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_AsBasesUpdates(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_AsBasesUpdates");
+			return (string)resourceProvider.GetResource("Update_AsBasesUpdates");
 		}
 
 		#endregion [<] ResourceID: Update_AsBasesUpdates
@@ -510,7 +510,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_At(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_At");
+			return (string)resourceProvider.GetResource("Update_At");
 		}
 
 		#endregion [<] ResourceID: Update_At
@@ -524,7 +524,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_AtSpecifiedDay(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_AtSpecifiedDay");
+			return (string)resourceProvider.GetResource("Update_AtSpecifiedDay");
 		}
 
 		#endregion [<] ResourceID: Update_AtSpecifiedDay
@@ -540,7 +540,7 @@ namespace Enterprise.Common.Localizing
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 			// This is the "Av" counterpart of Update_AsBasesOutdated, and it is looked up under
 			// its own key.
-			return resourceProvider.GetResource("Update_AvBasesOutdated");
+			return (string)resourceProvider.GetResource("Update_AvBasesOutdated");
 		}
 
 		#endregion [<] ResourceID: Update_AvBasesOutdated
@@ -554,7 +554,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_AvBasesUpdates(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_AvBasesUpdates");
+			return (string)resourceProvider.GetResource("Update_AvBasesUpdates");
 		}
 
 		#endregion [<] ResourceID: Update_AvBasesUpdates
@@ -568,7 +568,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_BasesCreated(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_BasesCreated");
+			return (string)resourceProvider.GetResource("Update_BasesCreated");
 		}
 
 		#endregion [<] ResourceID: Update_BasesCreated
@@ -582,7 +582,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_CanceledByUser(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_CanceledByUser");
+			return (string)resourceProvider.GetResource("Update_CanceledByUser");
 		}
 
 		#endregion [<] ResourceID: Update_CanceledByUser
@@ -596,7 +596,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_ConnectionSettings(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_ConnectionSettings");
+			return (string)resourceProvider.GetResource("Update_ConnectionSettings");
 		}
 
 		#endregion [<] ResourceID: Update_ConnectionSettings
@@ -610,7 +610,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_ConnectionTimeout(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_ConnectionTimeout");
+			return (string)resourceProvider.GetResource("Update_ConnectionTimeout");
 		}
 
 		#endregion [<] ResourceID: Update_ConnectionTimeout
@@ -624,7 +624,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_CorruptedBasesDate(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_CorruptedBasesDate");
+			return (string)resourceProvider.GetResource("Update_CorruptedBasesDate");
 		}
 
 		#endregion [<] ResourceID: Update_CorruptedBasesDate
@@ -639,7 +639,7 @@ namespace Enterprise.Common.Localizing
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 			// Update_Daily and Update_EveryDay are distinct keys, and each returns its own entry.
-			return resourceProvider.GetResource("Update_Daily");
+			return (string)resourceProvider.GetResource("Update_Daily");
 		}
 
 		#endregion [<] ResourceID: Update_Daily
@@ -653,7 +653,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_DatabaseInfo(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_DatabaseInfo");
+			return (string)resourceProvider.GetResource("Update_DatabaseInfo");
 		}
 
 		#endregion [<] ResourceID: Update_DatabaseInfo
@@ -667,7 +667,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_EnableLogging(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_EnableLogging");
+			return (string)resourceProvider.GetResource("Update_EnableLogging");
 		}
 
 		#endregion [<] ResourceID: Update_EnableLogging
@@ -681,7 +681,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_Error(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_Error");
+			return (string)resourceProvider.GetResource("Update_Error");
 		}
 
 		#endregion [<] ResourceID: Update_Error
@@ -695,7 +695,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_ErrorRequestingUpdate(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_ErrorRequestingUpdate");
+			return (string)resourceProvider.GetResource("Update_ErrorRequestingUpdate");
 		}
 
 		#endregion [<] ResourceID: Update_ErrorRequestingUpdate
@@ -709,7 +709,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_Every(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_Every");
+			return (string)resourceProvider.GetResource("Update_Every");
 		}
 
 		#endregion [<] ResourceID: Update_Every
@@ -725,7 +725,7 @@ namespace Enterprise.Common.Localizing
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 			// This key is separate from Update_Daily, so changing one text does not change the
 			// other.
-			return resourceProvider.GetResource("Update_EveryDay");
+			return (string)resourceProvider.GetResource("Update_EveryDay");
 		}
 
 		#endregion [<] ResourceID: Update_EveryDay
@@ -741,7 +741,7 @@ namespace Enterprise.Common.Localizing
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 			// The three interval keys (Day, Hour, Minute) are independent lookups. Nothing here
 			// combines them or adds a number to the text.
-			return resourceProvider.GetResource("Update_IntervalDay");
+			return (string)resourceProvider.GetResource("Update_IntervalDay");
 		}
 
 		#endregion [<] ResourceID: Update_IntervalDay
@@ -755,7 +755,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_IntervalHour(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_IntervalHour");
+			return (string)resourceProvider.GetResource("Update_IntervalHour");
 		}
 
 		#endregion [<] ResourceID: Update_IntervalHour
@@ -769,7 +769,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_IntervalMinute(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_IntervalMinute");
+			return (string)resourceProvider.GetResource("Update_IntervalMinute");
 		}
 
 		#endregion [<] ResourceID: Update_IntervalMinute
@@ -783,7 +783,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_IntranetSource(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_IntranetSource");
+			return (string)resourceProvider.GetResource("Update_IntranetSource");
 		}
 
 		#endregion [<] ResourceID: Update_IntranetSource
@@ -797,7 +797,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_LastUpdateResult(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_LastUpdateResult");
+			return (string)resourceProvider.GetResource("Update_LastUpdateResult");
 		}
 
 		#endregion [<] ResourceID: Update_LastUpdateResult
@@ -811,7 +811,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_LogSettings(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_LogSettings");
+			return (string)resourceProvider.GetResource("Update_LogSettings");
 		}
 
 		#endregion [<] ResourceID: Update_LogSettings
@@ -825,7 +825,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_Manually(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_Manually");
+			return (string)resourceProvider.GetResource("Update_Manually");
 		}
 
 		#endregion [<] ResourceID: Update_Manually
@@ -839,7 +839,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_Monthly(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_Monthly");
+			return (string)resourceProvider.GetResource("Update_Monthly");
 		}
 
 		#endregion [<] ResourceID: Update_Monthly
@@ -853,7 +853,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_NotAValidURL(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_NotAValidURL");
+			return (string)resourceProvider.GetResource("Update_NotAValidURL");
 		}
 
 		#endregion [<] ResourceID: Update_NotAValidURL
@@ -867,7 +867,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_NotPerformed(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_NotPerformed");
+			return (string)resourceProvider.GetResource("Update_NotPerformed");
 		}
 
 		#endregion [<] ResourceID: Update_NotPerformed
@@ -881,7 +881,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_Ok(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_Ok");
+			return (string)resourceProvider.GetResource("Update_Ok");
 		}
 
 		#endregion [<] ResourceID: Update_Ok
@@ -897,7 +897,7 @@ namespace Enterprise.Common.Localizing
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 			// The full weekday keys (Update_OnMonday and so on) are separate from the short
 			// Update_WeekDay keys further down. Each accessor reads only its own entry.
-			return resourceProvider.GetResource("Update_OnFriday");
+			return (string)resourceProvider.GetResource("Update_OnFriday");
 		}
 
 		#endregion [<] ResourceID: Update_OnFriday
@@ -911,7 +911,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_OnMonday(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_OnMonday");
+			return (string)resourceProvider.GetResource("Update_OnMonday");
 		}
 
 		#endregion [<] ResourceID: Update_OnMonday
@@ -925,7 +925,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_OnSaturday(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_OnSaturday");
+			return (string)resourceProvider.GetResource("Update_OnSaturday");
 		}
 
 		#endregion [<] ResourceID: Update_OnSaturday
@@ -939,7 +939,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_OnSunday(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_OnSunday");
+			return (string)resourceProvider.GetResource("Update_OnSunday");
 		}
 
 		#endregion [<] ResourceID: Update_OnSunday
@@ -953,7 +953,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_OnThursday(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_OnThursday");
+			return (string)resourceProvider.GetResource("Update_OnThursday");
 		}
 
 		#endregion [<] ResourceID: Update_OnThursday
@@ -967,7 +967,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_OnTuesday(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_OnTuesday");
+			return (string)resourceProvider.GetResource("Update_OnTuesday");
 		}
 
 		#endregion [<] ResourceID: Update_OnTuesday
@@ -981,7 +981,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_OnWednesday(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_OnWednesday");
+			return (string)resourceProvider.GetResource("Update_OnWednesday");
 		}
 
 		#endregion [<] ResourceID: Update_OnWednesday
@@ -995,7 +995,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_Periodically(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_Periodically");
+			return (string)resourceProvider.GetResource("Update_Periodically");
 		}
 
 		#endregion [<] ResourceID: Update_Periodically
@@ -1009,7 +1009,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_ProxyAddress(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_ProxyAddress");
+			return (string)resourceProvider.GetResource("Update_ProxyAddress");
 		}
 
 		#endregion [<] ResourceID: Update_ProxyAddress
@@ -1023,7 +1023,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_ProxyPort(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_ProxyPort");
+			return (string)resourceProvider.GetResource("Update_ProxyPort");
 		}
 
 		#endregion [<] ResourceID: Update_ProxyPort
@@ -1039,7 +1039,7 @@ namespace Enterprise.Common.Localizing
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 			// Like every accessor here, this returns the stored text as is. Any use of it as a
 			// validation message happens outside this class.
-			return resourceProvider.GetResource("Update_ProxyServerAddressMustBeSpecified");
+			return (string)resourceProvider.GetResource("Update_ProxyServerAddressMustBeSpecified");
 		}
 
 		#endregion [<] ResourceID: Update_ProxyServerAddressMustBeSpecified
@@ -1053,7 +1053,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_RecordNumber(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_RecordNumber");
+			return (string)resourceProvider.GetResource("Update_RecordNumber");
 		}
 
 		#endregion [<] ResourceID: Update_RecordNumber
@@ -1067,7 +1067,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_RequestingUpdate(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_RequestingUpdate");
+			return (string)resourceProvider.GetResource("Update_RequestingUpdate");
 		}
 
 		#endregion [<] ResourceID: Update_RequestingUpdate
@@ -1081,7 +1081,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_Schedule(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_Schedule");
+			return (string)resourceProvider.GetResource("Update_Schedule");
 		}
 
 		#endregion [<] ResourceID: Update_Schedule
@@ -1095,7 +1095,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_Source(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_Source");
+			return (string)resourceProvider.GetResource("Update_Source");
 		}
 
 		#endregion [<] ResourceID: Update_Source
@@ -1109,7 +1109,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_SourceIncorrect(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_SourceIncorrect");
+			return (string)resourceProvider.GetResource("Update_SourceIncorrect");
 		}
 
 		#endregion [<] ResourceID: Update_SourceIncorrect
@@ -1123,7 +1123,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_State(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_State");
+			return (string)resourceProvider.GetResource("Update_State");
 		}
 
 		#endregion [<] ResourceID: Update_State
@@ -1137,7 +1137,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_SubsystemName(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_SubsystemName");
+			return (string)resourceProvider.GetResource("Update_SubsystemName");
 		}
 
 		#endregion [<] ResourceID: Update_SubsystemName
@@ -1151,7 +1151,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_Time(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_Time");
+			return (string)resourceProvider.GetResource("Update_Time");
 		}
 
 		#endregion [<] ResourceID: Update_Time
@@ -1166,7 +1166,7 @@ namespace Enterprise.Common.Localizing
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 			// Only the text is returned here. No timeout value is read or converted.
-			return resourceProvider.GetResource("Update_TimeoutUnitMeasure");
+			return (string)resourceProvider.GetResource("Update_TimeoutUnitMeasure");
 		}
 
 		#endregion [<] ResourceID: Update_TimeoutUnitMeasure
@@ -1180,7 +1180,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_UnknownStatus(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_UnknownStatus");
+			return (string)resourceProvider.GetResource("Update_UnknownStatus");
 		}
 
 		#endregion [<] ResourceID: Update_UnknownStatus
@@ -1194,7 +1194,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_UpdateAborting(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_UpdateAborting");
+			return (string)resourceProvider.GetResource("Update_UpdateAborting");
 		}
 
 		#endregion [<] ResourceID: Update_UpdateAborting
@@ -1208,7 +1208,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_UpdateAsBases(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_UpdateAsBases");
+			return (string)resourceProvider.GetResource("Update_UpdateAsBases");
 		}
 
 		#endregion [<] ResourceID: Update_UpdateAsBases
@@ -1222,7 +1222,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_UpdateAvBases(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_UpdateAvBases");
+			return (string)resourceProvider.GetResource("Update_UpdateAvBases");
 		}
 
 		#endregion [<] ResourceID: Update_UpdateAvBases
@@ -1236,7 +1236,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_UpdateNow(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_UpdateNow");
+			return (string)resourceProvider.GetResource("Update_UpdateNow");
 		}
 
 		#endregion [<] ResourceID: Update_UpdateNow
@@ -1250,7 +1250,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_UpdatePending(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_UpdatePending");
+			return (string)resourceProvider.GetResource("Update_UpdatePending");
 		}
 
 		#endregion [<] ResourceID: Update_UpdatePending
@@ -1264,7 +1264,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_Updating(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_Updating");
+			return (string)resourceProvider.GetResource("Update_Updating");
 		}
 
 		#endregion [<] ResourceID: Update_Updating
@@ -1278,7 +1278,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_UseProxy(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_UseProxy");
+			return (string)resourceProvider.GetResource("Update_UseProxy");
 		}
 
 		#endregion [<] ResourceID: Update_UseProxy
@@ -1292,7 +1292,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_UseProxyAuthentication(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_UseProxyAuthentication");
+			return (string)resourceProvider.GetResource("Update_UseProxyAuthentication");
 		}
 
 		#endregion [<] ResourceID: Update_UseProxyAuthentication
@@ -1308,7 +1308,7 @@ namespace Enterprise.Common.Localizing
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 			// The two-letter day suffixes (Fr, Mo, Sa, Su, Th, Tu, We) are part of the keys and
 			// must be kept exactly as written.
-			return resourceProvider.GetResource("Update_WeekDayFr");
+			return (string)resourceProvider.GetResource("Update_WeekDayFr");
 		}
 
 		#endregion [<] ResourceID: Update_WeekDayFr
@@ -1322,7 +1322,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_WeekDayMo(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_WeekDayMo");
+			return (string)resourceProvider.GetResource("Update_WeekDayMo");
 		}
 
 		#endregion [<] ResourceID: Update_WeekDayMo
@@ -1336,7 +1336,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_WeekDaySa(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_WeekDaySa");
+			return (string)resourceProvider.GetResource("Update_WeekDaySa");
 		}
 
 		#endregion [<] ResourceID: Update_WeekDaySa
@@ -1350,7 +1350,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_WeekDaySu(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_WeekDaySu");
+			return (string)resourceProvider.GetResource("Update_WeekDaySu");
 		}
 
 		#endregion [<] ResourceID: Update_WeekDaySu
@@ -1364,7 +1364,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_WeekDayTh(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_WeekDayTh");
+			return (string)resourceProvider.GetResource("Update_WeekDayTh");
 		}
 
 		#endregion [<] ResourceID: Update_WeekDayTh
@@ -1378,7 +1378,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_WeekDayTu(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_WeekDayTu");
+			return (string)resourceProvider.GetResource("Update_WeekDayTu");
 		}
 
 		#endregion [<] ResourceID: Update_WeekDayTu
@@ -1392,7 +1392,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_WeekDayWe(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_WeekDayWe");
+			return (string)resourceProvider.GetResource("Update_WeekDayWe");
 		}
 
 		#endregion [<] ResourceID: Update_WeekDayWe
@@ -1406,7 +1406,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Update_Weekly(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Update_Weekly");
+			return (string)resourceProvider.GetResource("Update_Weekly");
 		}
 
 		#endregion [<] ResourceID: Update_Weekly
@@ -1422,7 +1422,7 @@ namespace Enterprise.Common.Localizing
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 			// The Updater_ keys carry an extra "r" compared with the Update_ keys above. The two
 			// prefixes form separate key sets.
-			return resourceProvider.GetResource("Updater_AdminKitCannotConnectToServer");
+			return (string)resourceProvider.GetResource("Updater_AdminKitCannotConnectToServer");
 		}
 
 		#endregion [<] ResourceID: Updater_AdminKitCannotConnectToServer
@@ -1436,7 +1436,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Updater_AdminKitConnectionError(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Updater_AdminKitConnectionError");
+			return (string)resourceProvider.GetResource("Updater_AdminKitConnectionError");
 		}
 
 		#endregion [<] ResourceID: Updater_AdminKitConnectionError
@@ -1452,7 +1452,7 @@ namespace Enterprise.Common.Localizing
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 			// The key is used exactly as written, including "Nagent", which is not expanded or
 			// split.
-			return resourceProvider.GetResource("Updater_AdminKitConnectionNagentError");
+			return (string)resourceProvider.GetResource("Updater_AdminKitConnectionNagentError");
 		}
 
 		#endregion [<] ResourceID: Updater_AdminKitConnectionNagentError
@@ -1466,7 +1466,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Updater_AdminKitConnectionServerError(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Updater_AdminKitConnectionServerError");
+			return (string)resourceProvider.GetResource("Updater_AdminKitConnectionServerError");
 		}
 
 		#endregion [<] ResourceID: Updater_AdminKitConnectionServerError
@@ -1480,7 +1480,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Updater_AdminKitErrorInOperation(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Updater_AdminKitErrorInOperation");
+			return (string)resourceProvider.GetResource("Updater_AdminKitErrorInOperation");
 		}
 
 		#endregion [<] ResourceID: Updater_AdminKitErrorInOperation
@@ -1494,7 +1494,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Updater_AdminKitFailure(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Updater_AdminKitFailure");
+			return (string)resourceProvider.GetResource("Updater_AdminKitFailure");
 		}
 
 		#endregion [<] ResourceID: Updater_AdminKitFailure
@@ -1508,7 +1508,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Updater_AdminKitServerBusy(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Updater_AdminKitServerBusy");
+			return (string)resourceProvider.GetResource("Updater_AdminKitServerBusy");
 		}
 
 		#endregion [<] ResourceID: Updater_AdminKitServerBusy
@@ -1523,7 +1523,7 @@ namespace Enterprise.Common.Localizing
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 			// A null provider throws before the lookup, as in every other accessor here.
-			return resourceProvider.GetResource("Updater_AdminKitUnknownError");
+			return (string)resourceProvider.GetResource("Updater_AdminKitUnknownError");
 		}
 
 		#endregion [<] ResourceID: Updater_AdminKitUnknownError
@@ -1537,7 +1537,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Updater_AdminKitWrongArguments(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Updater_AdminKitWrongArguments");
+			return (string)resourceProvider.GetResource("Updater_AdminKitWrongArguments");
 		}
 
 		#endregion [<] ResourceID: Updater_AdminKitWrongArguments
@@ -1551,7 +1551,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Updater_AdminKitWrongReceiverId(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Updater_AdminKitWrongReceiverId");
+			return (string)resourceProvider.GetResource("Updater_AdminKitWrongReceiverId");
 		}
 
 		#endregion [<] ResourceID: Updater_AdminKitWrongReceiverId
@@ -1565,7 +1565,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Updater_AntivirusBasesName(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Updater_AntivirusBasesName");
+			return (string)resourceProvider.GetResource("Updater_AntivirusBasesName");
 		}
 
 		#endregion [<] ResourceID: Updater_AntivirusBasesName
@@ -1579,7 +1579,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Updater_BasesCheckFailed(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Updater_BasesCheckFailed");
+			return (string)resourceProvider.GetResource("Updater_BasesCheckFailed");
 		}
 
 		#endregion [<] ResourceID: Updater_BasesCheckFailed
@@ -1593,7 +1593,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Updater_Cancelled(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Updater_Cancelled");
+			return (string)resourceProvider.GetResource("Updater_Cancelled");
 		}
 
 		#endregion [<] ResourceID: Updater_Cancelled
@@ -1607,7 +1607,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Updater_CantConnectAdminServer(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Updater_CantConnectAdminServer");
+			return (string)resourceProvider.GetResource("Updater_CantConnectAdminServer");
 		}
 
 		#endregion [<] ResourceID: Updater_CantConnectAdminServer
@@ -1621,7 +1621,7 @@ namespace Enterprise.Common.Localizing
 		public static string GetString_Updater_CantConnectInetServer(this IResourceProvider resourceProvider)
 		{
 			if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
-			return resourceProvider.GetResource("Updater_CantConnectInetServer");
+			return (string)resourceProvider.GetResource("Updater_CantConnectInetServer");
 		}
 
 		#endregion [<] ResourceID: Updater_CantConnectInetServer
@@ -1638,7 +1638,7 @@ namespace Enterprise.Common.Localizing
 			// This is the last accessor in this part of the partial class. A new accessor should
 			// copy the same two steps in the same order: the null guard first, then a lookup keyed
 			// by the exact resource ID.
-			return resourceProvider.GetResource("Updater_CantConnectToProxy");
+			return (string)resourceProvider.GetResource("Updater_CantConnectToProxy");
 		}
 
 		#endregion [<] ResourceID: Updater_CantConnectToProxy

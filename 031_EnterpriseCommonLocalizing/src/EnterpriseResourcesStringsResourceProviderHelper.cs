@@ -24,14 +24,14 @@ namespace Enterprise.Common.Localizing
             // and editing the key without renaming the method breaks the name-to-key rule the
             // other accessors keep. The key must match the entry in the resource store character
             // for character.
-            return resourceProvider.GetResource("Installer_AccountShouldHaveCreateDatabasePermission");
+            return (string)resourceProvider.GetResource("Installer_AccountShouldHaveCreateDatabasePermission");
         }
 
         public static string GetString_Installer_AccountShouldHaveCreateTablePermission(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_AccountShouldHaveCreateTablePermission");
+            return (string)resourceProvider.GetResource("Installer_AccountShouldHaveCreateTablePermission");
         }
 
         /// <summary>
@@ -42,28 +42,28 @@ namespace Enterprise.Common.Localizing
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_AccountShouldHaveCreateXmlSchemaCollectionPermission");
+            return (string)resourceProvider.GetResource("Installer_AccountShouldHaveCreateXmlSchemaCollectionPermission");
         }
 
         public static string GetString_Installer_BackupDatabaseNameLabel(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_BackupDatabaseNameLabel");
+            return (string)resourceProvider.GetResource("Installer_BackupDatabaseNameLabel");
         }
 
         public static string GetString_Installer_BadResultFromSelectSystemUser(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_BadResultFromSelectSystemUser");
+            return (string)resourceProvider.GetResource("Installer_BadResultFromSelectSystemUser");
         }
 
         public static string GetString_Installer_CannotUseSystemDatabase(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_CannotUseSystemDatabase");
+            return (string)resourceProvider.GetResource("Installer_CannotUseSystemDatabase");
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace Enterprise.Common.Localizing
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_CheckSqlConnectionErrorDlgIconTooltip");
+            return (string)resourceProvider.GetResource("Installer_CheckSqlConnectionErrorDlgIconTooltip");
         }
 
         /// <summary>
@@ -85,14 +85,14 @@ namespace Enterprise.Common.Localizing
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_CheckSqlConnectionErrorDlgText");
+            return (string)resourceProvider.GetResource("Installer_CheckSqlConnectionErrorDlgText");
         }
 
         public static string GetString_Installer_CheckSqlPermissionErrorMessage(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_CheckSqlPermissionErrorMessage");
+            return (string)resourceProvider.GetResource("Installer_CheckSqlPermissionErrorMessage");
         }
 
         /// <summary>
@@ -104,28 +104,28 @@ namespace Enterprise.Common.Localizing
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_DatabaseNameCannotBeEmpry");
+            return (string)resourceProvider.GetResource("Installer_DatabaseNameCannotBeEmpry");
         }
 
         public static string GetString_Installer_EmptyDomainName(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_EmptyDomainName");
+            return (string)resourceProvider.GetResource("Installer_EmptyDomainName");
         }
 
         public static string GetString_Installer_EmptySqlConnectionString(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_EmptySqlConnectionString");
+            return (string)resourceProvider.GetResource("Installer_EmptySqlConnectionString");
         }
 
         public static string GetString_Installer_EmptyUserName(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_EmptyUserName");
+            return (string)resourceProvider.GetResource("Installer_EmptyUserName");
         }
 
         /// <summary>
@@ -136,14 +136,14 @@ namespace Enterprise.Common.Localizing
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error0");
+            return (string)resourceProvider.GetResource("Installer_Error0");
         }
 
         public static string GetString_Installer_Error1(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1");
+            return (string)resourceProvider.GetResource("Installer_Error1");
         }
 
         /// <summary>
@@ -155,14 +155,14 @@ namespace Enterprise.Common.Localizing
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error10");
+            return (string)resourceProvider.GetResource("Installer_Error10");
         }
 
         public static string GetString_Installer_Error11(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error11");
+            return (string)resourceProvider.GetResource("Installer_Error11");
         }
 
         /// <summary>
@@ -173,21 +173,21 @@ namespace Enterprise.Common.Localizing
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1101");
+            return (string)resourceProvider.GetResource("Installer_Error1101");
         }
 
         public static string GetString_Installer_Error12(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error12");
+            return (string)resourceProvider.GetResource("Installer_Error12");
         }
 
         public static string GetString_Installer_Error13(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error13");
+            return (string)resourceProvider.GetResource("Installer_Error13");
         }
 
         /// <summary>
@@ -198,252 +198,252 @@ namespace Enterprise.Common.Localizing
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1301");
+            return (string)resourceProvider.GetResource("Installer_Error1301");
         }
 
         public static string GetString_Installer_Error1302(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1302");
+            return (string)resourceProvider.GetResource("Installer_Error1302");
         }
 
         public static string GetString_Installer_Error1303(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1303");
+            return (string)resourceProvider.GetResource("Installer_Error1303");
         }
 
         public static string GetString_Installer_Error1304(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1304");
+            return (string)resourceProvider.GetResource("Installer_Error1304");
         }
 
         public static string GetString_Installer_Error1305(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1305");
+            return (string)resourceProvider.GetResource("Installer_Error1305");
         }
 
         public static string GetString_Installer_Error1306(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1306");
+            return (string)resourceProvider.GetResource("Installer_Error1306");
         }
 
         public static string GetString_Installer_Error1307(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1307");
+            return (string)resourceProvider.GetResource("Installer_Error1307");
         }
 
         public static string GetString_Installer_Error1308(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1308");
+            return (string)resourceProvider.GetResource("Installer_Error1308");
         }
 
         public static string GetString_Installer_Error1309(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1309");
+            return (string)resourceProvider.GetResource("Installer_Error1309");
         }
 
         public static string GetString_Installer_Error1310(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1310");
+            return (string)resourceProvider.GetResource("Installer_Error1310");
         }
 
         public static string GetString_Installer_Error1311(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1311");
+            return (string)resourceProvider.GetResource("Installer_Error1311");
         }
 
         public static string GetString_Installer_Error1312(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1312");
+            return (string)resourceProvider.GetResource("Installer_Error1312");
         }
 
         public static string GetString_Installer_Error1313(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1313");
+            return (string)resourceProvider.GetResource("Installer_Error1313");
         }
 
         public static string GetString_Installer_Error1314(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1314");
+            return (string)resourceProvider.GetResource("Installer_Error1314");
         }
 
         public static string GetString_Installer_Error1315(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1315");
+            return (string)resourceProvider.GetResource("Installer_Error1315");
         }
 
         public static string GetString_Installer_Error1316(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1316");
+            return (string)resourceProvider.GetResource("Installer_Error1316");
         }
 
         public static string GetString_Installer_Error1317(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1317");
+            return (string)resourceProvider.GetResource("Installer_Error1317");
         }
 
         public static string GetString_Installer_Error1318(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1318");
+            return (string)resourceProvider.GetResource("Installer_Error1318");
         }
 
         public static string GetString_Installer_Error1319(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1319");
+            return (string)resourceProvider.GetResource("Installer_Error1319");
         }
 
         public static string GetString_Installer_Error1320(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1320");
+            return (string)resourceProvider.GetResource("Installer_Error1320");
         }
 
         public static string GetString_Installer_Error1321(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1321");
+            return (string)resourceProvider.GetResource("Installer_Error1321");
         }
 
         public static string GetString_Installer_Error1322(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1322");
+            return (string)resourceProvider.GetResource("Installer_Error1322");
         }
 
         public static string GetString_Installer_Error1323(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1323");
+            return (string)resourceProvider.GetResource("Installer_Error1323");
         }
 
         public static string GetString_Installer_Error1324(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1324");
+            return (string)resourceProvider.GetResource("Installer_Error1324");
         }
 
         public static string GetString_Installer_Error1325(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1325");
+            return (string)resourceProvider.GetResource("Installer_Error1325");
         }
 
         public static string GetString_Installer_Error1326(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1326");
+            return (string)resourceProvider.GetResource("Installer_Error1326");
         }
 
         public static string GetString_Installer_Error1327(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1327");
+            return (string)resourceProvider.GetResource("Installer_Error1327");
         }
 
         public static string GetString_Installer_Error1328(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1328");
+            return (string)resourceProvider.GetResource("Installer_Error1328");
         }
 
         public static string GetString_Installer_Error1329(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1329");
+            return (string)resourceProvider.GetResource("Installer_Error1329");
         }
 
         public static string GetString_Installer_Error1330(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1330");
+            return (string)resourceProvider.GetResource("Installer_Error1330");
         }
 
         public static string GetString_Installer_Error1331(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1331");
+            return (string)resourceProvider.GetResource("Installer_Error1331");
         }
 
         public static string GetString_Installer_Error1332(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1332");
+            return (string)resourceProvider.GetResource("Installer_Error1332");
         }
 
         public static string GetString_Installer_Error1333(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1333");
+            return (string)resourceProvider.GetResource("Installer_Error1333");
         }
 
         public static string GetString_Installer_Error1334(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1334");
+            return (string)resourceProvider.GetResource("Installer_Error1334");
         }
 
         public static string GetString_Installer_Error1335(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1335");
+            return (string)resourceProvider.GetResource("Installer_Error1335");
         }
 
         public static string GetString_Installer_Error1336(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1336");
+            return (string)resourceProvider.GetResource("Installer_Error1336");
         }
 
         /// <summary>
@@ -454,84 +454,84 @@ namespace Enterprise.Common.Localizing
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error14");
+            return (string)resourceProvider.GetResource("Installer_Error14");
         }
 
         public static string GetString_Installer_Error1401(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1401");
+            return (string)resourceProvider.GetResource("Installer_Error1401");
         }
 
         public static string GetString_Installer_Error1402(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1402");
+            return (string)resourceProvider.GetResource("Installer_Error1402");
         }
 
         public static string GetString_Installer_Error1403(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1403");
+            return (string)resourceProvider.GetResource("Installer_Error1403");
         }
 
         public static string GetString_Installer_Error1404(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1404");
+            return (string)resourceProvider.GetResource("Installer_Error1404");
         }
 
         public static string GetString_Installer_Error1405(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1405");
+            return (string)resourceProvider.GetResource("Installer_Error1405");
         }
 
         public static string GetString_Installer_Error1406(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1406");
+            return (string)resourceProvider.GetResource("Installer_Error1406");
         }
 
         public static string GetString_Installer_Error1407(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1407");
+            return (string)resourceProvider.GetResource("Installer_Error1407");
         }
 
         public static string GetString_Installer_Error1408(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1408");
+            return (string)resourceProvider.GetResource("Installer_Error1408");
         }
 
         public static string GetString_Installer_Error1409(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1409");
+            return (string)resourceProvider.GetResource("Installer_Error1409");
         }
 
         public static string GetString_Installer_Error1410(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1410");
+            return (string)resourceProvider.GetResource("Installer_Error1410");
         }
 
         public static string GetString_Installer_Error15(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error15");
+            return (string)resourceProvider.GetResource("Installer_Error15");
         }
 
         /// <summary>
@@ -542,28 +542,28 @@ namespace Enterprise.Common.Localizing
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1500");
+            return (string)resourceProvider.GetResource("Installer_Error1500");
         }
 
         public static string GetString_Installer_Error1501(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1501");
+            return (string)resourceProvider.GetResource("Installer_Error1501");
         }
 
         public static string GetString_Installer_Error1502(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1502");
+            return (string)resourceProvider.GetResource("Installer_Error1502");
         }
 
         public static string GetString_Installer_Error1503(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1503");
+            return (string)resourceProvider.GetResource("Installer_Error1503");
         }
 
         /// <summary>
@@ -573,70 +573,70 @@ namespace Enterprise.Common.Localizing
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error16");
+            return (string)resourceProvider.GetResource("Installer_Error16");
         }
 
         public static string GetString_Installer_Error1601(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1601");
+            return (string)resourceProvider.GetResource("Installer_Error1601");
         }
 
         public static string GetString_Installer_Error1602(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1602");
+            return (string)resourceProvider.GetResource("Installer_Error1602");
         }
 
         public static string GetString_Installer_Error1603(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1603");
+            return (string)resourceProvider.GetResource("Installer_Error1603");
         }
 
         public static string GetString_Installer_Error1604(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1604");
+            return (string)resourceProvider.GetResource("Installer_Error1604");
         }
 
         public static string GetString_Installer_Error1605(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1605");
+            return (string)resourceProvider.GetResource("Installer_Error1605");
         }
 
         public static string GetString_Installer_Error1606(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1606");
+            return (string)resourceProvider.GetResource("Installer_Error1606");
         }
 
         public static string GetString_Installer_Error1607(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1607");
+            return (string)resourceProvider.GetResource("Installer_Error1607");
         }
 
         public static string GetString_Installer_Error1608(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1608");
+            return (string)resourceProvider.GetResource("Installer_Error1608");
         }
 
         public static string GetString_Installer_Error1609(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1609");
+            return (string)resourceProvider.GetResource("Installer_Error1609");
         }
 
         /// <summary>
@@ -647,56 +647,56 @@ namespace Enterprise.Common.Localizing
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error17");
+            return (string)resourceProvider.GetResource("Installer_Error17");
         }
 
         public static string GetString_Installer_Error1701(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1701");
+            return (string)resourceProvider.GetResource("Installer_Error1701");
         }
 
         public static string GetString_Installer_Error1702(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1702");
+            return (string)resourceProvider.GetResource("Installer_Error1702");
         }
 
         public static string GetString_Installer_Error1703(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1703");
+            return (string)resourceProvider.GetResource("Installer_Error1703");
         }
 
         public static string GetString_Installer_Error1704(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1704");
+            return (string)resourceProvider.GetResource("Installer_Error1704");
         }
 
         public static string GetString_Installer_Error1705(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1705");
+            return (string)resourceProvider.GetResource("Installer_Error1705");
         }
 
         public static string GetString_Installer_Error1706(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1706");
+            return (string)resourceProvider.GetResource("Installer_Error1706");
         }
 
         public static string GetString_Installer_Error1707(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1707");
+            return (string)resourceProvider.GetResource("Installer_Error1707");
         }
 
         /// <summary>
@@ -707,168 +707,168 @@ namespace Enterprise.Common.Localizing
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1709");
+            return (string)resourceProvider.GetResource("Installer_Error1709");
         }
 
         public static string GetString_Installer_Error1710(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1710");
+            return (string)resourceProvider.GetResource("Installer_Error1710");
         }
 
         public static string GetString_Installer_Error1711(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1711");
+            return (string)resourceProvider.GetResource("Installer_Error1711");
         }
 
         public static string GetString_Installer_Error1712(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1712");
+            return (string)resourceProvider.GetResource("Installer_Error1712");
         }
 
         public static string GetString_Installer_Error1713(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1713");
+            return (string)resourceProvider.GetResource("Installer_Error1713");
         }
 
         public static string GetString_Installer_Error1714(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1714");
+            return (string)resourceProvider.GetResource("Installer_Error1714");
         }
 
         public static string GetString_Installer_Error1715(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1715");
+            return (string)resourceProvider.GetResource("Installer_Error1715");
         }
 
         public static string GetString_Installer_Error1716(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1716");
+            return (string)resourceProvider.GetResource("Installer_Error1716");
         }
 
         public static string GetString_Installer_Error1717(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1717");
+            return (string)resourceProvider.GetResource("Installer_Error1717");
         }
 
         public static string GetString_Installer_Error1718(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1718");
+            return (string)resourceProvider.GetResource("Installer_Error1718");
         }
 
         public static string GetString_Installer_Error1719(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1719");
+            return (string)resourceProvider.GetResource("Installer_Error1719");
         }
 
         public static string GetString_Installer_Error1720(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1720");
+            return (string)resourceProvider.GetResource("Installer_Error1720");
         }
 
         public static string GetString_Installer_Error1721(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1721");
+            return (string)resourceProvider.GetResource("Installer_Error1721");
         }
 
         public static string GetString_Installer_Error1722(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1722");
+            return (string)resourceProvider.GetResource("Installer_Error1722");
         }
 
         public static string GetString_Installer_Error1723(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1723");
+            return (string)resourceProvider.GetResource("Installer_Error1723");
         }
 
         public static string GetString_Installer_Error1724(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1724");
+            return (string)resourceProvider.GetResource("Installer_Error1724");
         }
 
         public static string GetString_Installer_Error1725(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1725");
+            return (string)resourceProvider.GetResource("Installer_Error1725");
         }
 
         public static string GetString_Installer_Error1726(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1726");
+            return (string)resourceProvider.GetResource("Installer_Error1726");
         }
 
         public static string GetString_Installer_Error1727(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1727");
+            return (string)resourceProvider.GetResource("Installer_Error1727");
         }
 
         public static string GetString_Installer_Error1728(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1728");
+            return (string)resourceProvider.GetResource("Installer_Error1728");
         }
 
         public static string GetString_Installer_Error1729(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1729");
+            return (string)resourceProvider.GetResource("Installer_Error1729");
         }
 
         public static string GetString_Installer_Error1730(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1730");
+            return (string)resourceProvider.GetResource("Installer_Error1730");
         }
 
         public static string GetString_Installer_Error1731(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1731");
+            return (string)resourceProvider.GetResource("Installer_Error1731");
         }
 
         public static string GetString_Installer_Error1732(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1732");
+            return (string)resourceProvider.GetResource("Installer_Error1732");
         }
 
         /// <summary>
@@ -879,7 +879,7 @@ namespace Enterprise.Common.Localizing
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error18");
+            return (string)resourceProvider.GetResource("Installer_Error18");
         }
 
         /// <summary>
@@ -890,14 +890,14 @@ namespace Enterprise.Common.Localizing
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1801");
+            return (string)resourceProvider.GetResource("Installer_Error1801");
         }
 
         public static string GetString_Installer_Error1802(this IResourceProvider resourceProvider)
         {
             if (resourceProvider == null) { throw new ArgumentNullException("resourceProvider"); }
 
-            return resourceProvider.GetResource("Installer_Error1802");
+            return (string)resourceProvider.GetResource("Installer_Error1802");
         }
     }
 }

@@ -18,8 +18,9 @@ namespace EnterpriseResources
 						EnterpriseResources.Properties.Resources.ResourceManager.BaseName,
 						typeof(EnterpriseResources.Properties.Resources).Assembly),
 					new LocalizableResourceProviderFactory(
-						Enterprise.BrandResources.Properties.Resources.ResourceManager.BaseName,
-						typeof(Enterprise.BrandResources.Properties.Resources).Assembly),
+						// 002 (Enterprise.Resources.Brand) builds on this part, so its set is named here, not referenced.
+						"Enterprise.BrandResources.Properties.Resources",
+						System.Reflection.Assembly.Load("Enterprise.Resources.Brand")),
 					new LocalizableResourceProviderFactory(
 						Enterprise.Resources.Brand.Invariant.Properties.Resources.ResourceManager.BaseName,
 						typeof(Enterprise.Resources.Brand.Invariant.Properties.Resources).Assembly)
