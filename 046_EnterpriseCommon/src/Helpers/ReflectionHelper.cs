@@ -46,7 +46,7 @@ namespace Enterprise.Common.Helpers
 			return Nullable.GetUnderlyingType(type) != null;
 		}
 
-		public static IEnumerable<TAttribute> GetEnumItemAttributes<TEnum, TAttribute>(TEnum enumItem)
+		public static IEnumerable<TAttribute> GetEnumItemAttributes<TEnum, TAttribute>(this TEnum enumItem)
 			where TAttribute : Attribute
 		{
 			// Attributes are read from the enum field whose name matches the value's ToString().

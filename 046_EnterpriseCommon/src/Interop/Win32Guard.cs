@@ -16,7 +16,7 @@ namespace Enterprise.Common.Interop
 		/// <param name="win32Error">The Win32 error code to check.</param>
 		public static void CheckSuccess(int win32Error)
 		{
-			if(win32Error != (int)Win32ErrorCode.ERROR_SUCCESS)
+			if(win32Error != Win32Error.ErrorSuccess)
 			{
 				// With no custom message the text is just the code, for example " Error Code = 5".
 				throw CreateWin32Exception(win32Error, string.Empty, new object[0]);

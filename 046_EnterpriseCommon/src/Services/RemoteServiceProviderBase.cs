@@ -77,7 +77,7 @@ namespace Enterprise.Common.Services
             foreach (var value in _createdWrappers.Values)
                 value.OnConnectionRestored();
 
-            _logger.Write(string.Format(_resourceProvider.CompiledResourceSet.Server_ConnectionEstablished(), _serverName), RemoteProviderEvent.ConnectionEstablished);
+            _logger.Write(string.Format(_resourceProvider.GetString_Server_ConnectionEstablished(), _serverName), RemoteProviderEvent.ConnectionEstablished);
             _connectionEstablished();
         }
 
@@ -134,7 +134,7 @@ namespace Enterprise.Common.Services
 
             // The exception text is appended after the localized message so the log keeps the
             // cause.
-            _logger.Write(string.Format(_resourceProvider.CompiledResourceSet.Server_ConnectionLost(), _serverName) + " " + exception, RemoteProviderEvent.ConnectionLost);
+            _logger.Write(string.Format(_resourceProvider.GetString_Server_ConnectionLost(), _serverName) + " " + exception, RemoteProviderEvent.ConnectionLost);
             _connectionLost();
         }
 

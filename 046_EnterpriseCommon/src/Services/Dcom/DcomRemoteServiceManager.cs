@@ -102,7 +102,7 @@ namespace Enterprise.Common.Services.Dcom
             }
             catch (UnauthorizedAccessException ex)
             {
-                throw new ConnectionEstablishFailedException(_serverName, _resourceProvider.CompiledResourceSet.Common_AccessDenied(), ex);
+                throw new ConnectionEstablishFailedException(_serverName, _resourceProvider.GetString_Common_AccessDenied(), ex);
             }
             catch (COMException ex)
             {

@@ -1,0 +1,10 @@
+namespace Enterprise.Common.VersionAdapters
+{
+	/// <summary>
+	/// Callers import Enterprise.Common.VersionAdapters; nothing they use from it is left, so it holds this
+	/// marker alone and the import still resolves.
+	/// </summary>
+	internal static class NamespaceDoc
+	{
+	}
+}
