@@ -1,0 +1,64 @@
+// Stand-in for Spring.NET's type resolution (Spring.Core.TypeResolution): "Namespace.Type, Assembly" names and the aliases TypeAliasConfigurer registers.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+
+namespace Spring.Util
+{
+    internal static class TypeResolver
+    {
+        private static readonly Dictionary<string, string> Aliases = new Dictionary<string, string>();
+
+        public static void RegisterAlias(string alias, string typeName)
+        {
+            lock (Aliases)
+            {
+                Aliases[alias] = typeName;
+            }
+        }
+
+        public static Type Resolve(string typeName)
+        {
+            var name = typeName.Trim();
+            lock (Aliases)
+            {
+                string aliased;
+                if (Aliases.TryGetValue(name, out aliased))
+                {
+                    name = aliased;
+                }
+            }
+            var type = Type.GetType(name, LoadAssembly, null, false)
+                ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name, false)).FirstOrDefault(t => t != null);
+            if (type == null)
+            {
+                throw new TypeLoadException(string.Format("Could not load type '{0}'.", typeName));
+            }
+            return type;
+        }
+
+        /// <summary>
+        /// Assembly.Load first (the application's folder), then the file in bin/ beside the entry assembly.
+        /// </summary>
+        public static Assembly LoadAssembly(AssemblyName name)
+        {
+            try
+            {
+                return Assembly.Load(name);
+            }
+            catch (FileNotFoundException)
+            {
+                var entry = Assembly.GetEntryAssembly();
+                var folder = entry != null ? Path.GetDirectoryName(entry.Location) : AppDomain.CurrentDomain.BaseDirectory;
+                var path = Path.Combine(Path.Combine(folder, "bin"), name.Name + ".dll");
+                if (!File.Exists(path))
+                {
+                    throw;
+                }
+                return Assembly.LoadFrom(path);
+            }
+        }
+    }
+}
