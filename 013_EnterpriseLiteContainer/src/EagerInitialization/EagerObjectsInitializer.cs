@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -11,7 +12,8 @@ namespace Enterprise.LiteContainer.EagerInitialization
     {
         private readonly ILiteContainerAccessor _container;
         private readonly List<string> _objectNames = new List<string>();
-        private readonly List<DependedObject> _dependedObjects = new List<DependedObject>();
+        // Each entry: the depended object, the object it depends on, and which side of it it goes.
+        private readonly List<Tuple<string, string, InitializationOrder>> _dependedObjects = new List<Tuple<string, string, InitializationOrder>>();
 
         public EagerObjectsInitializer(ILiteContainerAccessor container)
         {
@@ -25,7 +27,7 @@ namespace Enterprise.LiteContainer.EagerInitialization
 
         public void AddDepended(string dependWhat, string dependOn, InitializationOrder initializationOrder)
         {
-            _dependedObjects.Add(new DependedObject(dependWhat, dependOn, initializationOrder));
+            _dependedObjects.Add(Tuple.Create(dependWhat, dependOn, initializationOrder));
         }
 
         /// <summary>
@@ -42,7 +44,7 @@ namespace Enterprise.LiteContainer.EagerInitialization
             }
             foreach (var dependedObject in _dependedObjects.ToList())
             {
-                Initialize(dependedObject.DependOn, initialized);
+                Initialize(dependedObject.Item2, initialized);
             }
         }
 
@@ -59,24 +61,10 @@ namespace Enterprise.LiteContainer.EagerInitialization
 
         private void InitializeDepended(string dependOn, InitializationOrder initializationOrder, HashSet<string> initialized)
         {
-            foreach (var dependedObject in _dependedObjects.Where(o => o.DependOn == dependOn && o.InitializationOrder == initializationOrder).ToList())
+            foreach (var dependedObject in _dependedObjects.Where(o => o.Item2 == dependOn && o.Item3 == initializationOrder).ToList())
             {
-                Initialize(dependedObject.DependWhat, initialized);
+                Initialize(dependedObject.Item1, initialized);
             }
-        }
-
-        private sealed class DependedObject
-        {
-            public DependedObject(string dependWhat, string dependOn, InitializationOrder initializationOrder)
-            {
-                DependWhat = dependWhat;
-                DependOn = dependOn;
-                InitializationOrder = initializationOrder;
-            }
-
-            public string DependWhat { get; private set; }
-            public string DependOn { get; private set; }
-            public InitializationOrder InitializationOrder { get; private set; }
         }
     }
 }
