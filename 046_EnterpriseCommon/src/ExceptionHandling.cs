@@ -5,7 +5,7 @@ namespace Enterprise.Common
 {
   public static class ExceptionHandling
   {
-    public static bool IsCriticalException(Exception exception)
+    public static bool IsCriticalException(this Exception exception)
     {
       // Only these two exception types are treated as fatal and rethrown; all others reach the
       // handler.

@@ -54,12 +54,12 @@ namespace Enterprise.Common {
 
     public void WriteMessage(PelnelixTraceLevel traceLevel, string message)
     {
-      // Several trace levels share one severity: Interface maps to Warning, InOut and Flow to
-      // Information, and Event and Trace to Verbose.
+      // Several trace levels share one severity: Dangers maps to Warning, Always and Important to
+      // Information, and Debug, Paranoic and Any to Verbose (the levels of 027's PelnelixTraceLevel).
       switch (traceLevel)
       {
-        // Off writes nothing.
-        case PelnelixTraceLevel.Off:
+        // None writes nothing.
+        case PelnelixTraceLevel.None:
           break;
         case PelnelixTraceLevel.Critical:
           _wrappedLogger.Write(EventSeverity.Critical, message);
@@ -67,18 +67,18 @@ namespace Enterprise.Common {
         case PelnelixTraceLevel.Error:
           _wrappedLogger.Write(EventSeverity.Error, message);
           break;
-        case PelnelixTraceLevel.Warning:
-        case PelnelixTraceLevel.Interface:
+        case PelnelixTraceLevel.Warnings:
+        case PelnelixTraceLevel.Dangers:
           _wrappedLogger.Write(EventSeverity.Warning, message);
           break;
-        case PelnelixTraceLevel.Info:
-        case PelnelixTraceLevel.InOut:
-        case PelnelixTraceLevel.Flow:
+        case PelnelixTraceLevel.Information:
+        case PelnelixTraceLevel.Always:
+        case PelnelixTraceLevel.Important:
           _wrappedLogger.Write(EventSeverity.Information, message);
           break;
-        case PelnelixTraceLevel.Event:
-        case PelnelixTraceLevel.Trace:
-        case PelnelixTraceLevel.Verbose:
+        case PelnelixTraceLevel.Debug:
+        case PelnelixTraceLevel.Paranoic:
+        case PelnelixTraceLevel.Any:
           _wrappedLogger.Write(EventSeverity.Verbose, message);
           break;
         default:

@@ -49,7 +49,7 @@ namespace Enterprise.Common.DatabaseAccess
         /// </summary>
         public static object ExecuteScalar(this DbConnection connection, string commandText, IDictionary<string, object> commandParameters)
         {
-            return DefaultableExecuteScalar(connection, commandText, commandParameters,
+            return DefaultableExecuteScalar<object>(connection, commandText, commandParameters,
                                             () => { throw new InvariantViolationException("null is not a valid result for: " + commandText); });
         }
 

@@ -48,7 +48,7 @@ namespace Enterprise.Common.Threading
 			var nonQueryAsyncResult = asyncResult as AsyncResultWrapper<object>;
 			Guard.CheckTrue(nonQueryAsyncResult != null && ReferenceEquals(nonQueryAsyncResult.ClientObject, clientObject) && nonQueryAsyncResult.ClientMethod == clientMethod, createError); 
 			// Surfaces any exception captured while the job ran.
-			nonQueryAsyncResult.Result.EndInvoke();
+			((AsyncResultNoResult)nonQueryAsyncResult.Result).EndInvoke();
 		}
 	}
 }

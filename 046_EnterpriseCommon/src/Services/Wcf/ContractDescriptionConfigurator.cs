@@ -1,4 +1,5 @@
 using System.Linq;
+using Enterprise.Common.Collections;
 using System.ServiceModel.Description;
 
 namespace Enterprise.Common.Services.Wcf

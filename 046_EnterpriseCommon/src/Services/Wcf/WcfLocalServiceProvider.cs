@@ -11,8 +11,8 @@ namespace Enterprise.Common.Services.Wcf
     {
         private readonly IWcfServiceEndpointDescriber _serviceEndpointDescriber;
         private readonly IWcfReflectedServiceWrapperFactory _wrapperFactory;
-        private readonly SynchronizedCollections.SynchronizedDictionary<Type, IWcfReflectedServiceWrapper> _wrappers =
-            new SynchronizedCollections.SynchronizedDictionary<Type, IWcfReflectedServiceWrapper>();
+        private readonly Threading.SynchronizedCollections.SynchronizedDictionary<Type, IWcfReflectedServiceWrapper> _wrappers =
+            new Threading.SynchronizedCollections.SynchronizedDictionary<Type, IWcfReflectedServiceWrapper>();
 
         public WcfLocalServiceProvider(IWcfServiceEndpointDescriber serviceEndpointDescriber, IWcfReflectedServiceWrapperFactory wrapperFactory)
         {
