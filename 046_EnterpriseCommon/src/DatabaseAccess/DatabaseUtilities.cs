@@ -10,10 +10,10 @@ namespace Enterprise.Common.DatabaseAccess
 {
     public static class DatabaseUtilities
     {
-        public static void CheckDatabaseConnectability(this IDatabaseConnectionFactory connectionFactory, Action connectableDatabaseReaction,
-                                                       Action<DbException> nonConnectableDatabaseAction)
+        public static void CheckDatabaseConnectability(this IDatabaseConnectionFactory connectionFactory, Action onSuccessfulConnection,
+                                                       Action<DbException> onFailedConnection)
         {
-            AdvancedGuard.CheckValuesNotNull(connectionFactory, connectableDatabaseReaction, nonConnectableDatabaseAction);
+            AdvancedGuard.CheckValuesNotNull(connectionFactory, onSuccessfulConnection, onFailedConnection);
 
             // Only DbException is routed to the failure callback; any other exception, including
             // one from the success callback, propagates.
@@ -21,12 +21,12 @@ namespace Enterprise.Common.DatabaseAccess
             {
                 using (new ThreadConnection(connectionFactory))
                 {
-                    connectableDatabaseReaction();
+                    onSuccessfulConnection();
                 }
             }
             catch (DbException exception)
             {
-                nonConnectableDatabaseAction(exception);
+                onFailedConnection(exception);
             }
         }
 
@@ -203,7 +203,7 @@ namespace Enterprise.Common.DatabaseAccess
         /// Each GO-separated batch runs as its own command, in order; a failing batch stops the
         /// rest.
         /// </summary>
-        public static void ExecuteSqlScript(DbConnection connection, string sqlScript)
+        public static void ExecuteSqlScript(this DbConnection connection, string sqlScript)
         {
             AdvancedGuard.CheckValuesNotNull(connection, sqlScript);
 

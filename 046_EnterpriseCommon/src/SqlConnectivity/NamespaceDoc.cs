@@ -1,8 +1,8 @@
 namespace Enterprise.Common.SqlConnectivity
 {
 	/// <summary>
-	/// Callers import Enterprise.Common.SqlConnectivity; nothing they use from it is left, so it holds this
-	/// marker alone and the import still resolves.
+	/// Callers import this namespace; nothing they use from it is left, so it holds this marker
+	/// alone and the import still resolves.
 	/// </summary>
 	internal static class NamespaceDoc
 	{

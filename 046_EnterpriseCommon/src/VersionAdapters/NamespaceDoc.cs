@@ -1,8 +1,8 @@
 namespace Enterprise.Common.VersionAdapters
 {
 	/// <summary>
-	/// Callers import Enterprise.Common.VersionAdapters; nothing they use from it is left, so it holds this
-	/// marker alone and the import still resolves.
+	/// Callers import this namespace; nothing they use from it is left, so it holds this marker
+	/// alone and the import still resolves.
 	/// </summary>
 	internal static class NamespaceDoc
 	{
