@@ -37,7 +37,8 @@ namespace Spring.Aop.Framework
             try
             {
                 var invocation = new Invocation((MethodInfo)call.MethodBase, call.Args, _interceptors, _targetSource);
-                return new ReturnMessage(invocation.Proceed(), null, 0, call.LogicalCallContext, call);
+                var result = invocation.Proceed();
+                return new ReturnMessage(result, invocation.Arguments, invocation.Arguments.Length, call.LogicalCallContext, call);
             }
             catch (Exception e)
             {

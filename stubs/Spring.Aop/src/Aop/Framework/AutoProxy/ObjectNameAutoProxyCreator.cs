@@ -4,6 +4,7 @@ using System.Linq;
 using AopAlliance.Intercept;
 using Spring.Objects.Factory;
 using Spring.Objects.Factory.Config;
+using Spring.Objects.Factory.Support;
 
 namespace Spring.Aop.Framework.AutoProxy
 {
@@ -18,7 +19,7 @@ namespace Spring.Aop.Framework.AutoProxy
         }
 
         /// <summary>
-        /// Names of the objects to proxy; "*" at either end matches any text.
+        /// Names (or aliases) of the objects to proxy; "*" at either end matches any text.
         /// </summary>
         public string[] ObjectNames { get; set; }
 
@@ -31,7 +32,9 @@ namespace Spring.Aop.Framework.AutoProxy
 
         public object PostProcessAfterInitialization(object instance, string objectName)
         {
-            if (instance == null || !ObjectNames.Any(pattern => Matches(pattern, objectName)))
+            var factory = _objectFactory as DefaultListableObjectFactory;
+            var names = new[] { objectName }.Concat(factory != null ? factory.GetAliases(objectName) : new string[0]);
+            if (instance == null || !ObjectNames.Any(pattern => names.Any(name => Matches(pattern, name))))
             {
                 return instance;
             }

@@ -81,6 +81,15 @@ namespace Spring.Objects.Factory.Support
         }
 
         /// <summary>
+        /// The aliases of an object's name.
+        /// </summary>
+        public string[] GetAliases(string name)
+        {
+            var canonicalName = CanonicalName(name);
+            return _aliases.Where(pair => _definitions.Comparer.Equals(pair.Value, canonicalName)).Select(pair => pair.Key).ToArray();
+        }
+
+        /// <summary>
         /// Puts an object into the singleton cache; Dispose later hands it to DestroyObject.
         /// </summary>
         protected virtual void AddSingleton(string name, object singleton)

@@ -105,9 +105,10 @@ namespace Spring.Objects.Factory.Support
             var result = (IDictionary)(target.IsAssignableFrom(typedType) ? Activator.CreateInstance(typedType)
                 : target.IsAssignableFrom(typeof(Hashtable)) ? new Hashtable()
                 : Activator.CreateInstance(target));
+            // A key given twice keeps its last value.
             foreach (var entry in dictionary.Entries)
             {
-                result.Add(Convert(entry.Key, keyType), Convert(entry.Value, valueType));
+                result[Convert(entry.Key, keyType)] = Convert(entry.Value, valueType);
             }
             return result;
         }
