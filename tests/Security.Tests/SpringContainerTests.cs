@@ -26,7 +26,7 @@ namespace Security.Tests
                 "<object id='counter' type='Security.Tests.Counter" + Types + "'><property name='Value' value='7'/></object>" +
                 "<object id='greeter' type='Security.Tests.Greeter" + Types + "'>" +
                 "  <constructor-arg name='greeting' value='Hello'/><constructor-arg name='counter' ref='counter'/>" +
-                "  <property name='Names'><list><value>a</value><value>b</value></list></property>" +
+                "  <property name='Names'><list element-type='System.String'><value>a</value><value>b</value></list></property>" +
                 "  <property name='Counters'><dictionary><entry key='own' value-ref='counter'/>" +
                 "    <entry key='inner'><object type='Security.Tests.Counter" + Types + "'><property name='Value' value='3'/></object></entry></dictionary></property>" +
                 "</object>" +

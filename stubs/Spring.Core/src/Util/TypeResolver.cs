@@ -30,13 +30,23 @@ namespace Spring.Util
                     name = aliased;
                 }
             }
-            var type = Type.GetType(name, LoadAssembly, null, false)
-                ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name, false)).FirstOrDefault(t => t != null);
+            var type = Type.GetType(name, LoadAssembly, FindType, false);
             if (type == null)
             {
                 throw new TypeLoadException(string.Format("Could not load type '{0}'.", typeName));
             }
             return type;
+        }
+
+        /// <summary>
+        /// A name without an assembly is looked for in mscorlib, then in every loaded assembly.
+        /// </summary>
+        private static Type FindType(Assembly assembly, string name, bool ignoreCase)
+        {
+            return assembly != null
+                ? assembly.GetType(name, false, ignoreCase)
+                : Type.GetType(name, false, ignoreCase)
+                    ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name, false, ignoreCase)).FirstOrDefault(t => t != null);
         }
 
         /// <summary>

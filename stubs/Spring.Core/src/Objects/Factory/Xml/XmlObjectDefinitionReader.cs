@@ -11,6 +11,8 @@ namespace Spring.Objects.Factory.Xml
     internal sealed class XmlObjectDefinitionReader
     {
         private static readonly char[] NameSeparators = { ',', ';', ' ' };
+        private static readonly string[] ObjectAttributes =
+            { "id", "name", "type", "singleton", "lazy-init", "abstract", "parent", "factory-method", "factory-object", "depends-on" };
 
         private readonly DefaultListableObjectFactory _factory;
         private readonly string _description;
@@ -76,6 +78,12 @@ namespace Spring.Objects.Factory.Xml
 
         private ObjectDefinition ReadObject(XElement element)
         {
+            // An attribute this reader would skip (init-method, autowire, ...) is an error rather than silently left out.
+            var unknown = element.Attributes().FirstOrDefault(a => !a.IsNamespaceDeclaration && !ObjectAttributes.Contains(a.Name.LocalName));
+            if (unknown != null)
+            {
+                throw Error(element, "attribute '" + unknown.Name.LocalName + "' of <object> is not read");
+            }
             var definition = new ObjectDefinition
             {
                 ObjectTypeName = (string)element.Attribute("type"),
