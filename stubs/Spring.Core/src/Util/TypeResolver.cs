@@ -10,6 +10,7 @@ namespace Spring.Util
     internal static class TypeResolver
     {
         private static readonly Dictionary<string, string> Aliases = new Dictionary<string, string>();
+        private static readonly Dictionary<string, Type> Resolved = new Dictionary<string, Type>();
 
         public static void RegisterAlias(string alias, string typeName)
         {
@@ -30,10 +31,22 @@ namespace Spring.Util
                     name = aliased;
                 }
             }
-            var type = Type.GetType(name, LoadAssembly, FindType, false);
+            Type type;
+            lock (Resolved)
+            {
+                if (Resolved.TryGetValue(name, out type))
+                {
+                    return type;
+                }
+            }
+            type = Type.GetType(name, LoadAssembly, FindType, false);
             if (type == null)
             {
                 throw new TypeLoadException(string.Format("Could not load type '{0}'.", typeName));
+            }
+            lock (Resolved)
+            {
+                Resolved[name] = type;
             }
             return type;
         }
