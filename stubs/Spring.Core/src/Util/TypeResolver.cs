@@ -10,6 +10,7 @@ namespace Spring.Util
     internal static class TypeResolver
     {
         private static readonly Dictionary<string, string> Aliases = new Dictionary<string, string>();
+        private static readonly Dictionary<string, Type> Resolved = new Dictionary<string, Type>();
 
         public static void RegisterAlias(string alias, string typeName)
         {
@@ -30,13 +31,35 @@ namespace Spring.Util
                     name = aliased;
                 }
             }
-            var type = Type.GetType(name, LoadAssembly, null, false)
-                ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name, false)).FirstOrDefault(t => t != null);
+            Type type;
+            lock (Resolved)
+            {
+                if (Resolved.TryGetValue(name, out type))
+                {
+                    return type;
+                }
+            }
+            type = Type.GetType(name, LoadAssembly, FindType, false);
             if (type == null)
             {
                 throw new TypeLoadException(string.Format("Could not load type '{0}'.", typeName));
             }
+            lock (Resolved)
+            {
+                Resolved[name] = type;
+            }
             return type;
+        }
+
+        /// <summary>
+        /// A name without an assembly is looked for in mscorlib, then in every loaded assembly.
+        /// </summary>
+        private static Type FindType(Assembly assembly, string name, bool ignoreCase)
+        {
+            return assembly != null
+                ? assembly.GetType(name, false, ignoreCase)
+                : Type.GetType(name, false, ignoreCase)
+                    ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name, false, ignoreCase)).FirstOrDefault(t => t != null);
         }
 
         /// <summary>
