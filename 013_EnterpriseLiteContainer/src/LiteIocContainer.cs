@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Enterprise.Common;
+using Enterprise.Common.Logging;
 using Enterprise.LiteContainer.ObjectProviders;
 
 namespace Enterprise.LiteContainer
@@ -14,6 +16,20 @@ namespace Enterprise.LiteContainer
         private readonly object _syncRoot = new object();
         private readonly List<ObjectProviderDescriptor> _descriptors = new List<ObjectProviderDescriptor>();
         private readonly Dictionary<string, ObjectProviderDescriptor> _descriptorsByName = new Dictionary<string, ObjectProviderDescriptor>();
+        private readonly IComponentLogger _logger;
+
+        public LiteIocContainer()
+            : this(new EmptyComponentLogger())
+        {
+        }
+
+        /// <summary>
+        /// Each registration is logged at the verbose level.
+        /// </summary>
+        public LiteIocContainer(IComponentLogger logger)
+        {
+            _logger = Guard.GetNotNull(logger, "logger");
+        }
 
         public event Action ProvidersRegistrationIsComplete;
 
@@ -38,6 +54,8 @@ namespace Enterprise.LiteContainer
                 _descriptors.Add(descriptor);
                 _descriptorsByName.Add(objectIdentifier, descriptor);
             }
+
+            _logger.Write(EventSeverity.Verbose, string.Format("Object {0} is registered in lite container", objectIdentifier));
         }
 
         public IObjectProvider GetObjectProvider(string objectIdentifier)
