@@ -33,6 +33,53 @@ namespace Enterprise.Common.Logging
         /// <summary>
         /// Detailed messages like "WcfServiceHostFactory.CreateServiceHost(Type serviceType, Uri[] baseAddresses) is called"
         /// </summary>
-        Verbose     = 16
+        Verbose     = 16,
+
+        // The names below are the ones callers across the product use for the same levels.
+
+        /// <summary>
+        /// Same as <see cref="Critical"/>.
+        /// </summary>
+        UnrecoverableError = Critical,
+
+        /// <summary>
+        /// Same as <see cref="Error"/>: a caught exception.
+        /// </summary>
+        Exception = Error,
+
+        /// <summary>
+        /// Same as <see cref="Information"/>.
+        /// </summary>
+        Info = Information,
+
+        /// <summary>
+        /// Same as <see cref="Information"/>.
+        /// </summary>
+        Informational = Information,
+
+        /// <summary>
+        /// Same as <see cref="Information"/>: a normal but noteworthy event.
+        /// </summary>
+        Notice = Information,
+
+        /// <summary>
+        /// Same as <see cref="Information"/>: an event to notify of.
+        /// </summary>
+        Notify = Information,
+
+        /// <summary>
+        /// Same as <see cref="Information"/>: a step in the life of the MMC snap-in.
+        /// </summary>
+        MmcSnapInLifeCycle = Information,
+
+        /// <summary>
+        /// Same as <see cref="Verbose"/>.
+        /// </summary>
+        Debug = Verbose,
+
+        /// <summary>
+        /// Same as <see cref="Verbose"/>: the data an operation saved.
+        /// </summary>
+        SaveData = Verbose
     }
 }
