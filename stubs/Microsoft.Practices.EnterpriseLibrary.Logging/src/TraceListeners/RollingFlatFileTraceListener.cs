@@ -22,11 +22,13 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging.TraceListeners
                 : base(stream, encoding)
             {
                 _encoding = encoding;
-                Tally = stream.Position;
+                // The writer puts the encoding's preamble at the start of an empty file.
+                Tally = stream.Position > 0 ? stream.Position : encoding.GetPreamble().Length;
             }
 
             /// <summary>
-            /// Bytes in the file: those it held when opened plus those written since.
+            /// Bytes in the file: those it held when opened (or the preamble of a new one) plus
+            /// those written since.
             /// </summary>
             public long Tally { get; private set; }
 
