@@ -68,12 +68,32 @@ namespace Security.Tests
             }
         }
 
+        [Fact]
+        public void ValidationFactory_TakesTheAttributesOfTheInterfacesOnce()
+        {
+            // The generated subsets repeat their interface's attribute; a hand-written one (like
+            // FileMask) has it on the interface only.
+            Assert.Single(ValidationFactory.CreateValidator(typeof(Subset)).Validate(new Subset { ExpirationDays = 0 }));
+            Assert.Single(ValidationFactory.CreateValidator(typeof(PlainSubset)).Validate(new PlainSubset { ExpirationDays = 0 }));
+        }
+
         /// <summary>
-        /// An attributed class like the generated subsets, until those are in.
+        /// Attributed like the subset interfaces and the generated subsets, until those are in.
         /// </summary>
-        public class Subset
+        public interface ISubset
+        {
+            [DaysRange]
+            int ExpirationDays { get; set; }
+        }
+
+        public class Subset : ISubset
         {
             [DaysRange(Negated = false, Ruleset = "")]
+            public int ExpirationDays { get; set; }
+        }
+
+        public class PlainSubset : ISubset
+        {
             public int ExpirationDays { get; set; }
         }
 

@@ -1,6 +1,7 @@
 // Stand-in for Enterprise Library Logging: RollingFlatFileTraceListener, here only the home of
 // TallyKeepingFileStreamWriter, the file writer that counts the bytes written through it (the
 // code rolls its files itself).
+using System;
 using System.IO;
 using System.Text;
 
@@ -34,87 +35,48 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging.TraceListeners
 
             public override void Write(char value)
             {
-                Count(_encoding.GetByteCount(new[] { value }));
-                try
-                {
-                    base.Write(value);
-                }
-                finally
-                {
-                    _depth--;
-                }
+                Counted(_encoding.GetByteCount(new[] { value }), () => base.Write(value));
             }
 
             public override void Write(char[] buffer)
             {
-                Count(buffer == null ? 0 : _encoding.GetByteCount(buffer));
-                try
-                {
-                    base.Write(buffer);
-                }
-                finally
-                {
-                    _depth--;
-                }
+                Counted(buffer == null ? 0 : _encoding.GetByteCount(buffer), () => base.Write(buffer));
             }
 
             public override void Write(char[] buffer, int index, int count)
             {
-                Count(_encoding.GetByteCount(buffer, index, count));
-                try
-                {
-                    base.Write(buffer, index, count);
-                }
-                finally
-                {
-                    _depth--;
-                }
+                Counted(_encoding.GetByteCount(buffer, index, count), () => base.Write(buffer, index, count));
             }
 
             public override void Write(string value)
             {
-                Count(value == null ? 0 : _encoding.GetByteCount(value));
-                try
-                {
-                    base.Write(value);
-                }
-                finally
-                {
-                    _depth--;
-                }
+                Counted(value == null ? 0 : _encoding.GetByteCount(value), () => base.Write(value));
             }
 
             public override void WriteLine(string value)
             {
-                Count(_encoding.GetByteCount((value ?? string.Empty) + NewLine));
-                try
-                {
-                    base.WriteLine(value);
-                }
-                finally
-                {
-                    _depth--;
-                }
+                Counted(_encoding.GetByteCount((value ?? string.Empty) + NewLine), () => base.WriteLine(value));
             }
 
             public override void WriteLine()
             {
-                Count(_encoding.GetByteCount(NewLine));
-                try
-                {
-                    base.WriteLine();
-                }
-                finally
-                {
-                    _depth--;
-                }
+                Counted(_encoding.GetByteCount(NewLine), () => base.WriteLine());
             }
 
-            private void Count(int bytes)
+            private void Counted(int bytes, Action write)
             {
                 if (_depth++ == 0)
                 {
                     Tally += bytes;
+                }
+
+                try
+                {
+                    write();
+                }
+                finally
+                {
+                    _depth--;
                 }
             }
         }
