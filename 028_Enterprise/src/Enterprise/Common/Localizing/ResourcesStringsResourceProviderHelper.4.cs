@@ -24,7 +24,7 @@ namespace Enterprise.Common.Localizing
 
             // Whatever GetResource returns for this key is passed back unchanged, with no fallback
             // or formatting applied here.
-            return resourceProvider.GetResource(@"Dashboard_VirtualServer");
+            return (string)resourceProvider.GetResource(@"Dashboard_VirtualServer");
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace Enterprise.Common.Localizing
 
             // The null check must stay ahead of this call. Without it, a null provider would fail
             // inside the lookup with a NullReferenceException instead of an ArgumentNullException.
-            return resourceProvider.GetResource(@"Dashbord_DatabaseUpdates");
+            return (string)resourceProvider.GetResource(@"Dashbord_DatabaseUpdates");
         }
 
         public static string GetString_Dashbord_Licence(this IResourceProvider resourceProvider)
@@ -51,7 +51,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Dashbord_Licence");
+            return (string)resourceProvider.GetResource(@"Dashbord_Licence");
         }
 
         public static string GetString_Dashbord_Statistics(this IResourceProvider resourceProvider)
@@ -61,7 +61,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Dashbord_Statistics");
+            return (string)resourceProvider.GetResource(@"Dashbord_Statistics");
         }
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"HubProtectionSettings_ScanPreferences");
+            return (string)resourceProvider.GetResource(@"HubProtectionSettings_ScanPreferences");
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"ImportExportConfiguration_AllConfiguration");
+            return (string)resourceProvider.GetResource(@"ImportExportConfiguration_AllConfiguration");
         }
 
         public static string GetString_ImportExportConfiguration_AntispamConfiguration(this IResourceProvider resourceProvider)
@@ -99,7 +99,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"ImportExportConfiguration_AntispamConfiguration");
+            return (string)resourceProvider.GetResource(@"ImportExportConfiguration_AntispamConfiguration");
         }
 
         public static string GetString_ImportExportConfiguration_ExportConfiguration(this IResourceProvider resourceProvider)
@@ -109,7 +109,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"ImportExportConfiguration_ExportConfiguration");
+            return (string)resourceProvider.GetResource(@"ImportExportConfiguration_ExportConfiguration");
         }
 
         /// <summary>
@@ -123,7 +123,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"ImportExportConfiguration_ExportConfigurationIsInProgress");
+            return (string)resourceProvider.GetResource(@"ImportExportConfiguration_ExportConfigurationIsInProgress");
         }
 
         public static string GetString_ImportExportConfiguration_ExportingProgressDialogCaption(this IResourceProvider resourceProvider)
@@ -133,7 +133,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"ImportExportConfiguration_ExportingProgressDialogCaption");
+            return (string)resourceProvider.GetResource(@"ImportExportConfiguration_ExportingProgressDialogCaption");
         }
 
         public static string GetString_ImportExportConfiguration_ImportConfiguration(this IResourceProvider resourceProvider)
@@ -143,7 +143,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"ImportExportConfiguration_ImportConfiguration");
+            return (string)resourceProvider.GetResource(@"ImportExportConfiguration_ImportConfiguration");
         }
 
         public static string GetString_ImportExportConfiguration_ImportConfigurationIsInProgress(this IResourceProvider resourceProvider)
@@ -153,7 +153,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"ImportExportConfiguration_ImportConfigurationIsInProgress");
+            return (string)resourceProvider.GetResource(@"ImportExportConfiguration_ImportConfigurationIsInProgress");
         }
 
         public static string GetString_ImportExportConfiguration_KernelConfiguration(this IResourceProvider resourceProvider)
@@ -163,7 +163,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"ImportExportConfiguration_KernelConfiguration");
+            return (string)resourceProvider.GetResource(@"ImportExportConfiguration_KernelConfiguration");
         }
 
         public static string GetString_ImportExportConfiguration_LoggingConfiguration(this IResourceProvider resourceProvider)
@@ -173,7 +173,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"ImportExportConfiguration_LoggingConfiguration");
+            return (string)resourceProvider.GetResource(@"ImportExportConfiguration_LoggingConfiguration");
         }
 
         public static string GetString_ImportExportConfiguration_NotificationsConfiguration(this IResourceProvider resourceProvider)
@@ -183,7 +183,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"ImportExportConfiguration_NotificationsConfiguration");
+            return (string)resourceProvider.GetResource(@"ImportExportConfiguration_NotificationsConfiguration");
         }
 
         public static string GetString_ImportExportConfiguration_ReportsConfiguration(this IResourceProvider resourceProvider)
@@ -193,7 +193,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"ImportExportConfiguration_ReportsConfiguration");
+            return (string)resourceProvider.GetResource(@"ImportExportConfiguration_ReportsConfiguration");
         }
 
         public static string GetString_ImportExportConfiguration_UpdatesConfiguration(this IResourceProvider resourceProvider)
@@ -203,7 +203,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"ImportExportConfiguration_UpdatesConfiguration");
+            return (string)resourceProvider.GetResource(@"ImportExportConfiguration_UpdatesConfiguration");
         }
 
         /// <summary>
@@ -217,7 +217,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installation_CannotClearBackup");
+            return (string)resourceProvider.GetResource(@"Installation_CannotClearBackup");
         }
 
         public static string GetString_Installation_ObjectsCreationInActiveDirectory(this IResourceProvider resourceProvider)
@@ -227,7 +227,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installation_ObjectsCreationInActiveDirectory");
+            return (string)resourceProvider.GetResource(@"Installation_ObjectsCreationInActiveDirectory");
         }
 
         public static string GetString_Installation_ObjectStoreConversion(this IResourceProvider resourceProvider)
@@ -237,7 +237,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installation_ObjectStoreConversion");
+            return (string)resourceProvider.GetResource(@"Installation_ObjectStoreConversion");
         }
 
         public static string GetString_Installation_UnauthorizedAccessToActiveDirectory(this IResourceProvider resourceProvider)
@@ -247,7 +247,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installation_UnauthorizedAccessToActiveDirectory");
+            return (string)resourceProvider.GetResource(@"Installation_UnauthorizedAccessToActiveDirectory");
         }
 
         public static string GetString_Installation_UpgradeOnDagIsProhibited(this IResourceProvider resourceProvider)
@@ -257,7 +257,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installation_UpgradeOnDagIsProhibited");
+            return (string)resourceProvider.GetResource(@"Installation_UpgradeOnDagIsProhibited");
         }
 
         public static string GetString_InstallationActionStep_CouldNotDeleteDatabase(this IResourceProvider resourceProvider)
@@ -267,7 +267,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"InstallationActionStep_CouldNotDeleteDatabase");
+            return (string)resourceProvider.GetResource(@"InstallationActionStep_CouldNotDeleteDatabase");
         }
 
         public static string GetString_InstallationActionStep_DoYouWantToKeepDatabase(this IResourceProvider resourceProvider)
@@ -277,7 +277,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"InstallationActionStep_DoYouWantToKeepDatabase");
+            return (string)resourceProvider.GetResource(@"InstallationActionStep_DoYouWantToKeepDatabase");
         }
 
         /// <summary>
@@ -292,7 +292,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_ActionStatusMessageCreateActiveDirectoryObjectsAction");
+            return (string)resourceProvider.GetResource(@"Installer_ActionStatusMessageCreateActiveDirectoryObjectsAction");
         }
 
         public static string GetString_Installer_ActionStatusMessageCreateLogonAsServiceRightAction(this IResourceProvider resourceProvider)
@@ -302,7 +302,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_ActionStatusMessageCreateLogonAsServiceRightAction");
+            return (string)resourceProvider.GetResource(@"Installer_ActionStatusMessageCreateLogonAsServiceRightAction");
         }
 
         public static string GetString_Installer_ActionStatusMessageCreateSqlDatabaseAction(this IResourceProvider resourceProvider)
@@ -312,7 +312,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_ActionStatusMessageCreateSqlDatabaseAction");
+            return (string)resourceProvider.GetResource(@"Installer_ActionStatusMessageCreateSqlDatabaseAction");
         }
 
         public static string GetString_Installer_ActionStatusMessageDisableExchangeStoreVirusScanAction(this IResourceProvider resourceProvider)
@@ -322,7 +322,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_ActionStatusMessageDisableExchangeStoreVirusScanAction");
+            return (string)resourceProvider.GetResource(@"Installer_ActionStatusMessageDisableExchangeStoreVirusScanAction");
         }
 
         public static string GetString_Installer_ActionStatusMessageInstallAntispamAction(this IResourceProvider resourceProvider)
@@ -332,7 +332,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_ActionStatusMessageInstallAntispamAction");
+            return (string)resourceProvider.GetResource(@"Installer_ActionStatusMessageInstallAntispamAction");
         }
 
         public static string GetString_Installer_ActionStatusMessageInstallTransportAction(this IResourceProvider resourceProvider)
@@ -342,7 +342,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_ActionStatusMessageInstallTransportAction");
+            return (string)resourceProvider.GetResource(@"Installer_ActionStatusMessageInstallTransportAction");
         }
 
         public static string GetString_Installer_ActionStatusMessageIsAdminConsoleStartedAction(this IResourceProvider resourceProvider)
@@ -352,7 +352,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_ActionStatusMessageIsAdminConsoleStartedAction");
+            return (string)resourceProvider.GetResource(@"Installer_ActionStatusMessageIsAdminConsoleStartedAction");
         }
 
         public static string GetString_Installer_ActionStatusMessageRestartExchangeInfoStoreServiceAction(this IResourceProvider resourceProvider)
@@ -362,7 +362,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_ActionStatusMessageRestartExchangeInfoStoreServiceAction");
+            return (string)resourceProvider.GetResource(@"Installer_ActionStatusMessageRestartExchangeInfoStoreServiceAction");
         }
 
         public static string GetString_Installer_ActionStatusMessageRunSetspnAction(this IResourceProvider resourceProvider)
@@ -372,7 +372,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_ActionStatusMessageRunSetspnAction");
+            return (string)resourceProvider.GetResource(@"Installer_ActionStatusMessageRunSetspnAction");
         }
 
         public static string GetString_Installer_ActionStatusMessageSetServerClusterStatusPropertyAction(this IResourceProvider resourceProvider)
@@ -382,7 +382,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_ActionStatusMessageSetServerClusterStatusPropertyAction");
+            return (string)resourceProvider.GetResource(@"Installer_ActionStatusMessageSetServerClusterStatusPropertyAction");
         }
 
         public static string GetString_Installer_ActionStatusMessageUninstallAntispamAction(this IResourceProvider resourceProvider)
@@ -392,7 +392,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_ActionStatusMessageUninstallAntispamAction");
+            return (string)resourceProvider.GetResource(@"Installer_ActionStatusMessageUninstallAntispamAction");
         }
 
         public static string GetString_Installer_ActionStatusMessageUninstallTransportAction(this IResourceProvider resourceProvider)
@@ -402,7 +402,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_ActionStatusMessageUninstallTransportAction");
+            return (string)resourceProvider.GetResource(@"Installer_ActionStatusMessageUninstallTransportAction");
         }
 
         public static string GetString_Installer_ActionStatusMessageUpgradeBackupDatabaseAction(this IResourceProvider resourceProvider)
@@ -412,7 +412,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_ActionStatusMessageUpgradeBackupDatabaseAction");
+            return (string)resourceProvider.GetResource(@"Installer_ActionStatusMessageUpgradeBackupDatabaseAction");
         }
 
         /// <summary>
@@ -426,7 +426,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_AdminConsoleStartedErrorDlgText");
+            return (string)resourceProvider.GetResource(@"Installer_AdminConsoleStartedErrorDlgText");
         }
 
         public static string GetString_Installer_AdministratorPrivilegesRequired(this IResourceProvider resourceProvider)
@@ -436,7 +436,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_AdministratorPrivilegesRequired");
+            return (string)resourceProvider.GetResource(@"Installer_AdministratorPrivilegesRequired");
         }
 
         public static string GetString_Installer_ArpContact(this IResourceProvider resourceProvider)
@@ -446,7 +446,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_ArpContact");
+            return (string)resourceProvider.GetResource(@"Installer_ArpContact");
         }
 
         /// <summary>
@@ -460,7 +460,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_BrowseDlg_Title");
+            return (string)resourceProvider.GetResource(@"Installer_BrowseDlg_Title");
         }
 
         public static string GetString_Installer_BrowseDlgComboLabel(this IResourceProvider resourceProvider)
@@ -470,7 +470,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_BrowseDlgComboLabel");
+            return (string)resourceProvider.GetResource(@"Installer_BrowseDlgComboLabel");
         }
 
         public static string GetString_Installer_BrowseDlgDescription(this IResourceProvider resourceProvider)
@@ -480,7 +480,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_BrowseDlgDescription");
+            return (string)resourceProvider.GetResource(@"Installer_BrowseDlgDescription");
         }
 
         public static string GetString_Installer_BrowseDlgNewFolderTooltip(this IResourceProvider resourceProvider)
@@ -490,7 +490,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_BrowseDlgNewFolderTooltip");
+            return (string)resourceProvider.GetResource(@"Installer_BrowseDlgNewFolderTooltip");
         }
 
         public static string GetString_Installer_BrowseDlgPathLabel(this IResourceProvider resourceProvider)
@@ -500,7 +500,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_BrowseDlgPathLabel");
+            return (string)resourceProvider.GetResource(@"Installer_BrowseDlgPathLabel");
         }
 
         /// <summary>
@@ -514,7 +514,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_BrowseDlgTitle");
+            return (string)resourceProvider.GetResource(@"Installer_BrowseDlgTitle");
         }
 
         public static string GetString_Installer_BrowseDlgWixUI_Bmp_UpTooltip(this IResourceProvider resourceProvider)
@@ -524,7 +524,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_BrowseDlgWixUI_Bmp_UpTooltip");
+            return (string)resourceProvider.GetResource(@"Installer_BrowseDlgWixUI_Bmp_UpTooltip");
         }
 
         /// <summary>
@@ -537,7 +537,7 @@ namespace Enterprise.Common.Localizing
             {
                 throw new ArgumentNullException(@"resourceProvider");
             }
-            return resourceProvider.GetResource(@"Installer_CancelDlg_Title");
+            return (string)resourceProvider.GetResource(@"Installer_CancelDlg_Title");
         }
 
         public static string GetString_Installer_CancelDlgIconTooltip(this IResourceProvider resourceProvider)
@@ -546,7 +546,7 @@ namespace Enterprise.Common.Localizing
             {
                 throw new ArgumentNullException(@"resourceProvider");
             }
-            return resourceProvider.GetResource(@"Installer_CancelDlgIconTooltip");
+            return (string)resourceProvider.GetResource(@"Installer_CancelDlgIconTooltip");
         }
 
         public static string GetString_Installer_CancelDlgText(this IResourceProvider resourceProvider)
@@ -555,7 +555,7 @@ namespace Enterprise.Common.Localizing
             {
                 throw new ArgumentNullException(@"resourceProvider");
             }
-            return resourceProvider.GetResource(@"Installer_CancelDlgText");
+            return (string)resourceProvider.GetResource(@"Installer_CancelDlgText");
         }
 
         public static string GetString_Installer_CheckWatchdogAccountErrorDlgIconTooltip(this IResourceProvider resourceProvider)
@@ -565,7 +565,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_CheckWatchdogAccountErrorDlgIconTooltip");
+            return (string)resourceProvider.GetResource(@"Installer_CheckWatchdogAccountErrorDlgIconTooltip");
         }
 
         public static string GetString_Installer_CheckWatchdogAccountErrorDlgText(this IResourceProvider resourceProvider)
@@ -575,7 +575,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_CheckWatchdogAccountErrorDlgText");
+            return (string)resourceProvider.GetResource(@"Installer_CheckWatchdogAccountErrorDlgText");
         }
 
         /// <summary>
@@ -589,7 +589,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_CustomizeDlg_Title");
+            return (string)resourceProvider.GetResource(@"Installer_CustomizeDlg_Title");
         }
 
         public static string GetString_Installer_CustomizeDlgBrowse(this IResourceProvider resourceProvider)
@@ -599,7 +599,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_CustomizeDlgBrowse");
+            return (string)resourceProvider.GetResource(@"Installer_CustomizeDlgBrowse");
         }
 
         public static string GetString_Installer_CustomizeDlgDataDirLocation(this IResourceProvider resourceProvider)
@@ -609,7 +609,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_CustomizeDlgDataDirLocation");
+            return (string)resourceProvider.GetResource(@"Installer_CustomizeDlgDataDirLocation");
         }
 
         public static string GetString_Installer_CustomizeDlgDescription(this IResourceProvider resourceProvider)
@@ -619,7 +619,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_CustomizeDlgDescription");
+            return (string)resourceProvider.GetResource(@"Installer_CustomizeDlgDescription");
         }
 
         public static string GetString_Installer_CustomizeDlgDiskCost(this IResourceProvider resourceProvider)
@@ -629,7 +629,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_CustomizeDlgDiskCost");
+            return (string)resourceProvider.GetResource(@"Installer_CustomizeDlgDiskCost");
         }
 
         public static string GetString_Installer_CustomizeDlgLocationLabel(this IResourceProvider resourceProvider)
@@ -639,7 +639,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_CustomizeDlgLocationLabel");
+            return (string)resourceProvider.GetResource(@"Installer_CustomizeDlgLocationLabel");
         }
 
         public static string GetString_Installer_CustomizeDlgReset(this IResourceProvider resourceProvider)
@@ -649,7 +649,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_CustomizeDlgReset");
+            return (string)resourceProvider.GetResource(@"Installer_CustomizeDlgReset");
         }
 
         public static string GetString_Installer_CustomizeDlgText(this IResourceProvider resourceProvider)
@@ -659,7 +659,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_CustomizeDlgText");
+            return (string)resourceProvider.GetResource(@"Installer_CustomizeDlgText");
         }
 
         public static string GetString_Installer_CustomizeDlgTitle(this IResourceProvider resourceProvider)
@@ -669,7 +669,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_CustomizeDlgTitle");
+            return (string)resourceProvider.GetResource(@"Installer_CustomizeDlgTitle");
         }
 
         public static string GetString_Installer_CustomizeDlgTree(this IResourceProvider resourceProvider)
@@ -679,7 +679,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_CustomizeDlgTree");
+            return (string)resourceProvider.GetResource(@"Installer_CustomizeDlgTree");
         }
 
         /// <summary>
@@ -692,7 +692,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_DiskCostDlg_Title");
+            return (string)resourceProvider.GetResource(@"Installer_DiskCostDlg_Title");
         }
 
         public static string GetString_Installer_DiskCostDlgDescription(this IResourceProvider resourceProvider)
@@ -702,7 +702,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_DiskCostDlgDescription");
+            return (string)resourceProvider.GetResource(@"Installer_DiskCostDlgDescription");
         }
 
         public static string GetString_Installer_DiskCostDlgText(this IResourceProvider resourceProvider)
@@ -712,7 +712,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_DiskCostDlgText");
+            return (string)resourceProvider.GetResource(@"Installer_DiskCostDlgText");
         }
 
         public static string GetString_Installer_DiskCostDlgTitle(this IResourceProvider resourceProvider)
@@ -722,7 +722,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_DiskCostDlgTitle");
+            return (string)resourceProvider.GetResource(@"Installer_DiskCostDlgTitle");
         }
 
         /// <summary>
@@ -737,7 +737,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_Error_3000");
+            return (string)resourceProvider.GetResource(@"Installer_Error_3000");
         }
 
         public static string GetString_Installer_Error_3001(this IResourceProvider resourceProvider)
@@ -747,7 +747,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_Error_3001");
+            return (string)resourceProvider.GetResource(@"Installer_Error_3001");
         }
 
         public static string GetString_Installer_Error_3002(this IResourceProvider resourceProvider)
@@ -757,7 +757,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_Error_3002");
+            return (string)resourceProvider.GetResource(@"Installer_Error_3002");
         }
 
         public static string GetString_Installer_Error_3003(this IResourceProvider resourceProvider)
@@ -767,7 +767,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_Error_3003");
+            return (string)resourceProvider.GetResource(@"Installer_Error_3003");
         }
 
         public static string GetString_Installer_Error_3004(this IResourceProvider resourceProvider)
@@ -777,7 +777,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_Error_3004");
+            return (string)resourceProvider.GetResource(@"Installer_Error_3004");
         }
 
         public static string GetString_Installer_Error_3005(this IResourceProvider resourceProvider)
@@ -787,7 +787,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_Error_3005");
+            return (string)resourceProvider.GetResource(@"Installer_Error_3005");
         }
 
         public static string GetString_Installer_Error_3006(this IResourceProvider resourceProvider)
@@ -797,7 +797,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_Error_3006");
+            return (string)resourceProvider.GetResource(@"Installer_Error_3006");
         }
 
         public static string GetString_Installer_Error_3007(this IResourceProvider resourceProvider)
@@ -807,7 +807,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_Error_3007");
+            return (string)resourceProvider.GetResource(@"Installer_Error_3007");
         }
 
         public static string GetString_Installer_Error_3008(this IResourceProvider resourceProvider)
@@ -817,7 +817,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_Error_3008");
+            return (string)resourceProvider.GetResource(@"Installer_Error_3008");
         }
 
         public static string GetString_Installer_Error_3009(this IResourceProvider resourceProvider)
@@ -827,7 +827,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_Error_3009");
+            return (string)resourceProvider.GetResource(@"Installer_Error_3009");
         }
 
         public static string GetString_Installer_Error_3010(this IResourceProvider resourceProvider)
@@ -837,7 +837,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_Error_3010");
+            return (string)resourceProvider.GetResource(@"Installer_Error_3010");
         }
 
         public static string GetString_Installer_Error_3011(this IResourceProvider resourceProvider)
@@ -847,7 +847,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_Error_3011");
+            return (string)resourceProvider.GetResource(@"Installer_Error_3011");
         }
 
         public static string GetString_Installer_Error_3012(this IResourceProvider resourceProvider)
@@ -857,7 +857,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_Error_3012");
+            return (string)resourceProvider.GetResource(@"Installer_Error_3012");
         }
 
         public static string GetString_Installer_Error_3013(this IResourceProvider resourceProvider)
@@ -867,7 +867,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_Error_3013");
+            return (string)resourceProvider.GetResource(@"Installer_Error_3013");
         }
 
         public static string GetString_Installer_Error_3014(this IResourceProvider resourceProvider)
@@ -877,7 +877,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_Error_3014");
+            return (string)resourceProvider.GetResource(@"Installer_Error_3014");
         }
 
         public static string GetString_Installer_Error_3015(this IResourceProvider resourceProvider)
@@ -887,7 +887,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_Error_3015");
+            return (string)resourceProvider.GetResource(@"Installer_Error_3015");
         }
 
         public static string GetString_Installer_Error_3016(this IResourceProvider resourceProvider)
@@ -897,7 +897,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_Error_3016");
+            return (string)resourceProvider.GetResource(@"Installer_Error_3016");
         }
 
         public static string GetString_Installer_Error_3017(this IResourceProvider resourceProvider)
@@ -907,7 +907,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_Error_3017");
+            return (string)resourceProvider.GetResource(@"Installer_Error_3017");
         }
 
         public static string GetString_Installer_Error_3018(this IResourceProvider resourceProvider)
@@ -917,7 +917,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_Error_3018");
+            return (string)resourceProvider.GetResource(@"Installer_Error_3018");
         }
 
         public static string GetString_Installer_Error_3019(this IResourceProvider resourceProvider)
@@ -927,7 +927,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_Error_3019");
+            return (string)resourceProvider.GetResource(@"Installer_Error_3019");
         }
 
         public static string GetString_Installer_Error_3020(this IResourceProvider resourceProvider)
@@ -937,7 +937,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_Error_3020");
+            return (string)resourceProvider.GetResource(@"Installer_Error_3020");
         }
 
         /// <summary>
@@ -951,7 +951,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_Error1708");
+            return (string)resourceProvider.GetResource(@"Installer_Error1708");
         }
 
         public static string GetString_Installer_ErrorDlg_Title(this IResourceProvider resourceProvider)
@@ -961,7 +961,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_ErrorDlg_Title");
+            return (string)resourceProvider.GetResource(@"Installer_ErrorDlg_Title");
         }
 
         public static string GetString_Installer_ErrorDlgErrorIconTooltip(this IResourceProvider resourceProvider)
@@ -971,7 +971,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_ErrorDlgErrorIconTooltip");
+            return (string)resourceProvider.GetResource(@"Installer_ErrorDlgErrorIconTooltip");
         }
 
         public static string GetString_Installer_ErrorDlgErrorText(this IResourceProvider resourceProvider)
@@ -981,7 +981,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_ErrorDlgErrorText");
+            return (string)resourceProvider.GetResource(@"Installer_ErrorDlgErrorText");
         }
 
         public static string GetString_Installer_ExceptionMessageBoxHeader(this IResourceProvider resourceProvider)
@@ -991,7 +991,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_ExceptionMessageBoxHeader");
+            return (string)resourceProvider.GetResource(@"Installer_ExceptionMessageBoxHeader");
         }
 
         public static string GetString_Installer_ExitDialog_StartPostWizardCheckBox(this IResourceProvider resourceProvider)
@@ -1001,7 +1001,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_ExitDialog_StartPostWizardCheckBox");
+            return (string)resourceProvider.GetResource(@"Installer_ExitDialog_StartPostWizardCheckBox");
         }
 
         /// <summary>
@@ -1014,7 +1014,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_ExitDialog_Title");
+            return (string)resourceProvider.GetResource(@"Installer_ExitDialog_Title");
         }
 
         public static string GetString_Installer_ExitDialogDescription(this IResourceProvider resourceProvider)
@@ -1024,7 +1024,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_ExitDialogDescription");
+            return (string)resourceProvider.GetResource(@"Installer_ExitDialogDescription");
         }
 
         public static string GetString_Installer_ExitDialogTitle(this IResourceProvider resourceProvider)
@@ -1034,7 +1034,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_ExitDialogTitle");
+            return (string)resourceProvider.GetResource(@"Installer_ExitDialogTitle");
         }
 
         /// <summary>
@@ -1047,7 +1047,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_FatalError_Title");
+            return (string)resourceProvider.GetResource(@"Installer_FatalError_Title");
         }
 
         /// <summary>
@@ -1061,7 +1061,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_FatalErrorDescription1");
+            return (string)resourceProvider.GetResource(@"Installer_FatalErrorDescription1");
         }
 
         public static string GetString_Installer_FatalErrorDescription2(this IResourceProvider resourceProvider)
@@ -1071,7 +1071,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_FatalErrorDescription2");
+            return (string)resourceProvider.GetResource(@"Installer_FatalErrorDescription2");
         }
 
         public static string GetString_Installer_FatalErrorTitle(this IResourceProvider resourceProvider)
@@ -1081,7 +1081,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_FatalErrorTitle");
+            return (string)resourceProvider.GetResource(@"Installer_FatalErrorTitle");
         }
 
         /// <summary>
@@ -1095,7 +1095,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_FeatureDescAdminConsole");
+            return (string)resourceProvider.GetResource(@"Installer_FeatureDescAdminConsole");
         }
 
         public static string GetString_Installer_FeatureDescAntispam(this IResourceProvider resourceProvider)
@@ -1105,7 +1105,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_FeatureDescAntispam");
+            return (string)resourceProvider.GetResource(@"Installer_FeatureDescAntispam");
         }
 
         public static string GetString_Installer_FeatureDescAvTransport(this IResourceProvider resourceProvider)
@@ -1115,7 +1115,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_FeatureDescAvTransport");
+            return (string)resourceProvider.GetResource(@"Installer_FeatureDescAvTransport");
         }
 
         public static string GetString_Installer_FeatureDescAvVsapi(this IResourceProvider resourceProvider)
@@ -1125,7 +1125,7 @@ namespace Enterprise.Common.Localizing
                 throw new ArgumentNullException(@"resourceProvider");
             }
 
-            return resourceProvider.GetResource(@"Installer_FeatureDescAvVsapi");
+            return (string)resourceProvider.GetResource(@"Installer_FeatureDescAvVsapi");
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using Enterprise.Common.ResourceProviders;
 using Enterprise.Common.Localizing;
 using Enterprise.Common;
 
