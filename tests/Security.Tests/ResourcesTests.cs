@@ -31,6 +31,8 @@ namespace Security.Tests
             var icons = new UiGraphicResourcesProviderFactory().CreateResourceProvider(CultureInfo.InvariantCulture);
 
             Assert.Equal(16, icons.GetIcon_AddServer().Width);
+            // a name neither the product set nor the enterprise set holds
+            Assert.Throws<KeyNotFoundException>(() => icons.GetResource("NoSuchIcon"));
         }
     }
 }
