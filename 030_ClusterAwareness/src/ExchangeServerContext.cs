@@ -47,9 +47,9 @@ namespace ClusterAwareness
                 String serverName = VirtualServerWatcher.ActiveServerName;
 
                 // An empty virtual server name means no active virtual server. It is then
-                // ClusterNotRunning on a cluster node, or NotClustered otherwise.
+                // Passive on a cluster node, or NotClustered otherwise.
                 ServerStatus status = serverName == string.Empty ?
-                    Node.IsClustered ? ServerStatus.ClusterNotRunning : ServerStatus.NotClustered
+                    Node.IsClustered ? ServerStatus.Passive : ServerStatus.NotClustered
                     : ServerStatus.Active;
 
                 // Falls back to the machine name so that ExchangeServerInfo never receives null.

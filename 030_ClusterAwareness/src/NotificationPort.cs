@@ -99,7 +99,7 @@ namespace ClusterAwareness
 					{
 						Trace.WriteLine( "NotificationPortThreadFunc: filter value " + returnedFilter );
 
-						if( error == Win32Error.MoreData )
+						if( error == Win32Error.ErrorMoreData )
 						{
 							Trace.WriteLine( "NotificationPortThreadFunc: enlarge buffer to " + cch );
 							// Grows past what was asked for, so a capacity of 64 with 100 needed

@@ -119,9 +119,9 @@ namespace ClusterAwareness.ActiveDirectoryServices
 
         private string CreateObjectAndGetObjectPath(LdapObject ldapObject, CreationFlag flag)
         {
-            // ForceFull always recreates: an existing object and its subtree are deleted first,
+            // CreateAlways always recreates: an existing object and its subtree are deleted first,
             // and a failed delete is only logged.
-            if (flag == CreationFlag.ForceFull)
+            if (flag == CreationFlag.CreateAlways)
             {
                 TryDeleteObject(ldapObject); // Now actually remove the object.
                 return CreateObject(ldapObject);

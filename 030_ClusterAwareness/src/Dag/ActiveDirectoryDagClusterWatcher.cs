@@ -36,7 +36,7 @@ namespace ClusterAwareness.Dag
 
                 // Lazily evaluated: every Any() and Single() below reruns the query, which fetches
                 // each member server again.
-                IEnumerable<Tuple<string, string>> dagNames =
+                IEnumerable<Enterprise.Common.Tuple<string, string>> dagNames =
                     from dagEntry in
                         dagEntries.Select(dagEntry =>
                                           new
@@ -47,7 +47,7 @@ namespace ClusterAwareness.Dag
                     let dagActiveDirectoryPath = dagEntry.dagEntry.Attributes["distinguishedName"].ToString()
                     let dagMemberNames = GetDagMemberNames(dagEntry.dagEntry)
                     where dagMemberNames.Any(dagMemberName => dagMemberName == Environment.MachineName)
-                    select Tuple.Create(dagEntry.dagName, dagActiveDirectoryPath);
+                    select Enterprise.Common.Tuple.Create(dagEntry.dagName, dagActiveDirectoryPath);
 
                 if (!dagNames.Any())
                 {

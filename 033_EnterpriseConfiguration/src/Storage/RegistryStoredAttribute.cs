@@ -5,7 +5,7 @@ using Enterprise.Common;
 
 namespace Enterprise.Configuration.Storage
 {
-	[AttributeUsage(AttributeTargets.Interface)]
+	[AttributeUsage(AttributeTargets.Interface | AttributeTargets.Class)]
 	public sealed class RegistryStoredAttribute : StorageSpecificationAttribute
 	{
 		private string _resourceName;

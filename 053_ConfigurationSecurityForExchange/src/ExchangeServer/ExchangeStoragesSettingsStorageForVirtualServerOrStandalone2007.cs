@@ -24,11 +24,11 @@ namespace Configuration.SecurityForExchange.ExchangeServer
         #region ExchangeStoragesSettingsStorageForVirtualServerOrStandaloneBase Members
 
         /// <summary>
-        /// Cluster status gives an empty store list in the base class.
+        /// Passive status gives an empty store list in the base class.
         /// </summary>
         protected override bool IsStoreListAvailableForVirtualServer()
         {
-            if (this.Parameters.ExchangeServerContext.Info.Status == ServerStatus.Cluster)
+            if (this.Parameters.ExchangeServerContext.Info.Status == ServerStatus.Passive)
             {
                 return false;
             }

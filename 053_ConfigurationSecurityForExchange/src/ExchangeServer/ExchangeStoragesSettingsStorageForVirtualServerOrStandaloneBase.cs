@@ -78,7 +78,7 @@ namespace Configuration.SecurityForExchange.ExchangeServer
         }
         private bool TryGetExchangeServerObject(out ClusterAwareness.ActiveDirectoryServices.IActiveDirectoryObject exchangeActiveDirectoryObject)
         {
-            ClusterAwareness.ActiveDirectoryServices.IActiveDirectoryObject hostServerObject = Parameters.ActiveDirectoryServices.GetObjectInServicesPartition("msExchConfigurationContainer", "Microsoft Exchange", ClusterAwareness.ActiveDirectoryServices.CreationFlag.Server);
+            ClusterAwareness.ActiveDirectoryServices.IActiveDirectoryObject hostServerObject = Parameters.ActiveDirectoryServices.GetObjectInServicesPartition("msExchConfigurationContainer", "Microsoft Exchange", ClusterAwareness.ActiveDirectoryServices.CreationFlag.GetExisting);
             exchangeActiveDirectoryObject = Parameters.ActiveDirectoryServices.FindObject(new ClusterAwareness.ActiveDirectoryServices.LdapObject(hostServerObject.Path, "msExchExchangeServer", Parameters.ExchangeServerContext.Info.ExchangeServerName));
 
             return exchangeActiveDirectoryObject != null;

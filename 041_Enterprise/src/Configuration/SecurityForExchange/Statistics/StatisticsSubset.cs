@@ -63,7 +63,7 @@ namespace Configuration.SecurityForExchange.Statistics {
 		/// becomes 24 of the new unit rather than being converted.
 		/// </summary>
 		[DefaultPropertyValueAttribute(Values = new object[] {
-			StatisticsStorageDurationUnit.Hours})]
+			StatisticsStorageDurationUnit.Year})]
 		public virtual StatisticsStorageDurationUnit StorageDurationUnit {
 			get {
 				return this.storageDurationUnit;

@@ -55,7 +55,7 @@ namespace Configuration.SecurityForExchange.Statistics
 
         // Параметр, определяющий тип расписания для генерации отчета.
         [DefaultPropertyValue(Values = new object[] {
-            global::Enterprise.Configuration.Subsets.Statistics.StatisticsScheduleType.None})]
+            global::Enterprise.Configuration.Subsets.Statistics.StatisticsScheduleType.Daily})]
         public virtual global::Enterprise.Configuration.Subsets.Statistics.StatisticsScheduleType ScheduleType
         {
             get
@@ -245,7 +245,7 @@ namespace Configuration.SecurityForExchange.Statistics
 
         // Параметр определяет детализацию отчета.
         [DefaultPropertyValue(Values = new object[] {
-            Configuration.SecurityForExchange.Statistics.ReportDetalization.None})]
+            Configuration.SecurityForExchange.Statistics.ReportDetalization.Standard})]
         public virtual global::Configuration.SecurityForExchange.Statistics.ReportDetalization Detalization
         {
             get
@@ -267,7 +267,7 @@ namespace Configuration.SecurityForExchange.Statistics
 
         // Параметр определяет временной интервал отчета.
         [DefaultPropertyValue(Values = new object[] {
-            Configuration.SecurityForExchange.Statistics.ReportTimeFrameLength.None})]
+            Configuration.SecurityForExchange.Statistics.ReportTimeFrameLength.Day})]
         public virtual global::Configuration.SecurityForExchange.Statistics.ReportTimeFrameLength TimeFrameLength
         {
             get
@@ -423,7 +423,7 @@ namespace Configuration.SecurityForExchange.Statistics
 
         // Параметр, определяющий тип расписания для генерации отчета.
         [DefaultPropertyValue(Values = new object[] {
-            global::Enterprise.Configuration.Subsets.Statistics.StatisticsScheduleType.None})]
+            global::Enterprise.Configuration.Subsets.Statistics.StatisticsScheduleType.Daily})]
         public virtual global::Enterprise.Configuration.Subsets.Statistics.StatisticsScheduleType ScheduleType
         {
             get
@@ -594,7 +594,7 @@ namespace Configuration.SecurityForExchange.Statistics
 
         // Параметр определяет детализацию отчета.
         [DefaultPropertyValue(Values = new object[] {
-            Configuration.SecurityForExchange.Statistics.ReportDetalization.None})]
+            Configuration.SecurityForExchange.Statistics.ReportDetalization.Standard})]
         public virtual global::Configuration.SecurityForExchange.Statistics.ReportDetalization Detalization
         {
             get
@@ -616,7 +616,7 @@ namespace Configuration.SecurityForExchange.Statistics
 
         // Параметр определяет временной интервал отчета.
         [DefaultPropertyValue(Values = new object[] {
-            Configuration.SecurityForExchange.Statistics.ReportTimeFrameLength.None})]
+            Configuration.SecurityForExchange.Statistics.ReportTimeFrameLength.Day})]
         public virtual global::Configuration.SecurityForExchange.Statistics.ReportTimeFrameLength TimeFrameLength
         {
             get
@@ -747,7 +747,7 @@ namespace Configuration.SecurityForExchange.Statistics
 
         // Тип отчета.
         [DefaultPropertyValue(Values = new object[] {
-            Configuration.SecurityForExchange.Statistics.ReportType.None})]
+            Configuration.SecurityForExchange.Statistics.ReportType.AntivirusForMailbox})]
         public virtual global::Configuration.SecurityForExchange.Statistics.ReportType ReportType
         {
             get
@@ -792,7 +792,7 @@ namespace Configuration.SecurityForExchange.Statistics
 
         // Параметр определяет детализацию отчета.
         [DefaultPropertyValue(Values = new object[] {
-            Configuration.SecurityForExchange.Statistics.ReportDetalization.None})]
+            Configuration.SecurityForExchange.Statistics.ReportDetalization.Standard})]
         public virtual global::Configuration.SecurityForExchange.Statistics.ReportDetalization Detalization
         {
             get
@@ -814,7 +814,7 @@ namespace Configuration.SecurityForExchange.Statistics
 
         // Параметр определяет временной интервал отчета.
         [DefaultPropertyValue(Values = new object[] {
-            Configuration.SecurityForExchange.Statistics.ReportTimeFrameLength.None})]
+            Configuration.SecurityForExchange.Statistics.ReportTimeFrameLength.Day})]
         public virtual global::Configuration.SecurityForExchange.Statistics.ReportTimeFrameLength TimeFrameLength
         {
             get
@@ -1027,7 +1027,7 @@ namespace Configuration.SecurityForExchange.Statistics
             {
                 // No callback is raised and no validation runs here. The callback is only passed
                 // to the helper that builds the list.
-                reports = can.CodeGenerationHelper.ToList<ReportDescriptor>(typeof(global::Enterprise.Configuration.Persistence.ObservableList<ReportDescriptor>), value, this.SubsetAction);
+                reports = ((global::Enterprise.Configuration.Persistence.ObservableList<ReportDescriptor>)(can.CodeGenerationHelper.ToList<ReportDescriptor>(typeof(global::Enterprise.Configuration.Persistence.ObservableList<ReportDescriptor>), value, this.SubsetAction)));
             }
         }
     }
@@ -1077,7 +1077,7 @@ namespace Configuration.SecurityForExchange.Statistics
             {
                 // No callback is raised and no validation runs here. The callback is only passed
                 // to the helper that builds the list.
-                reports = can.CodeGenerationHelper.ToList<ReportDescriptor>(typeof(global::Enterprise.Configuration.Persistence.ObservableList<ReportDescriptor>), value, this.SubsetAction);
+                reports = ((global::Enterprise.Configuration.Persistence.ObservableList<ReportDescriptor>)(can.CodeGenerationHelper.ToList<ReportDescriptor>(typeof(global::Enterprise.Configuration.Persistence.ObservableList<ReportDescriptor>), value, this.SubsetAction)));
             }
         }
     }

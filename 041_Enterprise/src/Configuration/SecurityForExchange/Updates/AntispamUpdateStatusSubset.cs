@@ -90,11 +90,11 @@ namespace Configuration.SecurityForExchange.Updates {
 		}
 		
 		/// <summary>
-		/// Defaults to MayBeOutdated, so a fresh status is not reported as current until an update
+		/// Defaults to NoUpdatePerformed, so a fresh status is not reported as current until an update
 		/// sets it.
 		/// </summary>
 		[DefaultPropertyValueAttribute(Values = new object[] {
-			(LastUpdateState.MayBeOutdated)})]
+			(LastUpdateState.NoUpdatePerformed)})]
 		public virtual LastUpdateState Status {
 			get {
 				return this.status;

@@ -166,7 +166,7 @@ namespace Configuration.SecurityForExchange.Updates {
 			}
 		}
 		
-		[MustMatchRegexIfOtherPropertyMatchesAttribute(RegularExpression = @"^((https?|ftp)://)|\\\\\w*|([a-zA-Z]:(\\|/))", OtherPropertyName = "UpdateSource", OtherPropertyValue = (object)UpdateSourceUsagePolicy.DirectoryOrUNC, MessageTemplateResourceId = "Update_SourceIncorrect", Negated = false, Ruleset = "")]
+		[MustMatchRegexIfOtherPropertyMatchesAttribute(RegularExpression = @"^((https?|ftp)://)|\\\\\w*|([a-zA-Z]:(\\|/))", OtherPropertyName = "UpdateSource", OtherPropertyValue = (object)UpdateSourceUsagePolicy.UserSpecified, MessageTemplateResourceId = "Update_SourceIncorrect", Negated = false, Ruleset = "")]
 		public virtual string UserSpecifiedSource {
 			get {
 				return this.userSpecifiedSource;

@@ -21,7 +21,7 @@ namespace Configuration.SecurityForExchange.Antispam.BusinessRules {
         private global::System.Action SubsetAction;
         
         /// <summary>
-        /// All flags start false as fields. Defaults such as Medium severity come from the
+        /// All flags start false as fields. Defaults such as Standard severity come from the
         /// attributes on the properties.
         /// </summary>
         private bool _protectionEnabled;
@@ -69,7 +69,7 @@ namespace Configuration.SecurityForExchange.Antispam.BusinessRules {
         /// </summary>
         [global::Configuration.SecurityForExchange.Antispam.Engine.DynamicOptionNameAttribute(Name="SPAM_RATE_LIMIT")]
         [DefaultPropertyValue(Values=new object[] {
-                global::Configuration.SecurityForExchange.Antispam.Engine.FiltrationSeverity.Medium})]
+                global::Configuration.SecurityForExchange.Antispam.Engine.FiltrationSeverity.Standard})]
         public virtual global::Configuration.SecurityForExchange.Antispam.Engine.FiltrationSeverity Severity {
             get {
                 return this._severity;

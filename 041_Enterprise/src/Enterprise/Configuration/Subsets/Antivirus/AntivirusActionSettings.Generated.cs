@@ -23,7 +23,7 @@ namespace Enterprise.Configuration.Subsets.Antivirus
         /// <summary>
         /// A newly created subset quarantines infected items unless configured otherwise.
         /// </summary>
-        [DefaultPropertyValue(Values = new object[] {AntivirusAction.Quarantime})]
+        [DefaultPropertyValue(Values = new object[] {AntivirusAction.Clean})]
         public virtual AntivirusAction Infected
         {
             get
@@ -46,7 +46,7 @@ namespace Enterprise.Configuration.Subsets.Antivirus
         /// Protected and Corrupted share the restricted action type and both default to letting the
         /// item through.
         /// </summary>
-        [DefaultPropertyValue(Values = new object[] {AntivirusRestrictedAction.ProceedAsAllowed})]
+        [DefaultPropertyValue(Values = new object[] {AntivirusRestrictedAction.Skip})]
         public virtual AntivirusRestrictedAction Protected
         {
             get
@@ -65,7 +65,7 @@ namespace Enterprise.Configuration.Subsets.Antivirus
         }
         private AntivirusRestrictedAction _Protected;
         
-        [DefaultPropertyValue(Values = new object[] {AntivirusRestrictedAction.ProceedAsAllowed})]
+        [DefaultPropertyValue(Values = new object[] {AntivirusRestrictedAction.Skip})]
         public virtual AntivirusRestrictedAction Corrupted
         {
             get

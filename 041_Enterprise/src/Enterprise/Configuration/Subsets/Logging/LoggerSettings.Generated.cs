@@ -17,7 +17,7 @@ namespace Enterprise.Configuration.Subsets.Logging
     {
         private System.Action SubsetAction;
         
-        [DefaultPropertyValue(Values = new object[] {RollCondition.LogFileSizeIsLessThan100MB})]
+        [DefaultPropertyValue(Values = new object[] {RollCondition.WhenSizeLimitReached})]
         public virtual RollCondition RollCondition
         {
             get

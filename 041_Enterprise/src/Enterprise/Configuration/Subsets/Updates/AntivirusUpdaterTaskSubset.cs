@@ -53,7 +53,7 @@ namespace Enterprise.Configuration.Subsets.Updates {
         /// <summary>
         ///  DaysOfWeekSchedule.
         /// </summary>
-        global::Enterprise.Configuration.Subsets.Scheduling.IDaysOfWeekSchedule global::Enterprise.Configuration.Subsets.IFrequentScheduleConfiguration.DaysOfWeekSchedule {
+        global::Enterprise.Configuration.Subsets.Scheduling.IDaysOfWeekSchedule global::Enterprise.Configuration.Subsets.Updates.IFrequentScheduleConfiguration.DaysOfWeekSchedule {
             // Explicit IFrequentScheduleConfiguration member. It writes the same field as the
             // public DaysOfWeekSchedule, so both setters must change together.
             get {
@@ -96,7 +96,7 @@ namespace Enterprise.Configuration.Subsets.Updates {
         /// <summary>
         ///  EveryDaySchedule.
         /// </summary>
-        global::Enterprise.Configuration.Subsets.Scheduling.IEveryDaySchedule global::Enterprise.Configuration.Subsets.IFrequentScheduleConfiguration.EveryDaySchedule {
+        global::Enterprise.Configuration.Subsets.Scheduling.IEveryDaySchedule global::Enterprise.Configuration.Subsets.Updates.IFrequentScheduleConfiguration.EveryDaySchedule {
             // Interface member that shares everyDaySchedule with the public EveryDaySchedule
             // property.
             get {
@@ -137,7 +137,7 @@ namespace Enterprise.Configuration.Subsets.Updates {
         /// <summary>
         ///  PeriodicalSchedule.
         /// </summary>
-        global::Enterprise.Configuration.Subsets.Scheduling.IPeriodicalScheduleSubset global::Enterprise.Configuration.Subsets.IFrequentScheduleConfiguration.PeriodicalSchedule {
+        global::Enterprise.Configuration.Subsets.Scheduling.IPeriodicalScheduleSubset global::Enterprise.Configuration.Subsets.Updates.IFrequentScheduleConfiguration.PeriodicalSchedule {
             // Interface member over the same field as the public PeriodicalSchedule.
             get {
                 return this.periodicalSchedule;
@@ -182,7 +182,7 @@ namespace Enterprise.Configuration.Subsets.Updates {
             }
             set {
                 // Controls whether UserSpecifiedSource is validated: its pattern applies only when
-                // this is UseSpecificLocation.
+                // this is UserSpecified.
                 this.updateSource = value;
                 if ((this.SubsetAction != null)) {
                     this.SubsetAction();
@@ -194,7 +194,7 @@ namespace Enterprise.Configuration.Subsets.Updates {
         /// <summary>
         ///  User defined update source.
         /// </summary>
-        [global::Enterprise.Configuration.Subsets.Validation.MustMatchRegexIfOtherPropertyMatchesAttribute(RegularExpression=@"^((https?|ftp)://)|\\\\\w*|([a-zA-Z]:(\\|/))", OtherPropertyName="UpdateSource", OtherPropertyValue=Enterprise.Configuration.Subsets.Updates.UpdateSourceUsagePolicy.UseSpecificLocation, MessageTemplateResourceId="Update_SourceIncorrect", Negated=false, Ruleset="")]
+        [global::Enterprise.Configuration.Subsets.Validation.MustMatchRegexIfOtherPropertyMatchesAttribute(RegularExpression=@"^((https?|ftp)://)|\\\\\w*|([a-zA-Z]:(\\|/))", OtherPropertyName="UpdateSource", OtherPropertyValue=Enterprise.Configuration.Subsets.Updates.UpdateSourceUsagePolicy.UserSpecified, MessageTemplateResourceId="Update_SourceIncorrect", Negated=false, Ruleset="")]
         public virtual string UserSpecifiedSource {
             get {
                 return this.userSpecifiedSource;

@@ -54,7 +54,7 @@ namespace Enterprise.Configuration.Subsets.Updates
         /// settings
         /// <para/>  have the UserSpecifiedSource value set.
         /// </summary>
-        [global::Enterprise.Configuration.Subsets.Validation.MustMatchRegexIfOtherPropertyMatchesAttribute(RegularExpression="^((https?|ftp)://)|\\\\\\\\\\w*|([a-zA-Z]:(\\\\|/))", OtherPropertyName="UpdateSource", OtherPropertyValue=global::Enterprise.Configuration.Subsets.Updates.UpdateSourceUsagePolicy.UserSpecifiedSource, MessageTemplateResourceId="Update_SourceIncorrect", Negated=false, Ruleset="")]
+        [global::Enterprise.Configuration.Subsets.Validation.MustMatchRegexIfOtherPropertyMatchesAttribute(RegularExpression="^((https?|ftp)://)|\\\\\\\\\\w*|([a-zA-Z]:(\\\\|/))", OtherPropertyName="UpdateSource", OtherPropertyValue=global::Enterprise.Configuration.Subsets.Updates.UpdateSourceUsagePolicy.UserSpecified, MessageTemplateResourceId="Update_SourceIncorrect", Negated=false, Ruleset="")]
         public virtual string UserSpecifiedSource
         {
             get

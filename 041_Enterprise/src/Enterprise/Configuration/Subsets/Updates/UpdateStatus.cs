@@ -105,7 +105,7 @@ namespace Enterprise.Configuration.Subsets.Updates {
         ///  Updater state.
         /// </summary>
         [global::Enterprise.Configuration.DefaultPropertyValueAttribute(Values=new object[] {
-            Enterprise.Configuration.Subsets.Updates.LastUpdateState.IdleFirstTime})]
+            Enterprise.Configuration.Subsets.Updates.LastUpdateState.NoUpdatePerformed})]
         public virtual global::Enterprise.Configuration.Subsets.Updates.LastUpdateState Status {
             get {
                 return this.status;

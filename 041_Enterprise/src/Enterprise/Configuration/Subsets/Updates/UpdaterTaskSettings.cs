@@ -54,7 +54,7 @@ namespace Enterprise.Configuration.Subsets.Updates {
         /// <summary>
         ///  DaysOfWeekSchedule.
         /// </summary>
-        global::Enterprise.Configuration.Subsets.Scheduling.IDaysOfWeekSchedule global::Enterprise.Configuration.Subsets.IFrequentScheduleConfiguration.DaysOfWeekSchedule {
+        global::Enterprise.Configuration.Subsets.Scheduling.IDaysOfWeekSchedule global::Enterprise.Configuration.Subsets.Updates.IFrequentScheduleConfiguration.DaysOfWeekSchedule {
             // Explicit interface implementation. It shares its backing field with the public
             // DaysOfWeekSchedule, so both setters must stay identical.
             get {
@@ -97,7 +97,7 @@ namespace Enterprise.Configuration.Subsets.Updates {
         /// <summary>
         ///  EveryDaySchedule.
         /// </summary>
-        global::Enterprise.Configuration.Subsets.Scheduling.IEveryDaySchedule global::Enterprise.Configuration.Subsets.IFrequentScheduleConfiguration.EveryDaySchedule {
+        global::Enterprise.Configuration.Subsets.Scheduling.IEveryDaySchedule global::Enterprise.Configuration.Subsets.Updates.IFrequentScheduleConfiguration.EveryDaySchedule {
             // Explicit interface accessor that shares everyDaySchedule with the public property.
             // Keep the two setters in step.
             get {
@@ -138,7 +138,7 @@ namespace Enterprise.Configuration.Subsets.Updates {
         /// <summary>
         ///  PeriodicalSchedule.
         /// </summary>
-        global::Enterprise.Configuration.Subsets.Scheduling.IPeriodicalScheduleSubset global::Enterprise.Configuration.Subsets.IFrequentScheduleConfiguration.PeriodicalSchedule {
+        global::Enterprise.Configuration.Subsets.Scheduling.IPeriodicalScheduleSubset global::Enterprise.Configuration.Subsets.Updates.IFrequentScheduleConfiguration.PeriodicalSchedule {
             // Interface accessor backed by the same periodicalSchedule field as the public
             // property.
             get {
@@ -185,7 +185,7 @@ namespace Enterprise.Configuration.Subsets.Updates {
             }
             set {
                 // Other rules read this value: UserSpecifiedSource is checked against its pattern
-                // only while this equals UseSpecificLocation.
+                // only while this equals UserSpecified.
                 this.updateSource = value;
                 if ((this.SubsetAction != null)) {
                     this.SubsetAction();
@@ -197,7 +197,7 @@ namespace Enterprise.Configuration.Subsets.Updates {
         /// <summary>
         ///  User defined update source.
         /// </summary>
-        [global::Enterprise.Configuration.Subsets.Validation.MustMatchRegexIfOtherPropertyMatchesAttribute(RegularExpression=@"^((https?|ftp)://)|\\\\\w*|([a-zA-Z]:(\\|/))", OtherPropertyName="UpdateSource", OtherPropertyValue=Enterprise.Configuration.Subsets.Updates.UpdateSourceUsagePolicy.UseSpecificLocation, MessageTemplateResourceId="Update_SourceIncorrect", Negated=false, Ruleset="")]
+        [global::Enterprise.Configuration.Subsets.Validation.MustMatchRegexIfOtherPropertyMatchesAttribute(RegularExpression=@"^((https?|ftp)://)|\\\\\w*|([a-zA-Z]:(\\|/))", OtherPropertyName="UpdateSource", OtherPropertyValue=Enterprise.Configuration.Subsets.Updates.UpdateSourceUsagePolicy.UserSpecified, MessageTemplateResourceId="Update_SourceIncorrect", Negated=false, Ruleset="")]
         public virtual string UserSpecifiedSource {
             get {
                 return this.userSpecifiedSource;

@@ -1,0 +1,21 @@
+using Enterprise.Configuration.Storage;
+
+namespace Enterprise.Configuration.Subsets.Miscellaneous
+{
+    /// <summary>
+    /// Proxy server used to reach the Internet, shared by the cluster.
+    /// </summary>
+    [ClusterStored]
+    public interface IProxySettings
+    {
+        string ProxyAddress { get; set; }
+
+        [DefaultPropertyValue(8080)]
+        int ProxyPort { get; set; }
+
+        bool UseProxyAuthentification { get; set; }
+
+        [DefaultPropertyValue(true)]
+        bool BypassProxyForLocalAdresses { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using Enterprise.Configuration.Storage;
+using Enterprise.Configuration.Subsets.Antivirus;
+
+namespace Configuration.SecurityForExchange.Antivirus
+{
+    /// <summary>
+    /// Antivirus actions for mailbox scanning, shared by the cluster.
+    /// </summary>
+    [ClusterStored]
+    public interface IMailboxAntivirusActionSettings : IAntivirusActionSettings
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using Enterprise.Configuration.Storage;
+using Enterprise.Configuration.Subsets.Antivirus;
+
+namespace Configuration.SecurityForExchange.Antivirus
+{
+    /// <summary>
+    /// Antivirus actions for transport scanning on this server.
+    /// </summary>
+    [FileStored]
+    public interface ITransportAntivirusActionSettings : IAntivirusActionSettings
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using Enterprise.Configuration.Storage;
+using Enterprise.Configuration.Subsets.Updates;
+
+namespace Configuration.SecurityForExchange.Updates
+{
+    /// <summary>
+    /// Marks an antispam database update that has started and not finished.
+    /// </summary>
+    [FileStored]
+    public interface IAntispamUpdaterTransactionSubset : IUpdaterTransactionSubset
+    {
+    }
+}
