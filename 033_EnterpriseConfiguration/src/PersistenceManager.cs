@@ -16,7 +16,7 @@ namespace Enterprise.Configuration
   /// Binds interface-typed public properties of one client object to stored settings groups, loads
   /// them into the client, tracks their edits and saves only the changed groups.
   /// </summary>
-  public class PersistenceManager : IBuildingPersistenceManager
+  public class PersistenceManager : IBuildingPersistenceManager, IPersistenceManagerConfigurator, IInitializedPersistenceManagerConfigurator
   {
     private readonly ISubsetTypeManager _subsetTypeManager;
     private readonly IValidator _validator;

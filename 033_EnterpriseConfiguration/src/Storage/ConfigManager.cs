@@ -136,9 +136,9 @@ namespace Enterprise.Configuration.Storage
 
 		private EventSeverity GetSubsetChangedLogEventSeverity(Type subsetInterfaceType)
 		{
-			// Excluded types are still logged, only at Debug instead of Information, so the full
+			// Excluded types are still logged, only at Verbose instead of Information, so the full
 			// serialized content stays out of normal logs.
-			return _loggingExclusions.Contains(subsetInterfaceType) ? EventSeverity.Debug : EventSeverity.Information;
+			return _loggingExclusions.Contains(subsetInterfaceType) ? EventSeverity.Verbose : EventSeverity.Information;
 		}
 
 		private string ConstructSubsetChangedLogMessage(object subset)

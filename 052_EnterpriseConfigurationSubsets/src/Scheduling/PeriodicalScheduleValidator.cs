@@ -25,7 +25,7 @@ namespace Enterprise.Configuration.Subsets.Scheduling
                 return;
             }
 
-            if (objectToValidate.PeriodType != PeriodType.EveryNthDay)
+            if (objectToValidate.PeriodType != PeriodType.Day)
             {
                 return;
             }

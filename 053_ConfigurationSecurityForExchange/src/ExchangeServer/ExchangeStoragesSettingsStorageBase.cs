@@ -138,7 +138,7 @@ namespace Configuration.SecurityForExchange.ExchangeServer
         {
             // Any object without msExchPrivateMDB among its classes counts as a public store.
             IEnumerable<string> objectClasses = ((object[])exchangeStore.Attributes[ObjectClassAtributeName]).Cast<string>();
-            ExchangeStoreType storeType = objectClasses.Contains(ExchangePrivateMdbAttributeName) ? ExchangeStoreType.PrivateStore : ExchangeStoreType.PublicStore;
+            ExchangeStoreType storeType = objectClasses.Contains(ExchangePrivateMdbAttributeName) ? ExchangeStoreType.Private : ExchangeStoreType.Public;
 
             return storeType;
         }

@@ -124,7 +124,7 @@ namespace Configuration.SecurityForExchange.Statistics
 		bool PerformScheduledGeneration { get; set; }
 
 		/// <summary>Gets or sets the type of the schedule that should be used to generate report (daily, weekly, monthly).</summary>
-		[DefaultPropertyValue(StatisticsScheduleType.DailyStandard)]
+		[DefaultPropertyValue(StatisticsScheduleType.Daily)]
 		StatisticsScheduleType ScheduleType { get; set; }
 
 		/// <summary>Gets or sets the settings for the daily schedule.</summary>

@@ -15,7 +15,7 @@ namespace Configuration.SecurityForExchange.Updates
             // The default anti-spam update runs five times per day.
             blankInstance.ScheduleType = FrequentScheduleType.Periodical;
 
-            blankInstance.PeriodicalSchedule.PeriodType = PeriodType.Daily;
+            blankInstance.PeriodicalSchedule.PeriodType = PeriodType.Day;
             blankInstance.PeriodicalSchedule.TimesPerPeriod = 5;
 
             return blankInstance;

@@ -15,7 +15,7 @@ namespace Configuration.SecurityForExchange.Updates
             // The default anti-virus update runs once per hour, which is 24 times per day.
             blankInstance.ScheduleType = FrequentScheduleType.Periodical;
 
-            blankInstance.PeriodicalSchedule.PeriodType = PeriodType.Hourly;
+            blankInstance.PeriodicalSchedule.PeriodType = PeriodType.Hour;
             blankInstance.PeriodicalSchedule.TimesPerPeriod = 1;
 
             return blankInstance;
