@@ -35,7 +35,7 @@ namespace Enterprise.Common.Localizing
         /// Gets or sets the name of the resource.
         /// </summary>
         /// <value>The name of the resource.</value>
-        public string ResourceName { get; private set; }
+        public string ResourceName { get; set; }
     }
 
 }

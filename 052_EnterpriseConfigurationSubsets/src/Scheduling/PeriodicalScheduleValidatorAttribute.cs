@@ -8,7 +8,7 @@ namespace Enterprise.Configuration.Subsets.Scheduling
     /// Placed on the schedule interface, so the validator receives the whole subset and can check
     /// PeriodType and TimesPerPeriod together.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Interface, AllowMultiple = false, Inherited = false)]
+    [AttributeUsage(AttributeTargets.Interface | AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
     public sealed class PeriodicalScheduleValidatorAttribute : ValueValidatorAttribute
     {
         protected override Validator DoCreateValidator(System.Type targetType)

@@ -1,6 +1,6 @@
 using System;
 
-namespace IoC
+namespace Enterprise.Configuration
 {
     /// <summary>
     /// Marks a parameter that is not wired by the container but supplied by the caller; the optional
