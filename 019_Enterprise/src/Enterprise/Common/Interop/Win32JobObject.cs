@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+using Enterprise.Common.Interop.Interfaces;
+
+namespace Enterprise.Common.Interop
+{
+    /// <summary>
+    /// The half of <see cref="Win32JobObject"/> whose native body is absent from the decompiled
+    /// folder. The job keeps the processes added to it; when the job is closed (acj, on Dispose)
+    /// and KillJobProcessesWhenJobClosed was called, the processes still running are killed.
+    /// </summary>
+    public partial class Win32JobObject
+    {
+        private readonly List<Process> _processes = new List<Process>();
+        private bool _killProcessesWhenClosed;
+
+        public Win32JobObject()
+        {
+        }
+
+        public void KillJobProcessesWhenJobClosed()
+        {
+            _killProcessesWhenClosed = true;
+        }
+
+        public void AddProcess(Process process)
+        {
+            InteropGuard.CheckNotNull(process, nameof(process));
+
+            lock (_processes)
+            {
+                _processes.Add(process);
+            }
+        }
+
+        private void acj()
+        {
+            lock (_processes)
+            {
+                if (_killProcessesWhenClosed)
+                {
+                    foreach (var process in _processes)
+                    {
+                        if (!process.HasExited)
+                        {
+                            process.Kill();
+                        }
+                    }
+                }
+                _processes.Clear();
+            }
+        }
+    }
+}
