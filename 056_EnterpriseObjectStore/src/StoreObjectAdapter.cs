@@ -45,8 +45,9 @@ namespace Enterprise.ObjectStore
         public void Dispose()
         {
             // The COM reference is released at most once; later member calls throw
-            // ObjectDisposedException.
-            _disposedObjectGuard.DisposeOnce(() => Marshal.ReleaseComObject(_adaptedStoreObject));
+            // ObjectDisposedException. A managed store object (the ObjectStore4 stand-in) is not a
+            // COM object, which ReleaseComObject rejects; it is released by Dispose.
+            _disposedObjectGuard.DisposeOnce(() => { if (Marshal.IsComObject(_adaptedStoreObject)) Marshal.ReleaseComObject(_adaptedStoreObject); else ((IDisposable)_adaptedStoreObject).Dispose(); });
         }
 
         public Guid Id

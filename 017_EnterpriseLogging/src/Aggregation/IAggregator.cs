@@ -5,14 +5,6 @@ using Enterprise.Common.Threading;
 namespace Enterprise.Logging.Aggregation
 {
     /// <summary>
-    /// Accepts items, and reports through the callback those it will not process.
-    /// </summary>
-    internal interface IAggregator<T> : IDisposable
-    {
-        void TryAdd(T item, Action<T> addAtemptFailedAction);
-    }
-
-    /// <summary>
     /// Processes only the first item ever added. Every later item goes to the failure callback
     /// instead.
     /// </summary>

@@ -7,8 +7,4 @@ namespace Enterprise.Logging.Aggregation {
         /// </summary>
         IEntriesGrouper<TEntry> CreateEntriesGrouper(Action<TEntry> entryProcessor);
     }
-
-    public interface IEntriesGrouper<in T> : IDisposable {
-        void Add(T item);
-    }
 }

@@ -93,8 +93,8 @@ namespace Enterprise.Logging.CsvFileLogger
                             new NothingDoingTraceListener(),
                             _messageProcessingRollingFileTraceListener(),
                             () => new NothingDoingTraceListener(),
-                            logger: new SyncLoggerFactory(),
-                            fallbackCategory: DefaultCategory),
+                            loggerFactory: new SyncLoggerFactory(),
+                            category: DefaultCategory),
                     (configurer, logger) => configurer.AddPersistedProperty(() => logger.Configuration));
 
             // Each CSV row is written as an Information message in the default category.
