@@ -1,6 +1,8 @@
 // Stand-in for the Windows service control manager: runs a service exe's own Main in an AppDomain
 // configured from the exe's .config, takes the services Main hands to ServiceBase.Run (through the
-// hook Mono's ServiceBase offers its service host, the static field RunService), calls OnStart,
+// hook Mono's ServiceBase offers its service host, the static field RunService), with the exe's
+// folder as the working directory (as mono-service -d does), so the product's relative folders
+// (the data folder .\data\) land beside it; calls OnStart,
 // reports COM registration as unavailable on this host, runs until SIGINT (Ctrl-C) or SIGTERM,
 // then calls OnStop.
 using System;
@@ -25,6 +27,7 @@ namespace ScmStandIn
                     ApplicationBase = Path.GetDirectoryName(servicePath),
                     ConfigurationFile = servicePath + ".config",
                 };
+            Directory.SetCurrentDirectory(setup.ApplicationBase);
             var domain = AppDomain.CreateDomain(Path.GetFileNameWithoutExtension(servicePath), null, setup);
             var host = (ServiceHost)domain.CreateInstanceFromAndUnwrap(Assembly.GetExecutingAssembly().Location, typeof(ServiceHost).FullName);
             return host.Run(servicePath, args.Skip(1).ToArray());
