@@ -1,0 +1,11 @@
+namespace ExchangeWebServicesMailSender
+{
+    /// <summary>
+    /// The field a recipient appears in.
+    /// </summary>
+    public enum RecipientType
+    {
+        To,
+        Cc
+    }
+}
