@@ -10,6 +10,6 @@ namespace ExchangeWebServicesMailSender.WebReference
     [XmlType(Namespace = "http://schemas.microsoft.com/exchange/services/2006/messages")]
     public class ItemInfoResponseMessageType : ResponseMessageType
     {
-        public ArrayOfRealItemsType Items { get; set; }
+        public NonEmptyArrayOfAllItemsType Items { get; set; }
     }
 }

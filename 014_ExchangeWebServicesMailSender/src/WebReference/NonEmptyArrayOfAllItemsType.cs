@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 namespace ExchangeWebServicesMailSender.WebReference
 {
     /// <summary>
-    /// Items given to the service.
+    /// Items given to the service or returned by it.
     /// </summary>
     [Serializable]
     [XmlType(Namespace = "http://schemas.microsoft.com/exchange/services/2006/types")]
