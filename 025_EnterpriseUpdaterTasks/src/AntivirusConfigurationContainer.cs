@@ -35,7 +35,7 @@ namespace Enterprise.Updater.Tasks
 			{
 				StatusSubsetIsNotNull();
 
-				return new BasesStats(StatusSubset.IssueDate, StatusSubset.NumberOfRecords, global::Updater.BusinessRules.Interfaces.ResultCode.OK);
+				return new BasesStats(StatusSubset.IssueDate, StatusSubset.NumberOfRecords, global::Updater.BusinessRules.Interfaces.ResultCode.NoError);
 			}
 			// Records the issue date, stamps the local time as the last update, stores the mapped
 			// result and asks the scanner for the record count. SetResultCode saves once, and Save

@@ -121,9 +121,9 @@ namespace Enterprise.Updater.Tasks
 		{
 			switch (settings.UpdateSource)
 			{
-				case UpdateSourceUsagePolicy.PerformRemoteUpdate:
+				case UpdateSourceUsagePolicy.Vendor:
 					return DefaultSourcesUsage.UseDefaultSourcesDeniedUsingOthers;
-				case UpdateSourceUsagePolicy.PerformLocalUpdateOnly:
+				case UpdateSourceUsagePolicy.UserSpecified:
 					return DefaultSourcesUsage.UseDefaultSourcesIgnoringOthers;
 				default:
 					return DefaultSourcesUsage.UseDefaultSourcesIgnoringOthers;
@@ -138,18 +138,18 @@ namespace Enterprise.Updater.Tasks
 		{
 			if (resultCode == null)
 			{
-				return LastUpdateState.Unknown;
+				return LastUpdateState.NoUpdatePerformed;
 			}
 
 			switch (resultCode.Value)
 			{
-				case ResultCode.OK:
-				case ResultCode.ApplicationIsUpToDate:
-					return LastUpdateState.Succeeded;
-				case ResultCode.UpdateWasAborted:
-					return LastUpdateState.Aborted;
+				case ResultCode.NoError:
+				case ResultCode.NothingToUpdate:
+					return LastUpdateState.UpdatedSuccessfully;
+				case ResultCode.Cancelled:
+					return LastUpdateState.CanceledByUser;
 				default:
-					return LastUpdateState.Failed;
+					return LastUpdateState.UpdatedWithFailure;
 			}
 		}
 	}

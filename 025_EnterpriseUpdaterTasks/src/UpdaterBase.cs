@@ -72,11 +72,11 @@ namespace Enterprise.Updater.Tasks
 				{
 					// No update is attempted without a licence that allows it; the result is
 					// recorded so the status shows why.
-					_configurationContainer.SetResultCode(ResultCode.LicenseKeyIsNotActive);
+					_configurationContainer.SetResultCode(ResultCode.LicenseExpired);
 					return;
 				}
 
-				global::Updater.BusinessRules.Interfaces.ResultCode updateResult = global::Updater.BusinessRules.Interfaces.ResultCode.OK;
+				global::Updater.BusinessRules.Interfaces.ResultCode updateResult = global::Updater.BusinessRules.Interfaces.ResultCode.NoError;
 
 				// The bases guard is taken first and the service factory second, so the update
 				// runs while both are held.
@@ -95,11 +95,11 @@ namespace Enterprise.Updater.Tasks
 					});
 
 				// The licence refresh is skipped when the application is not activated. Otherwise
-				// the argument is true for any result other than OK.
-				if (updateResult != global::Updater.BusinessRules.Interfaces.ResultCode.ApplicationIsNotActivated)
+				// the argument is true for any result other than NoError.
+				if (updateResult != global::Updater.BusinessRules.Interfaces.ResultCode.LicenseExpired)
 				{
 					_licensingStatusRefresher.RefreshLicensingStatus(!
-					(updateResult == global::Updater.BusinessRules.Interfaces.ResultCode.OK));
+					(updateResult == global::Updater.BusinessRules.Interfaces.ResultCode.NoError));
 
 				}
 			}

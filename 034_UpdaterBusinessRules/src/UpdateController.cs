@@ -166,10 +166,10 @@ namespace Updater.BusinessRules
             // still being processed.
             if (_lastPollResult.UpdateStatus == OperationStatus.Cancelling || _resultCode == ResultCode.Cancelled)
               return false;
-            else if (_lastPollResult.UpdateStatus == OperationStatus.Failed || _lastPollResult.UpdateStatus == OperationStatus.KavFailed
+            else if (_lastPollResult.UpdateStatus == OperationStatus.NetworkError || _lastPollResult.UpdateStatus == OperationStatus.OtherError || _lastPollResult.UpdateStatus == OperationStatus.KavFailed
               || _lastPollResult.UpdateStatus == OperationStatus.HipsFailed)
               throw new UpdateFailedException(EnumValueLocalizer.GetLocalizedValue(_resultCode, _resourceProvider));
-            else if (_lastPollResult.UpdateStatus == OperationStatus.Successful)
+            else if (_lastPollResult.UpdateStatus == OperationStatus.Ok)
               return true;
             else
               throw new NotImplementedException();
@@ -178,7 +178,7 @@ namespace Updater.BusinessRules
     }
 
     /// <summary>
-    /// Polls once a second until both the update and the retranslation leave InProgress. Progress
+    /// Polls once a second until both the update and the retranslation leave Active. Progress
     /// and a cancel query are raised on every poll; a cancel request repeats the CancelUpdate call
     /// on every later poll while handlers keep setting Cancel.
     /// </summary>
@@ -199,7 +199,7 @@ namespace Updater.BusinessRules
 
         // The sleep comes after the last poll as well, so each call lasts at least one second.
         Thread.Sleep(updatePeriod);
-      } while ((pollResult.RetranslationStatus == OperationStatus.InProgress) || (pollResult.UpdateStatus == OperationStatus.InProgress));
+      } while ((pollResult.RetranslationStatus == OperationStatus.Active) || (pollResult.UpdateStatus == OperationStatus.Active));
 
       return pollResult;
     }

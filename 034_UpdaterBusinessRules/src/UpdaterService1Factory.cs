@@ -9,7 +9,7 @@ namespace Updater.BusinessRules
     {
       // Creates the COM factory from its CLSID through COM activation, not from the managed type.
       var factory = (IUpdaterServiceFactory)Activator.CreateInstance(Type.GetTypeFromCLSID(typeof(UpdaterServiceFactory).GUID));
-      var updater = factory.CreateUpdater(UpdaterVersion.Updater1, settings);
+      var updater = factory.CreateUpdater(UpdaterVersion.Version1, settings);
 
       return new UpdaterService1(updater);
     }

@@ -74,7 +74,27 @@ namespace Updater.Service {
         Updater.Interop.ResultCode.JrJreNotificationOnly,
         Updater.Interop.ResultCode.ErrorDiskIO,
         Updater.Interop.ResultCode.ErrorBasicAuthenticationFailed)]
-    OtherError
+    OtherError,
+    /// <summary>
+    /// Cancellation requested and not yet complete
+    /// </summary>
+    Cancelling,
+    /// <summary>
+    /// Update of the antivirus component has failed
+    /// </summary>
+    KavFailed,
+    /// <summary>
+    /// Update of the HIPS component has failed
+    /// </summary>
+    HipsFailed,
+    /// <summary>
+    /// Update has failed and the bases were rolled back
+    /// </summary>
+    RollbackPerformed,
+    /// <summary>
+    /// Update has failed and the rollback after it has failed too
+    /// </summary>
+    RollbackAfterFail
 
   }
 }

@@ -13,6 +13,10 @@ namespace Updater.Service {
     /// <summary>
     /// Version 1
     /// </summary>
-    Version1
+    Version1,
+    /// <summary>
+    /// Version 3
+    /// </summary>
+    Three
   }
 }

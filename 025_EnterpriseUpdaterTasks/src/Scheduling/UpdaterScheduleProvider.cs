@@ -28,7 +28,7 @@ namespace Enterprise.Updater.Tasks.Scheduling
 				// entries from piling up.
 				ClearTaskSchedules();
 				AddUpdaterSchedule(value);
-				// The notifier schedule is added even when the updater schedule is Never, so the
+				// The notifier schedule is added even when the updater schedule is Manual, so the
 				// outdated check keeps running while updates are off.
 				AddTaskSchedules (new TaskSchedule(new DayOfWeekDelayCalculator(new DayOfWeekSchedule(BasesOutdatedNotifierCheckTime)), BasesOutdatedNotifierId));
 				RaiseUpdated();
@@ -37,8 +37,8 @@ namespace Enterprise.Updater.Tasks.Scheduling
 
 		private void AddUpdaterSchedule(IFrequentScheduleConfiguration schedule)
 		{
-			// Never adds no updater schedule.
-			if (schedule.ScheduleType == FrequentScheduleType.Never)
+			// Manual adds no updater schedule.
+			if (schedule.ScheduleType == FrequentScheduleType.Manual)
 			{
 				return;
 			}
@@ -52,7 +52,7 @@ namespace Enterprise.Updater.Tasks.Scheduling
 				case FrequentScheduleType.Periodical:
 					schedulerConfiguration = CreateDelayCalculator(schedule.PeriodicalSchedule);
 					break;
-				case FrequentScheduleType.DaysOfWeek:
+				case FrequentScheduleType.SpecifiedDaysOfWeek:
 					schedulerConfiguration = CreateDelayCalculator(schedule.DaysOfWeekSchedule);
 					break;
 				default:

@@ -54,7 +54,7 @@ namespace Enterprise.Updater.Tasks.UpdaterTransactions
 				// never contacts the update controller.
 				if (!Parameters.LicensingStatusProvider.GetLicensingStatusInfo().IsUpdateAllowed)
 				{
-					Parameters.ConfigurationContainer.SetResultCode(ResultCode.ErrorNotRegisteredClient);
+					Parameters.ConfigurationContainer.SetResultCode(ResultCode.LicenseExpired);
 					return;
 				}
 

@@ -374,5 +374,230 @@ namespace Updater.BusinessRules.Interfaces
         [Description(@"Bases compilation failed.")]
         [LocalizationId("Updater_CustomStepFailed")]
         CustomStepFailed = 56,
+
+        [EnumMapping(Updater.Interop.ResultCode.FilesDownloaded)]
+        [Description("Files downloaded")]
+        [LocalizationId("Updater_FilesDownloaded")]
+        FilesDownloaded = 58,
+
+        [EnumMapping(Updater.Interop.ResultCode.ScannerStopped)]
+        [Description("Scanner stopped")]
+        [LocalizationId("Updater_ScannerStopped")]
+        ScannerStopped = 59,
+
+        [EnumMapping(Updater.Interop.ResultCode.BasesCheckTimedOut)]
+        [Description("Bases check timed out")]
+        [LocalizationId("Updater_BasesCheckTimedOut")]
+        BasesCheckTimedOut = 60,
+
+        [EnumMapping(Updater.Interop.ResultCode.CorruptedBasesFound)]
+        [Description("Corrupted bases found")]
+        [LocalizationId("Updater_CorruptedBasesFound")]
+        CorruptedBasesFound = 61,
+
+        [EnumMapping(Updater.Interop.ResultCode.GzipError)]
+        [Description("Gzip error")]
+        [LocalizationId("Updater_GzipError")]
+        GzipError = 62,
+
+        [EnumMapping(Updater.Interop.ResultCode.CoolOff)]
+        [Description("Cool off")]
+        [LocalizationId("Updater_CoolOff")]
+        CoolOff = 63,
+
+        [EnumMapping(Updater.Interop.ResultCode.LocalizationError)]
+        [Description("Localization error")]
+        [LocalizationId("Updater_LocalizationError")]
+        LocalizationError = 64,
+
+        [EnumMapping(Updater.Interop.ResultCode.BasesFolderNotAccessable)]
+        [Description("Bases folder not accessable")]
+        [LocalizationId("Updater_BasesFolderNotAccessable")]
+        BasesFolderNotAccessable = 65,
+
+        [EnumMapping(Updater.Interop.ResultCode.BasesFolderNotFound)]
+        [Description("Bases folder not found")]
+        [LocalizationId("Updater_BasesFolderNotFound")]
+        BasesFolderNotFound = 66,
+
+        [EnumMapping(Updater.Interop.ResultCode.TempFolderNotFound)]
+        [Description("Temp folder not found")]
+        [LocalizationId("Updater_TempFolderNotFound")]
+        TempFolderNotFound = 67,
+
+        [EnumMapping(Updater.Interop.ResultCode.BackupFolderNotAccessable)]
+        [Description("Backup folder not accessable")]
+        [LocalizationId("Updater_BackupFolderNotAccessable")]
+        BackupFolderNotAccessable = 68,
+
+        [EnumMapping(Updater.Interop.ResultCode.BackupFolderNotFound)]
+        [Description("Backup folder not found")]
+        [LocalizationId("Updater_BackupFolderNotFound")]
+        BackupFolderNotFound = 69,
+
+        [EnumMapping(Updater.Interop.ResultCode.BasesDatabaseCorrupted)]
+        [Description("Bases database corrupted")]
+        [LocalizationId("Updater_BasesDatabaseCorrupted")]
+        BasesDatabaseCorrupted = 70,
+
+        [EnumMapping(Updater.Interop.ResultCode.ManifestFileIsMissing)]
+        [Description("Manifest file is missing")]
+        [LocalizationId("Updater_ManifestFileIsMissing")]
+        ManifestFileIsMissing = 71,
+
+        [EnumMapping(Updater.Interop.ResultCode.ManifestFileIsCorrupted)]
+        [Description("Manifest file is corrupted")]
+        [LocalizationId("Updater_ManifestFileIsCorrupted")]
+        ManifestFileIsCorrupted = 72,
+
+        [EnumMapping(Updater.Interop.ResultCode.ErrorDeletingFile)]
+        [Description("Error deleting file")]
+        [LocalizationId("Updater_ErrorDeletingFile")]
+        ErrorDeletingFile = 73,
+
+        [EnumMapping(Updater.Interop.ResultCode.ErrorRestoreFile)]
+        [Description("Error restore file")]
+        [LocalizationId("Updater_ErrorRestoreFile")]
+        ErrorRestoreFile = 74,
+
+        [EnumMapping(Updater.Interop.ResultCode.ErrorHandlingFile)]
+        [Description("Error handling file")]
+        [LocalizationId("Updater_ErrorHandlingFile")]
+        ErrorHandlingFile = 75,
+
+        [EnumMapping(Updater.Interop.ResultCode.ErrorUnpackingFile)]
+        [Description("Error unpacking file")]
+        [LocalizationId("Updater_ErrorUnpackingFile")]
+        ErrorUnpackingFile = 76,
+
+        [EnumMapping(Updater.Interop.ResultCode.ErrorRemovingDirectory)]
+        [Description("Error removing directory")]
+        [LocalizationId("Updater_ErrorRemovingDirectory")]
+        ErrorRemovingDirectory = 77,
+
+        [EnumMapping(Updater.Interop.ResultCode.ErrorCheckingFile)]
+        [Description("Error checking file")]
+        [LocalizationId("Updater_ErrorCheckingFile")]
+        ErrorCheckingFile = 78,
+
+        [EnumMapping(Updater.Interop.ResultCode.ErrorMovingFile)]
+        [Description("Error moving file")]
+        [LocalizationId("Updater_ErrorMovingFile")]
+        ErrorMovingFile = 79,
+
+        [EnumMapping(Updater.Interop.ResultCode.ErrorMovingDirectory)]
+        [Description("Error moving directory")]
+        [LocalizationId("Updater_ErrorMovingDirectory")]
+        ErrorMovingDirectory = 80,
+
+        [EnumMapping(Updater.Interop.ResultCode.ErrorCopyingDirectory)]
+        [Description("Error copying directory")]
+        [LocalizationId("Updater_ErrorCopyingDirectory")]
+        ErrorCopyingDirectory = 81,
+
+        [EnumMapping(Updater.Interop.ResultCode.ErrorDiskFull)]
+        [Description("Error disk full")]
+        [LocalizationId("Updater_ErrorDiskFull")]
+        ErrorDiskFull = 82,
+
+        [EnumMapping(Updater.Interop.ResultCode.ErrorGettingFileList)]
+        [Description("Error getting file list")]
+        [LocalizationId("Updater_ErrorGettingFileList")]
+        ErrorGettingFileList = 83,
+
+        [EnumMapping(Updater.Interop.ResultCode.CantLoadLocalManifest)]
+        [Description("Cant load local manifest")]
+        [LocalizationId("Updater_CantLoadLocalManifest")]
+        CantLoadLocalManifest = 84,
+
+        [EnumMapping(Updater.Interop.ResultCode.ErrorBuildingAutomatPattern)]
+        [Description("Error building automat pattern")]
+        [LocalizationId("Updater_ErrorBuildingAutomatPattern")]
+        ErrorBuildingAutomatPattern = 85,
+
+        [EnumMapping(Updater.Interop.ResultCode.CantSaveFileToNewLocation)]
+        [Description("Cant save file to new location")]
+        [LocalizationId("Updater_CantSaveFileToNewLocation")]
+        CantSaveFileToNewLocation = 86,
+
+        [EnumMapping(Updater.Interop.ResultCode.CantMoveFileToBackup)]
+        [Description("Cant move file to backup")]
+        [LocalizationId("Updater_CantMoveFileToBackup")]
+        CantMoveFileToBackup = 87,
+
+        [EnumMapping(Updater.Interop.ResultCode.UpdateStepException)]
+        [Description("Update step exception")]
+        [LocalizationId("Updater_UpdateStepException")]
+        UpdateStepException = 88,
+
+        [EnumMapping(Updater.Interop.ResultCode.CantCreateDirectoryForBackup)]
+        [Description("Cant create directory for backup")]
+        [LocalizationId("Updater_CantCreateDirectoryForBackup")]
+        CantCreateDirectoryForBackup = 89,
+
+        [EnumMapping(Updater.Interop.ResultCode.CantCopyFileToBackup)]
+        [Description("Cant copy file to backup")]
+        [LocalizationId("Updater_CantCopyFileToBackup")]
+        CantCopyFileToBackup = 90,
+
+        [EnumMapping(Updater.Interop.ResultCode.CantLoadDownloadManifest)]
+        [Description("Cant load download manifest")]
+        [LocalizationId("Updater_CantLoadDownloadManifest")]
+        CantLoadDownloadManifest = 91,
+
+        [EnumMapping(Updater.Interop.ResultCode.CantRestoreFileFromBackup)]
+        [Description("Cant restore file from backup")]
+        [LocalizationId("Updater_CantRestoreFileFromBackup")]
+        CantRestoreFileFromBackup = 92,
+
+        [EnumMapping(Updater.Interop.ResultCode.BasesIntegrityCheckError)]
+        [Description("Bases integrity check error")]
+        [LocalizationId("Updater_BasesIntegrityCheckError")]
+        BasesIntegrityCheckError = 93,
+
+        [EnumMapping(Updater.Interop.ResultCode.InvalidFilesFound)]
+        [Description("Invalid files found")]
+        [LocalizationId("Updater_InvalidFilesFound")]
+        InvalidFilesFound = 94,
+
+        [EnumMapping(Updater.Interop.ResultCode.PollFailed)]
+        [Description("Poll failed")]
+        [LocalizationId("Updater_PollFailed")]
+        PollFailed = 95,
+
+        [EnumMapping(Updater.Interop.ResultCode.PollAborted)]
+        [Description("Poll aborted")]
+        [LocalizationId("Updater_PollAborted")]
+        PollAborted = 96,
+
+        [EnumMapping(Updater.Interop.ResultCode.ManifestFileValidationError)]
+        [Description("Manifest file validation error")]
+        [LocalizationId("Updater_ManifestFileValidationError")]
+        ManifestFileValidationError = 97,
+
+        [EnumMapping(Updater.Interop.ResultCode.LocalBasesSmokeTestError)]
+        [Description("Local bases smoke test error")]
+        [LocalizationId("Updater_LocalBasesSmokeTestError")]
+        LocalBasesSmokeTestError = 98,
+
+        [EnumMapping(Updater.Interop.ResultCode.DownloadedBasesSmokeTestError)]
+        [Description("Downloaded bases smoke test error")]
+        [LocalizationId("Updater_DownloadedBasesSmokeTestError")]
+        DownloadedBasesSmokeTestError = 99,
+
+        [EnumMapping(Updater.Interop.ResultCode.LocalBasesSmokeTestFailed)]
+        [Description("Local bases smoke test failed")]
+        [LocalizationId("Updater_LocalBasesSmokeTestFailed")]
+        LocalBasesSmokeTestFailed = 100,
+
+        [EnumMapping(Updater.Interop.ResultCode.DownloadedBasesSmokeTestFailed)]
+        [Description("Downloaded bases smoke test failed")]
+        [LocalizationId("Updater_DownloadedBasesSmokeTestFailed")]
+        DownloadedBasesSmokeTestFailed = 101,
+
+        [EnumMapping(Updater.Interop.ResultCode.StopBasesLoadingError)]
+        [Description("Stop bases loading error")]
+        [LocalizationId("Updater_StopBasesLoadingError")]
+        StopBasesLoadingError = 102,
     }
 }

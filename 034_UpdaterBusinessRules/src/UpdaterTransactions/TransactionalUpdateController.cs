@@ -151,19 +151,19 @@ namespace Updater.BusinessRules.UpdaterTransactions
 				EventSeverity.Information, string.Format(
 				                           	"TransactionalUpdateController: Update is complete. resultCode={0}, lastPollResult={1}",
 				                           	_resultCode, _lastPollResult));
-			// NothingToDownload is checked before the result code, so it counts as success even if
+			// NothingToUpdate is checked before the result code, so it counts as success even if
 			// the mapped code says otherwise.
-			if (_lastPollResult.UpdateStatus == OperationStatus.NothingToDownload)
+			if (_lastPollResult.UpdateStatus == OperationStatus.NothingToUpdate)
 				return UpdateControllerResultCode.SuccessfulAndNothingWasDownloaded;
 			if (_resultCode == ResultCode.Cancelled)
 				return UpdateControllerResultCode.Canceled;
-			if (_lastPollResult.UpdateStatus == OperationStatus.ErrorOccured
+			if (_lastPollResult.UpdateStatus == OperationStatus.NetworkError || _lastPollResult.UpdateStatus == OperationStatus.OtherError
 			    || _lastPollResult.UpdateStatus == OperationStatus.RollbackPerformed
 			    || _lastPollResult.UpdateStatus == OperationStatus.RollbackAfterFail)
 				throw new UpdateFailedException(
 					EnumValueLocalizer.GetLocalizedValue(
 						_resultCode, _controllerParameters.ResourceProvider));
-			if (_lastPollResult.UpdateStatus == OperationStatus.Finished)
+			if (_lastPollResult.UpdateStatus == OperationStatus.Ok)
 				return UpdateControllerResultCode.SuccessfulAndSomethingWasDownloaded;
 			// Any other final status is unexpected, and the exception routes it into the rollback
 			// path.
@@ -181,13 +181,13 @@ namespace Updater.BusinessRules.UpdaterTransactions
 				pollResult = updater.Poll();
 				_updateProgressReported(pollResult);
 				// The cancel request is sent again on every poll until the service leaves
-				// InProgress.
+				// Active.
 				if (_updateShouldBeCanceled)
 					updater.CancelUpdate();
 
 				Thread.Sleep(1000);
-			} while (pollResult.RetranslationStatus == OperationStatus.InProgress
-			         || pollResult.UpdateStatus == OperationStatus.InProgress);
+			} while (pollResult.RetranslationStatus == OperationStatus.Active
+			         || pollResult.UpdateStatus == OperationStatus.Active);
 			return pollResult;
 		}
 

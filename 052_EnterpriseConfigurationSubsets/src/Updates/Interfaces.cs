@@ -219,6 +219,186 @@ namespace Enterprise.Configuration.Subsets.Updates
         [Description("Update is not allowed. License expired.")]
         [LocalizationId("Updater_LicenseExpired")]
         LicenseExpired = 57,
+
+        [Description("Files downloaded")]
+        [LocalizationId("Updater_FilesDownloaded")]
+        FilesDownloaded = 58,
+
+        [Description("Scanner stopped")]
+        [LocalizationId("Updater_ScannerStopped")]
+        ScannerStopped = 59,
+
+        [Description("Bases check timed out")]
+        [LocalizationId("Updater_BasesCheckTimedOut")]
+        BasesCheckTimedOut = 60,
+
+        [Description("Corrupted bases found")]
+        [LocalizationId("Updater_CorruptedBasesFound")]
+        CorruptedBasesFound = 61,
+
+        [Description("Gzip error")]
+        [LocalizationId("Updater_GzipError")]
+        GzipError = 62,
+
+        [Description("Cool off")]
+        [LocalizationId("Updater_CoolOff")]
+        CoolOff = 63,
+
+        [Description("Localization error")]
+        [LocalizationId("Updater_LocalizationError")]
+        LocalizationError = 64,
+
+        [Description("Bases folder not accessable")]
+        [LocalizationId("Updater_BasesFolderNotAccessable")]
+        BasesFolderNotAccessable = 65,
+
+        [Description("Bases folder not found")]
+        [LocalizationId("Updater_BasesFolderNotFound")]
+        BasesFolderNotFound = 66,
+
+        [Description("Temp folder not found")]
+        [LocalizationId("Updater_TempFolderNotFound")]
+        TempFolderNotFound = 67,
+
+        [Description("Backup folder not accessable")]
+        [LocalizationId("Updater_BackupFolderNotAccessable")]
+        BackupFolderNotAccessable = 68,
+
+        [Description("Backup folder not found")]
+        [LocalizationId("Updater_BackupFolderNotFound")]
+        BackupFolderNotFound = 69,
+
+        [Description("Bases database corrupted")]
+        [LocalizationId("Updater_BasesDatabaseCorrupted")]
+        BasesDatabaseCorrupted = 70,
+
+        [Description("Manifest file is missing")]
+        [LocalizationId("Updater_ManifestFileIsMissing")]
+        ManifestFileIsMissing = 71,
+
+        [Description("Manifest file is corrupted")]
+        [LocalizationId("Updater_ManifestFileIsCorrupted")]
+        ManifestFileIsCorrupted = 72,
+
+        [Description("Error deleting file")]
+        [LocalizationId("Updater_ErrorDeletingFile")]
+        ErrorDeletingFile = 73,
+
+        [Description("Error restore file")]
+        [LocalizationId("Updater_ErrorRestoreFile")]
+        ErrorRestoreFile = 74,
+
+        [Description("Error handling file")]
+        [LocalizationId("Updater_ErrorHandlingFile")]
+        ErrorHandlingFile = 75,
+
+        [Description("Error unpacking file")]
+        [LocalizationId("Updater_ErrorUnpackingFile")]
+        ErrorUnpackingFile = 76,
+
+        [Description("Error removing directory")]
+        [LocalizationId("Updater_ErrorRemovingDirectory")]
+        ErrorRemovingDirectory = 77,
+
+        [Description("Error checking file")]
+        [LocalizationId("Updater_ErrorCheckingFile")]
+        ErrorCheckingFile = 78,
+
+        [Description("Error moving file")]
+        [LocalizationId("Updater_ErrorMovingFile")]
+        ErrorMovingFile = 79,
+
+        [Description("Error moving directory")]
+        [LocalizationId("Updater_ErrorMovingDirectory")]
+        ErrorMovingDirectory = 80,
+
+        [Description("Error copying directory")]
+        [LocalizationId("Updater_ErrorCopyingDirectory")]
+        ErrorCopyingDirectory = 81,
+
+        [Description("Error disk full")]
+        [LocalizationId("Updater_ErrorDiskFull")]
+        ErrorDiskFull = 82,
+
+        [Description("Error getting file list")]
+        [LocalizationId("Updater_ErrorGettingFileList")]
+        ErrorGettingFileList = 83,
+
+        [Description("Cant load local manifest")]
+        [LocalizationId("Updater_CantLoadLocalManifest")]
+        CantLoadLocalManifest = 84,
+
+        [Description("Error building automat pattern")]
+        [LocalizationId("Updater_ErrorBuildingAutomatPattern")]
+        ErrorBuildingAutomatPattern = 85,
+
+        [Description("Cant save file to new location")]
+        [LocalizationId("Updater_CantSaveFileToNewLocation")]
+        CantSaveFileToNewLocation = 86,
+
+        [Description("Cant move file to backup")]
+        [LocalizationId("Updater_CantMoveFileToBackup")]
+        CantMoveFileToBackup = 87,
+
+        [Description("Update step exception")]
+        [LocalizationId("Updater_UpdateStepException")]
+        UpdateStepException = 88,
+
+        [Description("Cant create directory for backup")]
+        [LocalizationId("Updater_CantCreateDirectoryForBackup")]
+        CantCreateDirectoryForBackup = 89,
+
+        [Description("Cant copy file to backup")]
+        [LocalizationId("Updater_CantCopyFileToBackup")]
+        CantCopyFileToBackup = 90,
+
+        [Description("Cant load download manifest")]
+        [LocalizationId("Updater_CantLoadDownloadManifest")]
+        CantLoadDownloadManifest = 91,
+
+        [Description("Cant restore file from backup")]
+        [LocalizationId("Updater_CantRestoreFileFromBackup")]
+        CantRestoreFileFromBackup = 92,
+
+        [Description("Bases integrity check error")]
+        [LocalizationId("Updater_BasesIntegrityCheckError")]
+        BasesIntegrityCheckError = 93,
+
+        [Description("Invalid files found")]
+        [LocalizationId("Updater_InvalidFilesFound")]
+        InvalidFilesFound = 94,
+
+        [Description("Poll failed")]
+        [LocalizationId("Updater_PollFailed")]
+        PollFailed = 95,
+
+        [Description("Poll aborted")]
+        [LocalizationId("Updater_PollAborted")]
+        PollAborted = 96,
+
+        [Description("Manifest file validation error")]
+        [LocalizationId("Updater_ManifestFileValidationError")]
+        ManifestFileValidationError = 97,
+
+        [Description("Local bases smoke test error")]
+        [LocalizationId("Updater_LocalBasesSmokeTestError")]
+        LocalBasesSmokeTestError = 98,
+
+        [Description("Downloaded bases smoke test error")]
+        [LocalizationId("Updater_DownloadedBasesSmokeTestError")]
+        DownloadedBasesSmokeTestError = 99,
+
+        [Description("Local bases smoke test failed")]
+        [LocalizationId("Updater_LocalBasesSmokeTestFailed")]
+        LocalBasesSmokeTestFailed = 100,
+
+        [Description("Downloaded bases smoke test failed")]
+        [LocalizationId("Updater_DownloadedBasesSmokeTestFailed")]
+        DownloadedBasesSmokeTestFailed = 101,
+
+        [Description("Stop bases loading error")]
+        [LocalizationId("Updater_StopBasesLoadingError")]
+        StopBasesLoadingError = 102,
     }
 
     public interface IUpdaterTransactionSubset
