@@ -20,7 +20,7 @@ namespace Updater.BusinessRules.SecurityForExchange
 		public bool PerformBasesSmokeTest()
 		{
 			using (var stream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes("Test antispam scanning message")))
-			using (var storeObject = _objectStore.CreateObject((int) stream.Length))
+			using (var storeObject = _objectStore.CreateObject((int) stream.Length, Enterprise.ObjectStore.StoreObjectType.Temporary))
 			{
 				StreamToStream.CarryAll(stream, storeObject);
 

@@ -36,7 +36,7 @@ namespace Updater.BusinessRules.SecurityForExchange
 				StatusSubsetIsNotNull();
 
 				// The record count is always reported as 0 for anti-spam bases.
-				return new BasesStats(StatusSubset.IssueDate, 0);
+				return new BasesStats(StatusSubset.IssueDate, 0, global::Updater.BusinessRules.Interfaces.ResultCode.NoError);
 			}
 			set
 			{

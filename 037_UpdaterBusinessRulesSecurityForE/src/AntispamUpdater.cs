@@ -40,7 +40,7 @@ namespace Updater.BusinessRules.SecurityForExchange
                     // When updates were downloaded and the smoke test passes, the step ends here
                     // and skips the configuration refresh and compilation; when no updates are
                     // available, both always run.
-                    if (resultCode != UpdateControllerResultCode.UpdatesNotAvailable && _basesSmokeTester.PerformBasesSmokeTest())
+                    if (resultCode != UpdateControllerResultCode.SuccessfulAndNothingWasDownloaded && _basesSmokeTester.PerformBasesSmokeTest())
                     {
                         return;
                     }

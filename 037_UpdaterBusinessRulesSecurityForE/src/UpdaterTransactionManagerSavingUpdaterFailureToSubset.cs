@@ -31,7 +31,7 @@ namespace Updater.BusinessRules.SecurityForExchange
         {
             var updateStatus = _configurationManager.Load<TUpdateStatus>();
             updateStatus.ResultCode = ResultCode.UpdaterFailure;
-            updateStatus.Status = LastUpdateState.Failed;
+            updateStatus.Status = LastUpdateState.UpdatedWithFailure;
             _configurationManager.Save(updateStatus);
         }
 

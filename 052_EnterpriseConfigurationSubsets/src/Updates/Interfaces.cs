@@ -399,6 +399,10 @@ namespace Enterprise.Configuration.Subsets.Updates
         [Description("Stop bases loading error")]
         [LocalizationId("Updater_StopBasesLoadingError")]
         StopBasesLoadingError = 102,
+
+        [Description("Updater failure")]
+        [LocalizationId("Updater_UpdaterFailure")]
+        UpdaterFailure = 103,
     }
 
     public interface IUpdaterTransactionSubset
