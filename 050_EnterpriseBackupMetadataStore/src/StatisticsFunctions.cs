@@ -9,6 +9,10 @@ namespace Enterprise.Backup.MetadataStore
         Count,
         Max,
         Min,
-        Sum
+        Sum,
+        /// <summary>
+        /// No aggregate: the bare column (it must be among the GroupByFields).
+        /// </summary>
+        NotNullValuesOnly
     }
 }

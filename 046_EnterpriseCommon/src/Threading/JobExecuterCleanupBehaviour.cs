@@ -6,6 +6,9 @@ namespace Enterprise.Common.Threading
         /// Queued jobs are dropped on dispose.
         /// </summary>
         ForgetTasksOnDispose,
-        ExecuteAllOnDispose
+        ExecuteAllOnDispose,
+        // The names the metadata store (050) combines: neither waits for nor runs the jobs on dispose.
+        CancelCurrentJobs = ForgetTasksOnDispose,
+        IgnoreQueuedJobs = ForgetTasksOnDispose
     }
 }

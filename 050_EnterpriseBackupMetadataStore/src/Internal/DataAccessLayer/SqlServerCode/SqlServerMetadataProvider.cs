@@ -146,7 +146,7 @@ WHERE
                                                 statisticsCalculationParameters.StatisticsCalculationFields
                                                                                .Select(
                                                                                    field =>
-                                                                                   field.StatisticsFunction != StatisticsFunction.NotNullValuesOnly
+                                                                                   field.StatisticsFunction != StatisticsFunctions.NotNullValuesOnly
                                                                                        ? field.StatisticsFunction +
                                                                                          "(" +
                                                                                          GetFieldReference("m.",
