@@ -15,6 +15,17 @@ namespace Enterprise.Backup.MetadataStore.MetadataFiltering
         EndsWithLine,
 
         IsGreater,
-        IsLess
+        IsLess,
+
+        GreaterOrEqual,
+        LessOrEqual,
+
+        // The names the backup (029) and its adapters (045) use for the operators above.
+        Equal = IsEqualTo,
+        NotEqual = IsNotEqualTo,
+        ApproximatedLike = Includes,
+        NotApproximatedLike = DoesNotInclude,
+        ApproximatedRightLike = BeginsFromLine,
+        ApproximatedLeftLike = EndsWithLine
     }
 }

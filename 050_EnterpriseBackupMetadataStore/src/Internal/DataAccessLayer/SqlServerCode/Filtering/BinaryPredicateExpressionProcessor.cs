@@ -80,6 +80,16 @@ namespace Enterprise.Backup.MetadataStore.Internal.DataAccessLayer.SqlServerCode
                     parametrizedValue = binExpression.Parameter;
                     break;
 
+                case BinaryPredicateTypes.GreaterOrEqual:
+                    relation = ">=";
+                    parametrizedValue = binExpression.Parameter;
+                    break;
+
+                case BinaryPredicateTypes.LessOrEqual:
+                    relation = "<=";
+                    parametrizedValue = binExpression.Parameter;
+                    break;
+
                 default:
                     throw new ArgumentOutOfRangeException();
             }
