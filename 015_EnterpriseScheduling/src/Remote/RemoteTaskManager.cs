@@ -20,8 +20,9 @@ namespace Enterprise.Scheduling.Remote
       TaskIdHelper.Check(taskId);
 
       var taskOperator = GuardedGetTaskOperator(taskId);
-      // Starts made through this path are recorded as Remote.
-      taskOperator.Run(Common.Scheduling.TaskStartReason.Remote);
+      // Starts made through this path (a user's run command from the console) are recorded as
+      // Manual.
+      taskOperator.Run(Common.Scheduling.TaskStartReason.Manual);
     }
 
     public void AbortTask(string taskId)

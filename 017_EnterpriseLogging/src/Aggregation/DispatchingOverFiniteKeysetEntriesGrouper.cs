@@ -58,7 +58,7 @@ namespace Enterprise.Logging.Aggregation
 
             lock (this._sync)
             {
-                this._disposed.CheckDisposed(this);
+                Guard.CheckDisposed(this._disposed, this);
 
                 if (!this._groupers.ContainsKey(key))
                 {

@@ -127,7 +127,7 @@ namespace Enterprise.Logging.CsvFileLogger
         private Func<TInterface> RegisterSingletonWithPersistenceManager<TInterface, TClass>(Expression<Func<Func<TInterface>>> member, Func<TClass> createObject, Action<IInitializedPersistenceManagerConfigurator, TClass> configurePersistenceManager)
                 where TClass : TInterface
         {
-            return _container.RegisterSingletonWithPersistenceManager(
+            return ContainerUtilities.RegisterSingletonWithPersistenceManager(_container,
                     () => _typeManager(),
                     () => _typeManager(),
                     () => _configManager(),
