@@ -5,7 +5,8 @@ using Enterprise.Common.Logging;
 namespace Enterprise.Logging
 {
     /// <summary>
-    /// Maps each severity to a trace event type one to one.
+    /// Maps each severity to a trace event type one to one. SaveData has no trace counterpart and
+    /// is mapped to Verbose.
     /// </summary>
     public static class SeverityToTraceEventTypeMapper
     {
@@ -15,7 +16,7 @@ namespace Enterprise.Logging
                     .DefineMapping(EventSeverity.Critical, TraceEventType.Critical)
                     .DefineMapping(EventSeverity.Error, TraceEventType.Error)
                     .DefineMapping(EventSeverity.Information, TraceEventType.Information)
-                    .DefineMapping(EventSeverity.Verbose, TraceEventType.Verbose)
+                    .DefineMapping(EventSeverity.SaveData, TraceEventType.Verbose)
                     .DefineMapping(EventSeverity.Warning, TraceEventType.Warning);
         }
 
