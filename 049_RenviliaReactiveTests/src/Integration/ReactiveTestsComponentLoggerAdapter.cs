@@ -28,7 +28,7 @@ namespace Renvilia.ReactiveTests.Integration
 
         public void Write(string eventMessage, T eventType)
         {
-            // An enum member without an EventSeverity attribute is raised as Info.
+            // An enum member without an EventSeverity attribute is raised as Information.
             EventSeverity eventSeverity = ReactiveTestsIntegrationHelper.GetReactiveTestsEventSeverity(eventType);
             // An empty or null message adds nothing, so the event name stays
             // "{EnumType}.{member}"; otherwise it becomes "{EnumType}.{member}.{message}".

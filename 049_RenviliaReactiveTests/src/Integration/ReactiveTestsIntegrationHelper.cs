@@ -17,7 +17,7 @@ namespace Renvilia.ReactiveTests.Integration
             var severities = ReflectionHelper.GetEnumItemAttributes<T, EventSeverityAttribute>(eventType).ToArray();
             return severities.Any() 
                 ? ConvertEventSeverity(severities.Single().EventSeverity) 
-                : EventSeverity.Info;
+                : EventSeverity.Information;
         }
 
         /// <summary>
@@ -39,12 +39,12 @@ namespace Renvilia.ReactiveTests.Integration
                 case Enterprise.Common.Logging.EventSeverity.Error:
                 case Enterprise.Common.Logging.EventSeverity.UnrecoverableError:
                     return EventSeverity.Error;
-                // Warning has no counterpart here, so it is reported as Info.
+                // Warning has no counterpart here, so it is reported as Information.
                 case Enterprise.Common.Logging.EventSeverity.Warning:
                 case Enterprise.Common.Logging.EventSeverity.Info:
-                    return EventSeverity.Info;
+                    return EventSeverity.Information;
                 case Enterprise.Common.Logging.EventSeverity.Debug:
-                    return EventSeverity.Debug;
+                    return EventSeverity.Verbose;
                 default:
                     // Any severity not listed throws instead of being mapped silently.
                     throw new InvalidEnumValueException(severity);
