@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Enterprise.ObjectStore;
+using Enterprise.Common.Utilities;
 using Xunit;
 
 namespace Security.Tests
@@ -12,20 +13,17 @@ namespace Security.Tests
     /// </summary>
     public class ObjectStoreTests : IDisposable
     {
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "ObjectStoreTests-" + Guid.NewGuid().ToString("N"));
+        private readonly TemporaryDirectory _folder = new TemporaryDirectory();
 
         public void Dispose()
         {
-            if (Directory.Exists(_folder))
-            {
-                Directory.Delete(_folder, true);
-            }
+            _folder.Dispose();
         }
 
         [Fact]
         public void ObjectWrittenToTheStoreIsReadBackByItsId()
         {
-            var store = new ObjectStoreFactory().CreateObjectStore(new ObjectStoreSettings { NamespaceId = Guid.NewGuid(), StoreFolder = _folder });
+            var store = new ObjectStoreFactory().CreateObjectStore(new ObjectStoreSettings { NamespaceId = Guid.NewGuid(), StoreFolder = _folder.Path });
             var body = Encoding.ASCII.GetBytes("Subject: test\r\n\r\nmessage body");
             Guid id;
             using (var created = store.CreateObject())
@@ -43,7 +41,7 @@ namespace Security.Tests
                 Assert.Equal(body, buffer.Take((int)read));
                 opened.MarkForDeletion();
             }
-            Assert.Empty(Directory.GetFiles(_folder));
+            Assert.Empty(Directory.GetFiles(_folder.Path));
         }
     }
 }
