@@ -13,6 +13,13 @@ namespace BackupServices.ClientFacade
         ObjectSentToRecipients,
         ErrorOccured,
         DatabaseUpgradingStarted,
-        DatabaseWasSuccessfullyUpgraded
+        DatabaseWasSuccessfullyUpgraded,
+
+        // The names the backup adapters (045) log under.
+        ObjectStatusChanged = ObjectAdded,
+        Delete = ObjectDeleted,
+        SendToAnalysis = ObjectSentToAnalysis,
+        Export = ObjectSentToRecipients,
+        Error = ErrorOccured
     }
 }

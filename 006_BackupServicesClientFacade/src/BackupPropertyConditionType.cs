@@ -18,6 +18,7 @@ namespace BackupServices.ClientFacade
         SingleValueCondition,
         IntervalCondition,
         EnumeratingCondition,
-        TextSearchCondition
+        TextSearchCondition,
+        MultiColumnEnumToken
     }
 }

@@ -3,6 +3,8 @@ using System.Linq;
 using BackupServices.ClientFacade;
 using Enterprise.Backup.MetadataStore;
 using Enterprise.Backup.MetadataStore.MetadataFiltering;
+using MetadataProperties = BackupServices.ClientFacade.BackupColumnNames;
+using QuarantineBackupMetadata = BackupServices.ClientFacade.QuarantineBackupMetadata;
 
 namespace QuarantineBackup.Adapters
 {
@@ -33,7 +35,7 @@ namespace QuarantineBackup.Adapters
 
 			// The quarantine ID column is stored under the metadata ID property, so it is renamed
 			// before any predicate is built.
-			if (columnName == BackupDataColumns.QuarantineID)
+			if (columnName == IdentityColumn.Name)
 			{
 				columnName = MetadataProperties.MetadataId;
 			}

@@ -5,6 +5,7 @@ using Enterprise.Backup.Helpers;
 using Enterprise.Backup.MetadataStore;
 using Enterprise.Backup.MetadataStore.MetadataFiltering;
 using Enterprise.Common;
+using MetadataProperties = BackupServices.ClientFacade.BackupColumnNames;
 
 namespace QuarantineBackup.Adapters
 {

@@ -140,7 +140,7 @@ namespace Enterprise.Backup.MetadataStore.MetadataFiltering
 	{
 		#region ctor
 
-		public OrAggregatedExpression(MetadataFilteringExpression[] aggregatedExpressions)
+		public OrAggregatedExpression(params MetadataFilteringExpression[] aggregatedExpressions)
 			: base(aggregatedExpressions)
 		{
 		}

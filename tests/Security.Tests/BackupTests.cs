@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using BackupServices.ClientFacade;
+using BackupServices.ClientFacade.QuarantineBackupMetadata;
+using Enterprise.Backup;
+using Enterprise.Backup.Events;
+using Enterprise.Backup.MetadataStore;
+using Enterprise.Backup.MetadataStore.Events;
+using Enterprise.Common.DatabaseAccess;
+using Enterprise.Common.XmlSerialization;
+using Enterprise.ObjectStore;
+using QuarantineBackup.Adapters;
+using Xunit;
+
+namespace Security.Tests
+{
+    /// <summary>
+    /// The backup (029) over its metadata store (050, SQL Server) and the object store (056). SQL
+    /// Server is not here: the server setting points at a free port of this machine, where no
+    /// server listens.
+    /// </summary>
+    public sealed class BackupTests : IDisposable
+    {
+        private readonly string _storeFolder = Path.Combine(Path.GetTempPath(), "backup-store-" + Guid.NewGuid().ToString("N"));
+        private readonly IXmlSerializerProvider _xmlSerializerProvider = new RunTimeGenerationXmlSerializerProvider();
+
+        public void Dispose()
+        {
+            if (Directory.Exists(_storeFolder))
+            {
+                Directory.Delete(_storeFolder, true);
+            }
+        }
+
+        [Fact]
+        public void MessagePutIntoBackupIsKeptInTheObjectStoreAndItsRecordGoesToTheDatabase()
+        {
+            var parser = new TypedMetadataParser(_xmlSerializerProvider);
+            var objectStore = new ObjectStoreFactory().CreateObjectStore(new ObjectStoreSettings { StoreFolder = _storeFolder, NamespaceId = Guid.NewGuid() });
+            using (var metadataStore = CreateMetadataStore(new MetadataStoreEventsManager()))
+            {
+                var databaseErrors = new BlockingCollection<Exception>();
+                metadataStore.MetadataStoreEventSource.ExceptionHappened += databaseErrors.Add;
+                var backup = new QuarantineBackupFacade(metadataStore, objectStore, parser, Guid.NewGuid(), new QuarantineBackupEventManager());
+
+                var body = Encoding.ASCII.GetBytes("Subject: Offer\r\n\r\nbody\r\n");
+                var message = objectStore.CreateObject(StoreObjectType.Temporary);
+                message.Write(body, (uint)body.Length, IntPtr.Zero);
+                var now = DateTime.UtcNow;
+                var record = new Metadata
+                {
+                    Xml = parser.SerializeTypedMetadata(new QuarantineMetadataPayload
+                    {
+                        StoreObjectId = message.Id, Subject = "Offer", FromAddress = "spammer@example.com", ToAddresses = "admin@example.com",
+                        Verdict = VerdictCodes.AntispamSpam, Type = MetadataType.Message, Source = MetadataSource.Antispam,
+                        Size = body.Length, RoundedSize = 4096, TimeSent = now, TimeReceived = now, TimeAdded = now, EngineDatabaseCreationTime = now
+                    })
+                };
+
+                backup.QuarantineBackupInserter.InsertObject(message, record);
+
+                Exception databaseError;
+                Assert.True(databaseErrors.TryTake(out databaseError, TimeSpan.FromSeconds(30)));
+                Assert.IsType<SqlException>(databaseError);
+                Assert.True(File.Exists(Path.Combine(_storeFolder, message.Id.ToString("D"))));
+                var stored = new byte[body.Length + 1];
+                uint storedLength;
+                message.Seek(0, 0, IntPtr.Zero);
+                message.Read(stored, (uint)stored.Length, out storedLength);
+                Assert.Equal(body, stored.Take((int)storedLength));
+                var properties = parser.GetMetadataProperties(record);
+                Assert.Equal(message.Id, properties.StoreObjectId);
+                Assert.Equal(4096UL, properties.RoundedSize);
+            }
+        }
+
+        [Fact]
+        public void MetadataStoreCountsAnUnreachableServerAsAnInaccessibleDatabase()
+        {
+            var errors = new List<Exception>();
+            var events = new MetadataStoreEventsManager();
+            events.ExceptionHappened += errors.Add;
+
+            using (var metadataStore = CreateMetadataStore(events))
+            {
+                Assert.False(metadataStore.MetadataStoreVersioner.CanWorkWithCurrentVersion);
+            }
+
+            Assert.Equal(2, errors.Count);
+            Assert.IsType<SqlException>(errors[0]);
+            Assert.Equal("Backup database is inaccessible.", Assert.IsType<InvalidOperationException>(errors[1]).Message);
+        }
+
+        private MetadataStoreFacade CreateMetadataStore(MetadataStoreEventsManager events)
+        {
+            var freePort = new TcpListener(IPAddress.Loopback, 0);
+            freePort.Start();
+            var sqlServerName = IPAddress.Loopback + "," + ((IPEndPoint)freePort.LocalEndpoint).Port;
+            freePort.Stop();
+
+            return new MetadataStoreFacade(new SqlServerDbConnectionFactory(sqlServerName, "Backup", 2), 0, _xmlSerializerProvider,
+                                           new ProductMetadataStoreSchemaDefinitions(_xmlSerializerProvider), events);
+        }
+    }
+}
