@@ -12,5 +12,10 @@ namespace BackupServices.ClientFacade
         Message,
         MessageBody,
         Attachment,
+
+        // The names the backup services (026) and the antispam rules (012) use for the types above.
+        WholeEmail = Message,
+        Email = Message,
+        MessageAttachment = Attachment,
     }
 }

@@ -13,6 +13,12 @@ namespace QuarantineBackup.Adapters.LegacyInterop
 		FalseAlarm,
 		Cured,
 		Clean,
-		PasswordProtected
+		PasswordProtected,
+
+		// The names the backup mailer (026) maps scan results to.
+		ENCRYPT_INFECTED = Infected,
+		ENCRYPT_DISINFECTED = Cured,
+		ENCRYPT_SUSPICIOUS = Suspicious,
+		ENCRYPT_PROTECTED = PasswordProtected
 	}
 }

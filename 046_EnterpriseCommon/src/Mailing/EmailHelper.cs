@@ -18,7 +18,7 @@ namespace Enterprise.Common.Mailing
 		/// Empty entries are dropped before trimming, so a whitespace-only entry still comes
 		/// through as an empty string: " a ; ;b" gives "a", "", "b".
 		/// </summary>
-		public static string[] SplitRecipients (string recipients, char[] delimiters)
+		public static string[] SplitRecipients (string recipients, params char[] delimiters)
 		{
 			AdvancedGuard.CheckValuesNotNull(new {recipients});
 
