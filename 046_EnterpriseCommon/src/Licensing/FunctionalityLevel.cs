@@ -32,5 +32,16 @@ namespace Enterprise.Common.Licensing
         /// </summary>
         [LocalizationId("Licensing_FunctionalityLevelOnlyUpdates")]
         OnlyUpdates,
+
+        // The names the licensing engine's mapper tables (022, 051) and their callers use, joined
+        // here.
+        [LocalizationId("Licensing_FunctionalityLevelNoFeatures")]
+        MissingLicense,
+        [LocalizationId("Licensing_FunctionalityLevelFunctionWithoutUpdates")]
+        BaseFunctionalityAllowed,
+        [LocalizationId("Licensing_FunctionalityLevelNoFeatures")]
+        Failure,
+        [LocalizationId("Licensing_FunctionalityLevelFullFunctionality")]
+        FullFunctionalityAllowed,
     }
 }

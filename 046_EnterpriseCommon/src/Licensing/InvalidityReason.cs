@@ -116,6 +116,53 @@ namespace Enterprise.Common.Licensing
         ///     Ключ не соответсвует продукту
         /// </summary>
         [LocalizationId("Licensing_InvalidityReasonWrongProduct")]
-        WrongProduct
+        WrongProduct,
+
+        // The names the licensing engine's mapper tables (022, 051) and their callers use, joined
+        // here; an alias marks the same reason under the name another caller uses.
+        [LocalizationId("Licensing_InvalidityReasonActivationsCountLimitIsExhausted")]
+        ActivationsCountLimitIsExhausted,
+        [LocalizationId("Licensing_InvalidityReasonCorrupted")]
+        KeyFileCorrupted,
+        [LocalizationId("Licensing_InvalidityReasonKeyFileDuplicate")]
+        KeyFileDuplicate,
+        [LocalizationId("Licensing_InvalidityReasonExpired")]
+        KeyExpired,
+        [LocalizationId("Licensing_InvalidityReasonHardwareMismatch")]
+        HardwareMismatch,
+        [LocalizationId("Licensing_InvalidityReasonLicenseIdIncorrect")]
+        LicenseIdIncorrect,
+        [LocalizationId("Licensing_InvalidityReasonUnsupportedOperatingSystem")]
+        UnsupportedOperatingSystem,
+        [LocalizationId("Licensing_InvalidityReasonNotSigned")]
+        KeyFileIncorrect,
+        [LocalizationId("Licensing_InvalidityReasonNoLicenseKey")]
+        MissingLicense,
+        [LocalizationId("Licensing_InvalidityReasonNoLicenseKey")]
+        KeyFileMissingOrEmpty,
+        [LocalizationId("Licensing_InvalidityReasonCorrupted")]
+        KeyFilePartiallyIsCorrupted,
+        [LocalizationId("Licensing_InvalidityReasonPaymentFailure")]
+        PaymentFailure,
+        [LocalizationId("Licensing_InvalidityReasonKeyCreatedByRebindingTool")]
+        KeyCreatedByRebindingTool,
+        [LocalizationId("Licensing_InvalidityReasonKeySuspended")]
+        KeySuspended,
+        [LocalizationId("Licensing_InvalidityReasonKeySuspendedByMemberId")]
+        KeySuspendedByMemberId,
+        [LocalizationId("Licensing_InvalidityReasonValid")]
+        Unknown,
+        [LocalizationId("Licensing_InvalidityReasonValidationLimitIsExhausted")]
+        ValidationLimitIsExhausted,
+        [LocalizationId("Licensing_InvalidityReasonValidationFailed")]
+        ValidationFailed,
+        [LocalizationId("Licensing_InvalidityReasonOutdated")]
+        Outdated,
+        [LocalizationId("Licensing_InvalidityReasonNotLicensed")]
+        NotLicensed,
+        [LocalizationId("Licensing_InvalidityReasonTrial")]
+        Trial,
+        Missed = MissingLicense,
+        Blacklisted = BlackListed,
     }
 }

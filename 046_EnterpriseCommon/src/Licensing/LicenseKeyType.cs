@@ -56,6 +56,23 @@ namespace Enterprise.Common.Licensing
         /// License doesn't present because software activation needed
         /// </summary>
         [LocalizationId("Licensing_KeyTypeAbsent")]
-        Absent
+        Absent,
+
+        // The names the licensing engine's mapper tables (022, 051) and their callers use, joined
+        // here.
+        [LocalizationId("Licensing_KeyTypeRtmActive")]
+        RtmActive,
+        [LocalizationId("Licensing_KeyTypeRtmReserved")]
+        RtmReserved,
+        [LocalizationId("Licensing_KeyTypeBaseKey")]
+        BaseKey,
+        [LocalizationId("Licensing_KeyTypeSoftKeyActive")]
+        SoftKeyActive,
+        [LocalizationId("Licensing_KeyTypeSoftKeyReserved")]
+        SoftKeyReserved,
+        [LocalizationId("Licensing_KeyTypeDemo")]
+        Demo,
+        [LocalizationId("Licensing_KeyTypeDemoS")]
+        DemoS,
     }
 }

@@ -34,6 +34,17 @@ namespace Enterprise.Common.Licensing
         ///     Операция завершилась успеншо, но с предупреждениями.
         /// </summary>
         [LocalizationId("Licensing_OperationWarning")]
-        OperationWarning
+        OperationWarning,
+
+        // The names the licensing engine's mapper tables (022, 051) and their callers use, joined
+        // here.
+        [LocalizationId("Licensing_OperationFail")]
+        Critical,
+        [LocalizationId("Licensing_OperationWarning")]
+        Nonfatal,
+        [LocalizationId("Licensing_OperationFail")]
+        Declined,
+        [LocalizationId("Licensing_OperationSuccess")]
+        Successful,
     }
 }

@@ -198,6 +198,71 @@ namespace Enterprise.Common.Licensing
         ///     Невозможно записать данные на ключ
         /// </summary>
         [LocalizationId("Licensing_WriteSecureDataError")]
-        WriteSecureDataError
+        WriteSecureDataError,
+
+        // The names the licensing engine's mapper tables (022, 051) and their callers use, joined
+        // here.
+        [LocalizationId("Licensing_ActiveKeyUpdate")]
+        ActiveKeyUpdate,
+        [LocalizationId("Licensing_AiSerialSizeOverflow")]
+        AiSerialSizeOverflow,
+        [LocalizationId("Licensing_ApplicationIdMismatch")]
+        ApplicationIdMismatch,
+        [LocalizationId("Licensing_BadBinaryStream")]
+        BadBinaryStream,
+        [LocalizationId("Licensing_BadKeyDataStream")]
+        BadKeyDataStream,
+        [LocalizationId("Licensing_BadMemberIdOrder")]
+        BadMemberIdOrder,
+        [LocalizationId("Licensing_BadMemberInfoStream")]
+        BadMemberInfoStream,
+        [LocalizationId("Licensing_BadMemberInfoUpdateSignature")]
+        BadMemberInfoUpdateSignature,
+        [LocalizationId("Licensing_BadProductListStream")]
+        BadProductListStream,
+        [LocalizationId("Licensing_BadRegistrationIntegrity")]
+        BadRegistrationIntegrity,
+        [LocalizationId("Licensing_BadRetranslationFrameStream")]
+        BadRetranslationFrameStream,
+        [LocalizationId("Licensing_BadRetranslatorId")]
+        BadRetranslatorId,
+        [LocalizationId("Licensing_BadTrialLength")]
+        BadTrialLength,
+        [LocalizationId("Licensing_BinaryIntegrityCorrupt")]
+        BinaryIntegrityCorrupt,
+        [LocalizationId("Licensing_CryptoOperationFailure")]
+        CryptoOperationFailure,
+        [LocalizationId("Licensing_ElementsNumberOverflow")]
+        ElementsNumberOverflow,
+        [LocalizationId("Licensing_EmptyBlacklistRegistry")]
+        EmptyBlacklistRegistry,
+        [LocalizationId("Licensing_EnumerationOutOfRange")]
+        EnumerationOutOfRange,
+        [LocalizationId("Licensing_FieldIdMismatch")]
+        FieldIdMismatch,
+        [LocalizationId("Licensing_FieldNumberMismatch")]
+        FieldNumberMismatch,
+        [LocalizationId("Licensing_FieldNumberOverflow")]
+        FieldNumberOverflow,
+        [LocalizationId("Licensing_InvalidBlacklistSignature")]
+        InvalidBlacklistSignature,
+        [LocalizationId("Licensing_InvalidRetranslationFrame")]
+        InvalidRetranslationFrame,
+        [LocalizationId("Licensing_KeyAlreadyOwned")]
+        KeyAlreadyOwned,
+        [LocalizationId("Licensing_KeyNotOwned")]
+        KeyNotOwned,
+        [LocalizationId("Licensing_KeyVersionMismatch")]
+        KeyVersionMismatch,
+        [LocalizationId("Licensing_LicensingFunctionalityLevelChanged")]
+        LicensingFunctionalityLevelChanged,
+        [LocalizationId("Licensing_LicensingStateNotInitialized")]
+        LicensingStateNotInitialized,
+        [LocalizationId("Licensing_MemberIdMismatch")]
+        MemberIdMismatch,
+        [LocalizationId("Licensing_NoStorageAllocated")]
+        NoStorageAllocated,
+        [LocalizationId("Licensing_NonActiveKeyUpdate")]
+        NonActiveKeyUpdate,
     }
 }
