@@ -1,4 +1,5 @@
 using System.Globalization;
+using Enterprise.Common.Localizing;
 using Enterprise.Common.Logging;
 using Enterprise.Common.Spring;
 using Spring.Context;
