@@ -1,0 +1,10 @@
+namespace Common.Dashboard
+{
+    /// <summary>
+    /// Gives the console's dashboard its data: a serialized <see cref="DashboardData"/>.
+    /// </summary>
+    public interface IDashboardDataProvider
+    {
+        string ProvideData();
+    }
+}
