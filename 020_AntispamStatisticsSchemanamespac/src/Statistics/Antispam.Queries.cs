@@ -2,10 +2,8 @@ using System;
 using System.Linq.Expressions;
 
 using Statistics.Dal;
-using Statistics.AntispamStatisticsSchema_namespace;
+using Statistics;
 
-namespace Statistics
-{
     namespace AntispamStatisticsSchema_namespace
     {
         /// <summary>
@@ -40,4 +38,3 @@ namespace Statistics
             }
         }
     }
-}

@@ -3,10 +3,8 @@ using System.Linq;
 using System.Linq.Expressions;
 
 using Statistics.Dal;
-using Statistics.AntivirusStatisticsSchema_namespace;
+using Statistics;
 
-namespace Statistics
-{
     namespace AntivirusStatisticsSchema_namespace
     {
         /// <summary>
@@ -135,4 +133,3 @@ namespace Statistics
             }
         }
     }
-}
