@@ -276,7 +276,7 @@ namespace Scanning.Antivirus.Engine
 		public void ReloadBases()
 		{
 			// A manual reload raises both events here, and the engine may also report
-			// BasesReloadingStarted and BasesReloadingFinished through the callback, so
+			// ReloadDatabasesStarted and ReloadDatabasesFinished through the callback, so
 			// subscribers can see each event twice. If ReloadDatabases fails, DatabasesReloaded is
 			// not raised.
 			DatabasesReloadingImpl(this, EventArgs.Empty);
@@ -373,18 +373,18 @@ namespace Scanning.Antivirus.Engine
 			}
 		}
 
-		[EventHandler(CallbackEventType.BasesReloadingStarted)]
+		[EventHandler(CallbackEventType.ReloadDatabasesStarted)]
 		protected CallbackResult BasesReloadingStartedEventHandler(ScanTaskCallbackEventArgs e)
 		{
 			DatabasesReloadingImpl(this, EventArgs.Empty);
-			return CallbackResult.OK;
+			return CallbackResult.Ok;
 		}
 
-		[EventHandler(CallbackEventType.BasesReloadingFinished)]
+		[EventHandler(CallbackEventType.ReloadDatabasesFinished)]
 		protected CallbackResult BasesReloadingFinishedEventHandler(ScanTaskCallbackEventArgs e)
 		{
 			DatabasesReloadedImpl(this, EventArgs.Empty);
-			return CallbackResult.OK;
+			return CallbackResult.Ok;
 		}
 
 		/// <summary>

@@ -17,9 +17,9 @@ namespace Scanning.Antivirus.Engine
 		}
 		public AntivirusEngineException(int rawErrorCode)
 		{
-			// A raw code with no known enum value is marked as InvalidData, which makes Message
+			// A raw code with no known enum value is marked as UnknownError, which makes Message
 			// quote the raw number.
-			ErrorCode = NativeErrorCode.InvalidData;
+			ErrorCode = NativeErrorCode.UnknownError;
 			HResult = rawErrorCode;
 		}
 		public AntivirusEngineException(string message) : base(message) { }
@@ -46,9 +46,9 @@ namespace Scanning.Antivirus.Engine
 		{
 			get
 			{
-				// InvalidData always gets the generic text that shows HResult, even when a message
+				// UnknownError always gets the generic text that shows HResult, even when a message
 				// was passed to the constructor.
-				if (ErrorCode == NativeErrorCode.InvalidData)
+				if (ErrorCode == NativeErrorCode.UnknownError)
 				{
 					return "The Anti-Virus Engine returned error code " + HResult + ".";
 				}

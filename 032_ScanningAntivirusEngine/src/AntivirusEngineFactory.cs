@@ -34,16 +34,16 @@ namespace Scanning.Antivirus.Engine
 
 		public IAntivirusEngine CreateOutprocEngine(string databasePath, string tempPath, int threadCount, int scannersCount, int queueLength, AntivirusEngineType engineType)
 		{
-			// This mode ORs InprocScanner with the engine-type flag. It is the only mode that
+			// This mode ORs Outproc with the engine-type flag. It is the only mode that
 			// passes scannersCount on.
-			return new AntivirusEngine(_nativeAntivirus, tempPath, databasePath, ScannerHostAndEngineType.InprocScanner | EnumMapper.ReverseMap<AntivirusEngineType, ScannerHostAndEngineType>(engineType), scannersCount, threadCount, queueLength, _licensingPath, _licensingMode);
+			return new AntivirusEngine(_nativeAntivirus, tempPath, databasePath, ScannerHostAndEngineType.Outproc | EnumMapper.ReverseMap<AntivirusEngineType, ScannerHostAndEngineType>(engineType), scannersCount, threadCount, queueLength, _licensingPath, _licensingMode);
 		}
 
 		public IAntivirusEngine CreateServiceEngine(string databasePath, string tempPath, int threadCount, int queueLength, AntivirusEngineType engineType)
 		{
-			// ServicedMode is combined with the engine-type flags, so the mapped engine type must
+			// Service is combined with the engine-type flags, so the mapped engine type must
 			// not set host bits of its own.
-			return new AntivirusEngine(_nativeAntivirus, tempPath, databasePath, ScannerHostAndEngineType.ServicedMode | EnumMapper.ReverseMap<AntivirusEngineType, ScannerHostAndEngineType>(engineType), 0, threadCount, queueLength, _licensingPath, _licensingMode);
+			return new AntivirusEngine(_nativeAntivirus, tempPath, databasePath, ScannerHostAndEngineType.Service | EnumMapper.ReverseMap<AntivirusEngineType, ScannerHostAndEngineType>(engineType), 0, threadCount, queueLength, _licensingPath, _licensingMode);
 		}
 	}
 }

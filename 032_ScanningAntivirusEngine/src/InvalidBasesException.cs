@@ -14,7 +14,7 @@ public class InvalidBasesException : AntivirusEngineException
     /// Initializes a new instance of the <c>InvalidBasesException</c> class.
     /// </summary>
     public InvalidBasesException()
-        : base(NativeErrorCode.MOD_DETECTSYS_STATUS_INCORRECT_AV_DATABASE)
+        : base(NativeErrorCode.InvalidBases)
     {
     }
 
@@ -23,7 +23,7 @@ public class InvalidBasesException : AntivirusEngineException
     /// </summary>
     /// <param name="message">Error message.</param>
     public InvalidBasesException(string message)
-        : base(message, NativeErrorCode.MOD_DETECTSYS_STATUS_INCORRECT_AV_DATABASE)
+        : base(message, NativeErrorCode.InvalidBases)
     {
     }
 
@@ -33,7 +33,7 @@ public class InvalidBasesException : AntivirusEngineException
     /// <param name="message">Error message.</param>
     /// <param name="innerException">Represents inner exception.</param>
     public InvalidBasesException(string message, Exception innerException)
-        : base(message, NativeErrorCode.MOD_DETECTSYS_STATUS_INCORRECT_AV_DATABASE, innerException)
+        : base(message, NativeErrorCode.InvalidBases, innerException)
     {
     }
 

@@ -14,7 +14,7 @@ public class LicenseExpiredOrMissingException : AntivirusEngineException
     /// Initializes a new instance of the <c>LicenseExpiredOrMissingException</c> class.
     /// </summary>
     public LicenseExpiredOrMissingException()
-        : base(NativeErrorCode.MOD_DETECTSYS_EXPIREDLICENSE_ERR)
+        : base(NativeErrorCode.LicenseExpiredOrMissing)
     {
     }
 
@@ -23,7 +23,7 @@ public class LicenseExpiredOrMissingException : AntivirusEngineException
     /// </summary>
     /// <param name="message">Error message.</param>
     public LicenseExpiredOrMissingException(string message)
-        : base(message, NativeErrorCode.MOD_DETECTSYS_EXPIREDLICENSE_ERR)
+        : base(message, NativeErrorCode.LicenseExpiredOrMissing)
     {
     }
 
@@ -33,7 +33,7 @@ public class LicenseExpiredOrMissingException : AntivirusEngineException
     /// <param name="message">Error message.</param>
     /// <param name="innerException">Represents inner exception.</param>
     public LicenseExpiredOrMissingException(string message, Exception innerException)
-        : base(message, NativeErrorCode.MOD_DETECTSYS_EXPIREDLICENSE_ERR, innerException)
+        : base(message, NativeErrorCode.LicenseExpiredOrMissing, innerException)
     {
     }
 

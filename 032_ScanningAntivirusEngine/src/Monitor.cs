@@ -43,11 +43,11 @@ namespace Scanning.Antivirus.Engine
 
     #region Methods
     
-    [EventHandler(CallbackEventType.ResultSent)]
+    [EventHandler(CallbackEventType.Result)]
     protected CallbackResult ResultEventHandler(ScanTaskCallbackEventArgs e)
     {
       ScanResultReported(this, new OverloadedScanEventArgs<ScanResult>(e.ObjectName, (ScanResult)e.Parameter1));
-      return CallbackResult.Continue;
+      return CallbackResult.Ok;
     }
 
     #endregion

@@ -135,7 +135,7 @@ namespace Scanning.Antivirus.Engine
         /// The pstore event handler which calls the callback method.
         /// </summary>
         /// <param name="e">The <see cref="ScanTaskCallbackEventArgs"/> instance containing the event data.</param>
-        [EventHandler(CallbackEventType.HipsPdmPstoreFound)]
+        [EventHandler(CallbackEventType.Pstore)]
         protected CallbackResult PstoreEventHandler(ScanTaskCallbackEventArgs e)
         {
             // The pstore alert is raised as PersonalDataAccessDetected, so the event names the
@@ -147,7 +147,7 @@ namespace Scanning.Antivirus.Engine
         /// The Driver Installation event handler which calls the callback method.
         /// </summary>
         /// <param name="e">The <see cref="ScanTaskCallbackEventArgs"/> instance containing the event data.</param>
-        [EventHandler(CallbackEventType.HipsPdmSuspiciousDriver)]
+        [EventHandler(CallbackEventType.DriverInstallation)]
         protected CallbackResult DriverInstallationEventHandler(ScanTaskCallbackEventArgs e)
         {
             // The suspicious-driver alert is raised as DriverInstallationDetected.
@@ -158,7 +158,7 @@ namespace Scanning.Antivirus.Engine
         /// The Trojan event handler which calls the callback method.
         /// </summary>
         /// <param name="e">The <see cref="ScanTaskCallbackEventArgs"/> instance containing the event data.</param>
-        [EventHandler(CallbackEventType.HipsPdmVirusFound)]
+        [EventHandler(CallbackEventType.Trojan)]
         protected CallbackResult TrojanEventHandler(ScanTaskCallbackEventArgs e)
         {
             // The engine's virus-found alert is raised as TrojanDetected. Subscribers to
@@ -170,7 +170,7 @@ namespace Scanning.Antivirus.Engine
         /// The Downloader event handler which calls the callback method.
         /// </summary>
         /// <param name="e">The <see cref="ScanTaskCallbackEventArgs"/> instance containing the event data.</param>
-        [EventHandler(CallbackEventType.HipsPdmDownloaderFound)]
+        [EventHandler(CallbackEventType.Downloader)]
         protected CallbackResult DownloaderEventHandler(ScanTaskCallbackEventArgs e)
         {
             return PdmThreatEventHandler(this.DownloaderDetected, e);
@@ -180,7 +180,7 @@ namespace Scanning.Antivirus.Engine
         /// The Hosts event handler which calls the callback method.
         /// </summary>
         /// <param name="e">The <see cref="ScanTaskCallbackEventArgs"/> instance containing the event data.</param>
-        [EventHandler(CallbackEventType.HipsPdmHostsIE)]
+        [EventHandler(CallbackEventType.Hosts)]
         protected CallbackResult HostsEventHandler(ScanTaskCallbackEventArgs e)
         {
             // The HostsIE alert is raised as HostsModificationDetected; the handler adds nothing
@@ -192,7 +192,7 @@ namespace Scanning.Antivirus.Engine
         /// The DEP event handler which calls the callback method.
         /// </summary>
         /// <param name="e">The <see cref="ScanTaskCallbackEventArgs"/> instance containing the event data.</param>
-        [EventHandler(CallbackEventType.HipsPdmDep)]
+        [EventHandler(CallbackEventType.Dep)]
         protected CallbackResult DepEventHandler(ScanTaskCallbackEventArgs e)
         {
             // The DEP alert is raised as DataExecutionDetected.
@@ -203,7 +203,7 @@ namespace Scanning.Antivirus.Engine
         /// The Buffer Overrun event handler which calls the callback method.
         /// </summary>
         /// <param name="e">The <see cref="ScanTaskCallbackEventArgs"/> instance containing the event data.</param>
-        [EventHandler(CallbackEventType.HipsPdmSehOverwrite)]
+        [EventHandler(CallbackEventType.BufferOverrun)]
         protected CallbackResult BufferOverrunEventHandler(ScanTaskCallbackEventArgs e)
         {
             // The SEH overwrite alert is raised as BufferOverrunDetected. This is the only handler
@@ -215,7 +215,7 @@ namespace Scanning.Antivirus.Engine
         /// The Hidden Install event handler which calls the callback method.
         /// </summary>
         /// <param name="e">The <see cref="ScanTaskCallbackEventArgs"/> instance containing the event data.</param>
-        [EventHandler(CallbackEventType.HipsPdmHiddenInstall)]
+        [EventHandler(CallbackEventType.HiddenInstall)]
         protected CallbackResult HiddenInstallEventHandler(ScanTaskCallbackEventArgs e)
         {
             // The hidden-install alert is raised as HiddenInstallationDetected.
@@ -226,7 +226,7 @@ namespace Scanning.Antivirus.Engine
         /// The System Change event handler which calls the callback method.
         /// </summary>
         /// <param name="e">The <see cref="ScanTaskCallbackEventArgs"/> instance containing the event data.</param>
-        [EventHandler(CallbackEventType.HipsPdmSystemChange)]
+        [EventHandler(CallbackEventType.SystemChange)]
         protected CallbackResult SystemChangeEventHandler(ScanTaskCallbackEventArgs e)
         {
             // The system-change alert is raised as SuspiciousSystemActivityDetected. Only
@@ -238,7 +238,7 @@ namespace Scanning.Antivirus.Engine
         /// The Invader Loader event handler which calls the callback method.
         /// </summary>
         /// <param name="e">The <see cref="ScanTaskCallbackEventArgs"/> instance containing the event data.</param>
-        [EventHandler(CallbackEventType.HipsPdmInvaderLoader)]
+        [EventHandler(CallbackEventType.InvaderLoader)]
         protected CallbackResult InvaderLoaderEventHandler(ScanTaskCallbackEventArgs e)
         {
             // The invader-loader alert keeps its own event, separate from InvaderDetected, so
@@ -250,7 +250,7 @@ namespace Scanning.Antivirus.Engine
         /// The Invader event handler which calls the callback method.
         /// </summary>
         /// <param name="e">The <see cref="ScanTaskCallbackEventArgs"/> instance containing the event data.</param>
-        [EventHandler(CallbackEventType.HipsPdmInvaderFound)]
+        [EventHandler(CallbackEventType.Invader)]
         protected CallbackResult InvaderEventHandler(ScanTaskCallbackEventArgs e)
         {
             // The invader-found alert is raised as InvaderDetected and never as
@@ -262,7 +262,7 @@ namespace Scanning.Antivirus.Engine
         /// The Hidden event handler which calls the callback method.
         /// </summary>
         /// <param name="e">The <see cref="ScanTaskCallbackEventArgs"/> instance containing the event data.</param>
-        [EventHandler(CallbackEventType.HipsPdmHiddenObj)]
+        [EventHandler(CallbackEventType.HiddenObj)]
         protected CallbackResult HiddenObjEventHandler(ScanTaskCallbackEventArgs e)
         {
             // The engine's hidden-object alert is raised as RootkitDetected, so the event name and
@@ -275,7 +275,7 @@ namespace Scanning.Antivirus.Engine
         /// The Redirect Copy event handler which calls the callback method.
         /// </summary>
         /// <param name="e">The <see cref="ScanTaskCallbackEventArgs"/> instance containing the event data.</param>
-        [EventHandler(CallbackEventType.HipsPdmRedirect)]
+        [EventHandler(CallbackEventType.Redirect)]
         protected CallbackResult RedirectEventHandler(ScanTaskCallbackEventArgs e)
         {
             // The redirect alert is raised as RedirectDetected with the same object name and
@@ -287,7 +287,7 @@ namespace Scanning.Antivirus.Engine
         /// The Network Copy event handler which calls the callback method.
         /// </summary>
         /// <param name="e">The <see cref="ScanTaskCallbackEventArgs"/> instance containing the event data.</param>
-        [EventHandler(CallbackEventType.HipsPdmNetSharedCopy)]
+        [EventHandler(CallbackEventType.NetworkCopy)]
         protected CallbackResult NetworkCopyEventHandler(ScanTaskCallbackEventArgs e)
         {
             // The shared-network copy alert is raised as NetworkCopyDetected.
@@ -298,7 +298,7 @@ namespace Scanning.Antivirus.Engine
         /// The P2P Worm event handler which calls the callback method.
         /// </summary>
         /// <param name="e">The <see cref="ScanTaskCallbackEventArgs"/> instance containing the event data.</param>
-        [EventHandler(CallbackEventType.HipsPdmP2pWorm)]
+        [EventHandler(CallbackEventType.P2PWorm)]
         protected CallbackResult P2PWormEventHandler(ScanTaskCallbackEventArgs e)
         {
             // The P2P worm alert has its own event, separate from the network worm event.
@@ -309,7 +309,7 @@ namespace Scanning.Antivirus.Engine
         /// The Network Worm event handler which calls the callback method.
         /// </summary>
         /// <param name="e">The <see cref="ScanTaskCallbackEventArgs"/> instance containing the event data.</param>
-        [EventHandler(CallbackEventType.HipsPdmNetworkWorm)]
+        [EventHandler(CallbackEventType.NetworkWorm)]
         protected CallbackResult NetworkWormEventHandler(ScanTaskCallbackEventArgs e)
         {
             // The network worm alert is raised as NetworkWormDetected and never as
@@ -321,7 +321,7 @@ namespace Scanning.Antivirus.Engine
         /// The Registration For Autostart event handler which calls the callback method.
         /// </summary>
         /// <param name="e">The <see cref="ScanTaskCallbackEventArgs"/> instance containing the event data.</param>
-        [EventHandler(CallbackEventType.HipsPdmRegAutorun)]
+        [EventHandler(CallbackEventType.RegisterForAutostart)]
         protected CallbackResult RegisterForAutostartEventHandler(ScanTaskCallbackEventArgs e)
         {
             // The autorun registry alert is raised as AutostartRegistrationDetected.
@@ -332,7 +332,7 @@ namespace Scanning.Antivirus.Engine
         /// The Send Hidden event handler which calls the callback method.
         /// </summary>
         /// <param name="e">The <see cref="ScanTaskCallbackEventArgs"/> instance containing the event data.</param>
-        [EventHandler(CallbackEventType.HipsPdmHiddenSend)]
+        [EventHandler(CallbackEventType.HiddenSend)]
         protected CallbackResult HiddenSendEventHandler(ScanTaskCallbackEventArgs e)
         {
             // The hidden-send alert is raised as HiddenDataSendDetected.
@@ -343,7 +343,7 @@ namespace Scanning.Antivirus.Engine
         /// The keylogger event handler which calls the callback method.
         /// </summary>
         /// <param name="e">The <see cref="ScanTaskCallbackEventArgs"/> instance containing the event data.</param>
-        [EventHandler(CallbackEventType.HipsPdmKeylogger)]
+        [EventHandler(CallbackEventType.Keylogger)]
         protected CallbackResult KeyloggerEventHandler(ScanTaskCallbackEventArgs e)
         {
             // The keylogger alert is raised as KeyLoggerDetected.
@@ -354,7 +354,7 @@ namespace Scanning.Antivirus.Engine
         /// The IRP table changed event handler which calls the callback method.
         /// </summary>
         /// <param name="e">The <see cref="ScanTaskCallbackEventArgs"/> instance containing the event data.</param>
-        [EventHandler(CallbackEventType.HipsPdmIrpTableChanged)]
+        [EventHandler(CallbackEventType.IrpTableChanged)]
         protected CallbackResult IrpTableChangedEventHandler(ScanTaskCallbackEventArgs e)
         {
             // The IRP table alert is raised as IrpTableChangeDetected.
@@ -365,7 +365,7 @@ namespace Scanning.Antivirus.Engine
         /// The negative pid event handler which calls the callback method.
         /// </summary>
         /// <param name="e">The <see cref="ScanTaskCallbackEventArgs"/> instance containing the event data.</param>
-        [EventHandler(CallbackEventType.HipsPdmNegativePid)]
+        [EventHandler(CallbackEventType.NegativePid)]
         protected CallbackResult NegativePidEventHandler(ScanTaskCallbackEventArgs e)
         {
             // The negative PID alert is raised as NegativePidDetected.
@@ -376,7 +376,7 @@ namespace Scanning.Antivirus.Engine
         /// The DNS Event handler which calls the callback method
         /// </summary>
         /// <param name="e">The <see cref="ScanTaskCallbackEventArgs"/> instance containing the event data.</param>
-        [EventHandler(CallbackEventType.HipsPdmDnsQuery)]
+        [EventHandler(CallbackEventType.DnsQuery)]
         protected CallbackResult DnsQueryHandler(ScanTaskCallbackEventArgs e)
         {
             // The DNS query alert is raised as DnsQueryDetected, and like every other alert it is

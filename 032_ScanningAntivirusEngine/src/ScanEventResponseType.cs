@@ -12,13 +12,13 @@ namespace Scanning.Antivirus.Engine
 		/// <summary>
 		/// Не совершать никакое действие.
 		/// </summary>
-		[EnumMapping(CallbackResult.Continue)]
+		[EnumMapping(CallbackResult.Ok)]
 		Nothing,
 
 		/// <summary>
 		/// Отменить только текущий объект.
 		/// </summary>
-		[EnumMapping(CallbackResult.CancelObjectOnly)]
+		[EnumMapping(CallbackResult.CancelObject)]
 		CancelObject,
 
 		/// <summary>

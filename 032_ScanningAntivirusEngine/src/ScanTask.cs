@@ -144,7 +144,7 @@ namespace Scanning.Antivirus.Engine
         CheckIfCanStart();
         Subscribe();
        
-        // No context and no result buffer here; the result arrives through the ResultSent
+        // No context and no result buffer here; the result arrives through the Result
         // callback, which finishes the async result.
         errorCode = ScanMethod((uint) ScanPriority, ScanningMode, CleaningMode, (uint) Timeout.TotalMilliseconds, IntPtr.Zero, out objectId, IntPtr.Zero);
 
@@ -157,7 +157,7 @@ namespace Scanning.Antivirus.Engine
       // from the stored error code.
       if(result.ErrorCode != 0)
       {
-        result.Finish(ScanResult.Error);
+        result.Finish(ScanResult.Failure);
       }
 
       return result;
@@ -182,7 +182,7 @@ namespace Scanning.Antivirus.Engine
 
         if(!_asyncResult.IsCompleted)
         {
-          // Blocks until ResultSent calls Finish or the start failed.
+          // Blocks until Result calls Finish or the start failed.
           _asyncResult.AsyncWaitHandle.WaitOne();
         }
 
@@ -208,14 +208,14 @@ namespace Scanning.Antivirus.Engine
       // Runs after the handlers so the cancel answer overrides whatever they returned.
       if(_state == TaskState.SynchronusCanceled)
       {
-        e.Result = CallbackResult.Cancel;
+        e.Result = CallbackResult.CancelAll;
       }
     }
 
     /// <summary>
-    /// Marks this method as the handler for the ResultSent code.
+    /// Marks this method as the handler for the Result code.
     /// </summary>
-    [EventHandler(CallbackEventType.ResultSent)]
+    [EventHandler(CallbackEventType.Result)]
     protected CallbackResult ResultEventHandler(ScanTaskCallbackEventArgs e)
     {
       // Parameter1 holds the scan result for this event.
@@ -225,7 +225,7 @@ namespace Scanning.Antivirus.Engine
         _asyncResult.Finish((ScanResult) e.Parameter1);
       }
 
-      return CallbackResult.Continue;
+      return CallbackResult.Ok;
     }
 
     private ScanAsyncResult CreateAsyncResult(int errorCode, AsyncCallback asyncCallback)

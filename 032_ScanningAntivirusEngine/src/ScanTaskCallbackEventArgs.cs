@@ -22,7 +22,7 @@ namespace Scanning.Antivirus.Engine
 		public ScanTaskCallbackEventArgs(CallbackEventType eventCode, uint parameter1, uint parameter2, string objectName, string virusName, uint objectId, uint monitorId, IntPtr context)
 		{
 			// Continue is the default reply when no handler changes Result.
-			Result = CallbackResult.Continue;
+			Result = CallbackResult.Ok;
 			EventCode = eventCode;
 			Parameter1 = parameter1;
 			Parameter2 = parameter2;

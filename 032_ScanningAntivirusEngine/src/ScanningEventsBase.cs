@@ -82,19 +82,19 @@ namespace Scanning.Antivirus.Engine
             return ConvertScanEventResponseType(args.ResponseType);
         }
 
-        [EventHandler(CallbackEventType.VirusSuspected)]
+        [EventHandler(CallbackEventType.Suspected)]
         protected CallbackResult ThreatSuspectedEventHandler(ScanTaskCallbackEventArgs e)
         {
             return this.ThreatEventHanlder(this.ThreatSuspected, e);
         }
 
-        [EventHandler(CallbackEventType.VirusDetected)]
+        [EventHandler(CallbackEventType.Detect)]
         protected CallbackResult ThreatDetectedEventHandler(ScanTaskCallbackEventArgs e)
         {
             return this.ThreatEventHanlder(this.ThreatDetected, e);
         }
 
-        [EventHandler(CallbackEventType.VirusDetecting)]
+        [EventHandler(CallbackEventType.Predetect)]
         protected CallbackResult ThreatDetectingEventHandler(ScanTaskCallbackEventArgs e)
         {
             return this.ThreatEventHanlder(this.ThreatDetecting, e);
@@ -111,13 +111,13 @@ namespace Scanning.Antivirus.Engine
             return ConvertScanEventResponseType(eventArgs.ResponseType);
         }
 
-        [EventHandler(CallbackEventType.ObjectIsArchived)]
+        [EventHandler(CallbackEventType.Archive)]
         protected CallbackResult ObjectIsArchivedEventHandler(ScanTaskCallbackEventArgs e)
         {
             return this.VirusNameEventHandler(this.ObjectFoundToBeArchived, e);
         }
 
-        [EventHandler(CallbackEventType.ObjectIsPacked)]
+        [EventHandler(CallbackEventType.Packed)]
         protected CallbackResult ObjectIsPackedEventHandler(ScanTaskCallbackEventArgs e)
         {
             return this.VirusNameEventHandler(this.ObjectFoundToBePacked, e);
@@ -135,55 +135,55 @@ namespace Scanning.Antivirus.Engine
             return ConvertScanEventResponseType(args.ResponseType);
         }
 
-        [EventHandler(CallbackEventType.ObjectIsClean)]
+        [EventHandler(CallbackEventType.Ok)]
         protected CallbackResult ObjectIsCleanEventHandler(ScanTaskCallbackEventArgs e)
         {
             return this.ParameterlessEventHandler(this.ObjectFoundToBeClean, e);
         }
 
-        [EventHandler(CallbackEventType.ObjectIsCorrupted)]
+        [EventHandler(CallbackEventType.Corrupted)]
         protected CallbackResult ObjectIsCorruptedEventHandler(ScanTaskCallbackEventArgs e)
         {
             return this.ParameterlessEventHandler(this.ObjectFoundToBeCorrupted, e);
         }
 
-        [EventHandler(CallbackEventType.ObjectIsMailbase)]
+        [EventHandler(CallbackEventType.Mailbase)]
         protected CallbackResult ObjectIsMailbaseEventHandler(ScanTaskCallbackEventArgs e)
         {
             return this.ParameterlessEventHandler(this.ObjectFoundToBeMailbase, e);
         }
 
-        [EventHandler(CallbackEventType.ObjectIsEncrypted)]
+        [EventHandler(CallbackEventType.Encrypted)]
         protected CallbackResult ObjectIsEncryptedEventHandler(ScanTaskCallbackEventArgs e)
         {
             return this.ParameterlessEventHandler(this.ObjectFoundToBeEncrypted, e);
         }
 
-        [EventHandler(CallbackEventType.ObjectDeleted)]
+        [EventHandler(CallbackEventType.Deleted)]
         protected CallbackResult ObjectDeletedEventHandler(ScanTaskCallbackEventArgs e)
         {
             return this.ParameterlessEventHandler(this.ObjectDeleted, e);
         }
 
-        [EventHandler(CallbackEventType.MaximalDepthExceeded)]
+        [EventHandler(CallbackEventType.MaxDepthExceeded)]
         protected CallbackResult MaximalDepthExceededEventHandler(ScanTaskCallbackEventArgs e)
         {
             return this.ParameterlessEventHandler(this.ScanDepthExceeded, e);
         }
 
-        [EventHandler(CallbackEventType.ObjectDisinfected)]
+        [EventHandler(CallbackEventType.Disinfected)]
         protected CallbackResult DisinfectedEventHandler(ScanTaskCallbackEventArgs e)
         {
             return this.ParameterlessEventHandler(this.ObjectDisinfected, e);
         }
 
-        [EventHandler(CallbackEventType.ObjectCleanFailed)]
+        [EventHandler(CallbackEventType.CleanFailed)]
         protected CallbackResult CleanFailedEventHandler(ScanTaskCallbackEventArgs e)
         {
             return this.ParameterlessEventHandler(this.ObjectCleaningFailed, e);
         }
 
-        [EventHandler(CallbackEventType.ErrorForObject)]
+        [EventHandler(CallbackEventType.Error)]
         protected CallbackResult ErrorEventHandler(ScanTaskCallbackEventArgs e)
         {
             // Parameter1 holds the engine's error code, which is narrowed to int.
@@ -192,25 +192,25 @@ namespace Scanning.Antivirus.Engine
             return ConvertScanEventResponseType(eventArgs.ResponseType);
         }
 
-        [EventHandler(CallbackEventType.ObjectIsPasswordProtected)]
+        [EventHandler(CallbackEventType.PasswordProtected)]
         protected CallbackResult ObjectIsPasswordProtectedEventHandler(ScanTaskCallbackEventArgs e)
         {
             return this.ParameterlessEventHandler(this.ObjectFoundToBePasswordProtected, e);
         }
 
-        [EventHandler(CallbackEventType.ObjectProcessBegin)]
+        [EventHandler(CallbackEventType.ObjectBegin)]
         protected CallbackResult ObjectBeginEventHandler(ScanTaskCallbackEventArgs e)
         {
             return ParameterlessEventHandler(this.ObjectScanningStarted, e);
         }
 
-        [EventHandler(CallbackEventType.Progress)]
+        [EventHandler(CallbackEventType.InProgress)]
         protected CallbackResult InProgressEventHandler(ScanTaskCallbackEventArgs e)
         {
             return ParameterlessEventHandler(this.ObjectScanInProgress, e);
         }
 
-        [EventHandler(CallbackEventType.ReturnedSuspectVerdict)]
+        [EventHandler(CallbackEventType.VerdictCurability)]
         protected CallbackResult VerdictCurabilityEventHandler(ScanTaskCallbackEventArgs e)
         {
             // Parameter1 is cast directly to CurabilityVerdict, so its values must line up with
@@ -221,7 +221,7 @@ namespace Scanning.Antivirus.Engine
             return ConvertScanEventResponseType(eventArgs.ResponseType);
         }
 
-        [EventHandler(CallbackEventType.SizeWasSet)]
+        [EventHandler(CallbackEventType.NewSize)]
         protected CallbackResult NewSizeEventHandler(ScanTaskCallbackEventArgs e)
         {
             // Parameter1 is the new size, narrowed to int. Sizes above int.MaxValue will not
@@ -232,7 +232,7 @@ namespace Scanning.Antivirus.Engine
             return ConvertScanEventResponseType(eventArgs.ResponseType);
         }
 
-        [EventHandler(CallbackEventType.AskPasswordToObject)]
+        [EventHandler(CallbackEventType.AskPassword)]
         protected CallbackResult AskPasswordEventHandler(ScanTaskCallbackEventArgs e)
         {
             var eventArgs = new PasswordRequestingEventArgs(e.ObjectName);
@@ -242,18 +242,18 @@ namespace Scanning.Antivirus.Engine
             // An empty string is not null and is registered as a password.
             if (eventArgs.Password == null)
             {
-                return CallbackResult.Error;
+                return CallbackResult.CancelObject;
             }
             else
             {
                 // The password goes back under the engine's own Parameter1 value, so the engine
                 // can match it to the request it made.
                 this.NativeAntivirus.RegisterPassword(e.Parameter1, eventArgs.Password);
-                return CallbackResult.Success;
+                return CallbackResult.Ok;
             }
         }
 
-        [EventHandler(CallbackEventType.Reaction)]
+        [EventHandler(CallbackEventType.Request)]
         protected CallbackResult RequestEventHandler(ScanTaskCallbackEventArgs e)
         {
             var args = new ThreatReactionRequestEventArgs(e.ObjectName, e.VirusName, (DetectType)e.Parameter1, (DetectDanger)e.Parameter2);
@@ -263,7 +263,7 @@ namespace Scanning.Antivirus.Engine
             return ConvertThreatReactionType(args.Reaction);
         }
 
-        [EventHandler(CallbackEventType.ObjectFirstBytesSupplied)]
+        [EventHandler(CallbackEventType.FirstBytes)]
         protected CallbackResult FirstBytesEventHandler(ScanTaskCallbackEventArgs e)
         {
             // Parameter1 carries the address of a native block: a 4-byte length, then that many
@@ -291,7 +291,7 @@ namespace Scanning.Antivirus.Engine
                 return ConvertScanEventResponseType(args.ResponseType);
             }
 
-            return CallbackResult.IsBuffer;
+            return CallbackResult.MoreBytes;
         }
 
         /// <summary>
@@ -304,13 +304,13 @@ namespace Scanning.Antivirus.Engine
             switch (scanEventResponseType)
             {
                 case ScanEventResponseType.Nothing:
-                    return CallbackResult.Success;
+                    return CallbackResult.Ok;
 
                 case ScanEventResponseType.CancelObject:
-                    return CallbackResult.Error;
+                    return CallbackResult.CancelObject;
 
                 case ScanEventResponseType.CancelAll:
-                    return CallbackResult.Cancel;
+                    return CallbackResult.CancelAll;
 
                 default:
                     throw new InvalidEnumValueException(scanEventResponseType);
@@ -326,22 +326,22 @@ namespace Scanning.Antivirus.Engine
             switch (threatReactionType)
             {
                 case ThreatReactionType.Cancel:
-                    return CallbackResult.Error;
+                    return CallbackResult.CancelObject;
 
                 case ThreatReactionType.Clean:
-                    return CallbackResult.IsClean;
+                    return CallbackResult.CleanObject;
 
                 case ThreatReactionType.Delete:
                     return CallbackResult.DeleteObject;
 
                 case ThreatReactionType.ClearOrDelete:
-                    return CallbackResult.PowerfulDeleteObject;
+                    return CallbackResult.CleanDeleteObject;
 
                 case ThreatReactionType.Deny:
-                    return CallbackResult.Denied;
+                    return CallbackResult.DenyAction;
 
                 case ThreatReactionType.Terminate:
-                    return CallbackResult.TerminateAll;
+                    return CallbackResult.TerminateProcess;
 
                 default: 
                     throw new InvalidEnumValueException(threatReactionType);

@@ -12,37 +12,37 @@ namespace Scanning.Antivirus.Engine
 		/// <summary>
 		/// Отменить проверку.
 		/// </summary>
-		[EnumMapping(CallbackResult.CancelObjectOnly)]
+		[EnumMapping(CallbackResult.CancelObject)]
 		Cancel,
 
 		/// <summary>
 		/// Вылечить.
 		/// </summary>
-		[EnumMapping(CallbackResult.Disinfect)]
+		[EnumMapping(CallbackResult.CleanObject)]
 		Clean,
 
 		/// <summary>
 		/// Удалить.
 		/// </summary>
-		[EnumMapping(CallbackResult.Delete)]
+		[EnumMapping(CallbackResult.DeleteObject)]
 		Delete,
 
 		/// <summary>
 		/// Попытаться вылечить. В случае neуспеха - удалить.
 		/// </summary>
-		[EnumMapping(CallbackResult.DisinfectOrDelete)]
+		[EnumMapping(CallbackResult.CleanDeleteObject)]
 		ClearOrDelete,
 
 		/// <summary>
 		/// Не принимать никаких действий.
 		/// </summary>
-		[EnumMapping(CallbackResult.Deny)]
+		[EnumMapping(CallbackResult.DenyAction)]
 		Deny,
 
 		/// <summary>
 		/// Не принимать никаких действий и закрыть проверяемое соединение.
 		/// </summary>
-		[EnumMapping(CallbackResult.Terminate)]
+		[EnumMapping(CallbackResult.TerminateProcess)]
 		Terminate,
 	}
 }

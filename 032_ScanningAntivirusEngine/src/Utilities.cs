@@ -32,8 +32,8 @@ namespace Scanning.Antivirus.Engine
 				var nativeErrorCode = (NativeErrorCode)code;
 				switch (nativeErrorCode)
 				{
-					case NativeErrorCode.ErrorInvalidBases: throw new InvalidBasesException();
-					case NativeErrorCode.ErrorLicenseHasExpired: throw new LicenseExpiredOrMissingException();
+					case NativeErrorCode.InvalidBases: throw new InvalidBasesException();
+					case NativeErrorCode.LicenseExpiredOrMissing: throw new LicenseExpiredOrMissingException();
 					default: throw new AntivirusEngineException((NativeErrorCode)code);
 				}
 			}
