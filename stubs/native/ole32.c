@@ -1,8 +1,11 @@
 /* Stand-in for OLE32.DLL on this host: CoInitializeSecurity, which the service calls once in its
  * constructor. There is no COM here, so there are no COM security settings to apply: the call
- * checks what a caller must pass and reports success (S_OK), or E_INVALIDARG. */
+ * checks what a caller must pass and reports success (S_OK), or E_INVALIDARG.
+ * CoTaskMemAlloc / CoTaskMemFree (046 Win32Imports: buffers handed to the antivirus engine) are
+ * the C heap. */
 #include <stddef.h>
 #include <stdint.h>
+#include <stdlib.h>
 
 #define S_OK 0u
 #define E_INVALIDARG 0x80070057u
@@ -19,4 +22,14 @@ uint32_t CoInitializeSecurity(void *security_descriptor, int32_t auth_svc_count,
     if ((capabilities & EOAC_APPID) && security_descriptor == NULL)
         return E_INVALIDARG;
     return S_OK;
+}
+
+void *CoTaskMemAlloc(size_t size)
+{
+    return malloc(size);
+}
+
+void CoTaskMemFree(void *memory)
+{
+    free(memory);
 }
