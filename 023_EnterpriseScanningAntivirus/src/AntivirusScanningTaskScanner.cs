@@ -34,7 +34,7 @@ namespace Enterprise.Scanning.Antivirus
 
                 Scanned(antivirusLibraryScanResult);
             }
-            catch (AntivirusEngineException exception) when (exception.ErrorCode == ScanningResult.AllocationFailed)
+            catch (AntivirusEngineException exception) when (exception.ErrorCode == NativeErrorCode.Timeout)
             {
                 result.EngineResult = AntivirusScanResult.TimedOut;
 
