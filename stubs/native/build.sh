@@ -4,3 +4,4 @@ set -euo pipefail
 cd "$(dirname "$0")/../.."
 mkdir -p bin
 gcc -shared -fPIC -O2 -Wall -o bin/libole32standin.so stubs/native/ole32.c
+gcc -shared -fPIC -O2 -Wall -o bin/libclusapistandin.so stubs/native/clusapi.c

@@ -86,6 +86,12 @@ namespace ClusterAwareness.ActiveDirectory
 			{
 				return false;
 			}
+			// Mono's System.DirectoryServices reports a directory it cannot reach with its own LDAP
+			// exception instead of a COMException.
+			catch( System.Exception exception ) when ( exception.GetType().FullName == "Novell.Directory.Ldap.LdapException" )
+			{
+				return false;
+			}
 			return true;
 		}
 
