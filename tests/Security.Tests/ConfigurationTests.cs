@@ -1,8 +1,10 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using Configuration.SecurityForExchange;
 using Configuration.SecurityForExchange.Antispam.BusinessRules;
+using Configuration.SecurityForExchange.SubsetsClassification;
 using Enterprise.Common;
 using Enterprise.Common.XmlSerialization;
 using Enterprise.Common.Localizing;
@@ -102,6 +104,18 @@ namespace Security.Tests
             Assert.True(File.Exists(Path.Combine(SharedFolder, "ProductVersionSubsetClustered.config")));
             Assert.Equal("1.2.3.4", CreateConfigManager(Path.Combine(_folder, "other"), SharedFolder)
                 .Load<IProductVersionSubsetClustered>().ProductVersion);
+        }
+
+        [Fact]
+        public void EveryFileOrClusterStoredSubsetOfTheProductIsSavedAndLoaded()
+        {
+            var configManager = CreateConfigManager();
+            foreach (Type subsetType in SubsetsClassifier.GetAllSubsets()
+                .Where(type => FileStoredAttribute.IsDefined(type, typeof(FileStoredAttribute)) || ClusterStoredAttribute.IsMarked(type)))
+            {
+                configManager.Save(configManager.Load(subsetType));
+                Assert.IsAssignableFrom(subsetType, configManager.Load(subsetType));
+            }
         }
 
         [Fact]
