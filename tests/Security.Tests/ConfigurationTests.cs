@@ -111,7 +111,7 @@ namespace Security.Tests
         {
             var configManager = CreateConfigManager();
             foreach (Type subsetType in SubsetsClassifier.GetAllSubsets()
-                .Where(type => FileStoredAttribute.IsDefined(type, typeof(FileStoredAttribute)) || ClusterStoredAttribute.IsMarked(type)))
+                .Where(type => Attribute.IsDefined(type, typeof(FileStoredAttribute)) || ClusterStoredAttribute.IsMarked(type)))
             {
                 configManager.Save(configManager.Load(subsetType));
                 Assert.IsAssignableFrom(subsetType, configManager.Load(subsetType));
