@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using Enterprise.Common;
+using Enterprise.Common.Scheduling;
+using Enterprise.Common.Threading;
+using Enterprise.Scheduling;
+using Enterprise.Scheduling.DelayCalculators;
+using Enterprise.Scheduling.Managing;
+using Enterprise.Scheduling.Managing.TaskFactories;
+using Xunit;
+
+namespace Security.Tests
+{
+    /// <summary>
+    /// The scheduler: a planned task driven through the task driver states.
+    /// </summary>
+    public class SchedulingTests
+    {
+        [Fact]
+        public void ScheduledTaskRunsAndIsAbortedThroughTheDriverStates()
+        {
+            var task = new TaskRunningUntilAborted();
+            var tasks = new StaticTaskFactory();
+            tasks.Tasks.Add("Update", new LazyTaskDescription(() => task, () => new ThreadPooledJobExecuteQueue()));
+            var manager = new ThreadPooledTaskManager(tasks, tasks, new EmptyComponentLogger<ExecutionState>());
+            var states = new BlockingCollection<ExecutionState>();
+            manager.ExecutionStateChanged += (sender, args) => states.Add(args.NewState);
+
+            using (var scheduler = new Scheduler(new AlwaysReturnSingleDelayedJobExecuterFactory(new DelayedJobExecuter(new ThreadPooledJobExecuter())),
+                manager, new ClockJustBeforeAMinute()))
+            {
+                scheduler.Refresh(new[] { new TaskSchedule(new PeriodBasedDelayCalculator(new PeriodicalSchedule(PeriodType.Minute, 1)), "Update") });
+                Assert.True(task.Started.Wait(TimeSpan.FromSeconds(10)));
+                ((ITaskManager)manager).GetTaskOperator("Update").Abort();
+
+                var seen = Enumerable.Range(0, 4).Select(_ => { ExecutionState state; states.TryTake(out state, TimeSpan.FromSeconds(10)); return state; });
+                Assert.Equal(new[] { ExecutionState.Pending, ExecutionState.Running, ExecutionState.Aborting, ExecutionState.Stopped }, seen.ToArray());
+                Assert.Equal(TaskStartReason.Scheduled, task.StartReason);
+            }
+        }
+
+        private sealed class TaskRunningUntilAborted : ITask
+        {
+            private readonly System.Threading.ManualResetEventSlim _aborted = new System.Threading.ManualResetEventSlim();
+
+            public readonly System.Threading.ManualResetEventSlim Started = new System.Threading.ManualResetEventSlim();
+            public TaskStartReason StartReason;
+
+            public void Execute(TaskStartReason taskStartReason)
+            {
+                StartReason = taskStartReason;
+                Started.Set();
+                _aborted.Wait();
+            }
+
+            public void TryAbort()
+            {
+                _aborted.Set();
+            }
+        }
+
+        /// <summary>
+        /// A clock standing 50 ms before a minute boundary, so a task planned every minute starts at once.
+        /// </summary>
+        private sealed class ClockJustBeforeAMinute : CurrentTimeProvider
+        {
+            public override DateTime GetCurrentUtcTime()
+            {
+                return new DateTime(2026, 1, 1, 10, 0, 59, 950, DateTimeKind.Utc);
+            }
+        }
+    }
+}
