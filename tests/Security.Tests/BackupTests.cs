@@ -7,6 +7,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using BackupServices;
 using BackupServices.ClientFacade;
 using BackupServices.ClientFacade.QuarantineBackupMetadata;
 using Enterprise.Backup;
@@ -15,6 +16,7 @@ using Enterprise.Backup.MetadataStore;
 using Enterprise.Backup.MetadataStore.Events;
 using Enterprise.Common.DatabaseAccess;
 using Enterprise.Common.XmlSerialization;
+using Enterprise.Configuration.Subsets.DeploymentInformation;
 using Enterprise.ObjectStore;
 using QuarantineBackup.Adapters;
 using Xunit;
@@ -23,8 +25,8 @@ namespace Security.Tests
 {
     /// <summary>
     /// The backup (029) over its metadata store (050, SQL Server) and the object store (056). SQL
-    /// Server is not here: the server setting points at a free port of this machine, where no
-    /// server listens.
+    /// Server is not here: the backup's server setting points at a free port of this machine, where
+    /// no server listens.
     /// </summary>
     public sealed class BackupTests : IDisposable
     {
@@ -102,10 +104,13 @@ namespace Security.Tests
         {
             var freePort = new TcpListener(IPAddress.Loopback, 0);
             freePort.Start();
-            var sqlServerName = IPAddress.Loopback + "," + ((IPEndPoint)freePort.LocalEndpoint).Port;
+            var settings = new BackupConfiguration(new BackendDatabaseConfiguration
+            {
+                SqlServerName = IPAddress.Loopback + "," + ((IPEndPoint)freePort.LocalEndpoint).Port, DatabaseName = "Backup"
+            });
             freePort.Stop();
 
-            return new MetadataStoreFacade(new SqlServerDbConnectionFactory(sqlServerName, "Backup", 2), 0, _xmlSerializerProvider,
+            return new MetadataStoreFacade(new SqlServerDbConnectionFactory(settings.SqlServerName, settings.DatabaseName, 2), 0, _xmlSerializerProvider,
                                            new ProductMetadataStoreSchemaDefinitions(_xmlSerializerProvider), events);
         }
     }
