@@ -1,21 +1,35 @@
-using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Scheduling;
+using Enterprise.Configuration;
+using Enterprise.Configuration.Subsets.Licensing;
+using Enterprise.Configuration.Subsets.Miscellaneous;
+using Enterprise.Configuration.Subsets.Scheduling;
+using Enterprise.Configuration.Subsets.Updates;
+using EnterpriseResources;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Microsoft.Practices.EnterpriseLibrary.Logging.Filters;
 using Microsoft.Practices.EnterpriseLibrary.Logging.Formatters;
 using Microsoft.Practices.EnterpriseLibrary.Logging.TraceListeners;
-using Microsoft.Practices.EnterpriseLibrary.Validation;
-using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using Xunit;
 
 namespace Security.Tests
 {
     public class EnterpriseLibraryTests
     {
+        private static readonly SubsetTypeManager TypeManager = CreateTypeManager();
+
+        private static SubsetTypeManager CreateTypeManager()
+        {
+            // Validator messages come from the default resource provider.
+            new ResourceProviderApplier(new EnterpriseResourcesProviderFactory().CreateResourceProvider(CultureInfo.InvariantCulture)).SetupResourceProvider();
+            return new SubsetTypeManager();
+        }
+
         [Fact]
         public void LogWriter_WritesEntriesOfTheCategorySourceAndLevel_FormattedToTheFile()
         {
@@ -50,60 +64,36 @@ namespace Security.Tests
             }
         }
 
-        [Theory]
-        [InlineData(0, false)]
-        [InlineData(1, true)]
-        [InlineData(30, true)]
-        [InlineData(31, false)]
-        public void ValidationFactory_ValidatesByThePropertyAttributes(int expirationDays, bool valid)
+        [Fact]
+        public void SubsetValidation_TakesTheAttributesOfTheSubsetInterfaceOnce()
         {
-            ValidationResults results = ValidationFactory.CreateValidator(typeof(Subset)).Validate(new Subset { ExpirationDays = expirationDays });
-
-            Assert.Equal(valid, results.IsValid);
-            if (!valid)
-            {
-                ValidationResult result = results.Single();
-                Assert.Equal("ExpirationDays", result.Key);
-                Assert.Equal("1 to 30 days", result.Message);
-            }
+            // FileMask has its regex on IFileMask only; LicensingSubset repeats its interface's range.
+            Assert.True(TypeManager.Validate(new FileMask { Item = "*.exe" }).IsValid);
+            Assert.Equal("Item", TypeManager.Validate(new FileMask { Item = "a/b.exe" }).Single().Key);
+            Assert.Equal("ExpirationDays", TypeManager.Validate(new LicensingSubset { ExpirationDays = 0 }).Single().Key);
         }
 
         [Fact]
-        public void ValidationFactory_TakesTheAttributesOfTheInterfacesOnce()
+        public void SubsetValidation_ChecksTheSourcePathOnlyWhenTheUserSpecifiesTheSource()
         {
-            // The generated subsets repeat their interface's attribute; a hand-written one (like
-            // FileMask) has it on the interface only.
-            Assert.Single(ValidationFactory.CreateValidator(typeof(Subset)).Validate(new Subset { ExpirationDays = 0 }));
-            Assert.Single(ValidationFactory.CreateValidator(typeof(PlainSubset)).Validate(new PlainSubset { ExpirationDays = 0 }));
+            var settings = new UpdaterTaskSettings { UpdateSource = UpdateSourceUsagePolicy.Vendor, UserSpecifiedSource = "nowhere" };
+            Assert.True(TypeManager.Validate(settings).IsValid);
+
+            settings.UpdateSource = UpdateSourceUsagePolicy.UserSpecified;
+            Assert.Equal("UserSpecifiedSource", TypeManager.Validate(settings).Single().Key);
+
+            settings.UserSpecifiedSource = @"\\server\updates";
+            Assert.True(TypeManager.Validate(settings).IsValid);
         }
 
-        /// <summary>
-        /// Attributed like the subset interfaces and the generated subsets, until those are in.
-        /// </summary>
-        public interface ISubset
+        [Fact]
+        public void SubsetValidation_ChecksTheScheduleAsAWhole()
         {
-            [DaysRange]
-            int ExpirationDays { get; set; }
-        }
+            var schedule = new PeriodicalScheduleSubset { PeriodType = PeriodType.Day, TimesPerPeriod = 49 };
+            Assert.True(TypeManager.Validate(schedule).IsValid);
 
-        public class Subset : ISubset
-        {
-            [DaysRange(Negated = false, Ruleset = "")]
-            public int ExpirationDays { get; set; }
-        }
-
-        public class PlainSubset : ISubset
-        {
-            public int ExpirationDays { get; set; }
-        }
-
-        [AttributeUsage(AttributeTargets.Property)]
-        private sealed class DaysRangeAttribute : ValueValidatorAttribute
-        {
-            protected override Validator DoCreateValidator(Type targetType)
-            {
-                return new RangeValidator<int>(1, RangeBoundaryType.Inclusive, 30, RangeBoundaryType.Inclusive, "1 to 30 days", Negated);
-            }
+            schedule.TimesPerPeriod = 50;
+            Assert.Null(TypeManager.Validate(schedule).Single().Key);
         }
     }
 }
