@@ -1,18 +1,19 @@
-using System.Collections.Generic;
-using System.Diagnostics;
+using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
+using Enterprise.Common.Logging;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Scheduling;
 using Enterprise.Configuration;
 using Enterprise.Configuration.Subsets.Licensing;
+using Enterprise.Configuration.Subsets.Logging;
 using Enterprise.Configuration.Subsets.Miscellaneous;
 using Enterprise.Configuration.Subsets.Scheduling;
 using Enterprise.Configuration.Subsets.Updates;
 using EnterpriseResources;
-using Microsoft.Practices.EnterpriseLibrary.Logging;
-using Microsoft.Practices.EnterpriseLibrary.Logging.Filters;
+using Enterprise.Logging;
 using Microsoft.Practices.EnterpriseLibrary.Logging.Formatters;
 using Microsoft.Practices.EnterpriseLibrary.Logging.TraceListeners;
 using Xunit;
@@ -31,32 +32,27 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void LogWriter_WritesEntriesOfTheCategorySourceAndLevel_FormattedToTheFile()
+        public void ConfigurableLogger_WritesEachComponentAtItsLevelFormatted()
         {
             string path = Path.GetTempFileName();
             try
             {
-                // Wired the way ConfigurableLogger wires its writer: one source per category, no
-                // all-events source, empty not-processed and errors sources.
-                var listener = new FlatFileTraceListener(new StreamWriter(path))
+                // Backup is a component with maximum logging; Kernel logs Information and above.
+                var listener = new FlatFileTraceListener(new StreamWriter(path)) { Formatter = new TextFormatter("{timestamp} {severity} {category}: {message}") };
+                using (var logger = new ConfigurableLogger(new[] { "Kernel", "Backup" }, new LoggerConfiguration { DefaultCategory = "Kernel", Autoflush = true },
+                    new NothingDoingTraceListener(), listener, () => new NothingDoingTraceListener(), new SyncLoggerFactory(), "Kernel"))
                 {
-                    Formatter = new TextFormatter("{timestamp} {severity} {category}: {message}")
-                };
-                var sources = new Dictionary<string, LogSource>
-                {
-                    { "Kernel", new LogSource("Kernel", new List<TraceListener> { listener }, SourceLevels.Information, true) }
-                };
-                var entry = new LogEntry("Scan started", "Kernel", 1, 5, TraceEventType.Warning, string.Empty, null);
-                using (var writer = new LogWriter(new ILogFilter[0], sources, null, new LogSource(null), new LogSource(null), "Kernel", false, true))
-                {
-                    writer.Write(entry);
-                    writer.Write(new LogEntry("below the source level", "Kernel", 1, 6, TraceEventType.Verbose, string.Empty, null));
-                    writer.Write(new LogEntry("no source for this category", "Backup", 1, 7, TraceEventType.Error, string.Empty, null));
+                    logger.Configuration = new LoggerSettings { MaximumLoggingEnabledComponents = new[] { "Backup" } };
+                    ILogger log = logger;
+                    log.Write("dropped", EventSeverity.Verbose, "Kernel", 1);
+                    log.Write("details", EventSeverity.Verbose, "Backup", 2);
+                    log.Write("warning", EventSeverity.Warning, "Kernel", 3);
+                    log.Write("unknown", EventSeverity.Error, "Other", 4);
                 }
 
-                Assert.Equal(
-                    new[] { entry.TimeStamp.ToString(CultureInfo.CurrentCulture) + " Warning Kernel: Scan started" },
-                    File.ReadAllLines(path));
+                Match[] lines = File.ReadAllLines(path).Select(line => Regex.Match(line, @"^(.+) (\w+ \w+: \w+)$")).ToArray();
+                Assert.Equal(new[] { "Verbose Backup: details", "Warning Kernel: warning" }, lines.Select(line => line.Groups[2].Value));
+                Assert.All(lines, line => DateTime.Parse(line.Groups[1].Value, CultureInfo.CurrentCulture));
             }
             finally
             {
