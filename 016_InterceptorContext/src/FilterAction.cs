@@ -10,6 +10,12 @@ namespace InterceptorContext
     {
         Pass,
         Block,
-        Delete
+        Delete,
+
+        // The names the scanning rules use for the same three actions.
+        Allow = Pass,
+        DoNothing = Pass,
+        Intercept = Block,
+        Drop = Delete
     }
 }

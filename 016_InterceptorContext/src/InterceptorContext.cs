@@ -59,7 +59,61 @@ namespace InterceptorContext
 		/// Addressee is white listed.
 		/// </summary>
 		[Description("addressee white listed")]
-		AddresseeWhiteListed
+		AddresseeWhiteListed,
+
+		/// <summary>
+		/// The message was scanned.
+		/// </summary>
+		[Description("ok")]
+		Ok,
+
+		/// <summary>
+		/// Protection is switched off; the message passed unscanned.
+		/// </summary>
+		[Description("success")]
+		Success,
+
+		/// <summary>
+		/// The recipient address is excluded from scanning.
+		/// </summary>
+		[Description("excluded address")]
+		ExcludedAddress,
+
+		/// <summary>
+		/// The message is already rated as not spam.
+		/// </summary>
+		[Description("blocked by whitelist")]
+		BlockedByWhitelist,
+
+		/// <summary>
+		/// The connection comes from a trusted IP address.
+		/// </summary>
+		[Description("blocked by connection ip address")]
+		BlockedByConnectionIpAddress,
+
+		/// <summary>
+		/// The only recipient is the postmaster.
+		/// </summary>
+		[Description("blocked by postmaster address exception")]
+		BlockedByPostmasterAddressException,
+
+		/// <summary>
+		/// The message exceeds the maximum size to scan.
+		/// </summary>
+		[Description("message too big")]
+		MessageTooBigException,
+
+		/// <summary>
+		/// The scan timed out.
+		/// </summary>
+		[Description("scan timeout")]
+		ScanTimeOut,
+
+		/// <summary>
+		/// The licence is not functional.
+		/// </summary>
+		[Description("not licensed")]
+		NotLicensed
 	}
 
 	/// <summary>

@@ -9,7 +9,7 @@ using Enterprise.Common.Helpers;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Logging;
 using Enterprise.Configuration.Subsets.Antivirus;
-using ExchangeIntegration.InterceptorContext;
+using InterceptorContext;
 using Spring.Context;
 
 namespace Mailbox.Scanner

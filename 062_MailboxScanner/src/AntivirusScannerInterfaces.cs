@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Enterprise.Common;
 using Enterprise.Common.Logging;
 using Enterprise.ObjectStore;
-using ExchangeIntegration.InterceptorContext;
+using InterceptorContext;
 
 namespace Mailbox.Scanner
 {

@@ -1,6 +1,6 @@
 using System.Linq.Expressions;
 using System;
-using ExchangeIntegration.InterceptorContext;
+using InterceptorContext;
 
 namespace Mailbox.Scanner
 {

@@ -1,5 +1,5 @@
 using System.Runtime.InteropServices;
-using ExchangeIntegration.InterceptorContext;
+using InterceptorContext;
 
 namespace Mailbox.Scanner
 {

@@ -4,7 +4,7 @@ using System.Linq.Expressions;
 using Common.PerformanceCounters;
 using Enterprise.Common.Logging;
 using Enterprise.ObjectStore;
-using ExchangeIntegration.InterceptorContext;
+using InterceptorContext;
 
 namespace Mailbox.Scanner
 {

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using Enterprise.Common;
 using Enterprise.Common.Collections;
-using ExchangeIntegration.InterceptorContext;
+using InterceptorContext;
 using Enterprise.Common.Helpers.FlaggedEnum;
 using Enterprise.Common.Mailing;
 

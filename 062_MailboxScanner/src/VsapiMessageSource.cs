@@ -1,4 +1,4 @@
-using ExchangeIntegration.InterceptorContext;
+using InterceptorContext;
 
 namespace Mailbox.Scanner
 {

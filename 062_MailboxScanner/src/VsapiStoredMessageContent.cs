@@ -2,7 +2,7 @@ using System;
 using Enterprise.Common;
 using Enterprise.Common.Interop;
 using Enterprise.ObjectStore;
-using ExchangeIntegration.InterceptorContext;
+using InterceptorContext;
 
 namespace Mailbox.Scanner
 {
