@@ -1,0 +1,11 @@
+using BusinessRules.Scanning.Transport;
+
+namespace Transport.Antivirus.Interfaces
+{
+	/// <summary>
+	/// A message the transport interceptor hands to the antivirus processor.
+	/// </summary>
+	public class AntivirusTransportMessage : TransportMessage
+	{
+	}
+}
