@@ -1,8 +1,9 @@
+using System;
 using InterceptorContext;
 
 namespace Mailbox.Scanner
 {
-	public sealed class VsapiMessageSource : IMessageSource
+	public sealed class VsapiMessageSource : IMessageSource, IDisposable
 	{
 		public VsapiScannerVerdict Verdict { get; set; }
 
@@ -14,6 +15,10 @@ namespace Mailbox.Scanner
 		public void Delete()
 		{
 			Verdict = VsapiScannerVerdict.DeleteMessage;
+		}
+
+		public void Dispose()
+		{
 		}
 	}
 }

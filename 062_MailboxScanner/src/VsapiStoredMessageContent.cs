@@ -44,7 +44,7 @@ namespace Mailbox.Scanner
 			uint bytesRead = 0;
 			while (true)
 			{
-				stream.Read(buffer, StreamChunkSize, ref bytesRead);
+				stream.Read(buffer, StreamChunkSize, out bytesRead);
 				if (bytesRead == 0)
 				{
 					break; //nothing more to read
@@ -82,7 +82,7 @@ namespace Mailbox.Scanner
 				}
 
 				uint bytesWritten = 0;
-				stream.Write(buffer, bytesRead, ref bytesWritten);
+				stream.Write(buffer, bytesRead, out bytesWritten);
 				Guard.CheckTrue(bytesWritten == bytesRead, "Could not write all required data to StoreObject.");
 
 				position += bytesRead;

@@ -28,7 +28,7 @@ namespace Enterprise.Common.Mailing
 				.ToArray();
 		}
 
-		public static string JoinRecipients (string[] recipients)
+		public static string JoinRecipients (params string[] recipients)
 		{
 			AdvancedGuard.CheckValuesNotNull(new {recipients});
 

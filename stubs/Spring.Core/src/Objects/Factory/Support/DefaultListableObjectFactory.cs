@@ -491,6 +491,16 @@ namespace Spring.Objects.Factory.Support
 
         private static void SetProperty(object instance, string name, object value)
         {
+            // An indexed name, e.g. ActionNames['Pass'], sets one item of the collection the property holds.
+            var indexed = Regex.Match(name, @"^(?<name>\w+)\[\s*'?(?<key>[^'\]]*)'?\s*\]$");
+            if (indexed.Success)
+            {
+                var collection = instance.GetType().GetProperty(indexed.Groups["name"].Value, AnyInstance).GetValue(instance, null);
+                var indexer = collection.GetType().GetProperties().Single(p => p.GetIndexParameters().Length == 1);
+                var key = ValueConverter.Convert(indexed.Groups["key"].Value, indexer.GetIndexParameters()[0].ParameterType);
+                Invoke(() => indexer.GetSetMethod().Invoke(collection, new[] { key, ValueConverter.Convert(value, indexer.PropertyType) }));
+                return;
+            }
             var property = instance.GetType().GetProperty(name, AnyInstance);
             if (property == null || property.GetSetMethod(true) == null)
             {
