@@ -1,0 +1,23 @@
+using Configuration.SecurityForExchange.Antivirus;
+
+namespace BusinessRules.Antivirus
+{
+	/// <summary>
+	/// The settings of the antivirus protection of the transport role.
+	/// </summary>
+	public class TransportAntivirusSettings : AntivirusSettings
+	{
+		public bool AddXHeaders { get; set; }
+
+		public bool AddSubjectPrefix { get; set; }
+
+		/// <summary>
+		/// Put before the subject of a message from which a malicious object was deleted.
+		/// </summary>
+		public string ObjectDeletedSubjectPrefix { get; set; }
+
+		public ITransportAntivirusGeneralSettings TransportGeneralSettings { get; set; }
+
+		public ITransportAntivirusActionSettings TransportActionSettings { get; set; }
+	}
+}
