@@ -15,6 +15,22 @@ namespace Enterprise.Licensing
 	using IConfigurationContainer = Updater.BusinessRules.Interfaces.IConfigurationContainer;
 
 	/// <summary>
+	/// True means the caller vouches for the bases, so listeners may skip the consistency check.
+	/// </summary>
+	public delegate void BasesPropertiesUpdatedHandler(bool basesConsistencyIsGuaranteed);
+
+	/// <summary>
+	/// Base accessor interface.
+	/// </summary>
+	public interface IBasesProperties
+	{
+		bool IsConsistent { get; }
+		DateTime IssueDate { get; }
+		IEnumerable<string> BlackLists { get; }
+		event BasesPropertiesUpdatedHandler Updated;
+	}
+
+	/// <summary>
 	/// Working with viligence bases.
 	/// </summary>
 	public class TerminalBaseProperties : IBasesProperties, ILicensingStatusRefresher
