@@ -7,6 +7,7 @@ using System.Threading;
 using Common;
 using Common.Helpers;
 using Enterprise.Common;
+using Enterprise.Common.Helpers;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Logging;
 using Enterprise.Licensing;
@@ -52,8 +53,10 @@ namespace Service
             ServiceName = resourceProvider.GetString_Installer_ServiceName();
 
             // The thread joins the multithreaded apartment before CoInitializeSecurity, which
-            // applies to the whole process.
-            Thread.CurrentThread.SetApartmentState(ApartmentState.MTA);
+            // applies to the whole process. A thread already in it is left as it is (Mono refuses
+            // any apartment change on a started thread, even to the same apartment).
+            if (Thread.CurrentThread.GetApartmentState() != ApartmentState.MTA)
+                Thread.CurrentThread.SetApartmentState(ApartmentState.MTA);
 
             var applicationId = new Guid(resourceProvider.GetString_Installer_WatchdogApplicationId());
             // The remaining arguments are zero or null because the AppID supplies the settings. -1
@@ -79,7 +82,14 @@ namespace Service
             // Asks the service control manager to wait up to 10 minutes (600000 ms) for startup.
             const int timeMinutes = 10;
             var milliseconds = (int)TimeSpan.FromMinutes(timeMinutes).TotalMilliseconds;
-            RequestAdditionalTime(milliseconds);
+            try
+            {
+                RequestAdditionalTime(milliseconds);
+            }
+            catch (NotImplementedException)
+            {
+                // Mono's ServiceBase has no service control manager to ask: startup is not timed.
+            }
             // The order is required: the factory needs the logger, licensing reads the factory's
             // container, and COM clients are admitted only after everything else is ready.
             CreateStartupLogger();

@@ -2,6 +2,7 @@
 using System;
 using System.Reflection;
 using System.ServiceProcess;
+using System.Threading;
 
 namespace ScmStandIn
 {
@@ -24,8 +25,29 @@ namespace ScmStandIn
             }
             hook.SetValue(null, Delegate.CreateDelegate(hookType, typeof(ServiceHost).GetMethod("RunServices", BindingFlags.Static | BindingFlags.NonPublic)));
 
+            // Main runs on a thread of the multithreaded apartment, as a service process's main
+            // thread is on Windows.
             var main = assembly.EntryPoint;
-            main.Invoke(null, main.GetParameters().Length == 0 ? null : new object[] { arguments });
+            Exception failure = null;
+            var thread = new Thread(() =>
+                {
+                    try
+                    {
+                        main.Invoke(null, main.GetParameters().Length == 0 ? null : new object[] { arguments });
+                    }
+                    catch (TargetInvocationException e)
+                    {
+                        failure = e.InnerException;
+                    }
+                });
+            thread.SetApartmentState(ApartmentState.MTA);
+            thread.Start();
+            thread.Join();
+            if (failure != null)
+            {
+                Console.Error.WriteLine("Main of {0} failed: {1}", servicePath, failure);
+                return 1;
+            }
             return _exitCode;
         }
 

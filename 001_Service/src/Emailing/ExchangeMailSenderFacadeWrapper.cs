@@ -118,7 +118,7 @@ namespace Service.Emailing
 			IAsyncResult result = func(mailSender, wrapper.AsyncCallback);
 			// The wrapped result is set after the inner Begin call returns; a callback that runs
 			// before this sees no AsyncResult.
-			wrapper.AsyncResult = new AsyncResultWrapper<ExchangeWebServicesMailSender.ExchangeMailSenderFacade>(result, mailSender);
+			wrapper.AsyncResult = new AsyncResultWrapper<ExchangeWebServicesMailSender.ExchangeMailSenderFacade>(result, mailSender, null);
 
 			return wrapper.AsyncResult;
 		}

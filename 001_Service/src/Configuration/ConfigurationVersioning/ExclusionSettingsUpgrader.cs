@@ -5,6 +5,7 @@ using Configuration.SecurityForExchange.Antivirus;
 using Configuration.SecurityForExchange.ScanExcludedItem;
 using Enterprise.Common;
 using Enterprise.Common.Collections;
+using Enterprise.Configuration.ClientHolder.Interfaces;
 using Enterprise.Configuration.Subsets;
 using Enterprise.Configuration.Subsets.Miscellaneous;
 using IAntivirusExclusionSettings2 = Configuration.SecurityForExchange.Antivirus.IAntivirusExclusionSettings2;
