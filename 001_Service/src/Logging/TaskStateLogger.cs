@@ -57,7 +57,7 @@ namespace Service.Logging
         {
             _executionStateToFormatStringMapper.DefineMapping(ExecutionState.Aborting, _resourceProvider.GetString_Scheduling_TaskAborting());
             _executionStateToFormatStringMapper.DefineMapping(ExecutionState.Pending, _resourceProvider.GetString_Scheduling_TaskPending());
-            _executionStateToFormatStringMapper.DefineMapping(ExecutionState.Started, _resourceProvider.GetString_Scheduling_TaskStarted());
+            _executionStateToFormatStringMapper.DefineMapping(ExecutionState.Running, _resourceProvider.GetString_Scheduling_TaskStarted());
             _executionStateToFormatStringMapper.DefineMapping(ExecutionState.Stopped, _resourceProvider.GetString_Scheduling_TaskStopped());
         }
 

@@ -8,6 +8,12 @@ namespace Enterprise.Licensing.Notifications
     {
         Yes,
 
-        No
+        No,
+
+        // The names 043's notifier uses: with Yes the administrator's NotifyAboutLicenseIssues
+        // setting decides, with No the notice is sent regardless.
+        WithoutMessage = Yes,
+
+        WithMessage = No
     }
 }
