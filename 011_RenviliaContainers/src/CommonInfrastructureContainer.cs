@@ -182,7 +182,7 @@ namespace Renvilia.Containers
             // Reuses this container's subset type manager, validator, configuration manager and
             // update notifier, so a singleton registered here is validated and persisted with the
             // same types and notifications as every other subset.
-            return _container.RegisterSingletonWithPersistenceManager(SubsetTypeManager,
+            return ContainerUtilities.RegisterSingletonWithPersistenceManager(_container, SubsetTypeManager,
                                                                      Validator,
                                                                      ConfigurationManager,
                                                                      () => SubsetUpdatingNotifier(), member,

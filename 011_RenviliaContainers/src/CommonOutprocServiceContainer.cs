@@ -154,7 +154,7 @@ namespace Renvilia.Containers
         /// Can be called several times; each call registers a separate publisher under a fresh
         /// GUID, so the ids never collide.
         /// </summary>
-        public void PublishServices(IEnumerable<PublishedService> publishedServices)
+        public void PublishServices(params PublishedService[] publishedServices)
         {
             var id = Guid.NewGuid().ToString();
             _container.RegisterSingleton(

@@ -4,7 +4,6 @@ using Enterprise.Configuration.ClientHolder.Interfaces;
 using Enterprise.LiteContainer;
 using Enterprise.LiteContainer.EagerInitialization;
 
-using LiteContainer = Enterprise.LiteContainer.ILiteContainer;
 using Exchange.NativeComponents.ServiceLocator;
 
 namespace Renvilia.Containers.Antispam
@@ -16,10 +15,10 @@ namespace Renvilia.Containers.Antispam
     {
 		private readonly CommonInfrastructureContainer _commonContainer;
 
-		private readonly LiteContainer _container;
+		private readonly ILiteContainer _container;
 
         public KasCommonContainer(
-            LiteContainer container,            
+            ILiteContainer container,            
             IEagerObjectsInitializer eagerObjectsInitializer,
 			CommonInfrastructureContainer commonContainer)
         {

@@ -15,7 +15,6 @@ using Enterprise.Configuration;
 using Exchange.Scanning.Antispam.Interfaces;
 using Exchange.Scanning.Antispam.Interop;
 
-using LiteContainer = Enterprise.LiteContainer.ILiteContainer;
 
 namespace Renvilia.Containers.Antispam
 {
@@ -27,13 +26,13 @@ namespace Renvilia.Containers.Antispam
 	{
 		private readonly CommonInfrastructureContainer _commonContainer;
 
-		private readonly LiteContainer _container;
+		private readonly ILiteContainer _container;
 
 		/// <summary>
 		/// The two other containers are passed as accessors, so they are resolved only when a
 		/// registration below first runs.
 		/// </summary>
-		public MoebiusContainer(LiteContainer container, IEagerObjectsInitializer eagerObjectsInitializer, CommonInfrastructureContainer commonContainer, Func<KasCommonContainer> kasCommonContainer, Func<AntispamScannerContainer> antispamScannerContainer)
+		public MoebiusContainer(ILiteContainer container, IEagerObjectsInitializer eagerObjectsInitializer, CommonInfrastructureContainer commonContainer, Func<KasCommonContainer> kasCommonContainer, Func<AntispamScannerContainer> antispamScannerContainer)
 		{
 			_container = container;
 			_commonContainer = commonContainer;

@@ -172,7 +172,7 @@ namespace Renvilia.Containers.Watchdog
             ) where TClass : TInterface
         {
             return
-                Container.RegisterSingletonWithPersistenceManager(
+                ContainerUtilities.RegisterSingletonWithPersistenceManager(Container,
                     () => watchdogConfigurationContainer.Invoke().subsetTypeManager.Invoke(),
                     () => watchdogConfigurationContainer.Invoke().subsetTypeManager.Invoke(),
                     () => watchdogConfigurationContainer.Invoke().ConfigManager.Invoke(),
