@@ -122,12 +122,12 @@ namespace Renvilia.Containers
             // gets its own file name.
             _crashDumpCreator = _container.RegisterSingleton(()=> _crashDumpCreator,()=> new Enterprise.Common.Interop.PostMortemDebugging.CrashDumpCreator(
                     CommonContainer.InstallationPathResolver.Invoke().Resolve(@"logs\" + componentName + ".dmp"),
-                    new Enterprise.Common.PostMortemDebugging.InteropLoggerAdapterForComponentLogger(CommonContainer.ComponentLogger.Invoke())));
+                    new Service.PostMortemDebugging.InteropLoggerAdapterForComponentLogger(CommonContainer.ComponentLogger.Invoke())));
 
             _crashDumpCreatingUnhandledExceptionsHandler = _container.RegisterSingleton(() => _crashDumpCreatingUnhandledExceptionsHandler,
                 () => new Enterprise.Common.Interop.PostMortemDebugging.CrashDumpCreatingUnhandledExceptionsHandler(
                     _crashDumpCreator.Invoke(),
-                    new Enterprise.Common.PostMortemDebugging.InteropLoggerAdapterForComponentLogger(CommonContainer.ComponentLogger.Invoke()),
+                    new Service.PostMortemDebugging.InteropLoggerAdapterForComponentLogger(CommonContainer.ComponentLogger.Invoke()),
                     Enterprise.Common.Localizing.ResourcesStringsResourceProviderHelper.GetString_Antispam_UnhandledException(CommonContainer.ResourceProvider.Invoke())));
 
             ProactiveOutOfMemoryExceptionThrower = _container.RegisterSingleton(() => ProactiveOutOfMemoryExceptionThrower,
