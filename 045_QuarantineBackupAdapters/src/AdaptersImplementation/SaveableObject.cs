@@ -7,6 +7,8 @@ using Enterprise.Common;
 using Enterprise.ObjectStore;
 using Exchange.Scanning.Antispam.Interfaces;
 using QuarantineBackup.Adapters.LegacyInterop;
+using MetadataProperties = BackupServices.ClientFacade.BackupColumnNames;
+using QuarantineBackupMetadata = BackupServices.ClientFacade.QuarantineBackupMetadata;
 
 namespace QuarantineBackup.Adapters.AdaptersImplementation
 {
@@ -62,8 +64,8 @@ namespace QuarantineBackup.Adapters.AdaptersImplementation
 			               		TimeSent = GetDateTimeValue(MetadataProperties.TimeSent, currentUtcTime),
 			               		Subject = GetValue(MetadataProperties.Subject, String.Empty),
 			               		Verdict = GetVerdict(),
-			               		CcAddresses = GetValue(MetadataProperties.CcAddresses, String.Empty),
-			               		EngineDatabaseCreationTime = GetDateTimeValue(MetadataProperties.EngineDatabaseCreationTime, currentUtcTime),
+			               		CcAddresses = GetValue(MetadataProperties.Cc, String.Empty),
+			               		EngineDatabaseCreationTime = GetDateTimeValue(MetadataProperties.EngineBaseCreationTime, currentUtcTime),
 			               		Path = GetValue(MetadataProperties.Path, String.Empty),
 			               		FromAddress = GetValue(MetadataProperties.FromAddress, String.Empty),
 			               		ObjectName = GetValue(MetadataProperties.ObjectName, String.Empty),
@@ -163,21 +165,21 @@ namespace QuarantineBackup.Adapters.AdaptersImplementation
 			// must not share a key. A duplicate key would throw during type initialization.
 			var issueToVerdictCodeMap = new Dictionary<string, VerdictCodes>
 			{
-				{KasStatus.None.ToString(), VerdictCodes.None},
-				{KasStatus.Invalid.ToString(), VerdictCodes.Invalid},
-				{KasStatus.Clean.ToString(), VerdictCodes.Clean},
-				{KasStatus.Spam.ToString(), VerdictCodes.Spam},
-				{KasStatus.Phish.ToString(), VerdictCodes.Phish},
-				{KasStatus.Gray.ToString(), VerdictCodes.Gray},
-				{KasStatus.ProbableSpam.ToString(), VerdictCodes.ProbableSpam},
-				{KasStatus.Blacklisted.ToString(), VerdictCodes.Blacklisted},
+				{KasStatus.None.ToString(), VerdictCodes.AntispamCheckingIsNotComplete},
+				{KasStatus.Invalid.ToString(), VerdictCodes.AntispamError},
+				{KasStatus.Clean.ToString(), VerdictCodes.AntispamNotDetected},
+				{KasStatus.Spam.ToString(), VerdictCodes.AntispamSpam},
+				{KasStatus.Phish.ToString(), VerdictCodes.AntispamSpam},
+				{KasStatus.Gray.ToString(), VerdictCodes.AntispamProbableSpam},
+				{KasStatus.ProbableSpam.ToString(), VerdictCodes.AntispamProbableSpam},
+				{KasStatus.Blacklisted.ToString(), VerdictCodes.AntispamBlacklisted},
 				{VirusScanConsts.VirusScanVerdicts.Infected, VerdictCodes.Infected},
 				{VirusScanConsts.VirusScanVerdicts.Disinfected, VerdictCodes.Disinfected},
 				{VirusScanConsts.VirusScanVerdicts.Suspicious, VerdictCodes.Suspicious},
 				{VirusScanConsts.VirusScanVerdicts.Corrupted, VerdictCodes.Corrupted},
 				{VirusScanConsts.VirusScanVerdicts.AccessDenied, VerdictCodes.AccessDenied},
-				{VirusScanConsts.VirusScanVerdicts.Failure, VerdictCodes.Failure},
-				{VirusScanConsts.VirusScanVerdicts.PasswordProtected, VerdictCodes.PasswordProtected},
+				{VirusScanConsts.VirusScanVerdicts.Failure, VerdictCodes.ScanError},
+				{VirusScanConsts.VirusScanVerdicts.PasswordProtected, VerdictCodes.Protected},
 				{VirusScanConsts.VirusScanVerdicts.TimedOut, VerdictCodes.TimedOut},
 			};
 
