@@ -32,20 +32,20 @@ namespace Exchange.Scanning.Antispam
     /// При изменении черных/белых списков пул JALSANOR-сессий сбрасывается: новые сессии создаются
     /// уже с новыми списками, а старый пул уничтожается асинхронно.
     /// </summary>
-    public class JalsanorDatabaseWithSessionPool : IBlackWhiteListsConfigurationAwareJalsanorDatabase, IJalsanorSessionPoolResetter
+    public class KasDatabaseWithSessionPool : IBlackWhiteListsConfigurationAwareKasDatabase, IKasSessionPoolResetter
     {
         /// <summary>
         /// The wrapped engine database; it creates the real sessions and is disposed last, after
         /// every pool built on it is gone.
         /// </summary>
-        private readonly IJalsanorDatabase _jalsanorDatabase;
+        private readonly IKasDatabase _jalsanorDatabase;
         /// <summary>
         /// Swapped for a new pool on every list change, always under _sessionResetLocker; a session
         /// already taken keeps its holder from the pool it came from.
         /// </summary>
-        private ObjectsPool<IJalsanorSession> _sessionsPool;
+        private ObjectsPool<IKasSession> _sessionsPool;
         private readonly PersistenceManager _persistenceManager;
-        private readonly JalsanorDatabaseWithSessionPoolParameters _parameters;
+        private readonly KasDatabaseWithSessionPoolParameters _parameters;
 
         /// <summary>
         /// Блокировка, синхронизирующая <see cref="ResetSessionPool"/> с <see cref="WaitUntillResettedSessionPoolsDisposed"/>.
@@ -65,7 +65,7 @@ namespace Exchange.Scanning.Antispam
         /// Both arguments must be non-null. The pool is created before the persistence manager
         /// exists, so its sessions are only created later, once the list properties are filled.
         /// </summary>
-        public JalsanorDatabaseWithSessionPool(JalsanorDatabaseWithSessionPoolParameters parameters, IJalsanorDatabase jalsanorDatabase)
+        public KasDatabaseWithSessionPool(KasDatabaseWithSessionPoolParameters parameters, IKasDatabase jalsanorDatabase)
         {
             AdvancedGuard.CheckValuesNotNull(jalsanorDatabase, parameters);
             // Set before Build so that ResetSessionPool callbacks raised while properties are
@@ -199,7 +199,7 @@ namespace Exchange.Scanning.Antispam
         {
             get
             {
-                return ((IJalsanorObject)this._jalsanorDatabase).NativeObjectPointer;
+                return ((IKasObject)this._jalsanorDatabase).NativeObjectPointer;
             }
         }
         #endregion
@@ -209,7 +209,7 @@ namespace Exchange.Scanning.Antispam
         /// The holder returns the session to its pool on Dispose instead of destroying it; the call
         /// can wait up to timeout for a free session.
         /// </summary>
-        public IJalsanorSession CreateSession(TimeSpan timeout)
+        public IKasSession CreateSession(TimeSpan timeout)
         {
             return new SessionHolder(this.ExtractSessionFromPool(timeout));
         }
@@ -235,11 +235,11 @@ namespace Exchange.Scanning.Antispam
         /// Wraps a pooled session so that callers of IJalsanorSession.Dispose release it back to the
         /// pool.
         /// </summary>
-        private class SessionHolder : IJalsanorSession
+        private class SessionHolder : IKasSession
         {
-            private readonly PooledObjectHolder<IJalsanorSession> _pooledObjectHolder;
+            private readonly PooledObjectHolder<IKasSession> _pooledObjectHolder;
 
-            public SessionHolder(PooledObjectHolder<IJalsanorSession> pooledObjectHolder)
+            public SessionHolder(PooledObjectHolder<IKasSession> pooledObjectHolder)
             {
                 this._pooledObjectHolder = pooledObjectHolder;
             }
@@ -247,7 +247,7 @@ namespace Exchange.Scanning.Antispam
             {
                 get
                 {
-                    return ((IJalsanorObject)this._pooledObjectHolder.Value).NativeObjectPointer;
+                    return ((IKasObject)this._pooledObjectHolder.Value).NativeObjectPointer;
                 }
             }
 
@@ -256,12 +256,12 @@ namespace Exchange.Scanning.Antispam
                 return this._pooledObjectHolder.Value.SessionIsNextScanNeeded();
             }
 
-            public JalsanorScanResult SessionGetScanResult()
+            public KasScanResult SessionGetScanResult()
             {
                 return this._pooledObjectHolder.Value.SessionGetScanResult();
             }
 
-            public void SessionScan(Envelope envelope, byte[] mime, bool theLastChunk, JalsanorConfiguration jalsanorConfiguration, 
+            public void SessionScan(Envelope envelope, byte[] mime, bool theLastChunk, KasConfiguration jalsanorConfiguration, 
                 ICollection<FilterCheckOption> filterOptions)
             {
                 this._pooledObjectHolder.Value.SessionScan(envelope, mime, theLastChunk, jalsanorConfiguration, filterOptions);
@@ -278,7 +278,7 @@ namespace Exchange.Scanning.Antispam
             }
         }
 
-        private PooledObjectHolder<IJalsanorSession> ExtractSessionFromPool(TimeSpan timeout)
+        private PooledObjectHolder<IKasSession> ExtractSessionFromPool(TimeSpan timeout)
         {
             return this._sessionsPool.GetObject(timeout);    
         }
@@ -304,11 +304,11 @@ namespace Exchange.Scanning.Antispam
                     });
         }
 
-        private ObjectsPool<IJalsanorSession> CreateSessionPool()
+        private ObjectsPool<IKasSession> CreateSessionPool()
         {
             // At most MaximumSessionCount sessions exist per pool, but during a reset the old and
             // new pools can both hold sessions at once.
-            return new ObjectsPool<IJalsanorSession>(this._parameters.MaximumSessionCount, this.CreateSessionInternal);
+            return new ObjectsPool<IKasSession>(this._parameters.MaximumSessionCount, this.CreateSessionInternal);
         }
 
         /// <summary>
@@ -316,7 +316,7 @@ namespace Exchange.Scanning.Antispam
         ///  выделяем из нее необходимое и создаем черные-белые списки для нового объекта JalsanorSession,
         ///  используемого <see cref="JalsanorDatabaseWithSessionPool"/>
         /// </summary>
-        private IJalsanorSession CreateSessionInternal()
+        private IKasSession CreateSessionInternal()
         {
             this._parameters.Logger.WriteInformation("Create new JALSANOR session");
 

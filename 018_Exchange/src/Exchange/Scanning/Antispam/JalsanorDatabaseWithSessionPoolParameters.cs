@@ -10,9 +10,9 @@ namespace Exchange.Scanning.Antispam
     /// <summary>
     /// Immutable bundle of dependencies for JalsanorDatabaseWithSessionPool.
     /// </summary>
-    public sealed class JalsanorDatabaseWithSessionPoolParameters
+    public sealed class KasDatabaseWithSessionPoolParameters
     {
-        public JalsanorDatabaseWithSessionPoolParameters(ISubsetUpdatedEventSource subsetUpdatedEventSource,
+        public KasDatabaseWithSessionPoolParameters(ISubsetUpdatedEventSource subsetUpdatedEventSource,
             ISubsetTypeManager subsetTypeManager,
             IConfigurationManager configurationManager,
             IComponentLogger logger,

@@ -58,7 +58,7 @@ namespace Exchange.Scanning.Antispam.Moebius
         /// Так как <see cref="IJalsanorSessionPoolResetter"/> нужен только при старте <see cref="MoebiusController"/>,
         /// то необходимо создавать <see cref="IJalsanorSessionPoolResetter"/> лениво.
         /// </remarks>
-        private readonly Func<IJalsanorSessionPoolResetter> _jalsanorSessionPoolResetter;
+        private readonly Func<IKasSessionPoolResetter> _jalsanorSessionPoolResetter;
         #endregion
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace Exchange.Scanning.Antispam.Moebius
         /// <param name="jalsanorSessionPoolResetter">Функция, создающая <see cref="IJalsanorSessionPoolResetter"/>. </param>
         public MoebiusController(IMoebius moebius, MoebiusInitData moebiusInitData, 
             IDelayedJobExecuter delayedJobExecuter, TimeSpan moebiusHealthCheckingPeriod, IComponentLogger logger, 
-            IBasesSmokeTester basesSmokeTester, Func<IJalsanorSessionPoolResetter> jalsanorSessionPoolResetter)
+            IBasesSmokeTester basesSmokeTester, Func<IKasSessionPoolResetter> jalsanorSessionPoolResetter)
         {
             // The resetter factory is only invoked after a successful start, which lets the heavy
             // pool object be built lazily.
@@ -254,7 +254,7 @@ namespace Exchange.Scanning.Antispam.Moebius
                 actionToExecute();
                 return true;
             }
-            catch (JalsanorException x)
+            catch (KasException x)
             {
                 this._logger.WriteError(x);
                 return false;
