@@ -40,6 +40,25 @@ namespace Security.Tests
             }
         }
 
+        [Fact]
+        public void TaskAbortedWhilePendingIsStoppedAndNeverExecuted()
+        {
+            var task = new TaskRunningUntilAborted();
+            var heldJobs = new HeldJobs();
+            var tasks = new StaticTaskFactory();
+            tasks.Tasks.Add("Update", new LazyTaskDescription(() => task, () => heldJobs));
+            ITaskManager manager = new ThreadPooledTaskManager(tasks, tasks, new EmptyComponentLogger<ExecutionState>());
+            var taskOperator = manager.GetTaskOperator("Update");
+
+            taskOperator.Run(TaskStartReason.Manual);
+            Assert.Equal(ExecutionState.Pending, taskOperator.ExecutionState);
+            taskOperator.Abort();
+            System.Threading.Tasks.Task.Run(heldJobs.Single().Action).Wait(TimeSpan.FromSeconds(10));
+
+            Assert.Equal(ExecutionState.Stopped, taskOperator.ExecutionState);
+            Assert.False(task.Started.IsSet);
+        }
+
         private sealed class TaskRunningUntilAborted : ITask
         {
             private readonly System.Threading.ManualResetEventSlim _aborted = new System.Threading.ManualResetEventSlim();
@@ -57,6 +76,21 @@ namespace Security.Tests
             public void TryAbort()
             {
                 _aborted.Set();
+            }
+        }
+
+        /// <summary>
+        /// Keeps the jobs it is given, so a test decides when they run.
+        /// </summary>
+        private sealed class HeldJobs : System.Collections.Generic.List<Job>, IJobExecuter
+        {
+            void IJobExecuter.Add(Job job)
+            {
+                Add(job);
+            }
+
+            public void Dispose()
+            {
             }
         }
 
