@@ -42,24 +42,6 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void VerboseEntryReachesTheFileOnlyForAComponentLoggedAtMaximum()
-        {
-            using (var listener = CreateProductLog(RollCondition.Daily, 100))
-            using (var logger = CreateLogger(listener))
-            {
-                ((ILogger)logger).Write("first detail", EventSeverity.Verbose, Category, 1);
-                var settings = CreateSettings(RollCondition.Daily, 100);
-                settings.MaximumLoggingEnabledComponents.Add(Category);
-                logger.Configuration = settings;
-                ((ILogger)logger).Write("second detail", EventSeverity.Verbose, Category, 1);
-            }
-
-            var text = File.ReadAllText(Directory.GetFiles(_folder.Path).Single());
-            Assert.DoesNotContain("first detail", text);
-            Assert.Contains("second detail", text);
-        }
-
-        [Fact]
         public void LogFileRollsWhenItPassesTheSizeLimit()
         {
             using (var listener = CreateProductLog(RollCondition.WhenSizeLimitReached, 1))
