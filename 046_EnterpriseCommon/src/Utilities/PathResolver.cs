@@ -19,9 +19,7 @@ namespace Enterprise.Common.Utilities
         public string Resolve(string path)
         {
             Guard.CheckNotNull(path, "path");
-            // The program writes its relative paths with '\'; where the separator is '/', the
-            // same path is meant.
-            return Path.Combine(_basePath, path.Replace('\\', Path.DirectorySeparatorChar));
+            return Path.Combine(_basePath, path);
         }
     }
 }
