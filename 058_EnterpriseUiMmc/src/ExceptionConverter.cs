@@ -9,7 +9,7 @@ namespace Enterprise.Ui.Mmc
         /// Flattens any exception into a plain Exception whose message carries the full ToString
         /// text, including inner exceptions and stack traces.
         /// </summary>
-        public static Exception ConvertToMmcSerializationSafeException(Exception exception)
+        public static Exception ConvertToMmcSerializationSafeException(this Exception exception)
         {
             AdvancedGuard.CheckValuesNotNull(new { exception });
 

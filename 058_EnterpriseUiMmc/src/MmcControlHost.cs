@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Enterprise.Common;
 using Microsoft.ManagementConsole;
+using Action = System.Action;
 
 namespace Enterprise.Ui.Mmc
 {

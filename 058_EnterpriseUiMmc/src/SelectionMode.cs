@@ -6,6 +6,10 @@ namespace Enterprise.Ui.Mmc
 	public enum SelectionMode
 	{
 		Single,
-		Multi
+		Multi,
+		// The selection is a node of the result pane (060 RootPaneViewModel): a single one.
+		Node = Single,
+		// Another name of Multi (039).
+		Multiple = Multi
 	}
 }
