@@ -1,4 +1,4 @@
-namespace Enterprise.Ui.Mmc.Presentation.View
+namespace Enterprise.Ui.Mmc.Common.View
 {
 	public enum InvalidInputAction
 	{
