@@ -54,7 +54,7 @@ namespace Enterprise.Ui.Mmc.Presentation
 		/// <summary>
 		/// Returns the first descendant of type T (or the parent itself) whatever its name.
 		/// </summary>
-		public static T FindChild < T > ( DependencyObject parent ) where T : DependencyObject
+		public static T FindChild < T > ( this DependencyObject parent ) where T : DependencyObject
 		{
 			return WpfHelper.FindChild<T> ( parent, string.Empty );
 		}

@@ -69,8 +69,8 @@ namespace Enterprise.Ui.Mmc.Presentation.AsyncOperations
 
         private void ClearCommandCompletionHandlers()
         {
-            _commandOkCompletionHandler = Actions.DoNothing;
-            _commandFailureHandler = Actions.DoNothing;
+            _commandOkCompletionHandler = Enterprise.Common.Actions.DoNothing;
+            _commandFailureHandler = Enterprise.Common.Actions.DoNothing;
         }
     }
 }

@@ -74,7 +74,7 @@ namespace Enterprise.Ui.Mmc.Presentation.AsyncOperations
             Execute(null);
         }
 
-        public event System.EventHandler CanExecuteChanged = Actions.DoNothing;
+        public event System.EventHandler CanExecuteChanged = Enterprise.Common.Actions.DoNothing;
         public event Action OperationStarted;
         public event Action OperationCompleted;
         public event Action<Exception> OperationFailed;

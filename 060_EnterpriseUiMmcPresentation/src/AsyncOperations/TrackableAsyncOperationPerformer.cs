@@ -34,7 +34,7 @@ namespace Enterprise.Ui.Mmc.Presentation.AsyncOperations
             {
                 // Written by the job and read after RunProgressTracker returns, which waits for
                 // the job to report completion.
-                Action onFinishAction = Actions.DoNothing;
+                Action onFinishAction = Enterprise.Common.Actions.DoNothing;
                 _jobExecuter.Add(() =>
                     {
                         try

@@ -20,7 +20,7 @@ namespace Enterprise.Ui.Mmc.Presentation.AsyncOperations
                 _ =>
                     {
                         operationBody();
-                        return Actions.DoNothing;
+                        return Enterprise.Common.Actions.DoNothing;
                     }));
         }
     }

@@ -113,7 +113,7 @@ namespace Enterprise.Ui.Mmc.Presentation.Dialogs
     }
 
     private readonly EditingDialogViewModel _viewModel;
-    private Action _cancelled = Actions.DoNothing;
+    private Action _cancelled = Enterprise.Common.Actions.DoNothing;
     private Func<bool> _okCommandCanExecute = Functions.GetTrue;
   }
 }

@@ -22,7 +22,7 @@ namespace Enterprise.Ui.Mmc.Presentation.Dialogs
 		private IUiLocker _autoUnlockingLocker;
 		private string _currentStage;
 		private IUiLocker _dialogPresentingLocker;
-		private event Action _stopRequested = Actions.DoNothing;
+		private event Action _stopRequested = Enterprise.Common.Actions.DoNothing;
 		private int _totalWork;
 		private int _workProcessed;
 		private bool _shouldStop;

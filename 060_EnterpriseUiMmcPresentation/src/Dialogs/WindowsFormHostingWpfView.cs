@@ -118,6 +118,6 @@ namespace Enterprise.Ui.Mmc.Presentation.Dialogs
     /// <summary>
     /// Starts as a no-op, so OnShown can invoke it without a null check.
     /// </summary>
-    private Action _shown = Actions.DoNothing;
+    private Action _shown = Enterprise.Common.Actions.DoNothing;
   }
 }

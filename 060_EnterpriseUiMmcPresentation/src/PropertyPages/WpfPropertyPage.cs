@@ -6,6 +6,7 @@ using System.Windows.Forms.Integration;
 using Enterprise.Common;
 using Microsoft.ManagementConsole;
 using Microsoft.ManagementConsole.Advanced;
+using Action = System.Action;
 
 namespace Enterprise.Ui.Mmc.Presentation.PropertyPages {
     /// <summary>
@@ -24,9 +25,9 @@ namespace Enterprise.Ui.Mmc.Presentation.PropertyPages {
             Control = _wpfHost;
         }
 
-        public event Action Ok = Actions.DoNothing;
-        public event Action Cancel = Actions.DoNothing;
-        public event Action Apply = Actions.DoNothing;
+        public event Action Ok = Enterprise.Common.Actions.DoNothing;
+        public event Action Cancel = Enterprise.Common.Actions.DoNothing;
+        public event Action Apply = Enterprise.Common.Actions.DoNothing;
 
         public System.Windows.Controls.UserControl View {
             set { _wpfHost.Child = value; }

@@ -100,8 +100,8 @@ namespace Enterprise.Ui.Mmc.Presentation.ResultPane {
 			}
 		}
 
-		public event Action ContentShowing = Actions.DoNothing;
-		public event Action ContentHiding = Actions.DoNothing;
+		public event Action ContentShowing = Enterprise.Common.Actions.DoNothing;
+		public event Action ContentHiding = Enterprise.Common.Actions.DoNothing;
 
 		private void ProcessSaveFinished() {
 			SwitchToState(PresentingMode.Content);

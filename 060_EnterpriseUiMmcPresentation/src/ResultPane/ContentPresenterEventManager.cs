@@ -18,7 +18,7 @@ namespace Enterprise.Ui.Mmc.Presentation.ResultPane
     /// <summary>
     /// Both events start with a no-op handler, so raising them never needs a null check.
     /// </summary>
-    public event Action ContentShowing = Actions.DoNothing;
-    public event Action ContentHiding = Actions.DoNothing;
+    public event Action ContentShowing = Enterprise.Common.Actions.DoNothing;
+    public event Action ContentHiding = Enterprise.Common.Actions.DoNothing;
   }
 }

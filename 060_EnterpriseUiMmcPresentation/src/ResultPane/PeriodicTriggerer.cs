@@ -42,7 +42,7 @@ namespace Enterprise.Ui.Mmc.Presentation.ResultPane
       SetToPeriodicallyTriggerWhilePageShowing(() =>
       {
         backgroundAction();
-        return Actions.DoNothing;
+        return Enterprise.Common.Actions.DoNothing;
       }, periodicity);
     }
 

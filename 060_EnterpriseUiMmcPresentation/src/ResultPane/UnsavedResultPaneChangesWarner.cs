@@ -46,9 +46,9 @@ namespace Enterprise.Ui.Mmc.Presentation.ResultPane
                 _userNotifier.Notify(MessageBoxIcon.Hand, EnterpriseResourcesStringsResourceProviderHelper.GetString_Common_NavigateAwayFromUnsavedPaneWithInvalidDataText(_resourceProvider));
                 return;
             }
-            // Saving runs only if the user confirms. Button2 is passed as the default so that
+            // Saving runs only if the user confirms. No is passed as the default so that
             // simply pressing Enter does not trigger the save.
-            _confirmationRequester.RequestConfirmation(EnterpriseResourcesStringsResourceProviderHelper.GetString_Common_NavigateAwayFromUnsavedPaneText(_resourceProvider), ExecuteSavingOperation, ConfirmationDefaultMessageBoxButton.Button2);
+            _confirmationRequester.RequestConfirmation(EnterpriseResourcesStringsResourceProviderHelper.GetString_Common_NavigateAwayFromUnsavedPaneText(_resourceProvider), ExecuteSavingOperation, ConfirmationDefaultMessageBoxButton.No);
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace Enterprise.Ui.Mmc.Presentation.ResultPane
                         _persistenceManager.Save();
                         // There is nothing to run once the save has finished, so the completion
                         // action is a no-op.
-                        return Actions.DoNothing;
+                        return Enterprise.Common.Actions.DoNothing;
                     }));
         }
     }

@@ -21,7 +21,7 @@ namespace Enterprise.Ui.Mmc.Presentation.ViewModel
             return true;
         }
 
-        public event Action DataChanged = Actions.DoNothing;
+        public event Action DataChanged = Enterprise.Common.Actions.DoNothing;
 
         protected void RegisterChildViewModelThatChangeItemData(params INotifyPropertyChanged[] childViewModels)
         {

@@ -32,7 +32,7 @@ namespace Enterprise.Ui.Mmc.Presentation.ViewModel
         public string ServerName { get; private set; }
 
         public ICommand Select { get; private set; }
-        public event System.Action Selected = Actions.DoNothing;
+        public event System.Action Selected = Enterprise.Common.Actions.DoNothing;
 
         public ICommand KeyDownCommand { get; private set; }
 

@@ -8,6 +8,7 @@ using System.Windows.Input;
 using Enterprise.Common;
 using Enterprise.Common.Collections;
 using Enterprise.Common.ExtensionAlgorithms;
+using Enterprise.Common.Localizing;
 using Enterprise.Configuration;
 using Enterprise.Configuration.Editing;
 using Enterprise.Configuration.Subsets;

@@ -71,7 +71,7 @@ namespace Enterprise.Ui.Mmc.Presentation.ViewModel
         /// <summary>
         /// Occurs when value was changed.
         /// </summary>
-        public event Action ValueChanged = Actions.DoNothing;
+        public event Action ValueChanged = Enterprise.Common.Actions.DoNothing;
 
         /// <summary>
         /// Value of enumeration.

@@ -9,7 +9,7 @@ namespace Enterprise.Ui.Mmc.Presentation.ViewModel
 	public class ModelBasedViewModel<T> : ViewModelBase, IModelBased<T> where T : class
 	{
 		private T _model;
-		public event Action ModelChanged = Actions.DoNothing;
+		public event Action ModelChanged = Enterprise.Common.Actions.DoNothing;
 
 		public T Model
 		{

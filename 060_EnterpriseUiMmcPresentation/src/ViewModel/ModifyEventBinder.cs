@@ -1,4 +1,5 @@
 using Enterprise.Common;
+using Enterprise.Configuration.Persistence;
 using Enterprise.Configuration.Persistence.EventHandlers;
 
 namespace Enterprise.Ui.Mmc.Presentation.ViewModel

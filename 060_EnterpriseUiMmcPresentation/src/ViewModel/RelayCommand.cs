@@ -12,7 +12,7 @@ namespace Enterprise.Ui.Mmc.Presentation.ViewModel
         /// <summary>
         /// A shared command that does nothing and can always execute.
         /// </summary>
-        public static readonly RelayCommand EmptyCommand = new RelayCommand(Actions.DoNothing);
+        public static readonly RelayCommand EmptyCommand = new RelayCommand(Enterprise.Common.Actions.DoNothing);
 
         private readonly Action<object> _execute;
         private readonly Predicate<object> _canExecute;

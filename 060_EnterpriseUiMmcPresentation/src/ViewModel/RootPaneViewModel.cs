@@ -12,6 +12,7 @@ namespace Enterprise.Ui.Mmc.Presentation.ViewModel
     using Enterprise.Ui.Mmc.ConnectionManagement;
     using HelpPresenting;
     using Microsoft.ManagementConsole;
+    using Enterprise.Configuration.Persistence;
     using Enterprise.Configuration.Persistence.EventHandlers;
     using UtilityCommands;
 

@@ -111,7 +111,7 @@ namespace Enterprise.Ui.Mmc.Presentation.ViewModel
     /// <summary>
     /// Starting from a no-op handler means the event can be raised without a null check.
     /// </summary>
-    public event Action ValueChanged = Actions.DoNothing;
+    public event Action ValueChanged = Enterprise.Common.Actions.DoNothing;
 
     #endregion
 

@@ -48,7 +48,7 @@ namespace Enterprise.Ui.Mmc.Presentation.ViewModel
     }
 
 
-    public event EventHandler ErrorViewModelChanged = Actions.DoNothing;
+    public event EventHandler ErrorViewModelChanged = Enterprise.Common.Actions.DoNothing;
 
     #endregion
 

@@ -14,7 +14,7 @@ namespace Enterprise.Ui.Mmc.Presentation.AttachedBehaviour.AttachedEvents
         /// The event arguments reach the command as its parameter, so it can tell errors added from
         /// errors removed.
         /// </summary>
-        public static readonly DependencyProperty ValidationErrorCommand = EventBehaviourFactory.CreateCommandExecutionEventBehaviour(Validation.ErrorEvent, "ValidationErrorCommand", typeof(DockPanelBehaviour));
+        public static readonly DependencyProperty ValidationErrorCommand = EventBehaviourFactory.CreateCommandExecutionEventBehaviour(System.Windows.Controls.Validation.ErrorEvent, "ValidationErrorCommand", typeof(DockPanelBehaviour));
         public static void SetValidationErrorCommand(DependencyObject o, ICommand value)
         {
             o.SetValue(ValidationErrorCommand, value);

@@ -165,7 +165,7 @@ namespace Enterprise.Ui.Mmc.Presentation.Controls.Licensing.ViewModel
       confirmationRequester.RequestConfirmation(
         _resourceProvider.GetString_Licensing_DeleteLicenseQuestion(),
         confirmationGrantedContinuation,
-        ConfirmationDefaultMessageBoxButton.Second);
+        ConfirmationDefaultMessageBoxButton.No);
     }
 
     private void ExecuteRemoteLicenseOperationAndShowResult(Func<LicenseOperationResult?> executeLicensingOperation)
@@ -186,8 +186,8 @@ namespace Enterprise.Ui.Mmc.Presentation.Controls.Licensing.ViewModel
 
           if (licenseOperationtResult != null)
           {
-            // Void results produce no message box; null results (deletions) are also silent.
-            if (licenseOperationtResult.Value.Status != LicenseOperationStatus.Void)
+            // Declined results produce no message box; null results (deletions) are also silent.
+            if (licenseOperationtResult.Value.Status != LicenseOperationStatus.Declined)
             {
               LicenseOperationResultHelper.ShowResult(_userNotifier, licenseOperationtResult.Value, string.Empty, _resourceProvider);
             }

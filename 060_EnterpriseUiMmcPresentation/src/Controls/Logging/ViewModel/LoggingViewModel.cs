@@ -243,9 +243,9 @@ namespace Enterprise.Ui.Mmc.Presentation.Controls.Logging.ViewModel
         /// </summary>
         private void EvaluateIsMinimalLogging()
         {
-            // Minimal when no category is enabled, Normal when at least one is; an empty category
+            // Minimal when no category is enabled, Custom when at least one is; an empty category
             // list gives Minimal.
-            _logLevel = Categories.FirstOrDefault(category => category.Enabled) == null ? ViewModel.LogLevel.Minimal : ViewModel.LogLevel.Normal;
+            _logLevel = Categories.FirstOrDefault(category => category.Enabled) == null ? ViewModel.LogLevel.Minimal : ViewModel.LogLevel.Custom;
             InvokePropertyChanged(() => LogLevel);
 }
     }

@@ -20,9 +20,9 @@ namespace Enterprise.Ui.Mmc.Presentation.Controls.Schedule.ViewModel
 		private static readonly IDictionary<PeriodType, int> PeriodTypeToMaximumNumberOfSuchPeriodsInPeriodicScheduleMap
 			= new Dictionary<PeriodType, int>
 				{
-					{PeriodType.Seconds, 49},
-					{PeriodType.Minutes, 60},
-					{PeriodType.Hours, 360},
+					{PeriodType.Day, 49},
+					{PeriodType.Minute, 60},
+					{PeriodType.Hour, 360},
 				};
 
 		private readonly IResourceProvider _resourceProvider;
@@ -120,7 +120,7 @@ namespace Enterprise.Ui.Mmc.Presentation.Controls.Schedule.ViewModel
 			get
 			{
 				// Order here is the order shown in the list, not enum order.
-				return new[] {PeriodType.Minutes, PeriodType.Seconds, PeriodType.Hours}.Select(periodType => EnumValueLocalizer.GetLocalizedValue(periodType, _resourceProvider))
+				return new[] {PeriodType.Minute, PeriodType.Day, PeriodType.Hour}.Select(periodType => EnumValueLocalizer.GetLocalizedValue(periodType, _resourceProvider))
 					.ToList();
 			}
 		}
