@@ -1,4 +1,5 @@
 using Enterprise.Configuration.Storage;
+using Enterprise.Configuration.Validation;
 
 namespace Enterprise.Configuration.Subsets.Miscellaneous
 {
@@ -10,6 +11,7 @@ namespace Enterprise.Configuration.Subsets.Miscellaneous
     {
         string ProxyAddress { get; set; }
 
+        [IntRangeValidator(LowerBound = 1, UpperBound = 65535)]
         [DefaultPropertyValue(8080)]
         int ProxyPort { get; set; }
 
