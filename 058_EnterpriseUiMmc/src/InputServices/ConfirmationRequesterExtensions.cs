@@ -1,3 +1,5 @@
+using System;
+
 namespace Enterprise.Ui.Mmc.InputServices
 {
     public static class ConfirmationRequesterExtensions
@@ -13,6 +15,14 @@ namespace Enterprise.Ui.Mmc.InputServices
             bool confirmed = false;
             confirmationRequester.RequestConfirmation(question, () => confirmed = true, defaultButton);
             return confirmed;
+        }
+
+        /// <summary>
+        /// Callback form with the first button (Yes) as the default.
+        /// </summary>
+        public static void RequestConfirmation(this IConfirmationRequester confirmationRequester, string question, Action confirmationGrantedContinuation)
+        {
+            confirmationRequester.RequestConfirmation(question, confirmationGrantedContinuation, ConfirmationDefaultMessageBoxButton.Yes);
         }
     }
 }

@@ -36,7 +36,7 @@ namespace Enterprise.Ui.Mmc.Presentation.TaskManaging
         /// The event never fires, because CanExecute is constant. Starting with a no-op handler
         /// means it is never null.
         /// </summary>
-        public event EventHandler CanExecuteChanged = Actions.DoNothing;
+        public event EventHandler CanExecuteChanged = Enterprise.Common.Actions.DoNothing;
 
         #endregion
     }
