@@ -7,23 +7,27 @@ using Enterprise.Common.Interop.Interfaces.COMInterop;
 namespace Enterprise.Ui.Mmc.Presentation
 {
     /// <summary>
-    /// Lets the user pick one user or one computer in the directory object picker and hands its
-    /// name on; when the dialog is cancelled nothing is handed on.
+    /// Lets the user pick one user or one computer in the directory object picker and hands on the
+    /// user's logon name (user principal name) or the computer's name; when the dialog is cancelled
+    /// nothing is handed on.
     /// </summary>
     public static class SelectActiveDirectoryObjectHelper
     {
         public static void SelectUser(IAdObjectPicker adObjectPicker, Action<string> objectNameSelected)
         {
-            SelectObject(adObjectPicker, AdPickerUplevelFilterFlags.Users, AdPickerDownlevelFilterFlags.Users, objectNameSelected);
+            SelectObject(adObjectPicker, AdPickerUplevelFilterFlags.Users, AdPickerDownlevelFilterFlags.Users,
+                         selection => selection.UserPrincipalName, objectNameSelected);
         }
 
         public static void SelectComputer(IAdObjectPicker adObjectPicker, Action<string> objectNameSelected)
         {
-            SelectObject(adObjectPicker, AdPickerUplevelFilterFlags.Computers, AdPickerDownlevelFilterFlags.Computers, objectNameSelected);
+            SelectObject(adObjectPicker, AdPickerUplevelFilterFlags.Computers, AdPickerDownlevelFilterFlags.Computers,
+                         selection => selection.Name, objectNameSelected);
         }
 
         private static void SelectObject(IAdObjectPicker adObjectPicker, AdPickerUplevelFilterFlags uplevelFilter,
-                                         AdPickerDownlevelFilterFlags downlevelFilter, Action<string> objectNameSelected)
+                                         AdPickerDownlevelFilterFlags downlevelFilter, Func<ObjectSelection, string> getName,
+                                         Action<string> objectNameSelected)
         {
             AdvancedGuard.CheckValuesNotNull(adObjectPicker, objectNameSelected);
 
@@ -38,7 +42,7 @@ namespace Enterprise.Ui.Mmc.Presentation
             var selection = adObjectPicker.PickObjects(false, new[] { scope }).FirstOrDefault();
             if (selection != null)
             {
-                objectNameSelected(selection.Name);
+                objectNameSelected(getName(selection));
             }
         }
     }

@@ -6,7 +6,7 @@ namespace Enterprise.Ui.Mmc.Presentation.ViewModel
 {
     /// <summary>
     /// A Help button's command: it does what F1 does on the element given as the parameter (the
-    /// focused element when none is given).
+    /// focused element when none is given); an element not shown in a window gets no help.
     /// </summary>
     public static class HelpExecutionRelayCommand
     {
@@ -16,11 +16,12 @@ namespace Enterprise.Ui.Mmc.Presentation.ViewModel
 
             return new DisposableRelayCommand(parameter =>
                 {
-                    var element = (parameter as IInputElement) ?? Keyboard.FocusedElement;
-                    if (element == null)
+                    var element = (parameter as DependencyObject) ?? (Keyboard.FocusedElement as DependencyObject);
+                    var inputSource = element == null ? null : PresentationSource.FromDependencyObject(element);
+                    if (inputSource == null)
                         return;
 
-                    var helpKey = new KeyEventArgs(Keyboard.PrimaryDevice, PresentationSource.FromDependencyObject((DependencyObject)element), 0, Key.F1)
+                    var helpKey = new KeyEventArgs(Keyboard.PrimaryDevice, inputSource, 0, Key.F1)
                         {
                             RoutedEvent = Keyboard.KeyDownEvent,
                             Source = element
