@@ -1,4 +1,5 @@
 using Configuration.SecurityForExchange.Antivirus;
+using Enterprise.Configuration.Subsets.Antivirus;
 using Enterprise.Configuration.Subsets.Updates;
 using InterceptorContext;
 
@@ -27,5 +28,10 @@ namespace BusinessRules.Antivirus
 		public IGroupExpandedAntivirusUserScanExclusions ExcludedEmailAddressesSettings { get; set; }
 
 		public IAntivirusUpdateStatusSubset UpdateStatus { get; set; }
+
+		/// <summary>
+		/// What to do with infected, protected and corrupted objects.
+		/// </summary>
+		public abstract IAntivirusActionSettings ActionSettings { get; }
 	}
 }

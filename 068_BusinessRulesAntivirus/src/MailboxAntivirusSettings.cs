@@ -1,4 +1,5 @@
 using Configuration.SecurityForExchange.Antivirus;
+using Enterprise.Configuration.Subsets.Antivirus;
 
 namespace BusinessRules.Antivirus
 {
@@ -10,5 +11,10 @@ namespace BusinessRules.Antivirus
 		public IMailboxAntivirusGeneralSettings MailboxGeneralSettings { get; set; }
 
 		public IMailboxAntivirusActionSettings MailboxActionSettings { get; set; }
+
+		public override IAntivirusActionSettings ActionSettings
+		{
+			get { return MailboxActionSettings; }
+		}
 	}
 }

@@ -1,4 +1,5 @@
 using Configuration.SecurityForExchange.Antivirus;
+using Enterprise.Configuration.Subsets.Antivirus;
 
 namespace BusinessRules.Antivirus
 {
@@ -19,5 +20,10 @@ namespace BusinessRules.Antivirus
 		public ITransportAntivirusGeneralSettings TransportGeneralSettings { get; set; }
 
 		public ITransportAntivirusActionSettings TransportActionSettings { get; set; }
+
+		public override IAntivirusActionSettings ActionSettings
+		{
+			get { return TransportActionSettings; }
+		}
 	}
 }
