@@ -1,4 +1,4 @@
-using System;
+using BusinessRules.Scanning.Transport;
 using Mailbox.Scanner;
 
 namespace BusinessRules.Antivirus
@@ -7,18 +7,11 @@ namespace BusinessRules.Antivirus
 	/// A message (or one of its attachments) the mailbox scanner hands to the antivirus processor;
 	/// filled from its property set by name.
 	/// </summary>
-	public class VsapiMessage : IVsapiMessage
+	/// <remarks>
+	/// The message properties are those of a transport message.
+	/// </remarks>
+	public class VsapiMessage : TransportMessage, IVsapiMessage
 	{
-		public string Subject { get; set; }
-		public string From { get; set; }
-		public string SentRepresentingEmailAddress { get; set; }
-		public string To { get; set; }
-		public string Cc { get; set; }
-		public string AllRecipientEmailAddresses { get; set; }
-		public long Size { get; set; }
-		public string ServerName { get; set; }
-		public DateTime? SubmitTime { get; set; }
-		public DateTime? DeliveryTime { get; set; }
 		public string DatabaseName { get; set; }
 		public string MailboxName { get; set; }
 		public string FolderName { get; set; }
