@@ -105,14 +105,14 @@ namespace Statistics
         {
             switch (unit)
             {
-                case StatisticsStorageDurationUnit.Days:
+                case StatisticsStorageDurationUnit.Day:
                     return new TimeSpan(1, 0, 0, 0);
-                case StatisticsStorageDurationUnit.Months:
+                case StatisticsStorageDurationUnit.Month:
                     // A month is fixed at 30 days and a year at 365, whatever the calendar says.
                     return new TimeSpan(30, 0, 0, 0);
-                case StatisticsStorageDurationUnit.Weeks:
+                case StatisticsStorageDurationUnit.Week:
                     return new TimeSpan(7, 0, 0, 0);
-                case StatisticsStorageDurationUnit.Years:
+                case StatisticsStorageDurationUnit.Year:
                     return new TimeSpan(365, 0, 0, 0);
                 default:
                     // A new enum value must be added here, or setting the subset throws.

@@ -17,5 +17,9 @@ namespace Statistics.Reports
         Blacklisted = 0x04,
         [Enterprise.Common.Localizing.LocalizationId("Antispam_Trusted")]
         Trusted = 0x05,
+        [Enterprise.Common.Localizing.LocalizationId("Antispam_Pass")]
+        UnscannedDueToAdditionalAntispamRules = 0x06,
+        [Enterprise.Common.Localizing.LocalizationId("Antispam_Pass")]
+        UnscannedDueToSizeRestrictions = 0x07,
     }
 }

@@ -1,0 +1,131 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using Common;
+using Configuration.SecurityForExchange.Statistics;
+using Enterprise.Common;
+using Enterprise.Common.DatabaseAccess;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.XmlSerialization;
+using Enterprise.Statistics;
+using Enterprise.Statistics.Server;
+using Statistics;
+using Statistics.Dal;
+using Statistics.Dashboard;
+using Statistics.Reports;
+using Statistics.Server;
+using Xunit;
+
+namespace Security.Tests
+{
+    /// <summary>
+    /// Statistics (054, 007, 020 over the statistics server stand-in): what the scanners put through
+    /// their data sink is counted by the server and read back by the dashboard.
+    /// </summary>
+    public class StatisticsTests : IDisposable
+    {
+        private readonly StatServerImplementation _server = new StatServerImplementation(new EmptyComponentLogger<StatServerImplementationEvents>());
+        private readonly StatisticsServerHolder _holder;
+        private readonly StatisticsSubsetAwareDataSink _dataSink;
+
+        public StatisticsTests()
+        {
+            var schemas = new StatisticsSchemaProviderFromFile(SchemaFile("AntispamStatisticsMetadata.xml"), SchemaFile("AntispamStatisticsRequests.xml"));
+            var dal = new StatisticsDal(new DatabaseConnectionFactoryAdapter(new SqlServerDbConnectionFactory("localhost", "Statistics")), new StatisticsLoggerStub());
+            _holder = new StatisticsServerHolder(_server, dal, schemas, new StatisticsServerLogger("Antispam", new EmptyComponentLogger<StatisticsLoggerEvents>())
+            {
+                StatsRegisteredMessage = "{1}: statistics of {0} registered",
+            });
+            _dataSink = new StatisticsSubsetAwareDataSink(new StatisticsDataSinkAdapter(_server));
+        }
+
+        public void Dispose()
+        {
+            _holder.Dispose();
+        }
+
+        [Fact]
+        public void ScannedMessagesPutThroughTheDataSinkAreCountedOnTheDashboard()
+        {
+            PutMessage("EXCH01", AntispamStatisticsVerdict.Spam);
+            PutMessage("EXCH01", AntispamStatisticsVerdict.Spam);
+            PutMessage("EXCH01", AntispamStatisticsVerdict.Clean);
+            PutMessage("EXCH01", AntispamStatisticsVerdict.UnscannedDueToSizeRestrictions);
+            PutMessage("EXCH02", AntispamStatisticsVerdict.Spam);
+
+            var today = FetchToday();
+
+            Assert.Equal(DateTime.Now.Date, today.Date);
+            Assert.Equal(4UL, today.Statistics.Total);
+            Assert.Equal(2UL, today.Statistics.Bad);
+            Assert.Equal(1UL, today.Statistics.Good);
+            Assert.Equal(1UL, today.Statistics.Unchecked);
+        }
+
+        [Fact]
+        public void StatisticsSwitchedOffInTheSubsetAreNotRecorded()
+        {
+            _dataSink.StatisticsSubset = new StatisticsSubset { StoreStatistics = false };
+            PutMessage("EXCH01", AntispamStatisticsVerdict.Spam);
+            Assert.Equal(0UL, FetchToday().Statistics.Total);
+
+            _dataSink.StatisticsSubset.StoreStatistics = true;
+            PutMessage("EXCH01", AntispamStatisticsVerdict.Spam);
+            Assert.Equal(1UL, FetchToday().Statistics.Total);
+        }
+
+        private void PutMessage(string server, AntispamStatisticsVerdict verdict)
+        {
+            IComponentDataSink sink = new ComponentDataSink(_dataSink, new CurrentTimeProvider());
+            sink.PutData(new AntispamStatisticsSchema { ServerIdentifier = server, Verdict = verdict, Size = 1000 });
+        }
+
+        private Common.Dashboard.DatedVerdictStatistics FetchToday()
+        {
+            var parameters = new DasboardStatisticsReportModelParameters(
+                new EmptyResourceProvider(), CultureInfo.InvariantCulture, new ServerIdentity("exch01"),
+                new[] { (int)AntispamStatisticsVerdict.Spam },
+                new[] { (int)AntispamStatisticsVerdict.UnscannedDueToAdditionalAntispamRules, (int)AntispamStatisticsVerdict.UnscannedDueToSizeRestrictions },
+                new[] { (int)AntispamStatisticsVerdict.Clean });
+            var fetcher = new ComponentStatisticsFetcher(
+                new StatisticsProviderAdapter(_server), "antispam_overall", parameters, new RunTimeGenerationXmlSerializerProvider());
+
+            return fetcher.GetDailyStaticstics(1).Single();
+        }
+
+        private static string SchemaFile(string name)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Statistics", name);
+        }
+
+        private sealed class ServerIdentity : IExchangeServerIdentityProvider
+        {
+            public ServerIdentity(string serverIdentifier)
+            {
+                ServerIdentifier = serverIdentifier;
+            }
+
+            public string ServerIdentifier { get; private set; }
+        }
+    }
+
+    /// <summary>
+    /// The antispam scanner's statistics row (as 012 declares it, with the report verdicts as keys).
+    /// </summary>
+    [StatisticsComponent]
+    public class AntispamStatisticsSchema
+    {
+        [Key]
+        public string ServerIdentifier { get; set; }
+
+        [Key]
+        public AntispamStatisticsVerdict Verdict { get; set; }
+
+        [Counter]
+        public ulong Count { get; set; }
+
+        [Accumulator]
+        public ulong Size { get; set; }
+    }
+}
