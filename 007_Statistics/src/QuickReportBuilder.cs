@@ -82,14 +82,14 @@ namespace Statistics
 		{
 			switch (settings.Type)
 			{
-				case ReportType.AntivirusMailbox:
+				case ReportType.AntivirusForMailbox:
 				// Both mailbox report types share the same templates.
-				case ReportType.AntivirusMailboxAssociatedWithDetectionTechnologies:
+				case ReportType.Antivirus:
 					// Any level other than Standard gets the detailed template.
 					return settings.Detalization == ReportDetalization.Standard
 						? _antivirusForMailboxStandardTemplate
 						: _antivirusForMailboxDetailedTemplate;
-				case ReportType.AntivirusTransport:
+				case ReportType.AntivirusForTransport:
 					return settings.Detalization == ReportDetalization.Standard
 						? _antivirusForTransportStandardTemplate
 						: _antivirusForTransportDetailedTemplate;

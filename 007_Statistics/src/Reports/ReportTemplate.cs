@@ -114,9 +114,9 @@ namespace Statistics.Reports
             var resourceProvider = _reportTemplateArguments.ResourceProvider;
             var reportCaptions = new Dictionary<ReportType, string>
                                  {
-                                     { ReportType.AntivirusMailbox, resourceProvider.GetString_Antivirus_MailboxReportCaption() },
-                                     { ReportType.AntivirusTransport, resourceProvider.GetString_Antivirus_TransportReportCaption() },
-                                     { ReportType.AntispamTransport, resourceProvider.GetString_Antispam_ReportCaption() },
+                                     { ReportType.AntivirusForMailbox, resourceProvider.GetString_Antivirus_MailboxReportCaption() },
+                                     { ReportType.AntivirusForTransport, resourceProvider.GetString_Antivirus_TransportReportCaption() },
+                                     { ReportType.Antispam, resourceProvider.GetString_Antispam_ReportCaption() },
                                  };
 
             // An unknown type throws here instead of failing at the dictionary lookup.
@@ -130,7 +130,7 @@ namespace Statistics.Reports
             var serverEnvironment = _reportTemplateArguments.ExchangeServerEnvironment;
             // Only mailbox reports name a virtual server or DAG; other types always use the host
             // name.
-            if (_reportTemplateArguments.Type == ReportType.AntivirusMailbox)
+            if (_reportTemplateArguments.Type == ReportType.AntivirusForMailbox)
             {
                 switch (serverEnvironment.MailboxConfigurationType)
                 {
