@@ -72,7 +72,7 @@ namespace Statistics.Reports
                 detalization,
                 ReportDetalization.Detailed,
                 () => QuantumLookup[timeFrameLength],
-                ReportDetalization.Aggregated,
+                ReportDetalization.Standard,
                 () => length);
 
             // Backward ends the frame at the reference day's midnight, so a Day report built at
