@@ -37,13 +37,21 @@ namespace StatsServerPs.Interop
 
         public static List<ComponentFormat> Parse(string formatXml)
         {
-            var root = XDocument.Parse(formatXml ?? string.Empty).Root;
-            if (root == null || root.Name.LocalName != "statsformat")
+            return ParseList(formatXml, "statsformat", "component").Select(Parse).ToList();
+        }
+
+        /// <summary>
+        /// The elements of the given name under the root of a format or requests document.
+        /// </summary>
+        public static IEnumerable<XElement> ParseList(string xml, string rootName, string elementName)
+        {
+            var root = XDocument.Parse(xml ?? string.Empty).Root;
+            if (root == null || root.Name.LocalName != rootName)
             {
-                throw new FormatException("The root element must be statsformat.");
+                throw new FormatException("The root element must be " + rootName + ".");
             }
 
-            return root.Elements("component").Select(Parse).ToList();
+            return root.Elements(elementName);
         }
 
         private static ComponentFormat Parse(XElement component)

@@ -30,13 +30,7 @@ namespace StatsServerPs.Interop
 
         public static List<StatsRequest> Parse(string requestsXml)
         {
-            var root = XDocument.Parse(requestsXml ?? string.Empty).Root;
-            if (root == null || root.Name.LocalName != "requests")
-            {
-                throw new FormatException("The root element must be requests.");
-            }
-
-            return root.Elements("request").Select(Parse).ToList();
+            return ComponentFormat.ParseList(requestsXml, "requests", "request").Select(Parse).ToList();
         }
 
         private static StatsRequest Parse(XElement request)
