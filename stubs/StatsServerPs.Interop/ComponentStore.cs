@@ -178,12 +178,15 @@ namespace StatsServerPs.Interop
             return row;
         }
 
+        /// <summary>
+        /// Period ends are local times without an offset, as the report's time formatter reads them.
+        /// </summary>
         private static XElement FormatTime(string name, long fileTime)
         {
             return new XElement(
                 name,
                 new XAttribute(DataTypes + "dt", "dateTime"),
-                DateTime.FromFileTimeUtc(fileTime).ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture));
+                DateTime.FromFileTime(fileTime).ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture));
         }
 
         private sealed class Row

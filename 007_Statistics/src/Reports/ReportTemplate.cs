@@ -1,6 +1,7 @@
 using Common;
 using Configuration.SecurityForExchange.Statistics;
 using Enterprise.Common;
+using Enterprise.Common.Localizing;
 using Enterprise.Statistics;
 using System;
 using System.Collections.Generic;

@@ -76,14 +76,14 @@ namespace Statistics.Reports.Storage
 			{
 				switch (report.Type)
 				{
-					case ReportType.Summary:
+					case ReportType.AntivirusForMailbox:
+					case ReportType.Antivirus:
 						ReportStorageRegistryMailboxSubset.Reports.Add(report);
 						break;
-					case ReportType.TopSpamBlockAddresses:
-					case ReportType.TopSpamDestinationAddresses:
+					case ReportType.AntivirusForTransport:
+					case ReportType.Antispam:
 						ReportStorageRegistryHubSubset.Reports.Add(report);
 						break;
-					case ReportType.Nothing:
 					default:
 						// A report of any other type aborts the save after the subsets were
 						// cleared and before SubsetSaver.Save is called.
