@@ -74,8 +74,9 @@ namespace StatsServerPs.Interop
 
         /// <summary>
         /// The rows in [from, to) whose keys match the fixed ones, in steps of quantum counted from
-        /// from (one step where quantum is 0): per step one stat_item, its items grouped by the
-        /// request's keys (by every key for a top request, then the N largest).
+        /// from (one step where quantum is 0): per step one stat_item, a step without rows too,
+        /// its items grouped by the request's keys (by every key for a top request, then the N
+        /// largest).
         /// </summary>
         public XElement Answer(StatsRequest request, long from, long to, long quantum)
         {
@@ -85,15 +86,14 @@ namespace StatsServerPs.Interop
             var grouping = (request.IsTop ? Format.Keys : request.GroupingKeys).Select(key => Format.Keys.IndexOf(key)).ToList();
             var topIndex = Format.Values.IndexOf(request.TopName);
 
-            var steps = _rows.Values
+            var rows = _rows.Values
                 .Where(row => row.Time >= from && row.Time < to && fixedKeys.All(key => key.Contains(row.Keys[key.Key])))
-                .GroupBy(row => quantum <= 0 ? from : from + (row.Time - from) / quantum * quantum)
-                .OrderBy(step => step.Key);
+                .ToLookup(row => quantum <= 0 ? from : from + (row.Time - from) / quantum * quantum);
 
             var stats = new XElement(DataTypes + "stats", new XAttribute(XNamespace.Xmlns + "dt", DataTypes));
-            foreach (var step in steps)
+            for (var step = from; step < to; step = quantum <= 0 ? to : step + quantum)
             {
-                var items = step
+                var items = rows[step]
                     .GroupBy(row => string.Join(Separator.ToString(), grouping.Select(index => row.Keys[index])))
                     .Select(group => new
                     {
@@ -109,8 +109,8 @@ namespace StatsServerPs.Interop
                     "stat_item",
                     new XElement(
                         "period",
-                        FormatTime("timeFrom", step.Key),
-                        FormatTime("timeTo", quantum <= 0 ? to : Math.Min(step.Key + quantum, to))),
+                        FormatTime("timeFrom", step),
+                        FormatTime("timeTo", quantum <= 0 ? to : Math.Min(step + quantum, to))),
                     items.Select(item => new XElement(
                         "item",
                         grouping.Select(index => new XElement(Format.Keys[index], item.Keys[index])),

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -54,8 +55,11 @@ namespace Security.Tests
             PutMessage("EXCH01", AntispamStatisticsVerdict.UnscannedDueToSizeRestrictions);
             PutMessage("EXCH02", AntispamStatisticsVerdict.Spam);
 
-            var today = FetchToday();
+            var days = FetchDays(2);
+            var today = days[1];
 
+            Assert.Equal(DateTime.Now.Date.AddDays(-1), days[0].Date);
+            Assert.Equal(0UL, days[0].Statistics.Total);
             Assert.Equal(DateTime.Now.Date, today.Date);
             Assert.Equal(4UL, today.Statistics.Total);
             Assert.Equal(2UL, today.Statistics.Bad);
@@ -68,11 +72,11 @@ namespace Security.Tests
         {
             _dataSink.StatisticsSubset = new StatisticsSubset { StoreStatistics = false };
             PutMessage("EXCH01", AntispamStatisticsVerdict.Spam);
-            Assert.Equal(0UL, FetchToday().Statistics.Total);
+            Assert.Equal(0UL, FetchDays(1)[0].Statistics.Total);
 
             _dataSink.StatisticsSubset.StoreStatistics = true;
             PutMessage("EXCH01", AntispamStatisticsVerdict.Spam);
-            Assert.Equal(1UL, FetchToday().Statistics.Total);
+            Assert.Equal(1UL, FetchDays(1)[0].Statistics.Total);
         }
 
         private void PutMessage(string server, AntispamStatisticsVerdict verdict)
@@ -81,7 +85,7 @@ namespace Security.Tests
             sink.PutData(new AntispamStatisticsSchema { ServerIdentifier = server, Verdict = verdict, Size = 1000 });
         }
 
-        private Common.Dashboard.DatedVerdictStatistics FetchToday()
+        private List<Common.Dashboard.DatedVerdictStatistics> FetchDays(int count)
         {
             var parameters = new DasboardStatisticsReportModelParameters(
                 new EmptyResourceProvider(), CultureInfo.InvariantCulture, new ServerIdentity("exch01"),
@@ -91,7 +95,7 @@ namespace Security.Tests
             var fetcher = new ComponentStatisticsFetcher(
                 new StatisticsProviderAdapter(_server), "antispam_overall", parameters, new RunTimeGenerationXmlSerializerProvider());
 
-            return fetcher.GetDailyStaticstics(1).Single();
+            return fetcher.GetDailyStaticstics(count).ToList();
         }
 
         private static string SchemaFile(string name)
