@@ -15,7 +15,9 @@ using Statistics;
 using Statistics.Dal;
 using Statistics.Dashboard;
 using Statistics.Reports;
+using Statistics.Reports.Model;
 using Statistics.Server;
+using StringResources;
 using Xunit;
 
 namespace Security.Tests
@@ -79,6 +81,31 @@ namespace Security.Tests
             Assert.Equal(1UL, FetchDays(1)[0].Statistics.Total);
         }
 
+        [Fact]
+        public void TheStandardAntispamReportOfTheDayListsTheMessagesByVerdict()
+        {
+            PutMessage("EXCH01", AntispamStatisticsVerdict.Spam);
+            PutMessage("EXCH01", AntispamStatisticsVerdict.Spam);
+            PutMessage("EXCH01", AntispamStatisticsVerdict.Clean);
+
+            var resources = new StringResourcesProviderFactory().CreateResourceProvider(CultureInfo.InvariantCulture);
+            var transformer = new AntispamStandardReportTransformer(
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Statistics", "Reports", "AntispamStandardReport.xslt"),
+                new ModelBasedReportTransformerParameters(
+                    new RunTimeGenerationXmlSerializerProvider(), resources,
+                    new StatisticsReportModelBaseParameters(resources, CultureInfo.InvariantCulture, new ServerIdentity("exch01"))));
+            var request = new GroupingRequest(typeof(AntispamStatisticsSchema), "antispam_overall", new FixedField[0], new[] { "Verdict", "ServerIdentifier" });
+            var template = new ReportTemplate(new ReportTemplateArguments(
+                new StatisticsProviderAdapter(_server), request, transformer, ReportType.Antispam, CultureInfo.InvariantCulture,
+                new CurrentTimeProvider(), resources, new ServerEnvironment()));
+
+            var report = template.Build("Daily", DateTimeOffset.Now, TimeFrameResolutionDirection.Forward, ReportDetalization.Standard, ReportTimeFrameLength.Day);
+
+            Assert.Matches(@"Antispam_Spam</td>\s*<td>2</td>", report.Body);
+            Assert.Matches(@"Statistics_Clean</td>\s*<td>1</td>", report.Body);
+            Assert.Matches(@"Statistics_Antispam_Total</td>\s*<td>3</td>", report.Body);
+        }
+
         private void PutMessage(string server, AntispamStatisticsVerdict verdict)
         {
             IComponentDataSink sink = new ComponentDataSink(_dataSink, new CurrentTimeProvider());
@@ -101,6 +128,18 @@ namespace Security.Tests
         private static string SchemaFile(string name)
         {
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Statistics", name);
+        }
+
+        private sealed class ServerEnvironment : IExchangeServerEnvironment
+        {
+            public bool IsMailboxRoleExist { get { return false; } }
+            public bool IsHubTransportRoleExist { get { return true; } }
+            public bool IsEdgeTransportRoleExist { get { return false; } }
+            public string CanonicalServerHostName { get { return "exch01.example.test"; } }
+            public string ServerHostName { get { return "EXCH01"; } }
+            public string VirtualServerName { get { return null; } }
+            public ClusterAwareness.Dag.DagClusterInformation DagClusterInformation { get { return null; } }
+            public MailboxConfigurationType MailboxConfigurationType { get { return MailboxConfigurationType.StandAlone; } }
         }
 
         private sealed class ServerIdentity : IExchangeServerIdentityProvider
