@@ -1,0 +1,191 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using Enterprise.Common;
+using Enterprise.Common.Licensing;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Threading;
+using Enterprise.Common.XmlSerialization;
+using Enterprise.Configuration;
+using Enterprise.Configuration.ClientHolder.Interfaces;
+using Enterprise.Configuration.Cryptography;
+using Enterprise.Configuration.Loader;
+using Enterprise.Configuration.Logging;
+using Enterprise.Configuration.Storage;
+using Enterprise.Configuration.Subsets.Updates;
+using Enterprise.Configuration.UpdateNotifications;
+using Enterprise.Updater.Tasks;
+using Enterprise.Updater.Tasks.UpdaterTransactions;
+using EnterpriseResources;
+using Updater;
+using Updater.BusinessRules;
+using Updater.BusinessRules.Interfaces;
+using Updater.BusinessRules.UpdaterTransactions;
+using Updater.Service;
+using Xunit;
+using ResultCode = Enterprise.Configuration.Subsets.Updates.ResultCode;
+using IAntivirusUpdaterTransactionSubset = Configuration.SecurityForExchange.Updates.IAntivirusUpdaterTransactionSubset;
+
+namespace Security.Tests
+{
+    /// <summary>
+    /// The antivirus bases update behind the licence check, joined as the service joins it: the
+    /// transactional controller, the in-process updater service over the engine stand-in, the
+    /// antivirus configuration container and the transaction manager that backs the bases up.
+    /// </summary>
+    public class UpdaterTests : IDisposable
+    {
+        private static readonly SubsetTypeManager TypeManager = new SubsetTypeManager();
+
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "UpdaterTests-" + Guid.NewGuid().ToString("N"));
+        private readonly ConfigManager _configManager;
+        private readonly AntivirusConfigurationContainer _container;
+        private readonly TransactionalUpdateController _controller;
+
+        public UpdaterTests()
+        {
+            var serializers = new XmlSubsetSerializerProvider(TypeManager, new RunTimeGenerationXmlSerializerProvider());
+            var codecs = new CryptographyCodecProvider(new TransparentCodec(), new TransparentCodec());
+            var storageFactory = new SubsetStorageFactory(new ISubsetStorageFactory[]
+                {
+                    new FileStorageFactory(Path.Combine(_folder, "config"), new SerializableConfigurationStorageFactoryParameters(serializers, codecs, new EmptyConfigurationLogger())),
+                    new ClusterStorageFactory(Path.Combine(_folder, "shared"), new SerializableConfigurationStorageFactoryParameters(serializers, codecs, new EmptyConfigurationLogger()))
+                });
+            var notifier = new SubsetUpdatingNotifier();
+            _configManager = new ConfigManager(new EmptyComponentLogger(), codecs, new SubsetInstantiator(storageFactory, TypeManager), serializers, storageFactory, notifier, TypeManager);
+
+            var resourceProvider = new EnterpriseResourcesProviderFactory().CreateResourceProvider(CultureInfo.InvariantCulture);
+            new ResourceProviderApplier(resourceProvider).SetupResourceProvider();
+            var scanner = new BasesFolderScanner(Working);
+            _container = new AntivirusConfigurationContainer(new ApplicationSettings(), Path.Combine(_folder, "updater.log"), Working, Path.Combine(_folder, "backup"), scanner, new EmptyComponentLogger(), new NoLicenceKeys());
+            var persistenceManager = new PersistenceManager(TypeManager, TypeManager, _configManager, notifier, _container,
+                new[] { "StatusSubset", "InstallationIdentitySubset", "ProxySettings", "ConnectionSettings", "ProxyAuthenticationSettings" });
+            persistenceManager.Load();
+            _container.SubsetSaver = persistenceManager;
+            // Not persisted: the source's pattern takes only Windows drive paths, UNC paths and
+            // URLs, and a folder here has none of these forms.
+            _container.TaskSubset = _configManager.Load<IAntivirusUpdaterTaskSubset>();
+
+            var fileOperator = new FileOperator();
+            var transactionManager = new UpdaterTransactionManager<IAntivirusUpdaterTransactionSubset>(
+                new BasesBackuper(fileOperator, Working, _container.DatabaseBackupPath, new NeverStopped(), new EmptyComponentLogger<BasesBackuperEvents>()),
+                _configManager, new EmptyComponentLogger<UpdaterTransactionManagerEvents>());
+            _controller = new TransactionalUpdateController(new TransactionalUpdateControllerParameters(
+                _container,
+                resourceProvider,
+                transactionManager,
+                new ScannerReloadingBasesSmokeTester(scanner),
+                new SynchronizedResource<IUpdaterService1Factory>(new InprocessService1Factory(new UpdaterServiceFactory())),
+                new EmptyComponentLogger()));
+
+            Directory.CreateDirectory(Source);
+            Directory.CreateDirectory(Working);
+            File.WriteAllText(Path.Combine(Working, "av.dat"), "old bases");
+        }
+
+        private string Source
+        {
+            get { return Path.Combine(_folder, "source"); }
+        }
+
+        private string Working
+        {
+            get { return Path.Combine(_folder, "bases"); }
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_folder, true);
+        }
+
+        [Fact]
+        public void UpdateFromAFolderSourceCopiesTheBasesAndRecordsSuccess()
+        {
+            File.WriteAllText(Path.Combine(Source, "av.dat"), "new bases");
+            File.WriteAllText(Path.Combine(Source, "av2.dat"), "more bases");
+            var issued = new DateTime(2026, 12, 1, 8, 0, 0, DateTimeKind.Utc);
+            File.SetLastWriteTimeUtc(Path.Combine(Source, "av.dat"), issued);
+            File.SetLastWriteTimeUtc(Path.Combine(Source, "av2.dat"), issued);
+            _container.TaskSubset.UpdateSource = UpdateSourceUsagePolicy.UserSpecified;
+            _container.TaskSubset.UserSpecifiedSource = Source;
+
+            var result = _controller.Update(Actions.DoNothing<UpdateControllerResultCode>);
+
+            Assert.Equal(global::Updater.BusinessRules.Interfaces.ResultCode.NoError, result);
+            Assert.Equal("new bases", File.ReadAllText(Path.Combine(Working, "av.dat")));
+            Assert.Equal("more bases", File.ReadAllText(Path.Combine(Working, "av2.dat")));
+            var status = _configManager.Load<IAntivirusUpdateStatusSubset>();
+            Assert.Equal(ResultCode.NoError, status.ResultCode);
+            Assert.Equal(LastUpdateState.UpdatedSuccessfully, status.Status);
+            Assert.Equal(2, status.NumberOfRecords);
+            Assert.Equal(issued, status.IssueDate.Value.ToUniversalTime());
+            Assert.False(_configManager.Load<IAntivirusUpdaterTransactionSubset>().UpdateTransactionIsInProgress);
+        }
+
+        [Fact]
+        public void UpdateFromTheVendorsRemoteSourcesFailsAsUnreachableAndKeepsTheBases()
+        {
+            File.WriteAllText(Path.Combine(Source, "av.dat"), "new bases");
+            _container.TaskSubset.UpdateSource = UpdateSourceUsagePolicy.Vendor;
+            _container.TaskSubset.UserSpecifiedSource = Source;
+
+            var result = _controller.Update(Actions.DoNothing<UpdateControllerResultCode>);
+
+            Assert.Equal(global::Updater.BusinessRules.Interfaces.ResultCode.CantLoadDownloadManifest, result);
+            Assert.Equal("old bases", File.ReadAllText(Path.Combine(Working, "av.dat")));
+            var status = _configManager.Load<IAntivirusUpdateStatusSubset>();
+            Assert.Equal(ResultCode.CantLoadDownloadManifest, status.ResultCode);
+            Assert.Equal(LastUpdateState.UpdatedWithFailure, status.Status);
+            Assert.False(_configManager.Load<IAntivirusUpdaterTransactionSubset>().UpdateTransactionIsInProgress);
+        }
+
+        /// <summary>
+        /// The antivirus scanner as the updater sees it: one record a base file.
+        /// </summary>
+        private sealed class BasesFolderScanner : IScanner
+        {
+            private readonly string _folder;
+
+            public BasesFolderScanner(string folder)
+            {
+                _folder = folder;
+            }
+
+            public void Lock()
+            {
+            }
+
+            public void Unlock()
+            {
+            }
+
+            public void Reload()
+            {
+            }
+
+            public int GetNumberOfRecords()
+            {
+                return Directory.GetFiles(_folder).Length;
+            }
+        }
+
+        /// <summary>
+        /// No licence key is installed, as with the licensing engine stand-in.
+        /// </summary>
+        private sealed class NoLicenceKeys : ILicensingKeyDataProvider
+        {
+            public LicensingKeysInfo GetLicensingKeyDataInfo()
+            {
+                return new LicensingKeysInfo();
+            }
+        }
+
+        private sealed class NeverStopped : Enterprise.Common.Services.IStoppable
+        {
+            public void Stop()
+            {
+            }
+        }
+    }
+}
