@@ -375,6 +375,10 @@ namespace Updater.BusinessRules.Interfaces
         [LocalizationId("Updater_CustomStepFailed")]
         CustomStepFailed = 56,
 
+        [Description("Update is not allowed. License expired.")]
+        [LocalizationId("Updater_LicenseExpired")]
+        LicenseExpired = 57,
+
         [EnumMapping(Updater.Interop.ResultCode.FilesDownloaded)]
         [Description("Files downloaded")]
         [LocalizationId("Updater_FilesDownloaded")]
