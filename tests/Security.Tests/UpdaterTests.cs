@@ -5,6 +5,9 @@ using System.Linq;
 using Enterprise.Common;
 using Enterprise.Common.Licensing;
 using Enterprise.Common.Localizing;
+using Enterprise.Common.Scheduling;
+using Enterprise.Licensing;
+using Enterprise.Licensing.Interop;
 using Enterprise.Common.Threading;
 using Enterprise.Common.XmlSerialization;
 using Enterprise.Configuration;
@@ -30,9 +33,11 @@ using IAntivirusUpdaterTransactionSubset = Configuration.SecurityForExchange.Upd
 namespace Security.Tests
 {
     /// <summary>
-    /// The antivirus bases update behind the licence check, joined as the service joins it: the
-    /// transactional controller, the in-process updater service over the engine stand-in, the
-    /// antivirus configuration container and the transaction manager that backs the bases up.
+    /// The antivirus bases update, joined as the service joins it: the transactional update task
+    /// and its controller, the in-process updater service over the engine stand-in, the antivirus
+    /// configuration container and the transaction manager that backs the bases up. The licensing
+    /// engine stand-in refuses every key, so the task stops at the licence check; the update itself
+    /// is tried behind the check, through the controller.
     /// </summary>
     public class UpdaterTests : IDisposable
     {
@@ -42,6 +47,8 @@ namespace Security.Tests
         private readonly ConfigManager _configManager;
         private readonly AntivirusConfigurationContainer _container;
         private readonly TransactionalUpdateController _controller;
+        private readonly IResourceProvider _resourceProvider;
+        private readonly SynchronizedResource<IUpdaterService1Factory> _serviceFactory;
 
         public UpdaterTests()
         {
@@ -55,8 +62,9 @@ namespace Security.Tests
             var notifier = new SubsetUpdatingNotifier();
             _configManager = new ConfigManager(new EmptyComponentLogger(), codecs, new SubsetInstantiator(storageFactory, TypeManager), serializers, storageFactory, notifier, TypeManager);
 
-            var resourceProvider = new EnterpriseResourcesProviderFactory().CreateResourceProvider(CultureInfo.InvariantCulture);
-            new ResourceProviderApplier(resourceProvider).SetupResourceProvider();
+            _resourceProvider = new EnterpriseResourcesProviderFactory().CreateResourceProvider(CultureInfo.InvariantCulture);
+            new ResourceProviderApplier(_resourceProvider).SetupResourceProvider();
+            _serviceFactory = new SynchronizedResource<IUpdaterService1Factory>(new InprocessService1Factory(new UpdaterServiceFactory()));
             var scanner = new BasesFolderScanner(Working);
             _container = new AntivirusConfigurationContainer(new ApplicationSettings(), Path.Combine(_folder, "updater.log"), Working, Path.Combine(_folder, "backup"), scanner, new EmptyComponentLogger(), new NoLicenceKeys());
             var persistenceManager = new PersistenceManager(TypeManager, TypeManager, _configManager, notifier, _container,
@@ -73,10 +81,10 @@ namespace Security.Tests
                 _configManager, new EmptyComponentLogger<UpdaterTransactionManagerEvents>());
             _controller = new TransactionalUpdateController(new TransactionalUpdateControllerParameters(
                 _container,
-                resourceProvider,
+                _resourceProvider,
                 transactionManager,
                 new ScannerReloadingBasesSmokeTester(scanner),
-                new SynchronizedResource<IUpdaterService1Factory>(new InprocessService1Factory(new UpdaterServiceFactory())),
+                _serviceFactory,
                 new EmptyComponentLogger()));
 
             Directory.CreateDirectory(Source);
@@ -138,6 +146,31 @@ namespace Security.Tests
             Assert.Equal(ResultCode.CantLoadDownloadManifest, status.ResultCode);
             Assert.Equal(LastUpdateState.UpdatedWithFailure, status.Status);
             Assert.False(_configManager.Load<IAntivirusUpdaterTransactionSubset>().UpdateTransactionIsInProgress);
+        }
+
+        [Fact]
+        public void TheUpdateTaskRecordsTheRefusedLicenceAndLeavesTheBases()
+        {
+            File.WriteAllText(Path.Combine(Source, "av.dat"), "new bases");
+            _container.TaskSubset.UpdateSource = UpdateSourceUsagePolicy.UserSpecified;
+            _container.TaskSubset.UserSpecifiedSource = Source;
+            var licensing = new LicensingServices();
+            var task = new TransactionalAntivirusUpdater(new TransactionalUpdaterParametersBase(
+                new LicensingProvider(licensing.Monitor, licensing.Administration, new LicensingLogger(new EmptyComponentLogger<LicensingEventType>(), _resourceProvider), _resourceProvider),
+                _container,
+                new SynchronizingGuard(),
+                _serviceFactory,
+                new TerminalBaseProperties(_container, _serviceFactory, Path.Combine(_folder, "updater.log")),
+                _resourceProvider,
+                new EmptyComponentLogger(),
+                _controller));
+
+            task.Execute(TaskStartReason.Unknown);
+
+            Assert.Equal("old bases", File.ReadAllText(Path.Combine(Working, "av.dat")));
+            var status = _configManager.Load<IAntivirusUpdateStatusSubset>();
+            Assert.Equal(ResultCode.LicenseExpired, status.ResultCode);
+            Assert.Equal(LastUpdateState.UpdatedWithFailure, status.Status);
         }
 
         /// <summary>
