@@ -110,22 +110,18 @@ namespace Security.Tests
         [Fact]
         public void UpdateFromAFolderSourceCopiesTheBasesAndRecordsSuccess()
         {
-            File.WriteAllText(Path.Combine(Source, "av.dat"), "new bases");
+            OfferNewBases(UpdateSourceUsagePolicy.UserSpecified);
             File.WriteAllText(Path.Combine(Source, "av2.dat"), "more bases");
             var issued = new DateTime(2026, 12, 1, 8, 0, 0, DateTimeKind.Utc);
             File.SetLastWriteTimeUtc(Path.Combine(Source, "av.dat"), issued);
             File.SetLastWriteTimeUtc(Path.Combine(Source, "av2.dat"), issued);
-            _container.TaskSubset.UpdateSource = UpdateSourceUsagePolicy.UserSpecified;
-            _container.TaskSubset.UserSpecifiedSource = Source;
 
             var result = _controller.Update(Actions.DoNothing<UpdateControllerResultCode>);
 
             Assert.Equal(global::Updater.BusinessRules.Interfaces.ResultCode.NoError, result);
             Assert.Equal("new bases", File.ReadAllText(Path.Combine(Working, "av.dat")));
             Assert.Equal("more bases", File.ReadAllText(Path.Combine(Working, "av2.dat")));
-            var status = _configManager.Load<IAntivirusUpdateStatusSubset>();
-            Assert.Equal(ResultCode.NoError, status.ResultCode);
-            Assert.Equal(LastUpdateState.UpdatedSuccessfully, status.Status);
+            var status = AssertRecorded(ResultCode.NoError, LastUpdateState.UpdatedSuccessfully);
             Assert.Equal(2, status.NumberOfRecords);
             Assert.Equal(issued, status.IssueDate.Value.ToUniversalTime());
             Assert.False(_configManager.Load<IAntivirusUpdaterTransactionSubset>().UpdateTransactionIsInProgress);
@@ -134,26 +130,20 @@ namespace Security.Tests
         [Fact]
         public void UpdateFromTheVendorsRemoteSourcesFailsAsUnreachableAndKeepsTheBases()
         {
-            File.WriteAllText(Path.Combine(Source, "av.dat"), "new bases");
-            _container.TaskSubset.UpdateSource = UpdateSourceUsagePolicy.Vendor;
-            _container.TaskSubset.UserSpecifiedSource = Source;
+            OfferNewBases(UpdateSourceUsagePolicy.Vendor);
 
             var result = _controller.Update(Actions.DoNothing<UpdateControllerResultCode>);
 
             Assert.Equal(global::Updater.BusinessRules.Interfaces.ResultCode.CantLoadDownloadManifest, result);
             Assert.Equal("old bases", File.ReadAllText(Path.Combine(Working, "av.dat")));
-            var status = _configManager.Load<IAntivirusUpdateStatusSubset>();
-            Assert.Equal(ResultCode.CantLoadDownloadManifest, status.ResultCode);
-            Assert.Equal(LastUpdateState.UpdatedWithFailure, status.Status);
+            AssertRecorded(ResultCode.CantLoadDownloadManifest, LastUpdateState.UpdatedWithFailure);
             Assert.False(_configManager.Load<IAntivirusUpdaterTransactionSubset>().UpdateTransactionIsInProgress);
         }
 
         [Fact]
         public void TheUpdateTaskRecordsTheRefusedLicenceAndLeavesTheBases()
         {
-            File.WriteAllText(Path.Combine(Source, "av.dat"), "new bases");
-            _container.TaskSubset.UpdateSource = UpdateSourceUsagePolicy.UserSpecified;
-            _container.TaskSubset.UserSpecifiedSource = Source;
+            OfferNewBases(UpdateSourceUsagePolicy.UserSpecified);
             var licensing = new LicensingServices();
             var task = new TransactionalAntivirusUpdater(new TransactionalUpdaterParametersBase(
                 new LicensingProvider(licensing.Monitor, licensing.Administration, new LicensingLogger(new EmptyComponentLogger<LicensingEventType>(), _resourceProvider), _resourceProvider),
@@ -168,9 +158,22 @@ namespace Security.Tests
             task.Execute(TaskStartReason.Unknown);
 
             Assert.Equal("old bases", File.ReadAllText(Path.Combine(Working, "av.dat")));
+            AssertRecorded(ResultCode.LicenseExpired, LastUpdateState.UpdatedWithFailure);
+        }
+
+        private void OfferNewBases(UpdateSourceUsagePolicy policy)
+        {
+            File.WriteAllText(Path.Combine(Source, "av.dat"), "new bases");
+            _container.TaskSubset.UpdateSource = policy;
+            _container.TaskSubset.UserSpecifiedSource = Source;
+        }
+
+        private IAntivirusUpdateStatusSubset AssertRecorded(ResultCode resultCode, LastUpdateState state)
+        {
             var status = _configManager.Load<IAntivirusUpdateStatusSubset>();
-            Assert.Equal(ResultCode.LicenseExpired, status.ResultCode);
-            Assert.Equal(LastUpdateState.UpdatedWithFailure, status.Status);
+            Assert.Equal(resultCode, status.ResultCode);
+            Assert.Equal(state, status.Status);
+            return status;
         }
 
         /// <summary>
