@@ -68,7 +68,7 @@ namespace Lanrodex.Ui.Mmc.Backup.Actions
                                    };
                     })
                               {
-                                  CancellationMode = OperationCancellationMode.BackgroundThread,
+                                  CancellationMode = OperationCancellationMode.Cancellable,
                               };
 
             operationPerf.Execute(description);

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Input;
 using BackupServices.ClientFacade;
+using QuarantineBackupMetadata = BackupServices.ClientFacade.QuarantineBackupMetadata;
 
 namespace Lanrodex.Ui.Mmc.Backup.Actions
 {

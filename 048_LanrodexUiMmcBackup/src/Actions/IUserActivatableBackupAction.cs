@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using BackupServices.ClientFacade;
+using QuarantineBackupMetadata = BackupServices.ClientFacade.QuarantineBackupMetadata;
 using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 
 namespace Lanrodex.Ui.Mmc.Backup.Actions

@@ -109,7 +109,7 @@ namespace Lanrodex.Ui.Mmc.Backup.Actions
             bool result = false;
             // The message always asks about deleting objects, whatever this action does.
             string message = ResourcesStringsResourceProviderHelper.GetString_Backup_ConfirmDeletingObjectMessage(_resourceProvider);
-            _confirmationRequester.RequestConfirmation(message, delegate { result = true; }, ConfirmationDefaultMessageBoxButton.First);
+            _confirmationRequester.RequestConfirmation(message, delegate { result = true; }, ConfirmationDefaultMessageBoxButton.Yes);
             return result;
         }
     }

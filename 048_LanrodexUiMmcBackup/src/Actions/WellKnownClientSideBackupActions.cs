@@ -77,7 +77,7 @@ namespace Lanrodex.Ui.Mmc.Backup.Actions
                                    };
                     })
                               {
-                                  CancellationMode = OperationCancellationMode.BackgroundThread,
+                                  CancellationMode = OperationCancellationMode.Cancellable,
                               };
 
             _trackableAsyncOperationPerformer.Execute(description);
@@ -86,8 +86,8 @@ namespace Lanrodex.Ui.Mmc.Backup.Actions
         #region saving object to disk
 
         /// <summary>
-        /// Suggests a default name and extension from the object type: mails as eml and text
-        /// messages as txt, both named by subject; files keep their own name and extension.
+        /// Suggests a default name and extension from the object type: messages as eml and message
+        /// bodies as txt, both named by subject; attachments keep their own name and extension.
         /// </summary>
         internal static SaveFileDialog CreateSaveFileDialog(string filePathDialogTitle, TypedQuarantineMetadata metadata)
         {
@@ -99,15 +99,15 @@ namespace Lanrodex.Ui.Mmc.Backup.Actions
             // files.
             switch (metadata.Payload.Type)
             {
-                case MetadataType.Mail:
+                case MetadataType.Message:
                     defaultExtensionWithoutDot = "eml";
                     defaultFileName = metadata.Payload.Subject;
                     break;
-                case MetadataType.Sms:
+                case MetadataType.MessageBody:
                     defaultExtensionWithoutDot = "txt";
                     defaultFileName = metadata.Payload.Subject;
                     break;
-                case MetadataType.Object:
+                case MetadataType.Attachment:
                     defaultFileName = metadata.Payload.ObjectName;
                     defaultExtensionWithoutDot = GetFileExtensionWithoutDot(defaultFileName);
                     break;

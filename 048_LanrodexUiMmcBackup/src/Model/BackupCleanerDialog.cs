@@ -1,5 +1,6 @@
 using System;
 using BackupServices.ClientFacade;
+using QuarantineBackupMetadata = BackupServices.ClientFacade.QuarantineBackupMetadata;
 using Lanrodex.Ui.Mmc.Backup.Db;
 using Enterprise.Common;
 using Enterprise.Common.Localizing;

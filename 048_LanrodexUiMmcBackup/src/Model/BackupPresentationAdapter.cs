@@ -74,7 +74,7 @@ namespace Lanrodex.Ui.Mmc.Backup.Model
 				{new BackupPropertyCondition
 					{
 						PropertyName = IdentityColumn.Name,
-						ConditionType = BackupPropertyConditionType.InList,
+						ConditionType = BackupPropertyConditionType.EnumeratingCondition,
 						ListedValues = objectIDs.ToArray()
 					}
 				};

@@ -23,7 +23,7 @@ namespace Lanrodex.Ui.Mmc.Backup.Model
 			var condition = new BackupPropertyCondition
 				{
 					PropertyName = column.CultureNeutralName,
-					ConditionType = BackupPropertyConditionType.InList,
+					ConditionType = BackupPropertyConditionType.EnumeratingCondition,
 					ListedValues = selectedIds.ToArray()
 				};
 			return condition;

@@ -76,7 +76,7 @@ namespace Lanrodex.Ui.Mmc.Backup.Model
                 // in the form the service compares.
                 return ( ISingleValuePropertyFilter filter, bool negateEquality ) =>
                        new BackupPropertyCondition {
-                       ConditionType = BackupPropertyConditionType.ExactListComparison 
+                       ConditionType = BackupPropertyConditionType.SingleValueCondition 
                        ,Equality = !negateEquality 
                        ,ExactValue = filter.Value
                 };
@@ -95,7 +95,7 @@ namespace Lanrodex.Ui.Mmc.Backup.Model
                 // null to the encoder.
                 return ( ISingleValuePropertyFilter filter, bool negateEquality ) =>
                        new BackupPropertyCondition {
-                       	ConditionType = BackupPropertyConditionType.ExactListComparison 
+                       	ConditionType = BackupPropertyConditionType.SingleValueCondition 
                        	,Equality = !negateEquality 
                        	,ExactValue = FilterStringsEncoding.EncodeString( ( filter.Value ?? string.Empty ).ToString() )
                 };
@@ -115,7 +115,7 @@ namespace Lanrodex.Ui.Mmc.Backup.Model
                 return ( ISingleValuePropertyFilter filter, bool negateEquality ) =>
                        new BackupPropertyCondition
                         {
-                        	ConditionType = BackupPropertyConditionType.IntervalValueComparison 
+                        	ConditionType = BackupPropertyConditionType.IntervalCondition 
                         	,MinValue = filter.Value
                         	,ExcludeMinValue = negateEquality
                         	,MaxValue = filter.Value
@@ -136,7 +136,7 @@ namespace Lanrodex.Ui.Mmc.Backup.Model
                 // same entries as a plain one. Convert.ToInt32 throws if the value is not numeric.
                 return ( ISingleValuePropertyFilter filter, bool negateEquality ) =>
                        new BackupPropertyCondition {
-                       	ConditionType		= BackupPropertyConditionType.BitMaskComparison 
+                       	ConditionType		= BackupPropertyConditionType.EnumeratingCondition 
                        	,ListedValues		= new [] { Convert.ToInt32( filter.Value ) }
                 };
             }
@@ -157,7 +157,7 @@ namespace Lanrodex.Ui.Mmc.Backup.Model
                     BackupPropertyCondition result = new BackupPropertyCondition
                                             {
                                             	ExcludeInterval = negateEquality
-                                            	,ConditionType = BackupPropertyConditionType.IntervalValueComparison
+                                            	,ConditionType = BackupPropertyConditionType.IntervalCondition
                                             };
 
                     result.MinValue = ( (DateTime)filter.Value ).ToUniversalTime();

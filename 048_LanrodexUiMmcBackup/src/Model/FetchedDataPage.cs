@@ -1,4 +1,5 @@
 using BackupServices.ClientFacade;
+using QuarantineBackupMetadata = BackupServices.ClientFacade.QuarantineBackupMetadata;
 using Enterprise.Common;
 
 namespace Lanrodex.Ui.Mmc.Backup.Model

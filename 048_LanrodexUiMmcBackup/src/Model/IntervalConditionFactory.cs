@@ -68,7 +68,7 @@ namespace Lanrodex.Ui.Mmc.Backup.Model
             return new BackupPropertyCondition
             {
                 PropertyName = column.CultureNeutralName,
-                ConditionType = BackupPropertyConditionType.Interval,
+                ConditionType = BackupPropertyConditionType.IntervalCondition,
 
                 MinValue = minValue,
                 ExcludeMinValue = (IntervalType & ScalarIntervalTypes.LeftBoundaryIncluded) != ScalarIntervalTypes.LeftBoundaryIncluded,
@@ -93,7 +93,7 @@ namespace Lanrodex.Ui.Mmc.Backup.Model
             return new BackupPropertyCondition
                        {
                            PropertyName = column.CultureNeutralName,
-                           ConditionType = BackupPropertyConditionType.Interval,
+                           ConditionType = BackupPropertyConditionType.IntervalCondition,
 
                            MinValue = value,
                            ExcludeMinValue = (IntervalType & ScalarIntervalTypes.LeftBoundaryIncluded) != ScalarIntervalTypes.LeftBoundaryIncluded,
@@ -120,7 +120,7 @@ namespace Lanrodex.Ui.Mmc.Backup.Model
             return new BackupPropertyCondition
                        {
                            PropertyName = column.CultureNeutralName,
-                           ConditionType = BackupPropertyConditionType.Interval,
+                           ConditionType = BackupPropertyConditionType.IntervalCondition,
 
                            MinValue = null,
                            ExcludeMinValue = false,

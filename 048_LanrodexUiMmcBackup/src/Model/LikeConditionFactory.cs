@@ -37,7 +37,7 @@ namespace Lanrodex.Ui.Mmc.Backup.Model
             return new BackupPropertyCondition
                 {
                     PropertyName = column.CultureNeutralName,
-                    ConditionType = BackupPropertyConditionType.Like,
+                    ConditionType = BackupPropertyConditionType.TextSearchCondition,
                     Equality = !Negated,
                     ExactValue = StringLikener(typedFilter.Value)
                 };

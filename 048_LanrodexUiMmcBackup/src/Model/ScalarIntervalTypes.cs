@@ -9,6 +9,7 @@ namespace Lanrodex.Ui.Mmc.Backup.Model
 	[Flags]
 	public enum ScalarIntervalTypes
 	{
+		Unknown = 0,
 		LeftBoundaryExists = 1,
 		LeftBoundaryIncluded = 2,
 		RightBoundaryExists = 4,

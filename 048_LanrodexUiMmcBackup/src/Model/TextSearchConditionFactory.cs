@@ -20,7 +20,7 @@ namespace Lanrodex.Ui.Mmc.Backup.Model
             return new BackupServices.ClientFacade.BackupPropertyCondition
             {
                 PropertyName = String.Empty,
-                ConditionType = BackupServices.ClientFacade.BackupPropertyConditionType.MatchesString,
+                ConditionType = BackupServices.ClientFacade.BackupPropertyConditionType.TextSearchCondition,
 
                 Equality = true,
                 ExactValue = singleValueFilter.Value

@@ -22,11 +22,11 @@ namespace Lanrodex.Ui.Mmc.Backup.Model.Persistency
                     return strictValue.IntegerValue;
                 case SupportedValueType.Decimal:
                     return strictValue.DecimalValue;
-                case SupportedValueType.String:
+                case SupportedValueType.Varchar:
                     return strictValue.StringValue;
-                case SupportedValueType.DateTime:
+                case SupportedValueType.DateAndTime:
                     return strictValue.DateTimeValue;
-                case SupportedValueType.Dictionary:
+                case SupportedValueType.DictionaryItem:
                     return strictValue.DictionaryValue;
                 default:
                     // Any enum value outside the five known ones, for example after a cast from a
@@ -40,7 +40,7 @@ namespace Lanrodex.Ui.Mmc.Backup.Model.Persistency
         /// exception. Only the field for the chosen type is written; other fields keep their old
         /// contents.
         /// </summary>
-        public static void SaveStrictlyTypedValue(object value, SupportedValueType valueType, IStrictlyTypedValue strictValue)
+        public static void SaveStrictlyTypedValue(this object value, SupportedValueType valueType, IStrictlyTypedValue strictValue)
         {
             Guard.CheckNotNull(strictValue, "strictValue");
             strictValue.ValueType = valueType;
@@ -52,15 +52,15 @@ namespace Lanrodex.Ui.Mmc.Backup.Model.Persistency
                 case SupportedValueType.Decimal:
                     strictValue.DecimalValue = ExtractValue<decimal>(value);
                     break;
-                case SupportedValueType.String:
+                case SupportedValueType.Varchar:
                     // Strings are stored as given, without trimming, so whitespace is kept. Null
                     // stays null.
                     strictValue.StringValue = value == null ? null : value.ToString();
                     break;
-                case SupportedValueType.DateTime:
+                case SupportedValueType.DateAndTime:
                     strictValue.DateTimeValue = ExtractValue<DateTime>(value);
                     break;
-                case SupportedValueType.Dictionary:
+                case SupportedValueType.DictionaryItem:
                     strictValue.DictionaryValue = ExtractValue<int>(value);
                     break;
                 default:

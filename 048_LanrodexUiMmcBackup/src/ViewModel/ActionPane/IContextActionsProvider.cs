@@ -1,4 +1,5 @@
 using BackupServices.ClientFacade;
+using QuarantineBackupMetadata = BackupServices.ClientFacade.QuarantineBackupMetadata;
 
 namespace Lanrodex.Ui.Mmc.Backup.ViewModel.ActionPane
 {

@@ -6,6 +6,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
 using BackupServices.ClientFacade;
+using QuarantineBackupMetadata = BackupServices.ClientFacade.QuarantineBackupMetadata;
 using Enterprise.Common;
 using Enterprise.Common.Collections;
 using Enterprise.Common.Localizing;
