@@ -87,7 +87,7 @@ namespace Enterprise.Installation.PostInstallationWizard.ViewModel
             // them back on restores the default timing.
             AntivirusSettings.PeriodicalSchedule.PeriodType = DefaultAntivirusUpdateSchedule.PeriodicalSchedule.PeriodType;
             AntivirusSettings.PeriodicalSchedule.TimesPerPeriod = DefaultAntivirusUpdateSchedule.PeriodicalSchedule.TimesPerPeriod;
-            AntivirusSettings.ScheduleType = IsChecked ? FrequentScheduleType.Periodical : FrequentScheduleType.Manually;
+            AntivirusSettings.ScheduleType = IsChecked ? FrequentScheduleType.Periodical : FrequentScheduleType.Manual;
         }
     }
 }

@@ -29,7 +29,7 @@ namespace Enterprise.Installation.PostInstallationWizard.ViewModel
 
         public void Present(LicenseOperationResult result)
         {
-            if (result.Status == LicenseOperationStatus.Success)
+            if (result.Status == LicenseOperationStatus.Successful)
             {
                 return;
             }

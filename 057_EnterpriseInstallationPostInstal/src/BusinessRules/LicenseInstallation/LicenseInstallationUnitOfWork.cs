@@ -33,7 +33,7 @@ namespace Enterprise.Installation.PostInstallationWizard.BusinessRules.LicenseIn
         public LicenseOperationResult ChangeActiveKey(byte[] key)
         {
             LicenseOperationResult result = _stubLicensingProvider.ChangeActiveKey(key);
-            if (result.Status == LicenseOperationStatus.Success)
+            if (result.Status == LicenseOperationStatus.Successful)
             {
                 _activeKey = key;
             }
