@@ -1,17 +1,22 @@
 using System;
 using System.IO;
 using System.Text;
+using Enterprise.Common;
 using Enterprise.Common.Interop;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Threading;
+using Enterprise.Scanning.Antivirus;
 using Scanning.Antivirus.Engine;
 using Scanning.Antivirus.Engine.Interop;
 using Scanning.Antivirus.Engine.Interop.Facade;
+using Updater.BusinessRules.SecurityForExchange;
 using Xunit;
 
 namespace Security.Tests
 {
     /// <summary>
-    /// The antivirus engine (032 over 055) as the scanner process wires it, with the native engine
-    /// stand-in (stubs/native/kave8.c) behind NativeAntivirus.
+    /// The antivirus engine facade (023 over 032/055) wired as the antivirus scanner process wires
+    /// it, with the native engine stand-in (stubs/native/kave8.c) behind NativeAntivirus.
     /// </summary>
     public sealed class AntivirusEngineTests : IDisposable
     {
@@ -19,14 +24,37 @@ namespace Security.Tests
 
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "av-" + Guid.NewGuid().ToString("N"));
         private readonly string _bases;
+        private readonly AntivirusEngineFacade _facade;
 
         public AntivirusEngineTests()
         {
             _bases = Directory.CreateDirectory(Path.Combine(_folder, "Bases")).FullName;
+
+            var logger = new EmptyComponentLogger();
+            var configuration = new AntivirusEngineConfiguration
+            {
+                DatabasePath = _bases,
+                TempPath = Path.Combine(_folder, "tmp"),
+                ThreadCount = 5,
+                QueueLength = 1000,
+                EngineType = AntivirusEngineType.Antivirus,
+                FirstBytesBufferSize = 1024,
+                ConcedeResourcesCpuLoadLevel = 100,
+                ProgressEventsEnabled = true,
+                MaxDepth = 5,
+                AutomaticReloadEnabled = true,
+            };
+            var nativeAntivirus = new CallbackLoggingNativeAntivirus(new NativeAntivirus(), logger) { EventSeverity = EventSeverity.Verbose };
+            _facade = new AntivirusEngineFacade(
+                new AntivirusEngineObjectProvider(new AntivirusEngineFactory(nativeAntivirus), configuration),
+                new SynchronizingGuard(),
+                new NothingDoingDatabaseChecker(),
+                logger);
         }
 
         public void Dispose()
         {
+            _facade.Dispose();
             Directory.Delete(_folder, true);
         }
 
@@ -35,37 +63,33 @@ namespace Security.Tests
         {
             File.WriteAllText(Path.Combine(_bases, "av.base"), "bases");
 
-            using (var engine = CreateEngine())
-            {
-                Assert.Equal(ScanResult.Clean, Scan(engine, "Hello, this is a clean message.", out var cleanThreat));
-                Assert.Null(cleanThreat);
+            var clean = Scan("Hello, this is a clean message.");
+            Assert.Equal(AntivirusScanResult.Clean, clean.EngineResult);
+            Assert.Empty(clean.ThreatDetectedEventArgsCollection);
 
-                Assert.Equal(ScanResult.Infected, Scan(engine, "Attachment:\r\n" + Eicar + "\r\n", out var threat));
-                Assert.Equal("EICAR-Test-File", threat);
-            }
+            var infected = Scan("Attachment:\r\n" + Eicar + "\r\n");
+            Assert.Equal(AntivirusScanResult.Infected, infected.EngineResult);
+            Assert.Equal("EICAR-Test-File", infected.VirusesFound);
         }
 
         [Fact]
-        public void EngineWithoutBasesIsRefused()
+        public void WithoutBasesTheFacadeFallsBackUntilBasesAreReloaded()
         {
-            Assert.Throws<InvalidBasesException>(() => CreateEngine());
+            Assert.False(_facade.IsInNormalMode);
+            Assert.Throws<AntivirusEngineException>(() => Scan("Hello"));
+
+            File.WriteAllText(Path.Combine(_bases, "av.base"), "bases");
+            _facade.Reload();
+
+            Assert.True(_facade.IsInNormalMode);
+            Assert.Equal(AntivirusScanResult.Clean, Scan("Hello").EngineResult);
         }
 
-        private IAntivirusEngine CreateEngine()
-        {
-            return new AntivirusEngineFactory(new NativeAntivirus())
-                .CreateInprocEngine(_bases, Path.Combine(_folder, "tmp"), 5, 1000, AntivirusEngineType.Antivirus);
-        }
-
-        private static ScanResult Scan(IAntivirusScanner engine, string content, out string threat)
+        private AntivirusCumulativeScanResult Scan(string content)
         {
             var stream = new StreamToComStreamAdapter(new MemoryStream(Encoding.ASCII.GetBytes(content)));
-            var task = engine.CreateScanComStreamTask(stream, 1, TimeSpan.FromSeconds(30), CleaningMode.Skip, ScanningMode.Packed);
-            string detected = null;
-            task.ThreatDetected += (sender, e) => detected = e.ThreatName;
-            var result = task.Scan();
-            threat = detected;
-            return result;
+            var task = _facade.CreateScanTask(stream, TimeSpan.FromSeconds(30), CleaningMode.Skip, ScanningMode.Packed);
+            return new AntivirusScanningTaskScanner().Scan(task);
         }
     }
 }
