@@ -85,7 +85,15 @@ namespace BusinessRules.Antivirus
 			using (_performanceCounterRepository.AverageScanningTime.Start())
 			using (var scannerService = _scannerServicePool.GetObject(TimeSpan.MaxValue))
 			{
-				scanResult = scannerService.Value.Scan(storeObjectId, TimeSpan.FromSeconds(_settings.PerformanceSettings.TimeoutInSeconds), cleaningMode, _scanningMode);
+				try
+				{
+					scanResult = scannerService.Value.Scan(storeObjectId, TimeSpan.FromSeconds(_settings.PerformanceSettings.TimeoutInSeconds), cleaningMode, _scanningMode);
+				}
+				catch (Exception)
+				{
+					// The engine could not scan (e.g. it has no bases): the message gets the error action.
+					scanResult = new AntivirusScannerResult { EngineResult = AntivirusScanResult.Failure };
+				}
 			}
 
 			_performanceCounterRepository.TotalScanned.Increment();

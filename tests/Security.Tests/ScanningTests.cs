@@ -3,13 +3,36 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Threading;
+using BusinessRules.Antivirus;
+using BusinessRules.Antivirus.AntivirusScannerService;
 using BusinessRules.Scanning;
+using BusinessRules.Scanning.Logging;
 using Common;
+using Common.PerformanceCounters;
+using Configuration.SecurityForExchange.Antivirus;
+using Enterprise.Common;
 using Enterprise.Common.Helpers;
+using Enterprise.Common.Interop;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Patterns.ObjectsPooling;
+using Enterprise.Common.Threading;
+using Enterprise.Common.Utilities;
+using Enterprise.Common.XmlSerialization;
+using Enterprise.Configuration;
+using Enterprise.Configuration.Subsets.Antivirus;
 using Enterprise.LiteContainer;
+using Enterprise.ObjectStore;
+using Enterprise.Scanning.Antivirus;
 using InterceptorContext;
 using Mailbox.Scanner;
+using Scanning.Antivirus.Engine;
+using Scanning.Antivirus.Engine.Interop;
+using Scanning.Antivirus.Engine.Interop.Facade;
+using Transport.Antivirus.Interfaces;
+using Updater.BusinessRules.SecurityForExchange;
 using Xunit;
+using AntivirusScannerResult = BusinessRules.Antivirus.AntivirusScannerService.AntivirusScannerService.AntivirusScannerResult;
 
 namespace Security.Tests
 {
@@ -17,9 +40,149 @@ namespace Security.Tests
     /// The scanner process host (067) and the mailbox (VSAPI) entry point (062 over 016): the tests
     /// do Exchange's part, an item with its properties and body handed to the product's scanner.
     /// </summary>
-    public class ScanningTests
+    public class ScanningTests : IDisposable
     {
         private const string ProcessInitializedToken = "{F0DD6827-453E-44E5-9A71-8440D65C8463}";
+        private const string Eicar = @"X5O!P%@AP[4\PZX54(P^)7CC)7}$EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*";
+
+        private readonly TemporaryDirectory _folder = new TemporaryDirectory();
+
+        public void Dispose()
+        {
+            _folder.Dispose();
+        }
+
+        [Fact]
+        public void TransportMessageHoldingEicarGetsTheConfiguredActionForInfectedMessages()
+        {
+            File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(_folder.Path, "Bases")).FullName, "av.base"), "bases");
+            var rows = new List<ScanningLoggerMessage>();
+
+            var result = ProcessTransportMessage("Subject: Invoice\r\n\r\n" + Eicar, AntivirusAction.Delete, rows);
+
+            Assert.Equal(FilterAction.Delete, result.ResultCore.Action);
+            Assert.False(result.Failed);
+            Assert.Equal("Infected (EICAR-Test-File)", Assert.Single(rows).Verdict);
+        }
+
+        [Fact]
+        public void MessageThatCannotBeScannedGetsTheErrorActionAndIsMarkedFailed()
+        {
+            // No bases: the engine stays in its fallback state and refuses to scan.
+            var rows = new List<ScanningLoggerMessage>();
+
+            var result = ProcessTransportMessage("Subject: Invoice\r\n\r\n" + Eicar, AntivirusAction.Delete, rows);
+
+            Assert.Equal(FilterAction.Allow, result.ResultCore.Action);
+            Assert.True(result.Failed);
+            Assert.Equal("Failure", Assert.Single(rows).Verdict);
+        }
+
+        /// <summary>
+        /// Exchange's part for the transport: the message body in the object store and its
+        /// properties handed to the antivirus transport processor, wired as the scanner and
+        /// transport feature containers wire it (the scanner service reached through a pool).
+        /// </summary>
+        private ProcessResult ProcessTransportMessage(string content, AntivirusAction infectedAction, List<ScanningLoggerMessage> rows)
+        {
+            var store = new ObjectStoreFactory().CreateObjectStore(new ObjectStoreSettings { NamespaceId = Guid.NewGuid(), StoreFolder = _folder.Path });
+            var logger = new EmptyComponentLogger();
+            using (var facade = new AntivirusEngineFacade(
+                new AntivirusEngineObjectProvider(new AntivirusEngineFactory(new NativeAntivirus()), new AntivirusEngineConfiguration { DatabasePath = Path.Combine(_folder.Path, "Bases"), TempPath = Path.Combine(_folder.Path, "tmp"), ThreadCount = 5, QueueLength = 1000, EngineType = AntivirusEngineType.Antivirus, MaxDepth = 5 }),
+                new SynchronizingGuard(), new NothingDoingDatabaseChecker(), logger))
+            {
+                var scannerService = new AntivirusScannerService(store, facade, logger);
+                var settings = new TransportAntivirusSettings
+                {
+                    ErrorFilterAction = FilterAction.Allow,
+                    TimeoutFilterAction = FilterAction.Allow,
+                    PerformanceSettings = new AntivirusPerformanceSettings { SkipRepeatedScanning = true, TimeoutInSeconds = 180 },
+                    TransportActionSettings = new SubsetTypeManager().CreateObject<ITransportAntivirusActionSettings>()
+                };
+                settings.TransportActionSettings.Infected = infectedAction;
+                var processor = new Processor<AntivirusTransportMessage, TransportAntivirusSettings>(
+                    settings,
+                    new TransportScanningLogger<AntivirusTransportMessage, AntivirusScannerResult>(new EmptyComponentLogger<ScanningLoggerEvents>(), "AntivirusTransport", new CurrentTimeProvider(), new CsvRows(rows), "{0}\t{1}\t{2}\t{3}\t{4}"),
+                    new EmptyResourceProvider(),
+                    new NoPerformanceCounters(),
+                    ScanningMode.Packed,
+                    new ObjectsPool<IAntivirusScannerService>(1, () => scannerService),
+                    store);
+
+                Guid contentId;
+                using (var storeObject = store.CreateObject())
+                {
+                    var body = Encoding.ASCII.GetBytes(content);
+                    uint written;
+                    storeObject.Write(body, (uint) body.Length, out written);
+                    storeObject.MakePersistent();
+                    contentId = storeObject.Id;
+                }
+                var properties = new MessagePropertySet(new AntivirusTransportMessage { Subject = "Invoice", From = "sender@example.com", AllRecipientEmailAddresses = "user@example.com" }, new RunTimeGenerationXmlSerializerProvider());
+                return new TransportProcessor(processor).Process(new MessageContext { ContentId = contentId, Properties = properties });
+            }
+        }
+
+        /// <summary>
+        /// What the container does with the lookup method: the core processor it holds.
+        /// </summary>
+        private sealed class TransportProcessor : AntivirusTransportMessageProcessor
+        {
+            private readonly Processor<AntivirusTransportMessage> _processor;
+
+            public TransportProcessor(Processor<AntivirusTransportMessage> processor)
+                : base(new RunTimeGenerationXmlSerializerProvider(), new EmptyComponentLogger<MessageProcessorEvents>())
+            {
+                _processor = processor;
+            }
+
+            protected override Processor<AntivirusTransportMessage> GetProcessor()
+            {
+                return _processor;
+            }
+        }
+
+        /// <summary>
+        /// The message processing log, kept in a list.
+        /// </summary>
+        private sealed class CsvRows : ICsvDataLogger<ScanningLoggerMessage>
+        {
+            private readonly List<ScanningLoggerMessage> _rows;
+
+            public CsvRows(List<ScanningLoggerMessage> rows)
+            {
+                _rows = rows;
+            }
+
+            public object Header { get { return string.Empty; } }
+
+            public void Write(ScanningLoggerMessage entry)
+            {
+                _rows.Add(entry);
+            }
+        }
+
+        /// <summary>
+        /// This host has no performance counters.
+        /// </summary>
+        private sealed class NoPerformanceCounters : IPerformanceCounterRepository<AntivirusScanResult>, IStopwatchCounter, IIncrementalCounter
+        {
+            public IStopwatchCounter ActiveScanningThreads { get { return this; } }
+            public IStopwatchCounter AverageScanningTime { get { return this; } }
+            public IIncrementalCounter TotalScanned { get { return this; } }
+            public IIncrementalCounter ScansPerSecond { get { return this; } }
+            public IIncrementalCounter TimedOutScans { get { return this; } }
+            public IIncrementalCounter this[AntivirusScanResult verdict] { get { return this; } }
+
+            public IDisposable Start()
+            {
+                return new ActionOnDisposeCaller(Actions.DoNothing);
+            }
+
+            public void Increment()
+            {
+            }
+        }
 
         [Fact]
         public void ScannerProcessAnnouncesReadinessAfterItsEagerObjectsAreCreated()
