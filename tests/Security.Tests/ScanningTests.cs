@@ -78,6 +78,35 @@ namespace Security.Tests
             Assert.Equal("Failure", Assert.Single(rows).Verdict);
         }
 
+        [Fact]
+        public void MailboxItemHoldingEicarGetsTheConfiguredActionThroughTheVsapiProcessor()
+        {
+            File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(_folder.Path, "Bases")).FullName, "av.base"), "bases");
+            var rows = new List<ScanningLoggerMessage>();
+            Spring.Context.Support.AbstractApplicationContext container = null;
+            using (var facade = CreateAntivirusEngineFacade())
+            {
+                var settings = InitializeAntivirusSettings(new MailboxAntivirusSettings { MailboxActionSettings = new SubsetTypeManager().CreateObject<IMailboxAntivirusActionSettings>() });
+                settings.MailboxActionSettings.Infected = AntivirusAction.Delete;
+                var processor = new VsapiProcessor<MailboxAntivirusSettings>(
+                    settings,
+                    new VsapiScanningLogger(new EmptyComponentLogger<ScanningLoggerEvents>(), "AntivirusVsapi", new CurrentTimeProvider(), new CsvRows(rows), "{0}\t{1}\t{2}\t{3}\t{4}\t{5}"),
+                    new EmptyResourceProvider(),
+                    new NoPerformanceCounters(),
+                    ScanningMode.Packed,
+                    CreateScannerServicePool(() => container.GetObject<IObjectStore>("objectStore"), facade),
+                    new FallbackObjectStore());
+
+                using (container = CreateMailboxContainer(new VsapiMessageProcessor(processor)))
+                {
+                    var result = container.GetObject<IScannedItemProcessor>().Process(new ScannedItem("Invoice", Eicar));
+
+                    Assert.Equal(VsapiScannerVerdict.DeleteMessage, result.ScannerVerdict);
+                }
+            }
+            Assert.Equal("Infected (EICAR-Test-File)", Assert.Single(rows).Verdict);
+        }
+
         /// <summary>
         /// Exchange's part for the transport: the message body in the object store and its
         /// properties handed to the antivirus transport processor, wired as the scanner and
@@ -86,19 +115,9 @@ namespace Security.Tests
         private ProcessResult ProcessTransportMessage(string content, AntivirusAction infectedAction, List<ScanningLoggerMessage> rows)
         {
             var store = new ObjectStoreFactory().CreateObjectStore(new ObjectStoreSettings { NamespaceId = Guid.NewGuid(), StoreFolder = _folder.Path });
-            var logger = new EmptyComponentLogger();
-            using (var facade = new AntivirusEngineFacade(
-                new AntivirusEngineObjectProvider(new AntivirusEngineFactory(new NativeAntivirus()), new AntivirusEngineConfiguration { DatabasePath = Path.Combine(_folder.Path, "Bases"), TempPath = Path.Combine(_folder.Path, "tmp"), ThreadCount = 5, QueueLength = 1000, EngineType = AntivirusEngineType.Antivirus, MaxDepth = 5 }),
-                new SynchronizingGuard(), new NothingDoingDatabaseChecker(), logger))
+            using (var facade = CreateAntivirusEngineFacade())
             {
-                var scannerService = new AntivirusScannerService(store, facade, logger);
-                var settings = new TransportAntivirusSettings
-                {
-                    ErrorFilterAction = FilterAction.Allow,
-                    TimeoutFilterAction = FilterAction.Allow,
-                    PerformanceSettings = new AntivirusPerformanceSettings { SkipRepeatedScanning = true, TimeoutInSeconds = 180 },
-                    TransportActionSettings = new SubsetTypeManager().CreateObject<ITransportAntivirusActionSettings>()
-                };
+                var settings = InitializeAntivirusSettings(new TransportAntivirusSettings { TransportActionSettings = new SubsetTypeManager().CreateObject<ITransportAntivirusActionSettings>() });
                 settings.TransportActionSettings.Infected = infectedAction;
                 var processor = new Processor<AntivirusTransportMessage, TransportAntivirusSettings>(
                     settings,
@@ -106,7 +125,7 @@ namespace Security.Tests
                     new EmptyResourceProvider(),
                     new NoPerformanceCounters(),
                     ScanningMode.Packed,
-                    new ObjectsPool<IAntivirusScannerService>(1, () => scannerService),
+                    CreateScannerServicePool(() => store, facade),
                     store);
 
                 Guid contentId;
@@ -120,6 +139,52 @@ namespace Security.Tests
                 }
                 var properties = new MessagePropertySet(new AntivirusTransportMessage { Subject = "Invoice", From = "sender@example.com", AllRecipientEmailAddresses = "user@example.com" }, new RunTimeGenerationXmlSerializerProvider());
                 return new TransportProcessor(processor).Process(new MessageContext { ContentId = contentId, Properties = properties });
+            }
+        }
+
+        /// <summary>
+        /// The engine as the scanner process's container builds it, over the bases in the test folder.
+        /// </summary>
+        private AntivirusEngineFacade CreateAntivirusEngineFacade()
+        {
+            return new AntivirusEngineFacade(
+                new AntivirusEngineObjectProvider(new AntivirusEngineFactory(new NativeAntivirus()), new AntivirusEngineConfiguration { DatabasePath = Path.Combine(_folder.Path, "Bases"), TempPath = Path.Combine(_folder.Path, "tmp"), ThreadCount = 5, QueueLength = 1000, EngineType = AntivirusEngineType.Antivirus, MaxDepth = 5 }),
+                new SynchronizingGuard(), new NothingDoingDatabaseChecker(), new EmptyComponentLogger());
+        }
+
+        /// <summary>
+        /// The scanner service the scanner process publishes, reached through a pool as the service
+        /// reaches it (here in the same process).
+        /// </summary>
+        private static IObjectsPool<IAntivirusScannerService> CreateScannerServicePool(Func<IObjectStore> objectStore, AntivirusEngineFacade facade)
+        {
+            return new ObjectsPool<IAntivirusScannerService>(1, () => new AntivirusScannerService(objectStore(), facade, new EmptyComponentLogger()));
+        }
+
+        /// <summary>
+        /// The fixed values AntivirusCommonFeatureContainer.InitializeAntivirusSettings gives.
+        /// </summary>
+        private static TSettings InitializeAntivirusSettings<TSettings>(TSettings settings) where TSettings : AntivirusSettings
+        {
+            settings.ErrorFilterAction = FilterAction.Allow;
+            settings.TimeoutFilterAction = FilterAction.Allow;
+            settings.PerformanceSettings = new AntivirusPerformanceSettings { SkipRepeatedScanning = true, TimeoutInSeconds = 180 };
+            return settings;
+        }
+
+        private sealed class VsapiMessageProcessor : AntivirusVsapiMessageProcessor
+        {
+            private readonly Processor<BusinessRules.Antivirus.VsapiMessage> _processor;
+
+            public VsapiMessageProcessor(Processor<BusinessRules.Antivirus.VsapiMessage> processor)
+                : base(new NullableTypesSupportingXmlSerializersProvider(new RunTimeGenerationXmlSerializerProvider()), new EmptyComponentLogger<MessageProcessorEvents>())
+            {
+                _processor = processor;
+            }
+
+            protected override Processor<BusinessRules.Antivirus.VsapiMessage> GetProcessor()
+            {
+                return _processor;
             }
         }
 
@@ -231,23 +296,21 @@ namespace Security.Tests
             Assert.Contains("passed: 'Quarterly report' from sender@example.com to user@example.com : PassActionApplied", output.ToString());
         }
 
-        [Theory]
-        [InlineData(FilterAction.Block, VsapiScannerVerdict.VirusPresent)]
-        [InlineData(FilterAction.Delete, VsapiScannerVerdict.DeleteMessage)]
-        public void ProcessorActionBecomesTheItemVerdict(FilterAction action, VsapiScannerVerdict verdict)
+        [Fact]
+        public void BlockingProcessorMarksTheItemAsHoldingAVirus()
         {
-            using (var container = CreateMailboxContainer(action))
+            using (var container = CreateMailboxContainer(new EmergencyAntivirusProcessor { FallbackObjectAction = FilterAction.Block }))
             {
-                var result = container.GetObject<IScannedItemProcessor>().Process(new ScannedItem("Invoice", "X5O!P%@AP[4\\PZX54(P^)7CC)7}$EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*"));
+                var result = container.GetObject<IScannedItemProcessor>().Process(new ScannedItem("Invoice", "body"));
 
-                Assert.Equal(verdict, result.ScannerVerdict);
+                Assert.Equal(VsapiScannerVerdict.VirusPresent, result.ScannerVerdict);
             }
         }
 
         [Fact]
         public void ItemWithAnUnavailablePropertyIsPassedUnscanned()
         {
-            using (var container = CreateMailboxContainer(FilterAction.Block))
+            using (var container = CreateMailboxContainer(new EmergencyAntivirusProcessor { FallbackObjectAction = FilterAction.Block }))
             {
                 var item = new ScannedItem("Invoice", "body") { UnavailableProperty = PropertyTag.Subject };
 
@@ -258,15 +321,15 @@ namespace Security.Tests
         }
 
         /// <summary>
-        /// The scanner's own container with the processor the service would give replaced by the
-        /// code's stand-by processor answering <paramref name="action"/>.
+        /// The scanner's own container with the processor the service would give replaced by
+        /// <paramref name="processor"/>.
         /// </summary>
-        private static Spring.Context.Support.AbstractApplicationContext CreateMailboxContainer(FilterAction action)
+        private static Spring.Context.Support.AbstractApplicationContext CreateMailboxContainer(IAntivirusVsapiProcessor processor)
         {
             return new ParametrizedContextFactory().CreateApplicationContext(
                 ProductStartupEnvironment.CreateStartupEnvironmentApplicationContext(),
                 "Mailbox.Scanner.xml, ExchangeIntegration.Mailbox.Scanner",
-                new Dictionary<string, object> { { "antivirusVsapiProcessor", new EmergencyAntivirusProcessor { FallbackObjectAction = action } } });
+                new Dictionary<string, object> { { "antivirusVsapiProcessor", processor } });
         }
 
         /// <summary>
