@@ -52,36 +52,33 @@ namespace Security.Tests
             _folder.Dispose();
         }
 
-        [Fact]
-        public void TransportMessageHoldingEicarGetsTheConfiguredActionForInfectedMessages()
+        /// <summary>
+        /// With bases the message holding EICAR gets the action configured for infected messages;
+        /// without them the engine stays in its fallback state, refuses to scan, and the message
+        /// gets the error action and is marked failed.
+        /// </summary>
+        [Theory]
+        [InlineData(true, FilterAction.Delete, false, "Infected (EICAR-Test-File)")]
+        [InlineData(false, FilterAction.Allow, true, "Failure")]
+        public void TransportMessageHoldingEicarGetsTheActionForItsVerdict(bool withBases, FilterAction action, bool failed, string verdict)
         {
-            File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(_folder.Path, "Bases")).FullName, "av.base"), "bases");
+            if (withBases)
+            {
+                CreateBases();
+            }
             var rows = new List<ScanningLoggerMessage>();
 
             var result = ProcessTransportMessage("Subject: Invoice\r\n\r\n" + Eicar, AntivirusAction.Delete, rows);
 
-            Assert.Equal(FilterAction.Delete, result.ResultCore.Action);
-            Assert.False(result.Failed);
-            Assert.Equal("Infected (EICAR-Test-File)", Assert.Single(rows).Verdict);
-        }
-
-        [Fact]
-        public void MessageThatCannotBeScannedGetsTheErrorActionAndIsMarkedFailed()
-        {
-            // No bases: the engine stays in its fallback state and refuses to scan.
-            var rows = new List<ScanningLoggerMessage>();
-
-            var result = ProcessTransportMessage("Subject: Invoice\r\n\r\n" + Eicar, AntivirusAction.Delete, rows);
-
-            Assert.Equal(FilterAction.Allow, result.ResultCore.Action);
-            Assert.True(result.Failed);
-            Assert.Equal("Failure", Assert.Single(rows).Verdict);
+            Assert.Equal(action, result.ResultCore.Action);
+            Assert.Equal(failed, result.Failed);
+            Assert.Equal(verdict, Assert.Single(rows).Verdict);
         }
 
         [Fact]
         public void MailboxItemHoldingEicarGetsTheConfiguredActionThroughTheVsapiProcessor()
         {
-            File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(_folder.Path, "Bases")).FullName, "av.base"), "bases");
+            CreateBases();
             var rows = new List<ScanningLoggerMessage>();
             Spring.Context.Support.AbstractApplicationContext container = null;
             using (var facade = CreateAntivirusEngineFacade())
@@ -140,6 +137,11 @@ namespace Security.Tests
                 var properties = new MessagePropertySet(new AntivirusTransportMessage { Subject = "Invoice", From = "sender@example.com", AllRecipientEmailAddresses = "user@example.com" }, new RunTimeGenerationXmlSerializerProvider());
                 return new TransportProcessor(processor).Process(new MessageContext { ContentId = contentId, Properties = properties });
             }
+        }
+
+        private void CreateBases()
+        {
+            File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(_folder.Path, "Bases")).FullName, "av.base"), "bases");
         }
 
         /// <summary>
