@@ -18,6 +18,7 @@ namespace Security.Tests
     /// The antivirus engine facade (023 over 032/055) wired as the antivirus scanner process wires
     /// it, with the native engine stand-in (stubs/native/kave8.c) behind NativeAntivirus.
     /// </summary>
+    [Collection("Native antivirus engine")]
     public sealed class AntivirusEngineTests : IDisposable
     {
         private const string Eicar = @"X5O!P%@AP[4\PZX54(P^)7CC)7}$EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*";

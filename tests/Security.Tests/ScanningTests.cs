@@ -40,6 +40,7 @@ namespace Security.Tests
     /// The scanner process host (067) and the mailbox (VSAPI) entry point (062 over 016): the tests
     /// do Exchange's part, an item with its properties and body handed to the product's scanner.
     /// </summary>
+    [Collection("Native antivirus engine")]
     public class ScanningTests : IDisposable
     {
         private const string ProcessInitializedToken = "{F0DD6827-453E-44E5-9A71-8440D65C8463}";
