@@ -20,7 +20,7 @@ namespace BusinessRules.Antispam
 
 	using Resources.Strings.SecurityForEx;
 
-	using JalsanorConfiguration = Exchange.Scanning.Antispam.Interfaces.JalsanorConfiguration;
+	using KasConfiguration = Exchange.Scanning.Antispam.Interfaces.KasConfiguration;
 
 	/// <summary>
 	/// Builds the spam engine's settings and maps each engine verdict to a delivery action.
@@ -29,7 +29,7 @@ namespace BusinessRules.Antispam
 	/// </summary>
 	public class AntispamConfigurationProvider : IAntispamConfigurationProvider
 	{
-		private Dictionary<JalsanorStatus, IAntispamAction> _actionSettings;
+		private Dictionary<KasStatus, IAntispamAction> _actionSettings;
 		private IAntispamGeneralSettings _generalSettings;
 		private IAntispamAdvancedSettings _advancedSettings;
 		/// <summary>
@@ -46,7 +46,7 @@ namespace BusinessRules.Antispam
 			AdvancedGuard.CheckValuesNotNull(licensingProvider);
 			_applicationIdentifier = applicationIdentifier;
 			_applicationVersion = applicationVersion;
-			_actionSettings = new Dictionary<JalsanorStatus, IAntispamAction>();
+			_actionSettings = new Dictionary<KasStatus, IAntispamAction>();
 			_licensingProvider = licensingProvider;
 		}
 
@@ -101,14 +101,14 @@ namespace BusinessRules.Antispam
 
 		public IAntispamSpamUrlRealtimeBlocklistSettings SpamUrlRealtimeBlocklistSettings { get; set; }
 
-		public JalsanorConfiguration CreateJalsanorConfiguration()
+		public KasConfiguration CreateKasConfiguration()
 		{
 			// Urgent detection and cloud lookups both need the agreement accepted and a good
 			// license, whatever the settings say.
 			bool useUDS = AdvancedSettings.UseUrgentDetectionSystem
 			              && AreExternalServicesAllowed();
 
-			JalsanorConfiguration settings = new JalsanorConfiguration
+			KasConfiguration settings = new KasConfiguration
 			                         	{
 			                         		ParsePlainText = true,
 			                         		ParseHtml = true,
@@ -150,22 +150,22 @@ namespace BusinessRules.Antispam
 
 				// Works on a copy and swaps the reference at the end, so readers in GetActionFor
 				// never see a half-filled map.
-				Dictionary<JalsanorStatus, IAntispamAction> newActionSettings =
-					new Dictionary<JalsanorStatus, IAntispamAction>(_actionSettings);
+				Dictionary<KasStatus, IAntispamAction> newActionSettings =
+					new Dictionary<KasStatus, IAntispamAction>(_actionSettings);
 
 				// Formal, Unverdicted and Clean all share the Clean action. The FormalPropagating
 				// verdict takes the Formal action.
-				newActionSettings[JalsanorStatus.Formal] = value.Clean;
-				newActionSettings[JalsanorStatus.Unverdicted] = value.Clean;
-				newActionSettings[JalsanorStatus.Clean] = value.Clean;
+				newActionSettings[KasStatus.Formal] = value.Clean;
+				newActionSettings[KasStatus.Unverdicted] = value.Clean;
+				newActionSettings[KasStatus.Clean] = value.Clean;
 
-				newActionSettings[JalsanorStatus.Spam] = value.Spam;
-				newActionSettings[JalsanorStatus.ProbableSpam] = value.ProbableSpam;
-				newActionSettings[JalsanorStatus.FormalPropagating] = value.Formal;
-				newActionSettings[JalsanorStatus.Blacklisted] = value.Blacklisted;
+				newActionSettings[KasStatus.Spam] = value.Spam;
+				newActionSettings[KasStatus.ProbableSpam] = value.ProbableSpam;
+				newActionSettings[KasStatus.FormalPropagating] = value.Formal;
+				newActionSettings[KasStatus.Blacklisted] = value.Blacklisted;
 
 				// Engine errors always get a fixed do-nothing action that no setting can change.
-				newActionSettings[JalsanorStatus.EngineError] = new ErrorAntispamAction();
+				newActionSettings[KasStatus.EngineError] = new ErrorAntispamAction();
 
 				_actionSettings = newActionSettings;
 			}
@@ -173,7 +173,7 @@ namespace BusinessRules.Antispam
 
 		public IGroupExpandedAntispamUserScanExclusions EmailExclusionList { get; set; }
 
-		public IAntispamAction GetActionFor(JalsanorStatus status)
+		public IAntispamAction GetActionFor(KasStatus status)
 		{
 			// Throws KeyNotFoundException until ActionSettings has been assigned once.
 			return _actionSettings[status];
@@ -246,7 +246,7 @@ namespace BusinessRules.Antispam
 		{
 			public ErrorAntispamAction()
 			{
-				Action = AntispamFilterAction.DoNothing;
+				Action = AntispamFilterAction.Pass;
 				SubjectPrefix = string.Empty;
 			}
 

@@ -35,7 +35,7 @@ namespace BusinessRules.Antispam.OnScanActions
 		{
 			Guard.CheckNotNull(messageScanContext, "messageScanContext");
 
-			Exchange.Scanning.Antispam.Interfaces.JalsanorStatus status = messageScanContext.ScanResult.EngineResult.Status;
+			Exchange.Scanning.Antispam.Interfaces.KasStatus status = messageScanContext.ScanResult.EngineResult.Status;
 
 			if (!_antispamConfigurationProvider.GetActionFor(status).BackupMessage)
 			{

@@ -8,6 +8,8 @@ namespace BusinessRules.Antispam.OnScanActions
 
 	using global::Scanning.Antispam;
 
+	using BusinessRules.Scanning;
+
 	using InterceptorContext;
 
 	using FilterAction = InterceptorContext.FilterAction;
@@ -26,15 +28,15 @@ namespace BusinessRules.Antispam.OnScanActions
 		private readonly Dictionary<AntispamFilterAction, FilterAction> _filterActionMap = new Dictionary<AntispamFilterAction, FilterAction>
 		                                                                                   	{
 		                                                                                   		{
-		                                                                                   			AntispamFilterAction.DoNothing,
+		                                                                                   			AntispamFilterAction.Pass,
 		                                                                                   			FilterAction.DoNothing
 		                                                                                   		},
 		                                                                                   		{
-		                                                                                   			AntispamFilterAction.Drop,
+		                                                                                   			AntispamFilterAction.Delete,
 		                                                                                   			FilterAction.Drop
 		                                                                                   		},
 		                                                                                   		{
-		                                                                                   			AntispamFilterAction.Intercept,
+		                                                                                   			AntispamFilterAction.Reject,
 		                                                                                   			FilterAction.Intercept
 		                                                                                   		}
 		                                                                                   	};

@@ -7,6 +7,8 @@ namespace BusinessRules.Antispam.Statistics
 	/// </summary>
 	public class AntispamStatisticsSchemaItemFactory : IAntispamStatisticsSchemaItemFactory
 	{
+		private readonly string _serverHostName;
+
 		public AntispamStatisticsSchemaItemFactory(string serverHostName)
 		{
 			_serverHostName = serverHostName;
