@@ -33,7 +33,7 @@ namespace Security.Tests
     /// </summary>
     public class AntispamTests : IDisposable
     {
-        private const string Gtube = "XJS*C4JDBQADN1.NSBN3*2IDNEN*GTUBE-STANDARD-ANTI-UBE-TEST-EMAIL*C.34X";
+        internal const string Gtube = "XJS*C4JDBQADN1.NSBN3*2IDNEN*GTUBE-STANDARD-ANTI-UBE-TEST-EMAIL*C.34X";
 
         private readonly TemporaryDirectory _folder = new TemporaryDirectory();
         private readonly IObjectStore _objectStore;
@@ -42,39 +42,49 @@ namespace Security.Tests
 
         public AntispamTests()
         {
+            ConfigManager configManager;
+            var wrapper = CreateScanner(_folder, out _objectStore, out configManager);
+            _scanner = wrapper;
+            _scannerManager = wrapper;
+        }
+
+        /// <summary>
+        /// The scanner as the scanner process wires it, with its bases, store and settings under
+        /// <paramref name="folder"/>; the settings through <paramref name="configManager"/>.
+        /// </summary>
+        internal static AntispamScannerLazyWrapper CreateScanner(TemporaryDirectory folder, out IObjectStore objectStore, out ConfigManager configManager)
+        {
             var logger = new EmptyComponentLogger();
             var typeManager = new SubsetTypeManager();
             var serializers = new XmlSubsetSerializerProvider(typeManager, new RunTimeGenerationXmlSerializerProvider());
             var codecs = new CryptographyCodecProvider(new TransparentCodec(), new TransparentCodec());
             var storageFactory = new SubsetStorageFactory(new ISubsetStorageFactory[]
                 {
-                    new FileStorageFactory(Path.Combine(_folder.Path, "config"),
+                    new FileStorageFactory(Path.Combine(folder.Path, "config"),
                         new SerializableConfigurationStorageFactoryParameters(serializers, codecs, new EmptyConfigurationLogger()))
                 });
             var notifier = new SubsetUpdatingNotifier();
-            var configManager = new ConfigManager(logger, codecs, new SubsetInstantiator(storageFactory, typeManager), serializers,
+            configManager = new ConfigManager(logger, codecs, new SubsetInstantiator(storageFactory, typeManager), serializers,
                 storageFactory, notifier, typeManager);
 
-            string basesFolder = Path.Combine(_folder.Path, "bases", "as", "bases");
-            new AntispamEngineStartPreconditionController(basesFolder, Path.Combine(_folder.Path, "bases", "as", "profile"));
+            string basesFolder = Path.Combine(folder.Path, "bases", "as", "bases");
+            new AntispamEngineStartPreconditionController(basesFolder, Path.Combine(folder.Path, "bases", "as", "profile"));
             File.WriteAllText(Path.Combine(basesFolder, "db.fs"), "antispam database");
 
             var locator = new RenviliaPelnelixServiceLocator(new PelnelixTracerAdapter(logger),
                 new PelnelixEnvironment(basesFolder, logger, configManager.Load<IInstallationIdentitySubset>().InstallationIdentifier),
-                new EsmConfiguration(Path.Combine(_folder.Path, "esmgr.dll")) { ProductFolder = _folder.Path },
+                new EsmConfiguration(Path.Combine(folder.Path, "esmgr.dll")) { ProductFolder = folder.Path },
                 new CytazoClientSettingsAdapter(configManager.Load<ICytazoClientSettingsSubset>()));
             var engine = new SynchronizedAntispamEngine(
-                new KasEngine(locator, new HeapPelnelixAllocatorFactory(), _folder.Path, Path.Combine(_folder.Path, "as", "service_dir")));
-            _objectStore = new ObjectStoreFactory().CreateObjectStore(
-                new ObjectStoreSettings { NamespaceId = Guid.NewGuid(), StoreFolder = Path.Combine(_folder.Path, "store") });
+                new KasEngine(locator, new HeapPelnelixAllocatorFactory(), folder.Path, Path.Combine(folder.Path, "as", "service_dir")));
+            objectStore = new ObjectStoreFactory().CreateObjectStore(
+                new ObjectStoreSettings { NamespaceId = Guid.NewGuid(), StoreFolder = Path.Combine(folder.Path, "store") });
             var jobExecuter = new ThreadPooledJobExecuter();
-            var parameters = new AntispamScannerParameters(_objectStore, engine, logger, new TimeoutingExecuter(jobExecuter, logger),
+            var parameters = new AntispamScannerParameters(objectStore, engine, logger, new TimeoutingExecuter(jobExecuter, logger),
                 Path.Combine(basesFolder, "db.fs"), basesFolder, 1, new Version(1, 0),
                 new KasDatabaseWithSessionPoolParameters(notifier, typeManager, configManager, logger, jobExecuter, 12));
             var scanner = new Lazy<AntispamScanner>(() => new AntispamScanner(parameters));
-            var wrapper = new AntispamScannerLazyWrapper(() => scanner.Value);
-            _scanner = wrapper;
-            _scannerManager = wrapper;
+            return new AntispamScannerLazyWrapper(() => scanner.Value);
         }
 
         public void Dispose()
@@ -84,18 +94,24 @@ namespace Security.Tests
 
         private KasStatus Scan(string body)
         {
-            var message = Encoding.ASCII.GetBytes("From: a@example.com\r\nSubject: test\r\n\r\n" + body + "\r\n");
-            Guid id;
-            using (var stored = _objectStore.CreateObject())
-            {
-                stored.Write(message, (uint)message.Length, IntPtr.Zero);
-                stored.MakePersistent();
-                id = stored.Id;
-            }
-
+            var id = Store(_objectStore, body);
             var settings = new AntispamScanSettings { FiltrationOptions = new FilterOption[0], Timeout = TimeSpan.FromSeconds(30) };
             return _scanner.Scan(id, new Envelope("127.0.0.1", null, "example.com", "a@example.com", new[] { "b@example.com" }), settings)
                 .EngineResult.Status;
+        }
+
+        /// <summary>
+        /// Exchange's part: the message content put into the object store, as the interceptor does.
+        /// </summary>
+        internal static Guid Store(IObjectStore objectStore, string body)
+        {
+            var message = Encoding.ASCII.GetBytes("From: a@example.com\r\nSubject: test\r\n\r\n" + body + "\r\n");
+            using (var stored = objectStore.CreateObject())
+            {
+                stored.Write(message, (uint)message.Length, IntPtr.Zero);
+                stored.MakePersistent();
+                return stored.Id;
+            }
         }
 
         [Fact]
