@@ -3,13 +3,36 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Threading;
+using BusinessRules.Antivirus;
+using BusinessRules.Antivirus.AntivirusScannerService;
 using BusinessRules.Scanning;
+using BusinessRules.Scanning.Logging;
 using Common;
+using Common.PerformanceCounters;
+using Configuration.SecurityForExchange.Antivirus;
+using Enterprise.Common;
 using Enterprise.Common.Helpers;
+using Enterprise.Common.Interop;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Patterns.ObjectsPooling;
+using Enterprise.Common.Threading;
+using Enterprise.Common.Utilities;
+using Enterprise.Common.XmlSerialization;
+using Enterprise.Configuration;
+using Enterprise.Configuration.Subsets.Antivirus;
 using Enterprise.LiteContainer;
+using Enterprise.ObjectStore;
+using Enterprise.Scanning.Antivirus;
 using InterceptorContext;
 using Mailbox.Scanner;
+using Scanning.Antivirus.Engine;
+using Scanning.Antivirus.Engine.Interop;
+using Scanning.Antivirus.Engine.Interop.Facade;
+using Transport.Antivirus.Interfaces;
+using Updater.BusinessRules.SecurityForExchange;
 using Xunit;
+using AntivirusScannerResult = BusinessRules.Antivirus.AntivirusScannerService.AntivirusScannerService.AntivirusScannerResult;
 
 namespace Security.Tests
 {
@@ -17,9 +40,216 @@ namespace Security.Tests
     /// The scanner process host (067) and the mailbox (VSAPI) entry point (062 over 016): the tests
     /// do Exchange's part, an item with its properties and body handed to the product's scanner.
     /// </summary>
-    public class ScanningTests
+    public class ScanningTests : IDisposable
     {
         private const string ProcessInitializedToken = "{F0DD6827-453E-44E5-9A71-8440D65C8463}";
+        private const string Eicar = @"X5O!P%@AP[4\PZX54(P^)7CC)7}$EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*";
+
+        private readonly TemporaryDirectory _folder = new TemporaryDirectory();
+
+        public void Dispose()
+        {
+            _folder.Dispose();
+        }
+
+        /// <summary>
+        /// With bases the message holding EICAR gets the action configured for infected messages;
+        /// without them the engine stays in its fallback state, refuses to scan, and the message
+        /// gets the error action and is marked failed.
+        /// </summary>
+        [Theory]
+        [InlineData(true, FilterAction.Delete, false, "Infected (EICAR-Test-File)")]
+        [InlineData(false, FilterAction.Allow, true, "Failure")]
+        public void TransportMessageHoldingEicarGetsTheActionForItsVerdict(bool withBases, FilterAction action, bool failed, string verdict)
+        {
+            if (withBases)
+            {
+                CreateBases();
+            }
+            var rows = new List<ScanningLoggerMessage>();
+
+            var result = ProcessTransportMessage("Subject: Invoice\r\n\r\n" + Eicar, AntivirusAction.Delete, rows);
+
+            Assert.Equal(action, result.ResultCore.Action);
+            Assert.Equal(failed, result.Failed);
+            Assert.Equal(verdict, Assert.Single(rows).Verdict);
+        }
+
+        [Fact]
+        public void MailboxItemHoldingEicarGetsTheConfiguredActionThroughTheVsapiProcessor()
+        {
+            CreateBases();
+            var rows = new List<ScanningLoggerMessage>();
+            Spring.Context.Support.AbstractApplicationContext container = null;
+            using (var facade = CreateAntivirusEngineFacade())
+            {
+                var settings = InitializeAntivirusSettings(new MailboxAntivirusSettings { MailboxActionSettings = new SubsetTypeManager().CreateObject<IMailboxAntivirusActionSettings>() });
+                settings.MailboxActionSettings.Infected = AntivirusAction.Delete;
+                var processor = new VsapiProcessor<MailboxAntivirusSettings>(
+                    settings,
+                    new VsapiScanningLogger(new EmptyComponentLogger<ScanningLoggerEvents>(), "AntivirusVsapi", new CurrentTimeProvider(), new CsvRows(rows), "{0}\t{1}\t{2}\t{3}\t{4}\t{5}"),
+                    new EmptyResourceProvider(),
+                    new NoPerformanceCounters(),
+                    ScanningMode.Packed,
+                    CreateScannerServicePool(() => container.GetObject<IObjectStore>("objectStore"), facade),
+                    new FallbackObjectStore());
+
+                using (container = CreateMailboxContainer(new VsapiMessageProcessor(processor)))
+                {
+                    var result = container.GetObject<IScannedItemProcessor>().Process(new ScannedItem("Invoice", Eicar));
+
+                    Assert.Equal(VsapiScannerVerdict.DeleteMessage, result.ScannerVerdict);
+                }
+            }
+            Assert.Equal("Infected (EICAR-Test-File)", Assert.Single(rows).Verdict);
+        }
+
+        /// <summary>
+        /// Exchange's part for the transport: the message body in the object store and its
+        /// properties handed to the antivirus transport processor, wired as the scanner and
+        /// transport feature containers wire it (the scanner service reached through a pool).
+        /// </summary>
+        private ProcessResult ProcessTransportMessage(string content, AntivirusAction infectedAction, List<ScanningLoggerMessage> rows)
+        {
+            var store = new ObjectStoreFactory().CreateObjectStore(new ObjectStoreSettings { NamespaceId = Guid.NewGuid(), StoreFolder = _folder.Path });
+            using (var facade = CreateAntivirusEngineFacade())
+            {
+                var settings = InitializeAntivirusSettings(new TransportAntivirusSettings { TransportActionSettings = new SubsetTypeManager().CreateObject<ITransportAntivirusActionSettings>() });
+                settings.TransportActionSettings.Infected = infectedAction;
+                var processor = new Processor<AntivirusTransportMessage, TransportAntivirusSettings>(
+                    settings,
+                    new TransportScanningLogger<AntivirusTransportMessage, AntivirusScannerResult>(new EmptyComponentLogger<ScanningLoggerEvents>(), "AntivirusTransport", new CurrentTimeProvider(), new CsvRows(rows), "{0}\t{1}\t{2}\t{3}\t{4}"),
+                    new EmptyResourceProvider(),
+                    new NoPerformanceCounters(),
+                    ScanningMode.Packed,
+                    CreateScannerServicePool(() => store, facade),
+                    store);
+
+                Guid contentId;
+                using (var storeObject = store.CreateObject())
+                {
+                    var body = Encoding.ASCII.GetBytes(content);
+                    uint written;
+                    storeObject.Write(body, (uint) body.Length, out written);
+                    storeObject.MakePersistent();
+                    contentId = storeObject.Id;
+                }
+                var properties = new MessagePropertySet(new AntivirusTransportMessage { Subject = "Invoice", From = "sender@example.com", AllRecipientEmailAddresses = "user@example.com" }, new RunTimeGenerationXmlSerializerProvider());
+                return new TransportProcessor(processor).Process(new MessageContext { ContentId = contentId, Properties = properties });
+            }
+        }
+
+        private void CreateBases()
+        {
+            File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(_folder.Path, "Bases")).FullName, "av.base"), "bases");
+        }
+
+        /// <summary>
+        /// The engine as the scanner process's container builds it, over the bases in the test folder.
+        /// </summary>
+        private AntivirusEngineFacade CreateAntivirusEngineFacade()
+        {
+            return new AntivirusEngineFacade(
+                new AntivirusEngineObjectProvider(new AntivirusEngineFactory(new NativeAntivirus()), new AntivirusEngineConfiguration { DatabasePath = Path.Combine(_folder.Path, "Bases"), TempPath = Path.Combine(_folder.Path, "tmp"), ThreadCount = 5, QueueLength = 1000, EngineType = AntivirusEngineType.Antivirus, MaxDepth = 5 }),
+                new SynchronizingGuard(), new NothingDoingDatabaseChecker(), new EmptyComponentLogger());
+        }
+
+        /// <summary>
+        /// The scanner service the scanner process publishes, reached through a pool as the service
+        /// reaches it (here in the same process).
+        /// </summary>
+        private static IObjectsPool<IAntivirusScannerService> CreateScannerServicePool(Func<IObjectStore> objectStore, AntivirusEngineFacade facade)
+        {
+            return new ObjectsPool<IAntivirusScannerService>(1, () => new AntivirusScannerService(objectStore(), facade, new EmptyComponentLogger()));
+        }
+
+        /// <summary>
+        /// The fixed values AntivirusCommonFeatureContainer.InitializeAntivirusSettings gives.
+        /// </summary>
+        private static TSettings InitializeAntivirusSettings<TSettings>(TSettings settings) where TSettings : AntivirusSettings
+        {
+            settings.ErrorFilterAction = FilterAction.Allow;
+            settings.TimeoutFilterAction = FilterAction.Allow;
+            settings.PerformanceSettings = new AntivirusPerformanceSettings { SkipRepeatedScanning = true, TimeoutInSeconds = 180 };
+            return settings;
+        }
+
+        private sealed class VsapiMessageProcessor : AntivirusVsapiMessageProcessor
+        {
+            private readonly Processor<BusinessRules.Antivirus.VsapiMessage> _processor;
+
+            public VsapiMessageProcessor(Processor<BusinessRules.Antivirus.VsapiMessage> processor)
+                : base(new NullableTypesSupportingXmlSerializersProvider(new RunTimeGenerationXmlSerializerProvider()), new EmptyComponentLogger<MessageProcessorEvents>())
+            {
+                _processor = processor;
+            }
+
+            protected override Processor<BusinessRules.Antivirus.VsapiMessage> GetProcessor()
+            {
+                return _processor;
+            }
+        }
+
+        /// <summary>
+        /// What the container does with the lookup method: the core processor it holds.
+        /// </summary>
+        private sealed class TransportProcessor : AntivirusTransportMessageProcessor
+        {
+            private readonly Processor<AntivirusTransportMessage> _processor;
+
+            public TransportProcessor(Processor<AntivirusTransportMessage> processor)
+                : base(new RunTimeGenerationXmlSerializerProvider(), new EmptyComponentLogger<MessageProcessorEvents>())
+            {
+                _processor = processor;
+            }
+
+            protected override Processor<AntivirusTransportMessage> GetProcessor()
+            {
+                return _processor;
+            }
+        }
+
+        /// <summary>
+        /// The message processing log, kept in a list.
+        /// </summary>
+        private sealed class CsvRows : ICsvDataLogger<ScanningLoggerMessage>
+        {
+            private readonly List<ScanningLoggerMessage> _rows;
+
+            public CsvRows(List<ScanningLoggerMessage> rows)
+            {
+                _rows = rows;
+            }
+
+            public object Header { get { return string.Empty; } }
+
+            public void Write(ScanningLoggerMessage entry)
+            {
+                _rows.Add(entry);
+            }
+        }
+
+        /// <summary>
+        /// This host has no performance counters.
+        /// </summary>
+        private sealed class NoPerformanceCounters : IPerformanceCounterRepository<AntivirusScanResult>, IStopwatchCounter, IIncrementalCounter
+        {
+            public IStopwatchCounter ActiveScanningThreads { get { return this; } }
+            public IStopwatchCounter AverageScanningTime { get { return this; } }
+            public IIncrementalCounter TotalScanned { get { return this; } }
+            public IIncrementalCounter ScansPerSecond { get { return this; } }
+            public IIncrementalCounter TimedOutScans { get { return this; } }
+            public IIncrementalCounter this[AntivirusScanResult verdict] { get { return this; } }
+
+            public IDisposable Start()
+            {
+                return new ActionOnDisposeCaller(Actions.DoNothing);
+            }
+
+            public void Increment()
+            {
+            }
+        }
 
         [Fact]
         public void ScannerProcessAnnouncesReadinessAfterItsEagerObjectsAreCreated()
@@ -68,23 +298,21 @@ namespace Security.Tests
             Assert.Contains("passed: 'Quarterly report' from sender@example.com to user@example.com : PassActionApplied", output.ToString());
         }
 
-        [Theory]
-        [InlineData(FilterAction.Block, VsapiScannerVerdict.VirusPresent)]
-        [InlineData(FilterAction.Delete, VsapiScannerVerdict.DeleteMessage)]
-        public void ProcessorActionBecomesTheItemVerdict(FilterAction action, VsapiScannerVerdict verdict)
+        [Fact]
+        public void BlockingProcessorMarksTheItemAsHoldingAVirus()
         {
-            using (var container = CreateMailboxContainer(action))
+            using (var container = CreateMailboxContainer(new EmergencyAntivirusProcessor { FallbackObjectAction = FilterAction.Block }))
             {
-                var result = container.GetObject<IScannedItemProcessor>().Process(new ScannedItem("Invoice", "X5O!P%@AP[4\\PZX54(P^)7CC)7}$EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*"));
+                var result = container.GetObject<IScannedItemProcessor>().Process(new ScannedItem("Invoice", "body"));
 
-                Assert.Equal(verdict, result.ScannerVerdict);
+                Assert.Equal(VsapiScannerVerdict.VirusPresent, result.ScannerVerdict);
             }
         }
 
         [Fact]
         public void ItemWithAnUnavailablePropertyIsPassedUnscanned()
         {
-            using (var container = CreateMailboxContainer(FilterAction.Block))
+            using (var container = CreateMailboxContainer(new EmergencyAntivirusProcessor { FallbackObjectAction = FilterAction.Block }))
             {
                 var item = new ScannedItem("Invoice", "body") { UnavailableProperty = PropertyTag.Subject };
 
@@ -95,15 +323,15 @@ namespace Security.Tests
         }
 
         /// <summary>
-        /// The scanner's own container with the processor the service would give replaced by the
-        /// code's stand-by processor answering <paramref name="action"/>.
+        /// The scanner's own container with the processor the service would give replaced by
+        /// <paramref name="processor"/>.
         /// </summary>
-        private static Spring.Context.Support.AbstractApplicationContext CreateMailboxContainer(FilterAction action)
+        private static Spring.Context.Support.AbstractApplicationContext CreateMailboxContainer(IAntivirusVsapiProcessor processor)
         {
             return new ParametrizedContextFactory().CreateApplicationContext(
                 ProductStartupEnvironment.CreateStartupEnvironmentApplicationContext(),
                 "Mailbox.Scanner.xml, ExchangeIntegration.Mailbox.Scanner",
-                new Dictionary<string, object> { { "antivirusVsapiProcessor", new EmergencyAntivirusProcessor { FallbackObjectAction = action } } });
+                new Dictionary<string, object> { { "antivirusVsapiProcessor", processor } });
         }
 
         /// <summary>
