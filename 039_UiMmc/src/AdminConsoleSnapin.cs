@@ -12,6 +12,7 @@ using Enterprise.Common.Helpers;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Logging;
 using Enterprise.Common.Services;
+using Enterprise.Configuration.Persistence;
 using Enterprise.Configuration.Persistence.EventHandlers;
 using Enterprise.Ui.Mmc;
 using Enterprise.Ui.Mmc.Presentation;

@@ -73,7 +73,7 @@ namespace Ui.Mmc.ConnectionManagement
 			using (IStoppableProgressTracker tracker = _progressTrackerFacility.CreateProgressTracker(string.Format(
 				_resourceProvider.GetString_RootPane_ConnectingTo(),
 				_resourceProvider.GetString_Common_ProductName(),
-				serverName)))
+				serverName), false))
 			{
 				// The job reports completion in finally even when connecting throws, so the
 				// tracker always ends. The exception is captured here rather than thrown across

@@ -14,7 +14,7 @@ using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 using Enterprise.Ui.Mmc.Presentation.Controls.Reports.HtmlPresenting;
 using Enterprise.Ui.Mmc.Presentation.ViewModel;
 
-using Ui.Mmc.Common.Statistics;
+using Common.Statistics;
 using Ui.Mmc.Controls.Reports.View;
 
 namespace Ui.Mmc.Controls.Reports.ViewModel

@@ -8,7 +8,7 @@ using Enterprise.Configuration.Validation;
 using Enterprise.Ui.Mmc;
 using Enterprise.Ui.Mmc.Presentation.ViewModel;
 
-using Ui.Mmc.Common.Statistics;
+using Common.Statistics;
 
 namespace Ui.Mmc.Controls.Reports.ViewModel
 {

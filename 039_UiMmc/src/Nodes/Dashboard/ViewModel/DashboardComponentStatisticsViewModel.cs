@@ -38,12 +38,12 @@ namespace Ui.Mmc.Nodes.Dashboard.ViewModel
 
 		public bool Installed
 		{
-			get { return (_state == ProductComponentState.Installed) || (_state == ProductComponentState.Running); }
+			get { return (_state == ProductComponentState.InstalledAndTurnedOff) || (_state == ProductComponentState.InstalledAndTurnedOn); }
 		}
 
 		public bool Running
 		{
-			get { return (_state == ProductComponentState.Running); }
+			get { return (_state == ProductComponentState.InstalledAndTurnedOn); }
 		}
 
 		public string TotalCountName { get; private set; }

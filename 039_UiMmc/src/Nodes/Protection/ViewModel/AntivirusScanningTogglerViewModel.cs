@@ -153,7 +153,7 @@ namespace Ui.Mmc.Nodes.Protection.ViewModel
         }
 
         /// <summary>
-        /// Preparing, Queued and Executing all count as running, so the button aborts. Idle resets
+        /// Pending and Running both count as running, so the button aborts. Stopped resets
         /// it to start. Any other execution state leaves the toggler, label and status as they
         /// were.
         /// </summary>
@@ -163,9 +163,8 @@ namespace Ui.Mmc.Nodes.Protection.ViewModel
 
             switch (taskState.ExecutionState)
             {
-                case Enterprise.Scheduling.ExecutionState.Preparing:
-                case Enterprise.Scheduling.ExecutionState.Queued:
-                case Enterprise.Scheduling.ExecutionState.Executing:
+                case Enterprise.Scheduling.ExecutionState.Pending:
+                case Enterprise.Scheduling.ExecutionState.Running:
                     // The delegate is swapped before the label changes, so a click that arrives
                     // after the new label is shown already goes to the matching action.
                     _scanningToggler = AbortScanning;
@@ -173,7 +172,7 @@ namespace Ui.Mmc.Nodes.Protection.ViewModel
                     Status = _resourceProvider.GetString_AvSettings_BgScanIsInProcess();
                     StatusVisible = true;
                     break;
-                case Enterprise.Scheduling.ExecutionState.Idle:
+                case Enterprise.Scheduling.ExecutionState.Stopped:
                     _scanningToggler = StartScanning;
                     // Hiding the status before clearing its text avoids briefly showing an empty
                     // status line.

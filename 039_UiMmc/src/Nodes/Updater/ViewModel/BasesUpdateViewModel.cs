@@ -21,6 +21,7 @@ using Enterprise.Ui.Mmc.Presentation.Controls.Schedule.ViewModel;
 using Enterprise.Ui.Mmc.Presentation.Controls.Updater.ViewModel;
 using Enterprise.Ui.Mmc.Presentation.TaskManaging;
 using Enterprise.Ui.Mmc.Presentation.ViewModel;
+using UpdateStatus = Enterprise.Ui.Mmc.Presentation.Controls.Updater.ViewModel.UpdateStatus;
 
 namespace Ui.Mmc.Nodes.Updater.ViewModel
 {
@@ -72,11 +73,11 @@ namespace Ui.Mmc.Nodes.Updater.ViewModel
 
 			Schedule = new ScheduleViewModel(basesUpdateViewModelArguments.ResourceProvider);
 
-			// Running is only allowed while the task reports NotRunning; OnUpdateStatusChanged
+			// Running is only allowed while the task reports Stopped; OnUpdateStatusChanged
 			// re-raises CanExecuteChanged whenever that state moves.
 			_runUpdateCommand = new CommandSkeleton(
 				() => RunUpdate(_basesUpdateViewModelArguments.UpdateRequestedStateDuration),
-				() => ExecutionState == ExecutionState.NotRunning);
+				() => ExecutionState == ExecutionState.Stopped);
 			AbortUpdateCommand = new CommandSkeleton(() => _basesUpdateViewModelArguments.UpdateOperator.Abort.Execute());
 			ShowChooseUpdateFolderDialog = new CommandSkeleton(() => _basesUpdateViewModelArguments.UserFolderRequester.RequestFolder(folderName => UserSpecifiedSource.Value = folderName));
 		}
@@ -151,14 +152,14 @@ namespace Ui.Mmc.Nodes.Updater.ViewModel
 				// Sending a request takes priority over whatever state the task reports, so the
 				// button stays disabled during the request window.
 				if (IsSendingUpdateRequest)
-					return UpdateStatus.SendingRequest;
+					return UpdateStatus.SendingUpdateRequest;
 
-				// NotRunning shows the result of the last update instead of a live state; any
+				// Stopped shows the result of the last update instead of a live state; any
 				// ExecutionState that is not mapped here goes to the mapper unhandled.
 				return new OneToOneMapper<ExecutionState, UpdateStatus>()
-					.DefineMapping(ExecutionState.NotRunning, UpdateStatus.LastUpdateStatus)
-					.DefineMapping(ExecutionState.Starting, UpdateStatus.UpdatePending)
-					.DefineMapping(ExecutionState.Running, UpdateStatus.Running)
+					.DefineMapping(ExecutionState.Stopped, UpdateStatus.ResultReady)
+					.DefineMapping(ExecutionState.Pending, UpdateStatus.Pending)
+					.DefineMapping(ExecutionState.Running, UpdateStatus.Updating)
 					.DefineMapping(ExecutionState.Aborting, UpdateStatus.Aborting)
 					.Map(ExecutionState);
 			}

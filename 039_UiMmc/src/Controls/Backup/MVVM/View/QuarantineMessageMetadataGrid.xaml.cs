@@ -12,6 +12,7 @@ using Enterprise.Ui.Mmc.Presentation.ViewModel;
 using Ui.Mmc.Controls.Backup.MVVM.ViewModel;
 using Lanrodex.Ui.Mmc.Backup.Model;
 using Microsoft.Windows.Controls;
+using DataGridSortingEventArgs = Microsoft.Windows.Controls.DataGridSortingEventArgs;
 using BackupServices.ClientFacade;
 using Enterprise.Ui.Mmc;
 

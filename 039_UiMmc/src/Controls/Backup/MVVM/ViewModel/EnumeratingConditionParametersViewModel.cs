@@ -11,6 +11,7 @@ using Enterprise.Ui.Mmc.Presentation.ViewModel;
 using Lanrodex.Ui.Mmc.Backup.FilterEditor.Model;
 
 using Ui.Mmc.Controls.Backup.MVVM.ViewModel.Utils;
+using RelayCommand = Ui.Mmc.Controls.Backup.MVVM.ViewModel.Utils.RelayCommand;
 
 namespace Ui.Mmc.Controls.Backup.MVVM.ViewModel
 {

@@ -13,6 +13,7 @@ namespace Ui.Mmc.Controls.Backup.MVVM.ViewModel {
   using Lanrodex.Ui.Mmc.Backup.Model;
 
   using Ui.Mmc.Controls.Backup.MVVM.ViewModel.Utils;
+  using RelayCommand = Ui.Mmc.Controls.Backup.MVVM.ViewModel.Utils.RelayCommand;
 
   /// <summary>
   /// Holds the filter being edited plus the list of applied column filters. Replacing the editing

@@ -14,6 +14,7 @@ using Enterprise.Configuration.Subsets.Ui.Mmc.Backup.Model;
 using Enterprise.Ui.Mmc.Presentation.Commands;
 using Enterprise.Ui.Mmc.Presentation.ViewModel;
 using Lanrodex.Ui.Mmc.Backup.ViewModel.ActionPane;
+using Ui.Mmc.Controls.Backup.QuarantineGrid;
 
 #endregion
 

@@ -19,6 +19,7 @@ using BackupServices.ClientFacade;
 using BackupServices.ClientFacade.MetadataStorageService;
 using BackupServices.ClientFacade.QuarantineBackupMetadata;
 using Ui.Mmc.Controls.Backup.MVVM.View;
+using Ui.Mmc.Controls.Backup.QuarantineGrid;
 using CompositeAction = Lanrodex.Ui.Mmc.Backup.ViewModel.ActionPane.CompositeAction;
 using Enterprise.Resources.Strings;
 

@@ -265,10 +265,10 @@ namespace Ui.Mmc.Controls.Backup.MVVM.ViewModel.DesignMode
         private static readonly Dictionary<ColumnDataType, SupportedValueType> DataTypeToSupportedTypeMap =
             new Dictionary<ColumnDataType, SupportedValueType>
                 {
-                    {ColumnDataTypes.Varchar, SupportedValueType.String},
-                    {ColumnDataTypes.DateTime, SupportedValueType.Timespamp},
+                    {ColumnDataTypes.Varchar, SupportedValueType.Varchar},
+                    {ColumnDataTypes.DateTime, SupportedValueType.DateAndTime},
                     {ColumnDataTypes.Bigint, SupportedValueType.Integer},
-                    {ColumnDataTypes.Dictionary, SupportedValueType.Dictionary}
+                    {ColumnDataTypes.Dictionary, SupportedValueType.DictionaryItem}
                 };
     }
 
@@ -373,8 +373,8 @@ namespace Ui.Mmc.Controls.Backup.MVVM.ViewModel.DesignMode
     /// </summary>
     internal static class ConditionTypes
     {
-        public static ConditionType Equal = new ConditionType("equal", "_T(equals)", ConditionSemantics.SingleParameter);
-        public static ConditionType NotEqual = new ConditionType("not equals", "_T(not equals)", ConditionSemantics.SingleParameter);
+        public static ConditionType Equal = new ConditionType("equal", "_T(equals)", ConditionSemantics.StrictEquality);
+        public static ConditionType NotEqual = new ConditionType("not equals", "_T(not equals)", ConditionSemantics.StrictEquality);
         public static ConditionType Between = new ConditionType("between", "_T(is between)", ConditionSemantics.Interval);
         public static ConditionType GreaterThan = new ConditionType("greaterthan", "_T(greater than)", ConditionSemantics.Interval);
         public static ConditionType LessThan = new ConditionType("lessthan", "_T(less than)", ConditionSemantics.Interval);

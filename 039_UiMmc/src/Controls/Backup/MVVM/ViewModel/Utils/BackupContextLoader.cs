@@ -123,7 +123,7 @@ namespace Ui.Mmc.Controls.Backup.MVVM.ViewModel.Utils
                                 typeof(DictionaryEntry),
                                 new[]
                                     {
-                                        DictionaryEntry.Create<VerdictCodes>(VerdictCodes.BrokenOrWrongFormat, _resourceProvider.GetString_Backup_AntispamError()),
+                                        DictionaryEntry.Create<VerdictCodes>(VerdictCodes.AntispamError, _resourceProvider.GetString_Backup_AntispamError()),
                                         DictionaryEntry.Create<VerdictCodes>((VerdictCodes)4, _resourceProvider.GetString_Backup_AntispamBlacklisted()),
                                         DictionaryEntry.Create<VerdictCodes>((VerdictCodes)600000, _resourceProvider.GetString_Backup_Corrupted()),
                                         DictionaryEntry.Create<VerdictCodes>((VerdictCodes)300000, _resourceProvider.GetString_Backup_Disinfected()),
@@ -138,7 +138,7 @@ namespace Ui.Mmc.Controls.Backup.MVVM.ViewModel.Utils
                                         DictionaryEntry.Create<VerdictCodes>((VerdictCodes)1200000, _resourceProvider.GetString_Backup_TimedOut()),
                                         DictionaryEntry.Create<VerdictCodes>((VerdictCodes)5, _resourceProvider.GetString_Backup_AntispamTrusted()),
                                         DictionaryEntry.Create<VerdictCodes>((VerdictCodes)200000, _resourceProvider.GetString_Backup_Infected()),
-                                        DictionaryEntry.Create<VerdictCodes>(VerdictCodes.NotFiltered, _resourceProvider.GetString_Backup_AntispamCheckingIsNotComplete())
+                                        DictionaryEntry.Create<VerdictCodes>(VerdictCodes.AntispamCheckingIsNotComplete, _resourceProvider.GetString_Backup_AntispamCheckingIsNotComplete())
                                     }),
                             new BackupColumnDescriptor(_resourceProvider.GetString_Backup_From(), "FromAddress", typeof(string)),
                             new BackupColumnDescriptor(_resourceProvider.GetString_Backup_To(), "ToAddresses", typeof(string)),
