@@ -14,7 +14,7 @@ namespace Enterprise.Ui.Mmc.Presentation
 		/// Depth-first search that checks the node itself before its children, so a matching parent
 		/// is returned as is. A null parent gives null.
 		/// </summary>
-		public static T FindChild < T > ( DependencyObject parent, string childName ) where T : DependencyObject
+		public static T FindChild < T > ( this DependencyObject parent, string childName ) where T : DependencyObject
 		{
 			if ( parent == null ) {
 				return null;

@@ -23,7 +23,7 @@ namespace Enterprise.Common.Localizing
             return GetLocalizedValue(enumeration.Value, resourceProvider);
         }
 
-        public static string GetLocalizedValue<T>(T enumeration, IResourceProvider resourceProvider)
+        public static string GetLocalizedValue<T>(this T enumeration, IResourceProvider resourceProvider)
             where T : struct
         {
             AdvancedGuard.CheckValuesNotNull(resourceProvider);

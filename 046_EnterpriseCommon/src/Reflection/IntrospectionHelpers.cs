@@ -11,7 +11,7 @@ namespace Enterprise.Common.Reflection
 		/// Finds a property by name on THolder or on any interface it implements; the body must be
 		/// a direct member access or the cast throws.
 		/// </summary>
-		public static PropertyInfo GetPropertyInfo<THolder, TProperty>(Expression<Func<THolder, TProperty>> propertyExpression)
+		public static PropertyInfo GetPropertyInfo<THolder, TProperty>(this Expression<Func<THolder, TProperty>> propertyExpression)
 		{
 			Guard.CheckNotNull(propertyExpression, "propertyExpression");
 

@@ -8,6 +8,7 @@ namespace Lanrodex.Ui.Mmc.Backup.FilterEditor.Model
 		StrictEquality,
 		Interval,
 		Enumeration,
-		Lexical
+		Lexical,
+		Unknown
 	}
 }

@@ -65,7 +65,7 @@ namespace Lanrodex.Ui.Mmc.Backup.Model.Persistency
         /// saved filters survive a change of UI language.
         /// </summary>
         public static IUniversalFilterDataHolder SaveFullyQualifiedFilter(
-            IFullyQualifiedFilter filter,
+            this IFullyQualifiedFilter filter,
             IDictionary<ColumnDataType, SupportedValueType> dataTypeToSupportedTypeMap,
             IObjectCreator objectFactory)
         {

@@ -42,9 +42,9 @@ namespace Ui.Mmc.Controls.Reports.ViewModel
             Period.ValueChanged += UpdateScheduleType;
             _periodLengthToScheduleTypeMapper =
                 new OneToOneMapper<ReportTimeFrameLength, StatisticsScheduleType>()
-                    .DefineMapping(ReportTimeFrameLength.Daily, StatisticsScheduleType.Daily)
-                    .DefineMapping(ReportTimeFrameLength.Weekly, StatisticsScheduleType.Weekly)
-                    .DefineMapping(ReportTimeFrameLength.Monthly, StatisticsScheduleType.Monthly);
+                    .DefineMapping(ReportTimeFrameLength.Day, StatisticsScheduleType.Daily)
+                    .DefineMapping(ReportTimeFrameLength.Week, StatisticsScheduleType.Weekly)
+                    .DefineMapping(ReportTimeFrameLength.Month, StatisticsScheduleType.Monthly);
 
             _statisticsToOrdinalScheduleTypeMapper =
                 new OneToOneMapper<StatisticsScheduleType, ScheduleTypes>()
@@ -163,11 +163,11 @@ namespace Ui.Mmc.Controls.Reports.ViewModel
         {
             switch (Period.EnumerationValue)
             {
-                case ReportTimeFrameLength.Daily:
+                case ReportTimeFrameLength.Day:
                     return CurrentTimeProvider.GetCurrentUtcTime().Date.AddDays(-1);
-                case ReportTimeFrameLength.Monthly:
+                case ReportTimeFrameLength.Month:
                     return CurrentTimeProvider.GetCurrentUtcTime().Date.AddMonths(-1);
-                case ReportTimeFrameLength.Weekly:
+                case ReportTimeFrameLength.Week:
                     return CurrentTimeProvider.GetCurrentUtcTime().Date.AddDays(-7);
                 default:
                     throw new NotSupportedException();

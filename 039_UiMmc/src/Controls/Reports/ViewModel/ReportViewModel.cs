@@ -193,11 +193,11 @@ namespace Ui.Mmc.Controls.Reports.ViewModel
         {
             switch (periodType)
             {
-                case ReportTimeFrameLength.Daily:
+                case ReportTimeFrameLength.Day:
                     return CurrentTimeProvider.GetCurrentUtcTime();
-                case ReportTimeFrameLength.Monthly:
+                case ReportTimeFrameLength.Month:
                     return CurrentTimeProvider.GetCurrentUtcTime().AddMonths(-1);
-                case ReportTimeFrameLength.Weekly:
+                case ReportTimeFrameLength.Week:
                     return CurrentTimeProvider.GetCurrentUtcTime().AddDays(-7);
                 default:
                     // Only Daily, Weekly and Monthly are handled; any other value throws.

@@ -75,14 +75,14 @@ namespace Ui.Mmc.Nodes.Dashboard.ViewModel
 						DatabaseUpdateStatuses = new[]
 						{
 							new Common.Dashboard.DatabaseUpdateStatus(
-								Common.Dashboard.DatabaseType.Antivirus,
+								Common.Dashboard.DatabaseType.AntivirusUpdates,
 								true,
 								null,
 								new DateTime(2011, 9, 21, 23, 30, 0),
 								new DateTime(2011, 9, 21, 23, 0, 0),
 								32503040),
 							new Common.Dashboard.DatabaseUpdateStatus(
-								Common.Dashboard.DatabaseType.Antispam,
+								Common.Dashboard.DatabaseType.AntispamUpdates,
 								false,
 								Enterprise.Configuration.Subsets.Updates.ResultCode.FatalError,
 								new DateTime(2011, 9, 21, 23, 45, 0),

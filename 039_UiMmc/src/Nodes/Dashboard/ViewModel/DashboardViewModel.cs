@@ -309,7 +309,7 @@ namespace Ui.Mmc.Nodes.Dashboard.ViewModel
 
 			switch (model.Type)
 			{
-				case Common.Dashboard.DatabaseType.Antivirus:
+				case Common.Dashboard.DatabaseType.AntivirusUpdates:
 					result = new DashboardDatabaseStatusViewModel(
 						_resourceProvider.GetString_Dashboard_AntivirusBasesHeader(),
 						_resourceProvider.GetString_Dashboard_LinkToAntivirusUpdatePaneCaption(),
@@ -318,7 +318,7 @@ namespace Ui.Mmc.Nodes.Dashboard.ViewModel
 						DashboardDatabaseType.Antivirus);
 					break;
 
-				case Common.Dashboard.DatabaseType.Antispam:
+				case Common.Dashboard.DatabaseType.AntispamUpdates:
 					result = new DashboardDatabaseStatusViewModel(
 						_resourceProvider.GetString_Dashboard_AntispamBasesHeader(),
 						_resourceProvider.GetString_Dashboard_LinkToAntispamUpdatePaneCaption(),

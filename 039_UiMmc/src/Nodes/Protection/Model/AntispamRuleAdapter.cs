@@ -61,8 +61,8 @@ namespace Ui.Mmc.Nodes.Protection.Model
             }
             set
             {
-                // Returning early keeps a repeated Delete or Quarantine from saving the already
-                // cleared false values over the saved state.
+                // Returning early keeps a repeated Delete from saving the already cleared false
+                // values over the saved state.
                 if (AntispamAction.Action == value)
                 {
                     return;
@@ -70,7 +70,7 @@ namespace Ui.Mmc.Nodes.Protection.Model
 
                 AntispamAction.Action = value;
 
-                if (value == AntispamFilterAction.Delete || value == AntispamFilterAction.Quarantine)
+                if (value == AntispamFilterAction.Delete)
                 {
                     // The current checkbox values are saved before clearing, so switching back to
                     // another action restores them through RollbackValue.
@@ -78,8 +78,8 @@ namespace Ui.Mmc.Nodes.Protection.Model
                     AddSpamConfidenceLevelHeader.SaveValue();
 
                     // Add subject prefix checkbox and its edit field
-                    // is grayed out when Delete or Move To Quarantine
-                    // action is choosen.
+                    // is grayed out when Delete action is choosen
+                    // (the antispam actions hold no Move To Quarantine).
                     AddSubjectPrefix.Value = false;
                     AddSpamConfidenceLevelHeader.Value = false;
                 }
@@ -97,12 +97,12 @@ namespace Ui.Mmc.Nodes.Protection.Model
 
         public bool AddSpamConfidenceLevelHeaderEnabled 
         { 
-            get { return Action != AntispamFilterAction.Delete && Action != AntispamFilterAction.Quarantine; } 
+            get { return Action != AntispamFilterAction.Delete; } 
         }
 
         public bool AddSubjectPrefixEnabled 
         { 
-            get { return Action != AntispamFilterAction.Delete && Action != AntispamFilterAction.Quarantine; } 
+            get { return Action != AntispamFilterAction.Delete; } 
         }
 
         public RollbackingViewModelField<bool> AddSubjectPrefix { get; private set; }

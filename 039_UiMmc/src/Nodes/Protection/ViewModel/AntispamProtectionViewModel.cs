@@ -699,19 +699,19 @@ namespace Ui.Mmc.Nodes.Protection.ViewModel
 		void InitializeSeverityDescriptionProvider()
 		{
 			_severityDescriptionProvider = new OneToOneMapper<int, string>()
-				.DefineMapping((int)FiltrationSeverity.Off, ResourcesStringsResourceProviderHelper.GetString_Antispam_FilteringLevel0(_resourceProvider))
-				.DefineMapping((int)FiltrationSeverity.Permissive, ResourcesStringsResourceProviderHelper.GetString_Antispam_FilteringLevel1(_resourceProvider))
-				.DefineMapping((int)FiltrationSeverity.Balanced, ResourcesStringsResourceProviderHelper.GetString_Antispam_FilteringLevel2(_resourceProvider))
-				.DefineMapping((int)FiltrationSeverity.Aggressive, ResourcesStringsResourceProviderHelper.GetString_Antispam_FilteringLevel3(_resourceProvider));
+				.DefineMapping((int)FiltrationSeverity.Minimum, ResourcesStringsResourceProviderHelper.GetString_Antispam_FilteringLevel0(_resourceProvider))
+				.DefineMapping((int)FiltrationSeverity.Standard, ResourcesStringsResourceProviderHelper.GetString_Antispam_FilteringLevel1(_resourceProvider))
+				.DefineMapping((int)FiltrationSeverity.High, ResourcesStringsResourceProviderHelper.GetString_Antispam_FilteringLevel2(_resourceProvider))
+				.DefineMapping((int)FiltrationSeverity.Maximum, ResourcesStringsResourceProviderHelper.GetString_Antispam_FilteringLevel3(_resourceProvider));
 		}
 
 		void InitializeSeverityToolTipDescriptionProvider()
 		{
 			_severityToolTipDescriptionProvider = new OneToOneMapper<int, string>()
-				.DefineMapping((int)FiltrationSeverity.Off, ResourcesStringsResourceProviderHelper.GetString_Antispam_ToolTipFilteringLevel0(_resourceProvider))
-				.DefineMapping((int)FiltrationSeverity.Permissive, ResourcesStringsResourceProviderHelper.GetString_Antispam_ToolTipFilteringLevel1(_resourceProvider))
-				.DefineMapping((int)FiltrationSeverity.Balanced, ResourcesStringsResourceProviderHelper.GetString_Antispam_ToolTipFilteringLevel2(_resourceProvider))
-				.DefineMapping((int)FiltrationSeverity.Aggressive, ResourcesStringsResourceProviderHelper.GetString_Antispam_ToolTipFilteringLevel3(_resourceProvider));
+				.DefineMapping((int)FiltrationSeverity.Minimum, ResourcesStringsResourceProviderHelper.GetString_Antispam_ToolTipFilteringLevel0(_resourceProvider))
+				.DefineMapping((int)FiltrationSeverity.Standard, ResourcesStringsResourceProviderHelper.GetString_Antispam_ToolTipFilteringLevel1(_resourceProvider))
+				.DefineMapping((int)FiltrationSeverity.High, ResourcesStringsResourceProviderHelper.GetString_Antispam_ToolTipFilteringLevel2(_resourceProvider))
+				.DefineMapping((int)FiltrationSeverity.Maximum, ResourcesStringsResourceProviderHelper.GetString_Antispam_ToolTipFilteringLevel3(_resourceProvider));
 		}
 
 		/// <summary>

@@ -51,15 +51,15 @@ namespace Ui.Mmc.Nodes.Protection.ViewModel
         }
         
         /// <summary>
-        /// The mapping is one-to-one in both directions: KeepOn corresponds to Periodical and
-        /// PerMonth to Monthly. A ScheduleTypes value outside these four cannot be mapped back.
+        /// The mapping is one-to-one in both directions: Manually corresponds to Periodically. A
+        /// ScheduleTypes value outside these four cannot be mapped back.
         /// </summary>
         private static readonly OneToOneMapper<BackgroundScanningScheduleType, ScheduleTypes>
                 BackgroundScanningScheduleTypeToScheduleTypesMap = new OneToOneMapper<BackgroundScanningScheduleType, ScheduleTypes>().
-                    DefineMapping(BackgroundScanningScheduleType.EveryDay, ScheduleTypes.EveryDay).
-                    DefineMapping(BackgroundScanningScheduleType.KeepOn, ScheduleTypes.Periodical).
-                    DefineMapping(BackgroundScanningScheduleType.DaysOfWeek, ScheduleTypes.DaysOfWeek).
-                    DefineMapping(BackgroundScanningScheduleType.PerMonth, ScheduleTypes.Monthly);
+                    DefineMapping(BackgroundScanningScheduleType.Daily, ScheduleTypes.Daily).
+                    DefineMapping(BackgroundScanningScheduleType.Manually, ScheduleTypes.Periodically).
+                    DefineMapping(BackgroundScanningScheduleType.SelectedDays, ScheduleTypes.DaysOfWeek).
+                    DefineMapping(BackgroundScanningScheduleType.Monthly, ScheduleTypes.Monthly);
 
         /// <summary>
         /// Gets or sets the type of the schedule.
@@ -81,8 +81,8 @@ namespace Ui.Mmc.Nodes.Protection.ViewModel
             {
                 // Weekly and OnceRun are excluded, matching the getters below that throw
                 // NotSupportedException for unsupported kinds.
-                return ScheduleTypes.EveryDay |
-                       ScheduleTypes.Periodical |
+                return ScheduleTypes.Daily |
+                       ScheduleTypes.Periodically |
                        ScheduleTypes.DaysOfWeek |
                        ScheduleTypes.Monthly;
             }
@@ -144,7 +144,7 @@ namespace Ui.Mmc.Nodes.Protection.ViewModel
         /// <value>Periodical schedule.</value>
         public IPeriodicalScheduleSubset PeriodicalSchedule
         {
-            // Periodical is allowed and mapped from KeepOn, yet this getter throws. The editor
+            // Periodically is allowed and mapped from Manually, yet this getter throws. The editor
             // must not read it for this model.
             get { throw new NotSupportedException(); }
         }

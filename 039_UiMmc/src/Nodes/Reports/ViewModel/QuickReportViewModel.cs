@@ -217,7 +217,7 @@ namespace Ui.Mmc.Nodes.Reports.ViewModel
             }
             if (features.IsFeatureDeployed(Common.FeatureId.AntivirusTransport))
             {
-                yield return ReportType.Transport;
+                yield return ReportType.AntivirusForTransport;
             }
             if (features.IsFeatureDeployed(Common.FeatureId.Antispam))
             {

@@ -37,10 +37,10 @@ namespace Ui.Mmc.Nodes.Updater.ViewModel
 		/// </summary>
 		private static readonly OneToOneMapper<FrequentScheduleType, ScheduleTypes> SubsetSchedulesToViewModelSchedulesMapper =
 			new OneToOneMapper<FrequentScheduleType, ScheduleTypes>()
-				.DefineMapping(FrequentScheduleType.Frequently, ScheduleTypes.Periodically)
-				.DefineMapping(FrequentScheduleType.DaysOfWeek, ScheduleTypes.EveryWeekday)
-				.DefineMapping(FrequentScheduleType.EveryDay, ScheduleTypes.EveryDay)
-				.DefineMapping(FrequentScheduleType.Disabled, ScheduleTypes.NoSchedule);
+				.DefineMapping(FrequentScheduleType.Periodical, ScheduleTypes.Periodically)
+				.DefineMapping(FrequentScheduleType.SpecifiedDaysOfWeek, ScheduleTypes.DaysOfWeek)
+				.DefineMapping(FrequentScheduleType.EveryDay, ScheduleTypes.Daily)
+				.DefineMapping(FrequentScheduleType.Manual, ScheduleTypes.Manual);
 
 		private readonly BasesUpdateViewModelArguments _basesUpdateViewModelArguments;
 		private readonly bool _showRecordCount;
@@ -237,13 +237,13 @@ namespace Ui.Mmc.Nodes.Updater.ViewModel
 			{
 				switch (LastUpdateState)
 				{
-					case LastUpdateState.Unknown:
+					case LastUpdateState.NoUpdatePerformed:
 						return ResourceProvider.GetString_Update_NotPerformed();
-					case LastUpdateState.Succeeded:
+					case LastUpdateState.UpdatedSuccessfully:
 						return ResourceProvider.GetString_Update_Ok();
-					case LastUpdateState.Failed:
+					case LastUpdateState.UpdatedWithFailure:
 						return ResourceProvider.GetString_Update_Error();
-					case LastUpdateState.Aborted:
+					case LastUpdateState.CanceledByUser:
 						return ResourceProvider.GetString_Update_CanceledByUser();
 					default:
 						// A new LastUpdateState value must get a text here, or this getter throws.
@@ -256,8 +256,8 @@ namespace Ui.Mmc.Nodes.Updater.ViewModel
 		{
 			get
 			{
-				// Every state except Succeeded, including Unknown and Aborted, is drawn red.
-				return LastUpdateState == LastUpdateState.Succeeded
+				// Every state except UpdatedSuccessfully, including NoUpdatePerformed and CanceledByUser, is drawn red.
+				return LastUpdateState == LastUpdateState.UpdatedSuccessfully
 					? Brushes.Green
 					: Brushes.Red;
 			}
@@ -271,11 +271,11 @@ namespace Ui.Mmc.Nodes.Updater.ViewModel
 				// button in those two states.
 				switch (UpdateStatus)
 				{
-					case UpdateStatus.UpdatePending:
-					case UpdateStatus.Running:
+					case UpdateStatus.Pending:
+					case UpdateStatus.Updating:
 						return AbortUpdateCommand;
 
-					case UpdateStatus.LastUpdateStatus:
+					case UpdateStatus.ResultReady:
 						return RunUpdateCommand;
 
 					default:
@@ -290,13 +290,13 @@ namespace Ui.Mmc.Nodes.Updater.ViewModel
 			{
 				switch (UpdateStatus)
 				{
-					case UpdateStatus.UpdatePending:
-					case UpdateStatus.Running:
+					case UpdateStatus.Pending:
+					case UpdateStatus.Updating:
 					case UpdateStatus.Aborting:
 						return _basesUpdateViewModelArguments.ResourceProvider.GetString_Update_Abort();
 
-					case UpdateStatus.LastUpdateStatus:
-					case UpdateStatus.SendingRequest:
+					case UpdateStatus.ResultReady:
+					case UpdateStatus.SendingUpdateRequest:
 						return _basesUpdateViewModelArguments.ResourceProvider.GetString_Update_UpdateNow();
 				}
 				return string.Empty;
@@ -307,14 +307,14 @@ namespace Ui.Mmc.Nodes.Updater.ViewModel
 		{
 			get
 			{
-				return UpdateStatus != UpdateStatus.SendingRequest
+				return UpdateStatus != UpdateStatus.SendingUpdateRequest
 					&& UpdateStatus != UpdateStatus.Aborting;
 			}
 		}
 
 		public Visibility ProgressBarVisibility
 		{
-			get { return UpdateStatus == UpdateStatus.Running ? Visibility.Visible : Visibility.Hidden; }
+			get { return UpdateStatus == UpdateStatus.Updating ? Visibility.Visible : Visibility.Hidden; }
 		}
 
 		public string UpdateStatusText
@@ -323,13 +323,13 @@ namespace Ui.Mmc.Nodes.Updater.ViewModel
 			{
 				switch (UpdateStatus)
 				{
-					case UpdateStatus.UpdatePending:
+					case UpdateStatus.Pending:
 						return _basesUpdateViewModelArguments.ResourceProvider.GetString_Update_UpdatePending();
-					case UpdateStatus.LastUpdateStatus:
+					case UpdateStatus.ResultReady:
 						return ShortLastUpdateResult;
-					case UpdateStatus.SendingRequest:
+					case UpdateStatus.SendingUpdateRequest:
 						return _basesUpdateViewModelArguments.ResourceProvider.GetString_Update_RequestingUpdate();
-					case UpdateStatus.Running:
+					case UpdateStatus.Updating:
 						return _basesUpdateViewModelArguments.ResourceProvider.GetString_Update_Updating();
 					case UpdateStatus.Aborting:
 						return _basesUpdateViewModelArguments.ResourceProvider.GetString_Update_UpdateAborting();
@@ -342,7 +342,7 @@ namespace Ui.Mmc.Nodes.Updater.ViewModel
 		{
 			get
 			{
-				if (UpdateStatus == UpdateStatus.LastUpdateStatus)
+				if (UpdateStatus == UpdateStatus.ResultReady)
 					return LastUpdateResultBrush;
 				return Brushes.Black;
 			}
@@ -372,10 +372,10 @@ namespace Ui.Mmc.Nodes.Updater.ViewModel
 		{
 			get
 			{
-				return ScheduleTypes.NoSchedule
+				return ScheduleTypes.Manual
 				       | ScheduleTypes.Periodically
-				       | ScheduleTypes.EveryDay
-				       | ScheduleTypes.EveryWeekday;
+				       | ScheduleTypes.Daily
+				       | ScheduleTypes.DaysOfWeek;
 			}
 		}
 
@@ -486,7 +486,7 @@ namespace Ui.Mmc.Nodes.Updater.ViewModel
 		{
 			// A failed request shows as a failed last update, with the exception message put into
 			// the localized text.
-			LastUpdateState = LastUpdateState.Failed;
+			LastUpdateState = LastUpdateState.UpdatedWithFailure;
 			LastUpdateResult = String.Format(ResourceProvider.GetString_Update_ErrorRequestingUpdate(), exception.Message);
 		}
 

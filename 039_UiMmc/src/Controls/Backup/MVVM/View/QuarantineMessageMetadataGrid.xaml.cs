@@ -13,6 +13,9 @@ using Ui.Mmc.Controls.Backup.MVVM.ViewModel;
 using Lanrodex.Ui.Mmc.Backup.Model;
 using Microsoft.Windows.Controls;
 using DataGridSortingEventArgs = Microsoft.Windows.Controls.DataGridSortingEventArgs;
+using DataGridRow = Microsoft.Windows.Controls.DataGridRow;
+using DataGridCell = Microsoft.Windows.Controls.DataGridCell;
+using Ui.Mmc.Controls.Backup.QuarantineGrid;
 using BackupServices.ClientFacade;
 using Enterprise.Ui.Mmc;
 
@@ -429,21 +432,21 @@ namespace Ui.Mmc.Controls.Backup.MVVM.View
 		private static IEnumerable<IHandler<KeyEventArgs, PageNavigationType>> GetWellKnownKeyboardHandlers()
 		{
 			// The first handler whose condition matches decides the result, so the catch-all None
-			// handler has to stay last. Home and End go to the previous or next item, or with Ctrl
-			// to the first or last page; Page Up and Page Down turn the page.
+			// handler has to stay last. Home and End go to the top or bottom of the current page, or
+			// with Ctrl to the first or last page; Page Up and Page Down turn the page.
 			return new[]{
 			            	new DelegatingHandler<KeyEventArgs, PageNavigationType>(
 			            		args => args.Key == Key.Home && ControlIsPressed(args),
 			            		e => PageNavigationType.FirstPage),
 			            	new DelegatingHandler<KeyEventArgs, PageNavigationType>(
 			            		args => args.Key == Key.Home && !ControlIsPressed(args),
-			            		e => PageNavigationType.Previous),
+			            		e => PageNavigationType.CurrentPageTop),
 			            	new DelegatingHandler<KeyEventArgs, PageNavigationType>(
 			            		args => args.Key == Key.End && ControlIsPressed(args),
 			            		e => PageNavigationType.LastPage),
 			            	new DelegatingHandler<KeyEventArgs, PageNavigationType>(
 			            		args => args.Key == Key.End && !ControlIsPressed(args),
-			            		e => PageNavigationType.Next),
+			            		e => PageNavigationType.CurrentPageBottom),
 			            	new DelegatingHandler<KeyEventArgs, PageNavigationType>(
 			            		args => args.Key == Key.Prior,
 			            		e => PageNavigationType.PreviousPage),

@@ -25,6 +25,8 @@ namespace Ui.Mmc.Controls.Backup.MVVM.ViewModel
     using BackupServices.ClientFacade;
     using Enterprise.Common.Collections;
     using Ui.Mmc.Controls.Backup.MVVM.ViewModel.Utils;
+    using Ui.Mmc.Controls.Backup.QuarantineGrid;
+    using RelayCommand = Ui.Mmc.Controls.Backup.MVVM.ViewModel.Utils.RelayCommand;
     using Ui.Mmc.ViewModel.ActionPane;
     using Enterprise.Common.Localizing;
 
@@ -532,7 +534,7 @@ namespace Ui.Mmc.Controls.Backup.MVVM.ViewModel
             // A fresh default subset is created on every call, so the default entries appended
             // here are new instances each time.
             var defaultColumnProperties = ((IBackupViewAspectSubset)_subsetInstantiator.CreateDefaultSubset(typeof(IBackupViewAspectSubset))).BackupGridColumnProperties;
-            columns.AddRange(defaultColumnProperties.Except(configuredColumns, ComparersExtentions.ToDictionaryHostileEqualityComparer(
+            columns.AddRange(defaultColumnProperties.Except(configuredColumns, ComparersExtentions.ToDictionaryHostileEqualityComparer<IBackupGridColumnProperties>(
                 (left, right) => left.ColumnName == right.ColumnName)));
 
             return columns;

@@ -257,7 +257,7 @@ namespace Ui.Mmc.Controls.Backup.MVVM.ViewModel
 
 					// This is set after the navigator call, so it only takes effect when Items is
 					// next assigned, marking which row that refresh should select.
-					if (pageCommand == PageNavigationType.NavigateToLastRowOfLastPage)
+					if (pageCommand == PageNavigationType.LastPage)
 					{
 						_reasonForRefresh = ReasonForRefresh.NavigateToLastRowOfLastPage;
 					}
@@ -304,10 +304,10 @@ namespace Ui.Mmc.Controls.Backup.MVVM.ViewModel
 		{
 			return new[]
 				{
-					PageNavigationType.SwitchToNextPage, 
-					PageNavigationType.SwitchToPreviousPage, 
-					PageNavigationType.NavigateToFirstRowOfFirstPage, 
-					PageNavigationType.NavigateToLastRowOfLastPage
+					PageNavigationType.NextPage, 
+					PageNavigationType.PreviousPage, 
+					PageNavigationType.FirstPage, 
+					PageNavigationType.LastPage
 				}.Contains(pageCommand);
 		}
 
@@ -315,10 +315,10 @@ namespace Ui.Mmc.Controls.Backup.MVVM.ViewModel
 		{
 			switch (pageCommand)
 			{
-				case PageNavigationType.NavigateToFirstRowOfCurrentPage:
+				case PageNavigationType.CurrentPageTop:
 					SelectionState = new DataGridSelectionState(0, 0);
 					break;
-				case PageNavigationType.NavigateToLastRowOfCurrentPage:
+				case PageNavigationType.CurrentPageBottom:
 					// On an empty page this gives row -1.
 					SelectionState = new DataGridSelectionState(Items.Count() - 1, 0);
 					break;

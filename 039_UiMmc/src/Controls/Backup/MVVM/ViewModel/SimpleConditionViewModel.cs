@@ -137,7 +137,7 @@ namespace Ui.Mmc.Controls.Backup.MVVM.ViewModel {
 
     private AbstractConditionParametersViewModel PickAppropriateParameters(IPropertyFilter filter) {
       Guard.CheckNotNull(filter, "filter");
-      return filter.DispatchFunctor(
+      return filter.DispatchFunctor<AbstractConditionParametersViewModel>(
         (ISingleValuePropertyFilter _) => _singleValue,
         (IIntervalPropertyFilter _) => _interval,
         (IEnumeratingPropertyFilter _) => _enumeration

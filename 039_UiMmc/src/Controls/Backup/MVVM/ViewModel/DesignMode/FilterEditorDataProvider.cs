@@ -112,8 +112,8 @@ namespace Ui.Mmc.Controls.Backup.MVVM.ViewModel.DesignMode
         /// </summary>
         private static readonly IDictionary<string, IPredefinedFilter> PredefinedFilterFactories = new Dictionary<string, IPredefinedFilter>
                                                                                                        {
-                                                                                                           {"Backup_OnlySpam", new PredefinedFilter("Backup_OnlySpam", new NullColumnDescriptor(), ConditionTypes.Equal, "unused")},
-                                                                                                           {"Backup_OnlyViruses", new PredefinedFilter("Backup_OnlyViruses", new NullColumnDescriptor(), ConditionTypes.Equal, "unused")},
+                                                                                                           {"Backup_OnlySpam", new PredefinedFilter("Backup_OnlySpam", new NullColumnDescriptor(), ConditionTypes.Equal, () => "unused")},
+                                                                                                           {"Backup_OnlyViruses", new PredefinedFilter("Backup_OnlyViruses", new NullColumnDescriptor(), ConditionTypes.Equal, () => "unused")},
                                                                                                            {"Backup_WordSearch", new PredefinedFilter("Backup_WordSearch", new NullColumnDescriptor(), ConditionTypes.Equal)}
                                                                                                        };
 
