@@ -44,8 +44,8 @@ namespace PostInstallationWizard.ViewModel
             Guard.CheckNotNull(DefaultAntispamUpdateSchedule, "DefaultAntispamUpdateSchedule");
             AntispamSettings.PeriodicalSchedule.PeriodType = DefaultAntispamUpdateSchedule.PeriodicalSchedule.PeriodType;
             AntispamSettings.PeriodicalSchedule.TimesPerPeriod = DefaultAntispamUpdateSchedule.PeriodicalSchedule.TimesPerPeriod;
-            // Unchecking sets the type to None, but the copied period values stay.
-            AntispamSettings.ScheduleType = IsChecked ? FrequentScheduleType.Periodical : FrequentScheduleType.None;
+            // Unchecking sets the type to Manual, but the copied period values stay.
+            AntispamSettings.ScheduleType = IsChecked ? FrequentScheduleType.Periodical : FrequentScheduleType.Manual;
         }
     }
 }
