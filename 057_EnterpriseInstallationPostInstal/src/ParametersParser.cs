@@ -27,8 +27,8 @@ namespace Enterprise.Installation.PostInstallationWizard
             string[] parameters = arguments.First().Split(ParamSeparator);
             string featuresList = null;
             string cultureName = null;
-            // Interactive is the default, so two parts such as "A,B;en-US" start the wizard
-            // interactively.
+            // All three parts are required: GetMultiple refuses any other count (ArgumentException),
+            // so these initial values only satisfy definite assignment.
             InstallationType installationType = InstallationType.Interactive;
             // Type names match case-insensitively; an unknown name throws from Enum.Parse.
             parameters.GetMultiple(

@@ -53,14 +53,15 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void InstallersArgumentGivesFeaturesCultureAndMode()
+        public void InstallersArgumentGivesFeaturesCultureAndModeAndNeedsAllThree()
         {
             var parameters = ParametersParser.ParseParameters<Features>(new[] { "AntivirusVsapi,antispam;en-US;Silent" });
 
             Assert.Equal(new List<Features> { Features.AntivirusVsapi, Features.Antispam }, parameters.Features);
             Assert.Equal("en-US", parameters.CultureInfo.Name);
             Assert.Equal(InstallationType.Silent, parameters.InstallationType);
-            Assert.Throws<ArgumentException>(() => ParametersParser.ParseParameters<Features>(new[] { "Firewall;en-US" }));
+            Assert.Throws<ArgumentException>(() => ParametersParser.ParseParameters<Features>(new[] { "Firewall;en-US;Silent" }));
+            Assert.Throws<ArgumentException>(() => ParametersParser.ParseParameters<Features>(new[] { "AdminConsole;en-US" }));
         }
 
         [Fact]
