@@ -148,14 +148,13 @@ namespace Service.Dashboard
 		}
 
 		/// <summary>
-		/// Nothing to update and a successful rollback count as success along with plain success; a
-		/// null code is never successful.
+		/// Nothing to update counts as success along with plain success (the updater's result codes
+		/// have no successful rollback); a null code is never successful.
 		/// </summary>
 		static bool ResultCodeSuccessful(ResultCode? resultCode)
 		{
-			return resultCode == ResultCode.Success 
-				|| resultCode == ResultCode.NothingToUpdate 
-				|| resultCode == ResultCode.RollbackSucceeded;
+			return resultCode == ResultCode.NoError 
+				|| resultCode == ResultCode.NothingToUpdate;
 		}
 
 		StatisticsDetails GetStatisticsDetails()
