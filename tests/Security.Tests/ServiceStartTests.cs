@@ -1,9 +1,18 @@
 using System;
+using System.IO;
+using System.Linq;
 using Common;
+using Common.Dashboard;
+using Configuration.SecurityForExchange.Antispam.BusinessRules;
+using Enterprise.Common;
 using Enterprise.Common.Helpers;
 using Enterprise.Common.Licensing;
 using Enterprise.Common.Services;
+using Enterprise.Configuration.ClientHolder.Interfaces;
+using Enterprise.Statistics;
+using Enterprise.Statistics.Server;
 using Enterprise.Licensing;
+using Statistics.Reports;
 using Xunit;
 using ServiceProviderFactory = Service.ServiceProviderFactory;
 
@@ -44,6 +53,33 @@ namespace Security.Tests
             Assert.False(status.ActiveKey.IsExists);
             Assert.Equal(FunctionalityLevel.MissingLicense, status.FunctionalityLevel);
             Assert.Equal(InvalidityReason.MissingLicense, status.InvalidityReason);
+        }
+
+        [Fact]
+        public void SettingsAreStoredInTheProductDataFolder()
+        {
+            var configManager = (IConfigurationManager)_service.Factory.ServiceContainer.GetObject("configManager");
+            var settings = (IAntispamPerformanceSettings)configManager.Load(typeof(IAntispamPerformanceSettings));
+            settings.TimeoutInSeconds = 45;
+            configManager.Save(settings);
+
+            var dataFolder = Path.Combine(PathHelper.GetExecutingAssemblyDirectoryFullPath(), "data");
+            Assert.True(File.Exists(Path.Combine(dataFolder, "AntispamPerformance.config")));
+            Assert.Equal(45, ((IAntispamPerformanceSettings)configManager.Load(typeof(IAntispamPerformanceSettings))).TimeoutInSeconds);
+        }
+
+        [Fact]
+        public void ScannedMessageIsCountedOnTheDashboard()
+        {
+            var container = _service.Factory.ServiceContainer;
+            var server = (Statistics.StatServerImplementation)container.GetObject("antispamStatisticsServer");
+            var fetcher = (IComponentStatisticsFetcher)container.GetObject("antispamStatisticsFetcher");
+            var before = fetcher.GetDailyStaticstics(1).Single().Statistics.Bad;
+
+            IComponentDataSink sink = new ComponentDataSink(new StatisticsDataSinkAdapter(server), new CurrentTimeProvider());
+            sink.PutData(new AntispamStatisticsSchema { ServerIdentifier = Environment.MachineName, Verdict = AntispamStatisticsVerdict.Spam, Size = 1000 });
+
+            Assert.Equal(before + 1, fetcher.GetDailyStaticstics(1).Single().Statistics.Bad);
         }
 
         /// <summary>
