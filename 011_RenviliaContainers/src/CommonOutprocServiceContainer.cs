@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Enterprise.Configuration;
 using Enterprise.LiteContainer;
 using Enterprise.LiteContainer.EagerInitialization;
 using Renvilia.ReactiveTests;
