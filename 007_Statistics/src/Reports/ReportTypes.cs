@@ -25,7 +25,17 @@ namespace Statistics.Reports {
 		[LocalizationId("Statistics_Antivirus_LicenseViolation")]
 		LicenseViolationVerdict = 12,
 		[LocalizationId("Statistics_Antivirus_BasesFailure")]
-		BasesFailureVerdict = 13
+		BasesFailureVerdict = 13,
+		/// <summary>
+		/// Processing errors: the standard report merges them into its one processing-error row,
+		/// so they carry no label of their own.
+		/// </summary>
+		ArchiveErrorVerdict = 14,
+		ArchiveZipBombAttackVerdict = 15,
+		ObjectIsTooBigVerdict = 16,
+		ObjectIsTooDeeplyPackedVerdict = 17,
+		SignatureBreachVerdict = 18,
+		ProcessingErrorVerdict = 19
 	}
 
 	public interface IReportSender {
