@@ -52,5 +52,9 @@ namespace Scanning.Antivirus.Engine
 		/// </summary>
 		[EnumMapping(ScannerHostAndEngineType.EngineWebAntivirus)]
 		OnlyWebAntivirus,
+
+		// The full scan of the out-of-process scanner: the antivirus engine with its heuristics.
+		[EnumMapping(ScannerHostAndEngineType.EngineAntivirus | ScannerHostAndEngineType.EngineHeuristic)]
+		ETM_FullScan,
 	}
 }
