@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using BusinessRules.Antivirus;
 using Common;
 using Configuration.SecurityForExchange.Statistics;
 using Enterprise.Common;
@@ -106,6 +107,33 @@ namespace Security.Tests
             Assert.Matches(@"Statistics_Antispam_Total</td>\s*<td>3</td>", report.Body);
         }
 
+        [Fact]
+        public void TheAntivirusDashboardOfOneSourceCountsOnlyItsOwnDetections()
+        {
+            var server = new StatServerImplementation(new EmptyComponentLogger<StatServerImplementationEvents>());
+            var schemas = new StatisticsSchemaProviderFromFile(SchemaFile("AntivirusStatisticsMetadata.xml"), SchemaFile("AntivirusStatisticsRequests.xml"));
+            var dal = new StatisticsDal(new DatabaseConnectionFactoryAdapter(new SqlServerDbConnectionFactory("localhost", "Statistics")), new StatisticsLoggerStub());
+            using (new StatisticsServerHolder(server, dal, schemas, new StatisticsServerLogger("Antivirus", new EmptyComponentLogger<StatisticsLoggerEvents>()) { StatsRegisteredMessage = "{1}: statistics of {0} registered" }))
+            {
+                IComponentDataSink sink = new ComponentDataSink(new StatisticsDataSinkAdapter(server), new CurrentTimeProvider());
+                sink.PutData(new AntivirusStatisticsSchema { ServerIdentifier = "EXCH01", Source = AntivirusStatisticsElementSource.Mailbox, Verdict = AntivirusStatisticsVerdict.InfectedObjectVerdict, Size = 1000 });
+                sink.PutData(new AntivirusStatisticsSchema { ServerIdentifier = "EXCH01", Source = AntivirusStatisticsElementSource.Transport, Verdict = AntivirusStatisticsVerdict.InfectedObjectVerdict, Size = 1000 });
+                sink.PutData(new AntivirusStatisticsSchema { ServerIdentifier = "EXCH01", Source = AntivirusStatisticsElementSource.Transport, Verdict = AntivirusStatisticsVerdict.CleanObjectVerdict, Size = 1000 });
+
+                var parameters = new DasboardStatisticsReportModelParameters(
+                    new EmptyResourceProvider(), CultureInfo.InvariantCulture, new ServerIdentity("exch01"),
+                    new[] { (int)AntivirusStatisticsVerdict.InfectedObjectVerdict },
+                    new[] { (int)AntivirusStatisticsVerdict.LicenseViolationVerdict },
+                    new[] { (int)AntivirusStatisticsVerdict.CleanObjectVerdict });
+                var fetcher = new AntivirusStatisticsFetcher(new StatisticsProviderAdapter(server), "antivirus_overall", parameters,
+                    new RunTimeGenerationXmlSerializerProvider(), AntivirusStatisticsElementSource.Mailbox);
+
+                var today = fetcher.GetDailyStaticstics(1).Single().Statistics;
+                Assert.Equal(1UL, today.Total);
+                Assert.Equal(1UL, today.Bad);
+            }
+        }
+
         private void PutMessage(string server, AntispamStatisticsVerdict verdict)
         {
             IComponentDataSink sink = new ComponentDataSink(_dataSink, new CurrentTimeProvider());
@@ -164,6 +192,32 @@ namespace Security.Tests
 
         [Key]
         public AntispamStatisticsVerdict Verdict { get; set; }
+
+        [Counter]
+        public ulong Count { get; set; }
+
+        [Accumulator]
+        public ulong Size { get; set; }
+    }
+
+    /// <summary>
+    /// The antivirus statistics row as AntivirusStatisticsMetadata.xml describes it (no part declares
+    /// the antivirus scanners' own row yet).
+    /// </summary>
+    [StatisticsComponent]
+    public class AntivirusStatisticsSchema
+    {
+        [Key]
+        public AntivirusStatisticsElementSource Source { get; set; }
+
+        [Key]
+        public AntivirusStatisticsVerdict Verdict { get; set; }
+
+        [Key]
+        public Scanning.Antivirus.Engine.ThreatReactionType Action { get; set; }
+
+        [Key]
+        public string ServerIdentifier { get; set; }
 
         [Counter]
         public ulong Count { get; set; }
