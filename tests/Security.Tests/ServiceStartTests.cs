@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.ServiceProcess;
 using Common;
 using Common.Dashboard;
 using Configuration.SecurityForExchange.Antispam.BusinessRules;
@@ -92,10 +93,7 @@ namespace Security.Tests
                 Factory = ServiceProviderFactory.CreateProviderFactoryInstance("Watchdog3.xml, welbebex", Service.ClrBugWalkaround.DoWalkaround,
                     ProductStartupEnvironment.CreateStartupEmergencyLoggerInstance("Kernel"),
                     ProductStartupEnvironment.CreateStartupEnvironmentApplicationContext());
-                // The service handed to the container is a plain ServiceBase, created by reflection as
-                // the test project does not reference System.ServiceProcess.
-                var startup = typeof(ServiceProviderFactory).GetMethod("Startup");
-                startup.Invoke(Factory, new[] { Activator.CreateInstance(startup.GetParameters()[0].ParameterType) });
+                Factory.Startup(new ServiceBase());
             }
 
             public ServiceProviderFactory Factory { get; private set; }
