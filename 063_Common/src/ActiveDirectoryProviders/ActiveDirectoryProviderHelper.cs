@@ -11,7 +11,8 @@ namespace Common.ActiveDirectoryProviders
     {
         /// <summary>
         /// Binds to the object by its Guid in the current domain; null when no such object can be
-        /// bound.
+        /// bound. Mono's directory classes report a failed bind with their LDAP library's exception,
+        /// which this assembly cannot reference, so it is matched by name.
         /// </summary>
         public static DirectoryEntry SearchByGuid(Guid objectGuid)
         {
@@ -21,7 +22,7 @@ namespace Common.ActiveDirectoryProviders
                 entry.RefreshCache();
                 return entry;
             }
-            catch (COMException)
+            catch (Exception exception) when (exception is COMException || exception.GetType().FullName == "Novell.Directory.Ldap.LdapException")
             {
                 entry.Dispose();
                 return null;
