@@ -41,8 +41,9 @@ namespace Enterprise.Scheduling
 
 		public override int GetHashCode()
 		{
-			// Must agree with Equals, because Distinct and Except use hashing.
-			return DelayCalculator.GetHashCode() ^ TaskId.GetHashCode();
+			// Must agree with Equals, because Distinct and Except use hashing; the delay calculators
+			// compare by value but keep the hash code of their instance, so only the task id is hashed.
+			return TaskId.GetHashCode();
 		}
 
 		public static bool operator ==(TaskSchedule d1, TaskSchedule d2)

@@ -1,13 +1,17 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Linq;
 using Enterprise.Common;
 using Enterprise.Common.Scheduling;
 using Enterprise.Common.Threading;
+using Enterprise.Configuration;
+using Enterprise.Configuration.Subsets.Updates;
 using Enterprise.Scheduling;
 using Enterprise.Scheduling.DelayCalculators;
 using Enterprise.Scheduling.Managing;
 using Enterprise.Scheduling.Managing.TaskFactories;
+using Enterprise.Updater.Tasks.Scheduling;
 using Xunit;
 
 namespace Security.Tests
@@ -57,6 +61,52 @@ namespace Security.Tests
 
             Assert.Equal(ExecutionState.Stopped, taskOperator.ExecutionState);
             Assert.False(task.Started.IsSet);
+        }
+
+        [Fact]
+        public void UpdaterSettingsSavedAgainUnchangedKeepOnePlannerForEachTask()
+        {
+            var settings = new SubsetTypeManager().CreateObject<IAntivirusUpdaterTaskSubset>();
+            settings.ScheduleType = FrequentScheduleType.Periodical;
+            settings.PeriodicalSchedule.PeriodType = PeriodType.Hour;
+            settings.PeriodicalSchedule.TimesPerPeriod = 1;
+            var schedules = new AntivirusUpdaterScheduleProvider { UpdaterId = "Update", BasesOutdatedNotifierId = "BasesOutdated", BasesOutdatedNotifierCheckTime = TimeSpan.FromHours(10) };
+            schedules.AntivirusUpdaterTaskSubset = settings;
+            var tasks = new StaticTaskFactory();
+            tasks.Tasks.Add("Update", new LazyTaskDescription(() => new TaskRunningUntilAborted(), () => new ThreadPooledJobExecuteQueue()));
+            tasks.Tasks.Add("BasesOutdated", new LazyTaskDescription(() => new TaskRunningUntilAborted(), () => new ThreadPooledJobExecuteQueue()));
+            var planners = new PlannedTasks();
+
+            using (new ScheduleProviderDrivenScheduler(planners, new ThreadPooledTaskManager(tasks, tasks, new EmptyComponentLogger<ExecutionState>()),
+                new TaskSchedule[0], new[] { schedules }, new CurrentTimeProvider()))
+            {
+                schedules.AntivirusUpdaterTaskSubset = settings;
+
+                Assert.Equal(new[] { "Update", "BasesOutdated" }, planners.TaskIds);
+            }
+        }
+
+        /// <summary>
+        /// Notes the task of each planner made; the planned jobs never run.
+        /// </summary>
+        private sealed class PlannedTasks : ITaskAwareDelayedJobExecuterFactory, IDelayedJobExecuter, ICancelableDelayedJob
+        {
+            public readonly List<string> TaskIds = new List<string>();
+
+            public IDelayedJobExecuter CreateDelayedJobExecuter(string taskId)
+            {
+                TaskIds.Add(taskId);
+                return this;
+            }
+
+            public ICancelableDelayedJob AddDelayedJob(TimeSpan delay, Action action)
+            {
+                return this;
+            }
+
+            public void Cancel()
+            {
+            }
         }
 
         private sealed class TaskRunningUntilAborted : ITask
