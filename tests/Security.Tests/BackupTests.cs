@@ -14,11 +14,15 @@ using Enterprise.Backup;
 using Enterprise.Backup.Events;
 using Enterprise.Backup.MetadataStore;
 using Enterprise.Backup.MetadataStore.Events;
+using Enterprise.Common;
 using Enterprise.Common.DatabaseAccess;
+using Enterprise.Common.Localizing;
 using Enterprise.Common.XmlSerialization;
 using Enterprise.Configuration.Subsets.DeploymentInformation;
 using Enterprise.ObjectStore;
+using Exchange.Scanning.Antispam.Interfaces;
 using QuarantineBackup.Adapters;
+using QuarantineBackup.Adapters.AdaptersImplementation;
 using Xunit;
 
 namespace Security.Tests
@@ -84,6 +88,27 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void MessageTheAntispamRuleBacksUpIsRecordedAsAWholeMessage()
+        {
+            var parser = new TypedMetadataParser(_xmlSerializerProvider);
+            var objectStore = new ObjectStoreFactory().CreateObjectStore(new ObjectStoreSettings { StoreFolder = _storeFolder, NamespaceId = Guid.NewGuid() });
+            var records = new RecordedInserts();
+            var saveableObject = new BackupServiceFactory(records, parser, new CurrentTimeProvider(), new EmptyResourceProvider())
+                .CreateBackupObjectInserter(null).CreateSaveableObject();
+
+            // What 012 AntispamMessageBackuper adds to the message's own values.
+            saveableObject["SpamScanResult"] = KasStatus.Spam;
+            saveableObject["ObjectName"] = "Offer.eml";
+            saveableObject["Type"] = BackupObjectType.Email;
+            saveableObject.ObjectInStore = objectStore.CreateObject(StoreObjectType.Temporary);
+            saveableObject.Save();
+
+            var record = parser.ParseTypedMetadata(records.Single()).Payload;
+            Assert.Equal(MetadataType.Message, record.Type);
+            Assert.Equal(VerdictCodes.AntispamSpam, record.Verdict);
+        }
+
+        [Fact]
         public void MetadataStoreCountsAnUnreachableServerAsAnInaccessibleDatabase()
         {
             var errors = new List<Exception>();
@@ -98,6 +123,25 @@ namespace Security.Tests
             Assert.Equal(2, errors.Count);
             Assert.IsType<SqlException>(errors[0]);
             Assert.Equal("Backup database is inaccessible.", Assert.IsType<InvalidOperationException>(errors[1]).Message);
+        }
+
+        /// <summary>
+        /// A backup whose inserter keeps the records it is given.
+        /// </summary>
+        private sealed class RecordedInserts : List<Metadata>, IQuarantineBackupFacade, IQuarantineBackupInserter
+        {
+            public IQuarantineBackupInserter QuarantineBackupInserter { get { return this; } }
+            public IQuarantineBackupMetadataProvider MetadataProvider { get { return null; } }
+            public IMetadataCleaner MetadataCleaner { get { return null; } }
+            public IMetadataStoreEventSource MetadataStoreEventSource { get { return null; } }
+            public IQuarantineBackupEventSource QuarantineBackupEventSource { get { return null; } }
+            public IQuarantineBackupDataPurger QuarantineBackupDataPurger { get { return null; } }
+            public IMetadataStoreVersioner MetadataStoreVersioner { get { return null; } }
+
+            public void InsertObject(IStoreObject storeObject, Metadata objectMetadata)
+            {
+                Add(objectMetadata);
+            }
         }
 
         private MetadataStoreFacade CreateMetadataStore(MetadataStoreEventsManager events)

@@ -57,7 +57,8 @@ namespace QuarantineBackup.Adapters.AdaptersImplementation
 
 			// Missing or null values fall back to empty strings, an empty Guid, or the current UTC
 			// time. Type has no usable default: an unset Type means parsing an empty string, which
-			// throws.
+			// throws. Type is read by the names of the BackupObjectType the backupers set (one value
+			// prints under any of its aliases) and kept as the MetadataType of the same value.
 			var metadata = new QuarantineMetadataPayload
 			               	{
 								StoreObjectId = store.Id,
@@ -76,7 +77,7 @@ namespace QuarantineBackup.Adapters.AdaptersImplementation
 			               		TimeReceived = GetDateTimeValue(MetadataProperties.TimeReceived, currentUtcTime),
 			               		TimeAdded = _saveableObjectArguments.CurrentTimeProvider.GetCurrentUtcTime(),
 			               		ToAddresses = GetValue(MetadataProperties.ToAddresses, String.Empty),
-			               		Type = (QuarantineBackupMetadata.MetadataType)Enum.Parse(typeof(QuarantineBackupMetadata.MetadataType), GetValue(MetadataProperties.Type, String.Empty)),
+			               		Type = (QuarantineBackupMetadata.MetadataType)Enum.Parse(typeof(BackupObjectType), GetValue(MetadataProperties.Type, String.Empty)),
 			               		VirtualServerName = GetValue(MetadataProperties.VirtualServerName, String.Empty),
 			               		ClusterName = GetValue(MetadataProperties.ClusterName, String.Empty),
 			               		ServerHostName = GetValue(MetadataProperties.ServerHostName, String.Empty),
