@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.ServiceProcess;
+using BusinessRules.Antispam.Statistics;
 using Common;
 using Common.Dashboard;
 using Configuration.SecurityForExchange.Antispam.BusinessRules;
@@ -13,7 +14,7 @@ using Enterprise.Configuration.ClientHolder.Interfaces;
 using Enterprise.Statistics;
 using Enterprise.Statistics.Server;
 using Enterprise.Licensing;
-using Statistics.Reports;
+using Exchange.Scanning.Antispam.Interfaces;
 using Xunit;
 using ServiceProviderFactory = Service.ServiceProviderFactory;
 
@@ -70,17 +71,22 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void ScannedMessageIsCountedOnTheDashboard()
+        public void ScannedMessagesAreCountedOnTheDashboardByTheirVerdicts()
         {
             var container = _service.Factory.ServiceContainer;
             var server = (Statistics.StatServerImplementation)container.GetObject("antispamStatisticsServer");
             var fetcher = (IComponentStatisticsFetcher)container.GetObject("antispamStatisticsFetcher");
-            var before = fetcher.GetDailyStaticstics(1).Single().Statistics.Bad;
+            var before = fetcher.GetDailyStaticstics(1).Single().Statistics;
 
+            // The rows the antispam rules write for a scanned message (012 AntispamStatisticsWriter).
             IComponentDataSink sink = new ComponentDataSink(new StatisticsDataSinkAdapter(server), new CurrentTimeProvider());
-            sink.PutData(new AntispamStatisticsSchema { ServerIdentifier = Environment.MachineName, Verdict = AntispamStatisticsVerdict.Spam, Size = 1000 });
+            var rows = new AntispamStatisticsSchemaItemFactory(Environment.MachineName);
+            sink.PutData(rows.CreateAntispamStatisticsSchemaItem(KasStatus.Spam, 1000));
+            sink.PutData(rows.CreateAntispamStatisticsSchemaItem(KasStatus.Clean, 1000));
 
-            Assert.Equal(before + 1, fetcher.GetDailyStaticstics(1).Single().Statistics.Bad);
+            var after = fetcher.GetDailyStaticstics(1).Single().Statistics;
+            Assert.Equal(before.Bad + 1, after.Bad);
+            Assert.Equal(before.Good + 1, after.Good);
         }
 
         /// <summary>

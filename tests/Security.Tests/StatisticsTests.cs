@@ -20,6 +20,7 @@ using Statistics.Reports.Model;
 using Statistics.Server;
 using StringResources;
 using Xunit;
+using AntispamStatisticsSchema = BusinessRules.Antispam.Statistics.AntispamStatisticsSchema;
 
 namespace Security.Tests
 {
@@ -179,25 +180,6 @@ namespace Security.Tests
 
             public string ServerIdentifier { get; private set; }
         }
-    }
-
-    /// <summary>
-    /// The antispam scanner's statistics row (as 012 declares it, with the report verdicts as keys).
-    /// </summary>
-    [StatisticsComponent]
-    public class AntispamStatisticsSchema
-    {
-        [Key]
-        public string ServerIdentifier { get; set; }
-
-        [Key]
-        public AntispamStatisticsVerdict Verdict { get; set; }
-
-        [Counter]
-        public ulong Count { get; set; }
-
-        [Accumulator]
-        public ulong Size { get; set; }
     }
 
     /// <summary>

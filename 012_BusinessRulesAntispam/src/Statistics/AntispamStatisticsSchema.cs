@@ -1,6 +1,6 @@
 using System;
 using Enterprise.Statistics;
-using Exchange.Scanning.Antispam.Interfaces;
+using Statistics.Reports;
 
 namespace BusinessRules.Antispam.Statistics
 {
@@ -16,7 +16,7 @@ namespace BusinessRules.Antispam.Statistics
 		public string ServerIdentifier { get; set; }
 
 		[Key]
-		public KasStatus Verdict { get; set; }
+		public AntispamStatisticsVerdict Verdict { get; set; }
 
 		[Counter]
 		public ulong Count { get; set; }
