@@ -54,6 +54,8 @@ namespace Renvilia.Containers
                 () => OutprocScannerComponentLogger.Invoke (),
                 () => RemoteConfigurationManager.Invoke ());
             ObjectStoreContainer = new ObjectStoreContainer(_container, CommonContainer);
+            // The validators and localizers that are handed no provider read the process-wide default.
+            new ResourceProviderApplier(CommonContainer.ResourceProvider.Invoke()).SetupResourceProvider();
 
             // Each registration gets its own property as a self-reference, so the container can
             // hand back the same singleton func.

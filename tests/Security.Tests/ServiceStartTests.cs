@@ -9,8 +9,10 @@ using Configuration.SecurityForExchange.Antispam.BusinessRules;
 using Enterprise.Common;
 using Enterprise.Common.Helpers;
 using Enterprise.Common.Licensing;
+using Enterprise.Common.Localizing;
 using Enterprise.Common.Services;
 using Enterprise.Configuration.ClientHolder.Interfaces;
+using Enterprise.Configuration.Validation;
 using Enterprise.Statistics;
 using Enterprise.Statistics.Server;
 using Enterprise.Licensing;
@@ -24,6 +26,7 @@ namespace Security.Tests
     /// The service's start as Service.OnStart does it: the container "Watchdog3.xml, welbebex" built
     /// by ServiceProviderFactory under the startup context, then licensing through its facade.
     /// </summary>
+    [Collection("Service start")]
     public class ServiceStartTests : IClassFixture<ServiceStartTests.StartedServiceContainer>
     {
         private readonly StartedServiceContainer _service;
@@ -71,6 +74,19 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void SettingsOutOfRangeAreRefusedWithTheServiceStrings()
+        {
+            var container = _service.Factory.ServiceContainer;
+            var settings = (IAntispamPerformanceSettings)((IConfigurationManager)container.GetObject("configManager")).Load(typeof(IAntispamPerformanceSettings));
+            settings.TimeoutInSeconds = 0;
+
+            var results = ((IValidator)container.GetObject("validator")).Validate(settings);
+
+            Assert.False(results.IsValid);
+            Assert.Same(container.GetObject("resourceProvider"), ResourceProvider.Default);
+        }
+
+        [Fact]
         public void ScannedMessagesAreCountedOnTheDashboardByTheirVerdicts()
         {
             var container = _service.Factory.ServiceContainer;
@@ -87,6 +103,15 @@ namespace Security.Tests
             var after = fetcher.GetDailyStaticstics(1).Single().Statistics;
             Assert.Equal(before.Bad + 1, after.Bad);
             Assert.Equal(before.Good + 1, after.Good);
+        }
+
+        /// <summary>
+        /// Run apart from the other tests, which set the process-wide default resource provider
+        /// themselves where they build parts by hand.
+        /// </summary>
+        [CollectionDefinition("Service start", DisableParallelization = true)]
+        public sealed class ServiceStartCollection
+        {
         }
 
         /// <summary>

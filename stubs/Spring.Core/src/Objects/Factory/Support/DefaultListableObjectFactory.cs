@@ -353,6 +353,10 @@ namespace Spring.Objects.Factory.Support
                 {
                     contextAware.ApplicationContext = ApplicationContext;
                 }
+                if (definition.InitMethodName != null)
+                {
+                    instance.GetType().GetMethod(definition.InitMethodName, AnyInstance, null, Type.EmptyTypes, null).Invoke(instance, null);
+                }
                 return _postProcessors.Aggregate(instance, (current, postProcessor) => postProcessor.PostProcessAfterInitialization(current, name));
             }
             catch (NoSuchObjectDefinitionException e) when (e.ObjectName == name)

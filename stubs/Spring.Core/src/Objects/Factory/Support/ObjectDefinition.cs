@@ -22,6 +22,10 @@ namespace Spring.Objects.Factory.Support
         public string ParentName { get; set; }
         public string FactoryMethodName { get; set; }
         public string FactoryObjectName { get; set; }
+        /// <summary>
+        /// The method without arguments called once the object is made and its properties set.
+        /// </summary>
+        public string InitMethodName { get; set; }
         public string[] DependsOn { get; set; }
         public List<ArgumentValue> ConstructorArguments { get; private set; }
         public List<KeyValuePair<string, ValueSpec>> Properties { get; private set; }
@@ -53,6 +57,7 @@ namespace Spring.Objects.Factory.Support
                 IsAbstract = IsAbstract,
                 FactoryMethodName = FactoryMethodName ?? parent.FactoryMethodName,
                 FactoryObjectName = FactoryObjectName ?? parent.FactoryObjectName,
+                InitMethodName = InitMethodName ?? parent.InitMethodName,
                 DependsOn = DependsOn.Length > 0 ? DependsOn : parent.DependsOn
             };
             merged.ConstructorArguments.AddRange(ConstructorArguments.Count > 0 ? ConstructorArguments : parent.ConstructorArguments);

@@ -12,7 +12,7 @@ namespace Spring.Objects.Factory.Xml
     {
         private static readonly char[] NameSeparators = { ',', ';', ' ' };
         private static readonly string[] ObjectAttributes =
-            { "id", "name", "type", "singleton", "lazy-init", "abstract", "parent", "factory-method", "factory-object", "depends-on" };
+            { "id", "name", "type", "singleton", "lazy-init", "abstract", "parent", "factory-method", "factory-object", "depends-on", "init-method" };
 
         private readonly DefaultListableObjectFactory _factory;
         private readonly string _description;
@@ -78,7 +78,7 @@ namespace Spring.Objects.Factory.Xml
 
         private ObjectDefinition ReadObject(XElement element)
         {
-            // An attribute this reader would skip (init-method, autowire, ...) is an error rather than silently left out.
+            // An attribute this reader would skip (autowire, ...) is an error rather than silently left out.
             var unknown = element.Attributes().FirstOrDefault(a => !a.IsNamespaceDeclaration && !ObjectAttributes.Contains(a.Name.LocalName));
             if (unknown != null)
             {
@@ -93,6 +93,7 @@ namespace Spring.Objects.Factory.Xml
                 ParentName = (string)element.Attribute("parent"),
                 FactoryMethodName = (string)element.Attribute("factory-method"),
                 FactoryObjectName = (string)element.Attribute("factory-object"),
+                InitMethodName = (string)element.Attribute("init-method"),
                 DependsOn = ((string)element.Attribute("depends-on") ?? string.Empty).Split(NameSeparators, StringSplitOptions.RemoveEmptyEntries)
             };
             foreach (var child in element.Elements())
