@@ -279,8 +279,9 @@ namespace Scanning.Antivirus.Engine.Interop
         /// Get license info.
         /// </summary>
         /// <param name="licenseInfo">Data to be filled by the method with last known license info.</param>
+        /// <remarks>Bound to kavef05: kavef04 is ScanFile's export.</remarks>
         /// <returns>Returns zero if succeeded. Any other value is an error code otherwise.</returns>
-        [DllImport("kave8.dll", EntryPoint = "kavef04", CallingConvention = CallingConvention.StdCall)]
+        [DllImport("kave8.dll", EntryPoint = "kavef05", CallingConvention = CallingConvention.StdCall)]
         public static extern int GetLicenseInfo(out LicenseInfo licenseInfo);
 
         /// <summary>

@@ -8,7 +8,10 @@
  * COM IStreams are read through and searched for the EICAR test string; a hit is reported as the
  * infection "EICAR-Test-File" (Detect callback, result Infected), anything else as clean (Ok
  * callback, result Clean). Archives and other containers are not opened, nothing is disinfected.
- * Settings are kept and given back. There are no monitors here (ModuleNotfound). */
+ * Settings are kept and given back. There are no monitors here (ModuleNotfound).
+ * No licence can be installed here: licensed initialization (kavef52, with a licensing folder and
+ * mode) is refused as LicenseExpiredOrMissing, and the licence info names no key file and no
+ * expiration date. Only the initialization without licensing (kavef01) loads the bases. */
 #include <dirent.h>
 #include <pthread.h>
 #include <stdint.h>
@@ -23,6 +26,7 @@
 #define E_INSUFFICIENT_BUFFER ((int32_t)0x8007007Au)
 #define ERR_MODULE_NOT_FOUND ((int32_t)0x80040259u)
 #define ERR_INVALID_BASES ((int32_t)0x8004025Bu)
+#define ERR_LICENSE_EXPIRED_OR_MISSING ((int32_t)0x8004025Du)
 #define ERR_READ ((int32_t)0x80040265u)
 
 /* CallbackEventType, CallbackResult, ScanResult, DetectType, DetectDanger, ChunkType (055). */
@@ -208,11 +212,10 @@ static int32_t cancel(void *context, uint32_t *result, searcher *s, const wchar1
 
 /* ---- initialization ---- */
 
-int32_t kavef52(const wchar16 *temp_folder, const wchar16 *path, uint32_t host_type, uint32_t outproc_scanners,
-                uint32_t threads, uint32_t queue, callback_t user_callback, const wchar16 *licensing_folder,
-                int32_t licensing_mode)
+int32_t kavef01(const wchar16 *temp_folder, const wchar16 *path, uint32_t host_type, uint32_t outproc_scanners,
+                uint32_t threads, uint32_t queue, callback_t user_callback)
 {
-    (void)host_type; (void)licensing_folder; (void)licensing_mode;
+    (void)host_type;
     pthread_mutex_lock(&lock);
     int32_t status = set_databases_path(path);
     if (status == S_OK) {
@@ -228,10 +231,30 @@ int32_t kavef52(const wchar16 *temp_folder, const wchar16 *path, uint32_t host_t
     return status;
 }
 
-int32_t kavef01(const wchar16 *temp_folder, const wchar16 *path, uint32_t host_type, uint32_t outproc_scanners,
-                uint32_t threads, uint32_t queue, callback_t user_callback)
+/* InitializeEx: the licensed initialization. There is no licence to find. */
+int32_t kavef52(const wchar16 *temp_folder, const wchar16 *path, uint32_t host_type, uint32_t outproc_scanners,
+                uint32_t threads, uint32_t queue, callback_t user_callback, const wchar16 *licensing_folder,
+                int32_t licensing_mode)
 {
-    return kavef52(temp_folder, path, host_type, outproc_scanners, threads, queue, user_callback, NULL, 0);
+    (void)temp_folder; (void)path; (void)host_type; (void)outproc_scanners; (void)threads; (void)queue;
+    (void)user_callback; (void)licensing_folder; (void)licensing_mode;
+    pthread_mutex_lock(&lock);
+    initialized = 0;
+    pthread_mutex_unlock(&lock);
+    return ERR_LICENSE_EXPIRED_OR_MISSING;
+}
+
+/* GetLicenseInfo: the last known licence is none (an empty key file name, no expiration date). */
+typedef struct {
+    wchar16 KeyFileName[256];
+    uint32_t ExpirationDateYear, ExpirationDateMonth, ExpirationDateDay;
+} license_info;
+
+int32_t kavef05(license_info *info)
+{
+    if (!info) return E_INVALIDARG;
+    memset(info, 0, sizeof *info);
+    return S_OK;
 }
 
 int32_t kavef03(void)

@@ -5,6 +5,7 @@ using Enterprise.Common;
 using Enterprise.Common.Interop;
 using Enterprise.Common.Logging;
 using Enterprise.Common.Threading;
+using Enterprise.Common.Utilities;
 using Enterprise.Scanning.Antivirus;
 using Scanning.Antivirus.Engine;
 using Scanning.Antivirus.Engine.Interop;
@@ -16,7 +17,9 @@ namespace Security.Tests
 {
     /// <summary>
     /// The antivirus engine facade (023 over 032/055) wired as the antivirus scanner process wires
-    /// it, with the native engine stand-in (stubs/native/kave8.c) behind NativeAntivirus.
+    /// it, with the native engine stand-in (stubs/native/kave8.c) behind NativeAntivirus. The
+    /// product initializes the engine with licensing, which the engine refuses here; scanning is
+    /// tried behind that check, through the engine's initialization without licensing.
     /// </summary>
     [Collection("Native antivirus engine")]
     public sealed class AntivirusEngineTests : IDisposable
@@ -47,7 +50,7 @@ namespace Security.Tests
             };
             var nativeAntivirus = new CallbackLoggingNativeAntivirus(new NativeAntivirus(), logger) { EventSeverity = EventSeverity.Verbose };
             _facade = new AntivirusEngineFacade(
-                new AntivirusEngineObjectProvider(new AntivirusEngineFactory(nativeAntivirus), configuration),
+                new AntivirusEngineObjectProvider(new UnlicensedAntivirusEngineFactory(nativeAntivirus), configuration),
                 new SynchronizingGuard(),
                 new NothingDoingDatabaseChecker(),
                 logger);
@@ -91,6 +94,38 @@ namespace Security.Tests
             var stream = new StreamToComStreamAdapter(new MemoryStream(Encoding.ASCII.GetBytes(content)));
             var task = _facade.CreateScanTask(stream, TimeSpan.FromSeconds(30), CleaningMode.Skip, ScanningMode.Packed);
             return new AntivirusScanningTaskScanner().Scan(task);
+        }
+    }
+
+    /// <summary>
+    /// Creates the engine through its own initialization without licensing (032's AntivirusEngine
+    /// constructor without a licensing folder and mode), as AntivirusEngineFactory does otherwise.
+    /// </summary>
+    internal sealed class UnlicensedAntivirusEngineFactory : IAntivirusEngineFactory
+    {
+        private readonly INativeAntivirus _nativeAntivirus;
+
+        public UnlicensedAntivirusEngineFactory(INativeAntivirus nativeAntivirus)
+        {
+            _nativeAntivirus = nativeAntivirus;
+        }
+
+        public IAntivirusEngine CreateInprocEngine(string databasePath, string tempPath, int threadCount, int queueLength, AntivirusEngineType engineKind)
+        {
+            // The engine class is internal to its assembly; its public constructor is called as
+            // the factory calls the licensed one.
+            var engineType = typeof(AntivirusEngineFactory).Assembly.GetType("Scanning.Antivirus.Engine.AntivirusEngine", true);
+            return (IAntivirusEngine) Activator.CreateInstance(engineType, _nativeAntivirus, tempPath, databasePath, EnumMapper.ReverseMap<AntivirusEngineType, ScannerHostAndEngineType>(engineKind), 0, threadCount, queueLength);
+        }
+
+        public IAntivirusEngine CreateOutprocEngine(string databasePath, string tempPath, int threadCount, int scannersCount, int queueLength, AntivirusEngineType engineType)
+        {
+            throw new NotSupportedException();
+        }
+
+        public IAntivirusEngine CreateServiceEngine(string databasePath, string tempPath, int threadCount, int queueLength, AntivirusEngineType engineType)
+        {
+            throw new NotSupportedException();
         }
     }
 }

@@ -56,20 +56,25 @@ namespace Security.Tests
         /// <summary>
         /// With bases the message holding EICAR gets the action configured for infected messages;
         /// without them the engine stays in its fallback state, refuses to scan, and the message
-        /// gets the error action and is marked failed.
+        /// gets the error action and is marked failed. The engine initialized as the product
+        /// initializes it (with licensing) refuses for want of a licence: a licence violation.
         /// </summary>
         [Theory]
-        [InlineData(true, FilterAction.Delete, false, "Infected (EICAR-Test-File)")]
-        [InlineData(false, FilterAction.Allow, true, "Failure")]
-        public void TransportMessageHoldingEicarGetsTheActionForItsVerdict(bool withBases, FilterAction action, bool failed, string verdict)
+        [InlineData(true, false, FilterAction.Delete, false, "Infected (EICAR-Test-File)")]
+        [InlineData(false, false, FilterAction.Allow, true, "Failure")]
+        [InlineData(true, true, FilterAction.Allow, true, "LicenseViolation")]
+        public void TransportMessageHoldingEicarGetsTheActionForItsVerdict(bool withBases, bool asTheProductInitializesIt, FilterAction action, bool failed, string verdict)
         {
             if (withBases)
             {
                 CreateBases();
             }
             var rows = new List<ScanningLoggerMessage>();
+            var engineFactory = asTheProductInitializesIt
+                ? new AntivirusEngineFactory(new CallbackLoggingNativeAntivirus(new NativeAntivirus(), new EmptyComponentLogger()))
+                : (IAntivirusEngineFactory) new UnlicensedAntivirusEngineFactory(new NativeAntivirus());
 
-            var result = ProcessTransportMessage("Subject: Invoice\r\n\r\n" + Eicar, AntivirusAction.Delete, rows);
+            var result = ProcessTransportMessage("Subject: Invoice\r\n\r\n" + Eicar, AntivirusAction.Delete, rows, engineFactory);
 
             Assert.Equal(action, result.ResultCore.Action);
             Assert.Equal(failed, result.Failed);
@@ -82,7 +87,7 @@ namespace Security.Tests
             CreateBases();
             var rows = new List<ScanningLoggerMessage>();
             Spring.Context.Support.AbstractApplicationContext container = null;
-            using (var facade = CreateAntivirusEngineFacade())
+            using (var facade = CreateAntivirusEngineFacade(new UnlicensedAntivirusEngineFactory(new NativeAntivirus())))
             {
                 var settings = InitializeAntivirusSettings(new MailboxAntivirusSettings { MailboxActionSettings = new SubsetTypeManager().CreateObject<IMailboxAntivirusActionSettings>() });
                 settings.MailboxActionSettings.Infected = AntivirusAction.Delete;
@@ -110,10 +115,10 @@ namespace Security.Tests
         /// properties handed to the antivirus transport processor, wired as the scanner and
         /// transport feature containers wire it (the scanner service reached through a pool).
         /// </summary>
-        private ProcessResult ProcessTransportMessage(string content, AntivirusAction infectedAction, List<ScanningLoggerMessage> rows)
+        private ProcessResult ProcessTransportMessage(string content, AntivirusAction infectedAction, List<ScanningLoggerMessage> rows, IAntivirusEngineFactory engineFactory)
         {
             var store = new ObjectStoreFactory().CreateObjectStore(new ObjectStoreSettings { NamespaceId = Guid.NewGuid(), StoreFolder = _folder.Path });
-            using (var facade = CreateAntivirusEngineFacade())
+            using (var facade = CreateAntivirusEngineFacade(engineFactory))
             {
                 var settings = InitializeAntivirusSettings(new TransportAntivirusSettings { TransportActionSettings = new SubsetTypeManager().CreateObject<ITransportAntivirusActionSettings>() });
                 settings.TransportActionSettings.Infected = infectedAction;
@@ -146,12 +151,13 @@ namespace Security.Tests
         }
 
         /// <summary>
-        /// The engine as the scanner process's container builds it, over the bases in the test folder.
+        /// The engine facade as the scanner process's container builds it, over the bases in the
+        /// test folder, its engines made by <paramref name="engineFactory"/>.
         /// </summary>
-        private AntivirusEngineFacade CreateAntivirusEngineFacade()
+        private AntivirusEngineFacade CreateAntivirusEngineFacade(IAntivirusEngineFactory engineFactory)
         {
             return new AntivirusEngineFacade(
-                new AntivirusEngineObjectProvider(new AntivirusEngineFactory(new NativeAntivirus()), new AntivirusEngineConfiguration { DatabasePath = Path.Combine(_folder.Path, "Bases"), TempPath = Path.Combine(_folder.Path, "tmp"), ThreadCount = 5, QueueLength = 1000, EngineType = AntivirusEngineType.Antivirus, MaxDepth = 5 }),
+                new AntivirusEngineObjectProvider(engineFactory, new AntivirusEngineConfiguration { DatabasePath = Path.Combine(_folder.Path, "Bases"), TempPath = Path.Combine(_folder.Path, "tmp"), ThreadCount = 5, QueueLength = 1000, EngineType = AntivirusEngineType.Antivirus, MaxDepth = 5 }),
                 new SynchronizingGuard(), new NothingDoingDatabaseChecker(), new EmptyComponentLogger());
         }
 
