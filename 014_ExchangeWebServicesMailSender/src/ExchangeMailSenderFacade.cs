@@ -83,9 +83,8 @@ namespace ExchangeWebServicesMailSender
                 string exchangeWebServicesUrl,
                 string uiCultureName)
         {
-            // The logger is left out of the null check on purpose; below, a null logger is replaced by
-            // an empty one, since the container takes no null parameters, and a plain logger is
-            // wrapped to take the typed events ExchangeWebServices writes.
+            // The logger is left out of the null check on purpose, so a null logger is passed into
+            // the container parameters as is.
             AdvancedGuard.CheckValuesNotNull(
                 new { jobExecuter, exchangeNetworkCredentials, exchangeWebServicesUrl, uiCultureName });
             // An empty user name is rejected; a null credential has already failed on the check
@@ -96,8 +95,7 @@ namespace ExchangeWebServicesMailSender
             // the container file breaks resolution.
             var parameters = new System.Collections.Generic.Dictionary<string, object>
                 {
-                    {LoggerObjectName, logger as IComponentLogger<LogEventType> ?? new ComponentLoggerUntypedWrapper<LogEventType>(
-                        logger ?? new EmptyComponentLogger(), eventType => EventSeverity.Verbose)},
+                    {LoggerObjectName, logger},
                     {ExchangeNetworkCredentialsObjectName, exchangeNetworkCredentials},
                     {ExchangeWebServiceUrlObjectName, exchangeWebServicesUrl},
                     {UiCultureName, uiCultureName},

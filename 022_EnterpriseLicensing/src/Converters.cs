@@ -2,6 +2,7 @@ using Enterprise.Common;
 using Enterprise.Common.Licensing;
 using Enterprise.Common.Localizing;
 using Enterprise.Licensing.Interop;
+using Licensing2.Interop;
 
 
 namespace Enterprise.Licensing
@@ -38,16 +39,28 @@ namespace Enterprise.Licensing
             AdvancedGuard.CheckValuesNotNull(new { licensingMonitor, resourceProvider });
 
             var status = licensingMonitor.StatusInfo;
+            var activeKey = CheckInfo2LicenseKeyInfo(status.ActiveKey, resourceProvider);
             return new LicensingStatusInfo(
-                CheckInfo2LicenseKeyInfo(status.ActiveKey, resourceProvider),
+                activeKey,
                 CheckInfo2LicenseKeyInfo(licensingMonitor.StatusInfo.ReservedKey, resourceProvider),
                 licensingMonitor.IsFunctional(),
                 licensingMonitor.IsUpdateAllowed(),
                 licensingMonitor.StatusInfo.LicenseExpirationDate,
                 (int)licensingMonitor.StatusInfo.DaysTillExpirationDate,
-                InvalidityReasonMapper.Map(licensingMonitor.StatusInfo.InvalidityReason),
+                MapInvalidityReason(licensingMonitor.StatusInfo.InvalidityReason, activeKey),
                 FunctionalityLevelMapper.Map(licensingMonitor.StatusInfo.FunctionalityLevel)
                 );
+        }
+
+        /// <summary>
+        /// A valid licence whose active key is one of the engine's demo keys is a trial.
+        /// </summary>
+        private static InvalidityReason MapInvalidityReason(LicensingInvalidityReason reason, LicenseKeyInfo activeKey)
+        {
+            var result = InvalidityReasonMapper.Map(reason);
+            return result == InvalidityReason.Valid && (activeKey.Type == LicenseKeyType.Demo || activeKey.Type == LicenseKeyType.DemoS)
+                ? InvalidityReason.Trial
+                : result;
         }
     }
 }

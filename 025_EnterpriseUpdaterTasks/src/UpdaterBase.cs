@@ -96,7 +96,7 @@ namespace Enterprise.Updater.Tasks
 
 				// The licence refresh is skipped when the application is not activated. Otherwise
 				// the argument is true for any result other than NoError.
-				if (updateResult != global::Updater.BusinessRules.Interfaces.ResultCode.LicenseExpired)
+				if (updateResult != global::Updater.BusinessRules.Interfaces.ResultCode.ApplicationIsNotActivated)
 				{
 					_licensingStatusRefresher.RefreshLicensingStatus(!
 					(updateResult == global::Updater.BusinessRules.Interfaces.ResultCode.NoError));

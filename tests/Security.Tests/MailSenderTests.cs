@@ -46,7 +46,7 @@ namespace Security.Tests
             message.ToRecipients.Add("admin@example.com");
             message.Attachments.Add(new EmailAttachment("report.csv", () => content));
 
-            Send(null, sender => sender.SendMessage(message));
+            Send(new EmptyComponentLogger<LogEventType>(), sender => sender.SendMessage(message));
 
             var sent = File.ReadAllText(Directory.GetFiles(_folder).Single());
             Assert.Contains("To: admin@example.com\r\nSubject: Report\r\n", sent);
@@ -61,7 +61,7 @@ namespace Security.Tests
             message.ToRecipients.Add("admin@example.com");
             message.CcRecipients.Add("Administrator");
 
-            Send(new EmptyComponentLogger(), sender => sender.SendMessage(message));
+            Send(new EmptyComponentLogger<LogEventType>(), sender => sender.SendMessage(message));
 
             var sent = Directory.GetFiles(_folder).Select(File.ReadAllText).ToList();
             Assert.Equal(2, sent.Count);
@@ -73,7 +73,7 @@ namespace Security.Tests
         public void ServiceErrorSurfacesAsInvalidOperation()
         {
             var error = Assert.Throws<InvalidOperationException>(
-                () => Send(new EmptyComponentLogger(), sender => sender.SendMime(Encoding.ASCII.GetBytes("Subject: nobody\r\n\r\nbody\r\n"))));
+                () => Send(new EmptyComponentLogger<LogEventType>(), sender => sender.SendMime(Encoding.ASCII.GetBytes("Subject: nobody\r\n\r\nbody\r\n"))));
 
             Assert.Contains("At least one recipient is required", error.Message);
             Assert.Contains(_server.Url, error.Message);

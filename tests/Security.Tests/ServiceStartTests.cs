@@ -53,7 +53,7 @@ namespace Security.Tests
             Assert.False(status.IsFunctional);
             Assert.False(status.ActiveKey.IsExists);
             Assert.Equal(FunctionalityLevel.MissingLicense, status.FunctionalityLevel);
-            Assert.Equal(InvalidityReason.MissingLicense, status.InvalidityReason);
+            Assert.Equal(InvalidityReason.NoLicenseKey, status.InvalidityReason);
         }
 
         [Fact]

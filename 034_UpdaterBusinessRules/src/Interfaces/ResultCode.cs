@@ -85,6 +85,14 @@ namespace Updater.BusinessRules.Interfaces
         WrongKey = 14,
 
         /// <summary>
+        ///   The engine finds no key it may update with: the application is not activated
+        /// </summary>
+        [EnumMapping(Updater.Interop.ResultCode.WrongKey)]
+        [Description("Black list check failed")]
+        [LocalizationId("Updater_WrongKey")]
+        ApplicationIsNotActivated = WrongKey,
+
+        /// <summary>
         ///   Managed environment failure
         /// </summary>
         [EnumMapping(Updater.Interop.ResultCode.AdminKitFailure)]
@@ -374,10 +382,6 @@ namespace Updater.BusinessRules.Interfaces
         [Description(@"Bases compilation failed.")]
         [LocalizationId("Updater_CustomStepFailed")]
         CustomStepFailed = 56,
-
-        [Description("Update is not allowed. License expired.")]
-        [LocalizationId("Updater_LicenseExpired")]
-        LicenseExpired = 57,
 
         [EnumMapping(Updater.Interop.ResultCode.FilesDownloaded)]
         [Description("Files downloaded")]

@@ -118,30 +118,19 @@ namespace Enterprise.Common.Licensing
         [LocalizationId("Licensing_InvalidityReasonWrongProduct")]
         WrongProduct,
 
-        // The names the licensing engine's mapper tables (022, 051) and their callers use, joined
-        // here; an alias marks the same reason under the name another caller uses.
+        // The names the licensing engine's mapper tables (022, 051) and their callers use. A name
+        // that means a reason above is an alias of it (same value and text); the others are
+        // reasons of their own.
         [LocalizationId("Licensing_InvalidityReasonActivationsCountLimitIsExhausted")]
         ActivationsCountLimitIsExhausted,
-        [LocalizationId("Licensing_InvalidityReasonCorrupted")]
-        KeyFileCorrupted,
         [LocalizationId("Licensing_InvalidityReasonKeyFileDuplicate")]
         KeyFileDuplicate,
-        [LocalizationId("Licensing_InvalidityReasonExpired")]
-        KeyExpired,
         [LocalizationId("Licensing_InvalidityReasonHardwareMismatch")]
         HardwareMismatch,
         [LocalizationId("Licensing_InvalidityReasonLicenseIdIncorrect")]
         LicenseIdIncorrect,
         [LocalizationId("Licensing_InvalidityReasonUnsupportedOperatingSystem")]
         UnsupportedOperatingSystem,
-        [LocalizationId("Licensing_InvalidityReasonNotSigned")]
-        KeyFileIncorrect,
-        [LocalizationId("Licensing_InvalidityReasonNoLicenseKey")]
-        MissingLicense,
-        [LocalizationId("Licensing_InvalidityReasonNoLicenseKey")]
-        KeyFileMissingOrEmpty,
-        [LocalizationId("Licensing_InvalidityReasonCorrupted")]
-        KeyFilePartiallyIsCorrupted,
         [LocalizationId("Licensing_InvalidityReasonPaymentFailure")]
         PaymentFailure,
         [LocalizationId("Licensing_InvalidityReasonKeyCreatedByRebindingTool")]
@@ -150,19 +139,38 @@ namespace Enterprise.Common.Licensing
         KeySuspended,
         [LocalizationId("Licensing_InvalidityReasonKeySuspendedByMemberId")]
         KeySuspendedByMemberId,
-        [LocalizationId("Licensing_InvalidityReasonValid")]
-        Unknown,
         [LocalizationId("Licensing_InvalidityReasonValidationLimitIsExhausted")]
         ValidationLimitIsExhausted,
         [LocalizationId("Licensing_InvalidityReasonValidationFailed")]
         ValidationFailed,
-        [LocalizationId("Licensing_InvalidityReasonOutdated")]
-        Outdated,
-        [LocalizationId("Licensing_InvalidityReasonNotLicensed")]
-        NotLicensed,
+
+        /// <summary>
+        ///     A valid trial key (the licensing engine's demo key types)
+        /// </summary>
         [LocalizationId("Licensing_InvalidityReasonTrial")]
         Trial,
-        Missed = MissingLicense,
+
+        [LocalizationId("Licensing_InvalidityReasonBlackListed")]
         Blacklisted = BlackListed,
+        [LocalizationId("Licensing_InvalidityReasonCorrupted")]
+        KeyFileCorrupted = Corrupted,
+        [LocalizationId("Licensing_InvalidityReasonCorrupted")]
+        KeyFilePartiallyIsCorrupted = Corrupted,
+        [LocalizationId("Licensing_InvalidityReasonExpired")]
+        KeyExpired = Expired,
+        [LocalizationId("Licensing_InvalidityReasonExpired")]
+        Outdated = Expired,
+        [LocalizationId("Licensing_InvalidityReasonNoLicenseKey")]
+        MissingLicense = NoLicenseKey,
+        [LocalizationId("Licensing_InvalidityReasonNoLicenseKey")]
+        KeyFileMissingOrEmpty = NoLicenseKey,
+        [LocalizationId("Licensing_InvalidityReasonNoLicenseKey")]
+        Missed = NoLicenseKey,
+        [LocalizationId("Licensing_InvalidityReasonNoLicenseKey")]
+        NotLicensed = NoLicenseKey,
+        [LocalizationId("Licensing_InvalidityReasonNotSigned")]
+        KeyFileIncorrect = NotSigned,
+        [LocalizationId("Licensing_InvalidityReasonValid")]
+        Unknown = Valid,
     }
 }

@@ -36,15 +36,24 @@ namespace Enterprise.Common.Licensing
         [LocalizationId("Licensing_OperationWarning")]
         OperationWarning,
 
-        // The names the licensing engine's mapper tables (022, 051) and their callers use, joined
-        // here.
+        // The names the licensing engine's mapper table (051) and the console (060) use, joined
+        // here as aliases: a declined key is a failed operation; the console tells a success as
+        // Information and says nothing of an operation that left the status as it was (Void).
         [LocalizationId("Licensing_OperationFail")]
-        Critical,
+        Critical = OperationFail,
         [LocalizationId("Licensing_OperationWarning")]
-        Nonfatal,
+        Nonfatal = OperationWarning,
         [LocalizationId("Licensing_OperationFail")]
-        Declined,
+        Declined = OperationFail,
         [LocalizationId("Licensing_OperationSuccess")]
-        Successful,
+        Successful = OperationSuccess,
+        [LocalizationId("Licensing_OperationFail")]
+        Error = OperationFail,
+        [LocalizationId("Licensing_OperationSuccess")]
+        Information = OperationSuccess,
+        [LocalizationId("Licensing_OperationWarning")]
+        Warning = OperationWarning,
+        [LocalizationId("Licensing_OperationInformational")]
+        Void = OperationInformational,
     }
 }

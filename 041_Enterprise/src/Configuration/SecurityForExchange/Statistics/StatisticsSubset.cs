@@ -39,7 +39,7 @@ namespace Configuration.SecurityForExchange.Statistics {
 
 		/// <summary>
 		/// Allowed range is 1 to 999 inclusive in the chosen unit; default 1, so with the default
-		/// unit statistics are kept 1 hour. 0 or 1000 fails validation, but only after being stored
+		/// unit statistics are kept 1 day. 0 or 1000 fails validation, but only after being stored
 		/// and announced.
 		/// </summary>
 		[IntRangeValidatorAttribute(LowerBound = 1, UpperBound = 999, Negated = false, Ruleset = "")]
@@ -63,7 +63,7 @@ namespace Configuration.SecurityForExchange.Statistics {
 		/// becomes 24 of the new unit rather than being converted.
 		/// </summary>
 		[DefaultPropertyValueAttribute(Values = new object[] {
-			StatisticsStorageDurationUnit.Year})]
+			StatisticsStorageDurationUnit.Day})]
 		public virtual StatisticsStorageDurationUnit StorageDurationUnit {
 			get {
 				return this.storageDurationUnit;

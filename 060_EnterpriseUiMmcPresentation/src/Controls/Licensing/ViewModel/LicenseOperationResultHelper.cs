@@ -16,10 +16,10 @@ namespace Enterprise.Ui.Mmc.Presentation.Controls.Licensing.ViewModel
     private static readonly IDictionary<LicenseOperationStatus, MessageBoxIcon> StatusesToIcons
       = new Dictionary<LicenseOperationStatus, MessageBoxIcon>
       {
-        { LicenseOperationStatus.Critical, MessageBoxIcon.Hand },
-        { LicenseOperationStatus.Successful, MessageBoxIcon.Asterisk },
-        { LicenseOperationStatus.Declined, MessageBoxIcon.None },
-        { LicenseOperationStatus.Nonfatal, MessageBoxIcon.Exclamation },
+        { LicenseOperationStatus.Error, MessageBoxIcon.Hand },
+        { LicenseOperationStatus.Information, MessageBoxIcon.Asterisk },
+        { LicenseOperationStatus.Void, MessageBoxIcon.None },
+        { LicenseOperationStatus.Warning, MessageBoxIcon.Exclamation },
       };
 
     /// <summary>

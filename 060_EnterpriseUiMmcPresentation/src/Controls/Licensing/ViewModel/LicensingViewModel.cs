@@ -186,8 +186,8 @@ namespace Enterprise.Ui.Mmc.Presentation.Controls.Licensing.ViewModel
 
           if (licenseOperationtResult != null)
           {
-            // Declined results produce no message box; null results (deletions) are also silent.
-            if (licenseOperationtResult.Value.Status != LicenseOperationStatus.Declined)
+            // Void results produce no message box; null results (deletions) are also silent.
+            if (licenseOperationtResult.Value.Status != LicenseOperationStatus.Void)
             {
               LicenseOperationResultHelper.ShowResult(_userNotifier, licenseOperationtResult.Value, string.Empty, _resourceProvider);
             }

@@ -21,7 +21,8 @@ namespace Enterprise.Configuration.Subsets.Antivirus
         private System.Action SubsetAction;
         
         /// <summary>
-        /// A newly created subset quarantines infected items unless configured otherwise.
+        /// A newly created subset deletes the infected objects from the message (Clean) unless
+        /// configured otherwise; the original is kept in backup (BackupBeforeAction).
         /// </summary>
         [DefaultPropertyValue(Values = new object[] {AntivirusAction.Clean})]
         public virtual AntivirusAction Infected
