@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
@@ -118,28 +117,13 @@ namespace Security.Tests
             var resources = new EnterpriseResourcesProviderFactory().CreateResourceProvider(CultureInfo.InvariantCulture);
             var licensing = new LicensingServices();
             var provider = new LicensingProvider(licensing.Monitor, licensing.Administration, new LicensingLogger(new EmptyComponentLogger<LicensingEventType>(), resources), resources);
-            var notifications = new List<NotificationViewModel>();
+            var notifier = new RecordingNotifier();
 
             var result = provider.ChangeActiveKey(new byte[] { 0x4B, 0x45, 0x59 });
             Assert.NotEqual(LicenseOperationStatus.Void, result.Status);
-            LicenseOperationResultHelper.ShowResult(new Notifications(notifications), result, string.Empty, resources);
+            LicenseOperationResultHelper.ShowResult(notifier, result, string.Empty, resources);
 
-            Assert.Equal(MessageBoxIcon.Hand, Assert.Single(notifications).Icon);
-        }
-
-        private sealed class Notifications : IUserNotifier
-        {
-            private readonly List<NotificationViewModel> _notifications;
-
-            public Notifications(List<NotificationViewModel> notifications)
-            {
-                _notifications = notifications;
-            }
-
-            public void Notify(NotificationViewModel notification)
-            {
-                _notifications.Add(notification);
-            }
+            Assert.Equal(MessageBoxIcon.Hand, Assert.IsType<NotificationViewModel>(Assert.Single(notifier.Notices)).Icon);
         }
     }
 }

@@ -7,6 +7,7 @@ using Enterprise.Licensing;
 using Enterprise.Licensing.Interop;
 using Enterprise.Licensing.Tasks;
 using Enterprise.Notifications;
+using Enterprise.Ui.Mmc;
 using EnterpriseResources;
 using Licensing2.Interop;
 using Xunit;
@@ -27,12 +28,12 @@ namespace Security.Tests
             var resources = new EnterpriseResourcesProviderFactory().CreateResourceProvider(CultureInfo.InvariantCulture);
             var monitor = new ExpiredKeyMonitor();
             var provider = new LicensingProvider(monitor, new LicensingServices().Administration, new LicensingLogger(new EmptyComponentLogger<LicensingEventType>(), resources), resources);
-            var notices = new List<IEntityValueProvider>();
+            var notifier = new RecordingNotifier();
 
-            new LicensingOutdatedTask(new Notices(notices), provider, resources).Execute(TaskStartReason.Unknown);
+            new LicensingOutdatedTask(notifier, provider, resources).Execute(TaskStartReason.Unknown);
 
             Assert.Equal(InvalidityReason.Expired, provider.GetLicensingStatusInfo().InvalidityReason);
-            Assert.Single(notices);
+            Assert.Single(notifier.Notices);
         }
 
         /// <summary>
@@ -63,20 +64,23 @@ namespace Security.Tests
             {
             }
         }
+    }
 
-        private sealed class Notices : INotifier
+    /// <summary>
+    /// Keeps what the product tells: licence notices and the console's messages to the user.
+    /// </summary>
+    internal sealed class RecordingNotifier : INotifier, IUserNotifier
+    {
+        public readonly List<object> Notices = new List<object>();
+
+        public void Notify(IEntityValueProvider valueProvider)
         {
-            private readonly List<IEntityValueProvider> _notices;
+            Notices.Add(valueProvider);
+        }
 
-            public Notices(List<IEntityValueProvider> notices)
-            {
-                _notices = notices;
-            }
-
-            public void Notify(IEntityValueProvider valueProvider)
-            {
-                _notices.Add(valueProvider);
-            }
+        public void Notify(NotificationViewModel notification)
+        {
+            Notices.Add(notification);
         }
     }
 }
