@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using Enterprise.Common.Localizing;
 using Common.PerformanceCounters;
 using Exchange.Scanning.Antispam.Interfaces;
@@ -15,6 +18,39 @@ namespace BusinessRules.Antispam
 		}
 
 		private static readonly AntispamPerformanceCounterSet InstanceField = new AntispamPerformanceCounterSet();
+
+		/// <summary>
+		/// The verdict texts of the statuses, grouped as the backup's verdict codes group them.
+		/// </summary>
+		private static readonly IDictionary<KasStatus, Func<IResourceProvider, string>> VerdictNameGetters = new Dictionary<KasStatus, Func<IResourceProvider, string>>
+			{
+				{ KasStatus.None, ResourcesStringsResourceProviderHelper.GetString_PerformanceCounters_CheckingIsNotColmpleteScansByAntispam },
+				{ KasStatus.ScanAborted, ResourcesStringsResourceProviderHelper.GetString_PerformanceCounters_CheckingIsNotColmpleteScansByAntispam },
+				{ KasStatus.Clean, ResourcesStringsResourceProviderHelper.GetString_PerformanceCounters_NotDetectedScansByAntispam },
+				{ KasStatus.Unverdicted, ResourcesStringsResourceProviderHelper.GetString_PerformanceCounters_NotDetectedScansByAntispam },
+				{ KasStatus.Spam, ResourcesStringsResourceProviderHelper.GetString_PerformanceCounters_SpamScansByAntispam },
+				{ KasStatus.Phish, ResourcesStringsResourceProviderHelper.GetString_PerformanceCounters_SpamScansByAntispam },
+				{ KasStatus.ProbableSpam, ResourcesStringsResourceProviderHelper.GetString_PerformanceCounters_ProbableSpamScansByAntispam },
+				{ KasStatus.Gray, ResourcesStringsResourceProviderHelper.GetString_PerformanceCounters_ProbableSpamScansByAntispam },
+				{ KasStatus.Blacklisted, ResourcesStringsResourceProviderHelper.GetString_PerformanceCounters_BlacklistedScansByAntispam },
+				{ KasStatus.Formal, ResourcesStringsResourceProviderHelper.GetString_PerformanceCounters_FormalScansByAntispam },
+				{ KasStatus.FormalPropagating, ResourcesStringsResourceProviderHelper.GetString_PerformanceCounters_FormalScansByAntispam },
+				{ KasStatus.Pass, ResourcesStringsResourceProviderHelper.GetString_PerformanceCounters_TrustedScansByAntispam },
+				{ KasStatus.Invalid, ResourcesStringsResourceProviderHelper.GetString_PerformanceCounters_ErrorScansByAntispam },
+				{ KasStatus.ScanFailedInternalError, ResourcesStringsResourceProviderHelper.GetString_PerformanceCounters_ErrorScansByAntispam },
+				{ KasStatus.EngineError, ResourcesStringsResourceProviderHelper.GetString_PerformanceCounters_ErrorScansByAntispam },
+				{ KasStatus.TimedOut, ResourcesStringsResourceProviderHelper.GetString_PerformanceCounters_TimedOutScansByAntispamName }
+			};
+
+		private AntispamPerformanceCounterSet()
+			: base(new PerformanceCounterDescriptor("Active scanning threads", ResourcesStringsResourceProviderHelper.GetString_PerformanceCounters_ActiveScanningThreadsByAntispamDescription),
+				new PerformanceCounterDescriptor("Average scanning time", ResourcesStringsResourceProviderHelper.GetString_PerformanceCounters_AverageScanningTimeByAntispamDescription),
+				new PerformanceCounterDescriptor("Total scanned", ResourcesStringsResourceProviderHelper.GetString_PerformanceCounters_TotalScannedByAntispamDescription),
+				new PerformanceCounterDescriptor("Scans per second", ResourcesStringsResourceProviderHelper.GetString_PerformanceCounters_ScansPerSecondByAntispamDescription),
+				new PerformanceCounterDescriptor("Timed out scans", ResourcesStringsResourceProviderHelper.GetString_PerformanceCounters_TimedOutScansByAntispamDescription),
+				VerdictNameGetters.Select(verdict => new KeyValuePair<KasStatus, PerformanceCounterDescriptor>(verdict.Key, MakeVerdictCounterDescriptor(verdict.Key.ToString(), verdict.Value))))
+		{
+		}
 
 		/// <summary>
 		/// Counter names embed the verdict, for example "Number of verdicts [Spam]"; descriptions

@@ -23,5 +23,11 @@ namespace Scanning.Antivirus.Engine.Interop
         HeuristicLevelShallow = 0x00002000,
         HeuristicLevelMedium = 0x00004000,
         HeuristicLevelDetail = 0x00008000,
+        /// <summary>
+        /// The modes the feature containers hand the scanner: transport messages are scanned in
+        /// parallel, mailbox items with the mailer's enhanced detection. No other member means either.
+        /// </summary>
+        Parallel = 0x00010000,
+        sfeEnhancedDetectionMailer = 0x00020000,
     }
 }

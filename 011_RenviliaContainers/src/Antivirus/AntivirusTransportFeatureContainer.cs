@@ -4,6 +4,7 @@ using Enterprise.Configuration;
 using Enterprise.LiteContainer;
 using LiteContainer.Spring;
 using BusinessRules.Antivirus;
+using BusinessRules.Antivirus.AntivirusScannerService;
 using BusinessRules.Antivirus.Notification;
 using BusinessRules.Antivirus.OnProcessedActions;
 using BusinessRules.Scanning.Logging;

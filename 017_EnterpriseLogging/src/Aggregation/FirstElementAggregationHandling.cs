@@ -4,6 +4,12 @@ namespace Enterprise.Logging.Aggregation {
     /// </summary>
     public enum FirstElementAggregationHandling {
         HandleSeparetely,
-        TreatAsOthers
+        TreatAsOthers,
+
+        /// <summary>
+        /// The first item waits for the grouper's period like the others: the name the watchdog's
+        /// logging container uses for TreatAsOthers.
+        /// </summary>
+        UseGrouperTime = TreatAsOthers
     }
 }

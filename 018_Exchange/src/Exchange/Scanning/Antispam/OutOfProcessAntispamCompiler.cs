@@ -93,7 +93,7 @@ namespace Exchange.Scanning.Antispam
         }
         // ReSharper restore AssignNullToNotNullAttribute
 
-        public Configuration.SecurityForExchange.Antispam.Engine.IAntispamDatabaseCompilerSettings AntispamDatabaseCompilerSettings { get; set; }
+        public global::Configuration.SecurityForExchange.Antispam.Engine.IAntispamDatabaseCompilerSettings AntispamDatabaseCompilerSettings { get; set; }
 
         /// <summary>
         /// Null data means end of stream; lines that are empty or whitespace are skipped.

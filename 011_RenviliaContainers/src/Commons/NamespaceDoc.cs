@@ -1,0 +1,10 @@
+namespace Renvilia.Containers.Commons
+{
+    /// <summary>
+    /// Callers import this namespace; nothing they use from it is left, so it holds this marker
+    /// alone and the import still resolves.
+    /// </summary>
+    internal static class NamespaceDoc
+    {
+    }
+}
