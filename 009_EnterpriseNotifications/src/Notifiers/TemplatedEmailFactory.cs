@@ -4,7 +4,7 @@ using Enterprise.Notifications.Transformation;
 
 namespace Enterprise.Notifications.Notifiers
 {
-	internal sealed class TemplatedEmailFactory : ITemplatedEmailFactory
+	public sealed class TemplatedEmailFactory : ITemplatedEmailFactory
 	{
 		private readonly ITemplateTransformator _templateTransformator;
 

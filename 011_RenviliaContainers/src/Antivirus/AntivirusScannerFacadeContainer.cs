@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using System.ServiceProcess;
+using BusinessRules.Antivirus;
 using BusinessRules.Antivirus.AntivirusScannerService;
 using Configuration.SecurityForExchange.Antivirus;
 using Configuration.SecurityForExchange.Common;
@@ -17,7 +18,6 @@ using Enterprise.LiteContainer.EagerInitialization;
 using Enterprise.Scanning.Antivirus;
 using Enterprise.Statistics.ObjectVisitors;
 using Enterprise.Updater.Tasks;
-using Renvilia.Containers.BusinessRules;
 using Renvilia.Containers.Commons;
 using LiteContainer.Spring;
 using Scanning.Antivirus.Engine;

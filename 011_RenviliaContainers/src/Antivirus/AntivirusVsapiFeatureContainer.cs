@@ -4,6 +4,7 @@ using BusinessRules.Antivirus.Notification;
 using BusinessRules.Antivirus.OnProcessedActions;
 using Common;
 using Enterprise.Common.Logging;
+using Enterprise.Configuration;
 using Enterprise.LiteContainer;
 using Enterprise.LiteContainer.EagerInitialization;
 using Enterprise.Notifications.Notifiers;
