@@ -1,15 +1,19 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using BusinessRules.Antivirus;
 using BusinessRules.Antivirus.AntivirusScannerService;
+using BusinessRules.Antivirus.Notification;
+using BusinessRules.Antivirus.OnProcessedActions;
 using BusinessRules.Scanning;
 using BusinessRules.Scanning.Logging;
 using Common;
 using Common.PerformanceCounters;
 using Configuration.SecurityForExchange.Antivirus;
+using Configuration.SecurityForExchange.Notifications;
 using Enterprise.Common;
 using Enterprise.Common.Helpers;
 using Enterprise.Common.Interop;
@@ -21,6 +25,11 @@ using Enterprise.Common.Utilities;
 using Enterprise.Common.XmlSerialization;
 using Enterprise.Configuration;
 using Enterprise.Configuration.Subsets.Antivirus;
+using Enterprise.Configuration.Persistence;
+using Enterprise.Configuration.Subsets.EmailSendingSettings;
+using Enterprise.Configuration.Subsets.Logging;
+using Enterprise.Logging;
+using Enterprise.Logging.TraceListeners;
 using Enterprise.LiteContainer;
 using Enterprise.ObjectStore;
 using Enterprise.Scanning.Antivirus;
@@ -76,6 +85,90 @@ namespace Security.Tests
             Assert.Equal(verdict, Assert.Single(rows).Verdict);
         }
 
+        /// <summary>
+        /// The transport feature's notifier joined to the processor as its container joins it: a
+        /// message holding EICAR mails the administrator through the mail sender (to the Exchange Web
+        /// Services stand-in) and writes the event log; with that notification off, neither happens.
+        /// </summary>
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void InfectedTransportMessageNotifiesTheAdministratorAsTheNotificationSettingsSay(bool notifyAdministrator)
+        {
+            CreateBases();
+            var mailFolder = Path.Combine(_folder.Path, "mail");
+            var eventLog = new EventLogLines();
+            var resourceProvider = new StringResources.StringResourcesProviderFactory().CreateResourceProvider(new System.Globalization.CultureInfo("en-US"));
+            var subsets = new SubsetTypeManager();
+            var notificationList = subsets.CreateObject<INotificationListSubset>();
+            notificationList.InfectedObjectNotificationSubset.SendEmailToAdministrator = notifyAdministrator;
+            notificationList.InfectedObjectNotificationSubset.ReportToEventLog = notifyAdministrator;
+            var emailSendingSettings = subsets.CreateObject<IEmailSendingSettingsSubset>();
+            emailSendingSettings.AdministratorEmailAddress = "admin@example.com";
+            Func<string, string, AntivirusNotificationBuilder<AntivirusTransportMessage>> builder = (subject, body) => new AntivirusNotificationBuilder<AntivirusTransportMessage>(resourceProvider, subject, body);
+
+            var freePort = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            freePort.Start();
+            var port = ((System.Net.IPEndPoint)freePort.LocalEndpoint).Port;
+            freePort.Stop();
+            using (var server = new ExchangeWebServicesStandIn.ExchangeWebServicesServer(port, mailFolder))
+            using (var executer = new ThreadPooledJobExecuter())
+            using (var mailSender = new ExchangeWebServicesMailSender.ExchangeMailSenderFacade(null, executer, new System.Net.NetworkCredential("sender", "password"), server.Url, "en-US"))
+            using (var productLog = new ConfigurableIntervalRollingFileTraceListener(new LoggerConfiguration { LogPath = _folder.Path, NamingPattern = "product", MatchPattern = "product*", LogExtension = ".log", Autoflush = true, FileCountLimit = 10, DefaultCategory = "Kernel" },
+                new Microsoft.Practices.EnterpriseLibrary.Logging.Formatters.TextFormatter("{message}"), "header", new CurrentTimeProvider(), new PathInfoProvider()))
+            {
+                ILoggerSettings productLogSettings = new LoggerSettings { RollCondition = RollCondition.Daily, FileSizeLimitInMb = 100, TotalFileSizeLimitInMb = 200 };
+                productLogSettings.MaximumLoggingEnabledComponents = new ObservableList<string>();
+                productLog.Configuration = productLogSettings;
+                var notifier = new AntivirusMessageProcessedNotifier<AntivirusTransportMessage>(mailSender, eventLog,
+                    builder("Antivirus_Notification_AdministratorNotificationSubjectTemplate", "Antivirus_Notification_AdministratorNotificationTemplate"),
+                    builder("Antivirus_Notification_SenderNotificationSubjectTemplate", "Antivirus_Notification_SenderNotificationTemplate"),
+                    builder("Antivirus_Notification_RecepientNotificationSubjectTemplate", "Antivirus_Notification_RecepientNotificationTemplate"),
+                    new AntivirusTransportMessageRecipientNotificationAddressListProvider(), new EmptyComponentLogger(), productLog)
+                    {
+                        EmailSendingSettings = emailSendingSettings,
+                        NotificationList = notificationList
+                    };
+
+                ProcessTransportMessage("Subject: Invoice\r\n\r\n" + Eicar, AntivirusAction.Delete, new List<ScanningLoggerMessage>(),
+                    joinProcessor: processor => processor.MessageProcessed += notifier.HandleProcessedMessage);
+
+                Assert.Equal(notifyAdministrator, SpinWait.SpinUntil(() => Directory.Exists(mailFolder) && Directory.GetFiles(mailFolder).Length > 0, TimeSpan.FromSeconds(notifyAdministrator ? 30 : 3)));
+            }
+            if (notifyAdministrator)
+            {
+                Assert.StartsWith("To: admin@example.com\r\nSubject: Antivirus_Notification_AdministratorNotificationSubjectTemplate\r\n", File.ReadAllText(Directory.GetFiles(mailFolder).Single()));
+                Assert.Equal(new[] { "Antivirus_Notification_AdministratorNotificationTemplate" }, eventLog.Lines);
+            }
+            else
+            {
+                Assert.Empty(eventLog.Lines);
+            }
+            // The product log is written whatever the settings say.
+            Assert.Contains("Antivirus_Notification_AdministratorNotificationTemplate", File.ReadAllText(Path.Combine(_folder.Path, "product.log")));
+        }
+
+        /// <summary>
+        /// The transport feature's counters, created in their own category as its container creates
+        /// them: a message holding EICAR is counted as scanned and under its verdict.
+        /// </summary>
+        [Fact]
+        public void ScannedMessageIsCountedUnderItsVerdict()
+        {
+            CreateBases();
+            var category = "Security Transport Antivirus " + Guid.NewGuid().ToString("N");
+            var counters = new PerformanceCounterRepository<AntivirusScanResult>(AntivirusPerformanceCounterSet.Instance, new PerformanceCounterFactory(category, new TicksCountProvider()));
+
+            ProcessTransportMessage("Subject: Invoice\r\n\r\n" + Eicar, AntivirusAction.Delete, new List<ScanningLoggerMessage>(), counters);
+
+            Func<string, long> read = counterName => new System.Diagnostics.PerformanceCounter(category, counterName, true).RawValue;
+            Assert.Equal(1, read("Number of verdicts [Infected]"));
+            Assert.Equal(0, read("Number of verdicts [Clean]"));
+            Assert.Equal(1, read("Total scanned"));
+            Assert.Equal(0, read("Active scanning threads"));
+            Assert.Equal(1, read("Average scanning time base"));
+        }
+
         [Fact]
         public void MailboxItemHoldingEicarGetsTheConfiguredActionThroughTheVsapiProcessor()
         {
@@ -110,7 +203,8 @@ namespace Security.Tests
         /// properties handed to the antivirus transport processor, wired as the scanner and
         /// transport feature containers wire it (the scanner service reached through a pool).
         /// </summary>
-        private ProcessResult ProcessTransportMessage(string content, AntivirusAction infectedAction, List<ScanningLoggerMessage> rows)
+        private ProcessResult ProcessTransportMessage(string content, AntivirusAction infectedAction, List<ScanningLoggerMessage> rows,
+            IPerformanceCounterRepository<AntivirusScanResult> performanceCounters = null, Action<Processor<AntivirusTransportMessage, TransportAntivirusSettings>> joinProcessor = null)
         {
             var store = new ObjectStoreFactory().CreateObjectStore(new ObjectStoreSettings { NamespaceId = Guid.NewGuid(), StoreFolder = _folder.Path });
             using (var facade = CreateAntivirusEngineFacade())
@@ -121,10 +215,11 @@ namespace Security.Tests
                     settings,
                     new TransportScanningLogger<AntivirusTransportMessage, AntivirusScannerResult>(new EmptyComponentLogger<ScanningLoggerEvents>(), "AntivirusTransport", new CurrentTimeProvider(), new CsvRows(rows), "{0}\t{1}\t{2}\t{3}\t{4}"),
                     new EmptyResourceProvider(),
-                    new NoPerformanceCounters(),
-                    ScanningMode.Packed,
+                    performanceCounters ?? new NoPerformanceCounters(),
+                    ScanningMode.Parallel,
                     CreateScannerServicePool(() => store, facade),
                     store);
+                (joinProcessor ?? (_ => { }))(processor);
 
                 Guid contentId;
                 using (var storeObject = store.CreateObject())
@@ -227,6 +322,24 @@ namespace Security.Tests
             public void Write(ScanningLoggerMessage entry)
             {
                 _rows.Add(entry);
+            }
+        }
+
+        /// <summary>
+        /// The host's event log, kept as its lines.
+        /// </summary>
+        private sealed class EventLogLines : Enterprise.Notifications.Notifiers.ILogWriter
+        {
+            public readonly List<string> Lines = new List<string>();
+
+            public void Write(string message)
+            {
+                Lines.Add(message);
+            }
+
+            public void WriteLine(string message)
+            {
+                Lines.Add(message);
             }
         }
 
