@@ -118,7 +118,7 @@ namespace Security.Tests
             freePort.Stop();
             using (var server = new ExchangeWebServicesStandIn.ExchangeWebServicesServer(port, mailFolder))
             using (var executer = new ThreadPooledJobExecuter())
-            using (var mailSender = new ExchangeWebServicesMailSender.ExchangeMailSenderFacade(null, executer, new System.Net.NetworkCredential("sender", "password"), server.Url, "en-US"))
+            using (var mailSender = new ExchangeWebServicesMailSender.ExchangeMailSenderFacade(new EmptyComponentLogger<ExchangeWebServicesMailSender.LogEventType>(), executer, new System.Net.NetworkCredential("sender", "password"), server.Url, "en-US"))
             using (var productLog = new ConfigurableIntervalRollingFileTraceListener(new LoggerConfiguration { LogPath = _folder.Path, NamingPattern = "product", MatchPattern = "product*", LogExtension = ".log", Autoflush = true, FileCountLimit = 10, DefaultCategory = "Kernel" },
                 new Microsoft.Practices.EnterpriseLibrary.Logging.Formatters.TextFormatter("{message}"), "header", new CurrentTimeProvider(), new PathInfoProvider()))
             {
