@@ -96,12 +96,10 @@ namespace Service.Dashboard
 		{
 			var licensingStatus = _dataProviderEnvironment.LicensingProvider.GetLicensingStatusInfo();
 
-			// Trial counts only while the licence is still functional; an expired trial is
-			// reported through the invalidity reason alone.
-			bool isTrial = licensingStatus.IsFunctional && licensingStatus.InvalidityReason == InvalidityReason.Trial;
-
+			// The console shows the licence as valid while the product can function under it (a
+			// trial included); why it is not is told by the invalidity reason.
 			return new LicensingDetails(
-				isTrial,
+				licensingStatus.IsFunctional,
 				licensingStatus.FunctionalityLevel,
 				licensingStatus.InvalidityReason,
 				licensingStatus.LicenseExpirationDate > MinimumLicenseDateTime 

@@ -5,6 +5,7 @@ using Enterprise.Common;
 using Enterprise.Common.Localizing;
 using Lanrodex.Ui.Mmc.Backup.Model;
 using QuarantineMetadata = BackupServices.ClientFacade.QuarantineBackupMetadata.TypedQuarantineMetadata;
+using QuarantinedObjectVerdict = QuarantineBackup.Adapters.VerdictCodes;
 
 namespace Lanrodex.Ui.Mmc.Backup.Utilities
 {
@@ -68,7 +69,7 @@ namespace Lanrodex.Ui.Mmc.Backup.Utilities
                 // All() is true for an empty selection, so an empty non-null selection counts as
                 // being for analysis. A null Payload would throw.
                 return metadatas => metadatas != null
-                                    && metadatas.All(metadata => metadata.Payload.Verdict == QuarantinedObjectVerdict.Report);
+                                    && metadatas.All(metadata => metadata.Payload.Verdict == QuarantinedObjectVerdict.Suspicious);
             }
         }
 

@@ -28,7 +28,13 @@ namespace Configuration.SecurityForExchange.Statistics
 		AntivirusForTransport = 2,
 		/// <summary>Antispam report.</summary>
 		[LocalizationId("Report_Antispam")]
-		Antispam = 3
+		Antispam = 3,
+		/// <summary>A predefined (scheduled) report: its page fixes the type (the console's report pages).</summary>
+		[LocalizationId("Report_Report")]
+		PredefinedReport = 4,
+		/// <summary>Report by sender (listed by the console's report pages; no builder makes it).</summary>
+		[LocalizationId("Report_ReportBySender")]
+		ReportBySender = 5
 	}
 
 	/// <summary>Period of information in the report.</summary>

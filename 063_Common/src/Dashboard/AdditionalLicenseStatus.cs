@@ -8,5 +8,9 @@ namespace Common.Dashboard
         Used,
         [LocalizationId("Dashboard_AdditionalLicenceNotInstalled")]
         NotUsed,
+
+        // The name the console's dashboard (039) uses for no additional licence.
+        [LocalizationId("Dashboard_AdditionalLicenceNotInstalled")]
+        None = NotUsed,
     }
 }

@@ -22,7 +22,7 @@ namespace Common.Dashboard
         {
             Type = type;
             LastUpdateSucceeded = lastUpdateSucceeded;
-            ResultCode = resultCode;
+            LastUpdateResultCode = resultCode;
             DateOfLastUpdate = dateOfLastUpdate;
             IssueDate = issueDate;
             RecordsCount = recordsCount;
@@ -32,7 +32,7 @@ namespace Common.Dashboard
 
         public bool LastUpdateSucceeded { get; set; }
 
-        public ResultCode? ResultCode { get; set; }
+        public ResultCode? LastUpdateResultCode { get; set; }
 
         public DateTime? DateOfLastUpdate { get; set; }
 

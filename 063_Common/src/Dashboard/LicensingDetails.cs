@@ -12,10 +12,10 @@ namespace Common.Dashboard
         {
         }
 
-        public LicensingDetails(bool isTrial, FunctionalityLevel licenseFunctionality, InvalidityReason licenseStatus, DateTime? licenseExpirationDate,
+        public LicensingDetails(bool licenseIsValid, FunctionalityLevel licenseFunctionality, InvalidityReason licenseStatus, DateTime? licenseExpirationDate,
                                 bool willExpireSoon, uint licencedMailboxNumber, AdditionalLicenseStatus additionalLicenseStatus)
         {
-            IsTrial = isTrial;
+            LicenseIsValid = licenseIsValid;
             LicenseFunctionality = licenseFunctionality;
             LicenseStatus = licenseStatus;
             LicenseExpirationDate = licenseExpirationDate;
@@ -24,7 +24,7 @@ namespace Common.Dashboard
             AdditionalLicenseStatus = additionalLicenseStatus;
         }
 
-        public bool IsTrial { get; set; }
+        public bool LicenseIsValid { get; set; }
 
         public FunctionalityLevel LicenseFunctionality { get; set; }
 

@@ -12,5 +12,14 @@ namespace Common.Dashboard
         InstalledAndTurnedOff,
         [LocalizationId("Dashboard_ProductComponentStateRunning")]
         InstalledAndTurnedOn,
+
+        // The names the console's dashboard (039) uses, joined here: a component that cannot be
+        // installed on this server is unavailable (not supported) here; a running one is enabled.
+        [LocalizationId("Dashboard_ProductComponentStateImpossibleToInstall")]
+        Unavailable = NotInstallable,
+        [LocalizationId("Dashboard_ProductComponentStateImpossibleToInstall")]
+        NotSupported = NotInstallable,
+        [LocalizationId("Dashboard_ProductComponentStateRunning")]
+        Enabled = InstalledAndTurnedOn,
     }
 }

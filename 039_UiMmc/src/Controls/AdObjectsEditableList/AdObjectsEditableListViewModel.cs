@@ -6,6 +6,7 @@ using Configuration.SecurityForExchange;
 using Configuration.SecurityForExchange.ScanExcludedItem;
 using Enterprise.Common;
 using Enterprise.Common.Interop.Interfaces;
+using COMInterop = Enterprise.Common.Interop.Interfaces.COMInterop;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Threading;
 using Enterprise.Common.XmlSerialization;
@@ -148,19 +149,19 @@ namespace Ui.Mmc.Controls.AdObjectsEditableList
     /// </summary>
     private IEnumerable<IScanExcludedItem> PickAdItems()
     {
-      IEnumerable<ObjectSelection> objectSelections = _adObjectPicker.PickObjects(allowMultiSelect: true,
-                                                                                  scopeDescriptions: new[]
+      IEnumerable<ObjectSelection> objectSelections = _adObjectPicker.PickObjects(allowMultipleSelection: true,
+                                                                                  scopes: new[]
                                                                                                      {
                                                                                                        new ScopeDescription
                                                                                                        {
-                                                                                                         DownlevelFilter = COMInterop.AdPickerDownlevelFilterFlags.DownlevelAllObjects | COMInterop.AdPickerDownlevelFilterFlags.DownlevelUniversalGroups | COMInterop.AdPickerDownlevelFilterFlags.DownlevelGlobalGroups,
-                                                                                                         ScopeFlags = COMInterop.AdPickerScopeFlags.StartingLocation | COMInterop.AdPickerScopeFlags.EnterpriseDomain | COMInterop.AdPickerScopeFlags.GlobalCatalog | COMInterop.AdPickerScopeFlags.GlobalApplicationCatalog,
-                                                                                                         ScopeType = COMInterop.AdPickerScopeType.UpLevelDomainJoined | COMInterop.AdPickerScopeType.EnterpriseDomain | COMInterop.AdPickerScopeType.GlobalCatalog | COMInterop.AdPickerScopeType.GlobalApplicationCatalog,
-                                                                                                         UplevelFilterBothModes = COMInterop.AdPickerUplevelFilterFlags.UplevelUniversalGroups | COMInterop.AdPickerUplevelFilterFlags.UplevelGlobalGroups | COMInterop.AdPickerUplevelFilterFlags.UplevelUsers | COMInterop.AdPickerUplevelFilterFlags.UplevelContacts,
-                                                                                                         UplevelFilterMixedModeOnly = COMInterop.AdPickerUplevelFilterFlags.UplevelUniversalGroups | COMInterop.AdPickerUplevelFilterFlags.UplevelGlobalGroups | COMInterop.AdPickerUplevelFilterFlags.UplevelUsers | COMInterop.AdPickerUplevelFilterFlags.UplevelContacts,
-                                                                                                         UplevelFilterNativeModeOnly = COMInterop.AdPickerUplevelFilterFlags.UplevelUniversalGroups | COMInterop.AdPickerUplevelFilterFlags.UplevelGlobalGroups | COMInterop.AdPickerUplevelFilterFlags.UplevelUsers | COMInterop.AdPickerUplevelFilterFlags.UplevelContacts
+                                                                                                         DownlevelFilter = COMInterop.AdPickerDownlevelFilterFlags.Users | COMInterop.AdPickerDownlevelFilterFlags.GlobalGroups,
+                                                                                                         ScopeFlags = COMInterop.AdPickerScopeFlags.StartingScope,
+                                                                                                         ScopeType = COMInterop.AdPickerScopeType.UplevelJoinedDomain | COMInterop.AdPickerScopeType.EnterpriseDomain | COMInterop.AdPickerScopeType.GlobalCatalog,
+                                                                                                         UplevelFilterBothModes = COMInterop.AdPickerUplevelFilterFlags.SecurityUniversalGroups | COMInterop.AdPickerUplevelFilterFlags.UniversalDistributionGroup | COMInterop.AdPickerUplevelFilterFlags.SecurityGlobalGroups | COMInterop.AdPickerUplevelFilterFlags.GlobalDistributionGroup | COMInterop.AdPickerUplevelFilterFlags.Users | COMInterop.AdPickerUplevelFilterFlags.Contacts,
+                                                                                                         UplevelFilterMixedModeOnly = COMInterop.AdPickerUplevelFilterFlags.SecurityUniversalGroups | COMInterop.AdPickerUplevelFilterFlags.UniversalDistributionGroup | COMInterop.AdPickerUplevelFilterFlags.SecurityGlobalGroups | COMInterop.AdPickerUplevelFilterFlags.GlobalDistributionGroup | COMInterop.AdPickerUplevelFilterFlags.Users | COMInterop.AdPickerUplevelFilterFlags.Contacts,
+                                                                                                         UplevelFilterNativeModeOnly = COMInterop.AdPickerUplevelFilterFlags.SecurityUniversalGroups | COMInterop.AdPickerUplevelFilterFlags.UniversalDistributionGroup | COMInterop.AdPickerUplevelFilterFlags.SecurityGlobalGroups | COMInterop.AdPickerUplevelFilterFlags.GlobalDistributionGroup | COMInterop.AdPickerUplevelFilterFlags.Users | COMInterop.AdPickerUplevelFilterFlags.Contacts
                                                                                                        }
-                                                                                                     }, attributesToFetch: new[]
+                                                                                                     }, attributeNamesToFetch: new[]
                                                                                                                            {
                                                                                                                              "groupType",
                                                                                                                              "objectGUID"

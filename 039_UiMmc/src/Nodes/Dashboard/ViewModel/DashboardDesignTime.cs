@@ -60,12 +60,12 @@ namespace Ui.Mmc.Nodes.Dashboard.ViewModel
 							string.Empty,
 							Common.MailboxConfigurationType.Virtual,
 							Common.Dashboard.ProductComponentState.Enabled,
-							Common.Dashboard.ProductComponentState.FailureDetected,
+							Common.Dashboard.ProductComponentState.InstalledAndTurnedOff,
 							Common.Dashboard.ProductComponentState.NotSupported),
 
 						LicensingDetails = new Common.Dashboard.LicensingDetails(
 							false,
-							FunctionalityLevel.Evaluation,
+							FunctionalityLevel.FunctionWithoutUpdates,
 							InvalidityReason.Expired,
 							new DateTime(2001, 9, 21),
 							true,
@@ -84,7 +84,7 @@ namespace Ui.Mmc.Nodes.Dashboard.ViewModel
 							new Common.Dashboard.DatabaseUpdateStatus(
 								Common.Dashboard.DatabaseType.AntispamUpdates,
 								false,
-								Enterprise.Configuration.Subsets.Updates.ResultCode.FatalError,
+								Enterprise.Configuration.Subsets.Updates.ResultCode.InternalError,
 								new DateTime(2011, 9, 21, 23, 45, 0),
 								new DateTime(2011, 9, 21, 23, 15, 0),
 								43402030),

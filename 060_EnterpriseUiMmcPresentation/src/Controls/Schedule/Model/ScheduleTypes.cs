@@ -27,6 +27,9 @@ namespace Enterprise.Ui.Mmc.Presentation.Controls.Schedule.Model
 		[LocalizationId("Update_Monthly")]
 		Monthly = 0x20, // 2^(6-1)
 		[LocalizationId("Scheduling_Once")]
-		Once = 0x40 // 2^(7-1)
+		Once = 0x40, // 2^(7-1)
+		// The name the console's quick report (039) uses.
+		[LocalizationId("Scheduling_Once")]
+		OnceRun = Once
 	} //ScheduleTypes
 } //ns
