@@ -3,19 +3,29 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Common;
+using Common.Helpers;
+using Common.Statistics;
+using Configuration.SecurityForExchange.Antispam.BusinessRules;
 using Enterprise.Common;
 using Enterprise.Common.Helpers;
 using Enterprise.Common.Patterns;
 using Enterprise.Common.Services;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Services.Dcom;
 using Enterprise.Common.Threading;
+using Enterprise.Configuration.ClientHolder.Interfaces;
 using Enterprise.Ui.Mmc;
 using Enterprise.Ui.Mmc.ConnectionManagement;
 using Enterprise.Ui.Mmc.InputServices;
+using Enterprise.Ui.Mmc.Presentation.Presenters;
 using Enterprise.Ui.Mmc.Presentation.ViewModel;
 using Microsoft.ManagementConsole;
 using Spring.Context;
 using Ui.Mmc;
 using Ui.Mmc.ConnectionManagement;
+using Ui.Mmc.Dialogs.CytazoAgreement;
+using Ui.Mmc.Nodes.Dashboard.ViewModel;
+using Ui.Mmc.Nodes.Protection.ViewModel;
 using Xunit;
 using Action = System.Action;
 
@@ -27,17 +37,22 @@ namespace Security.Tests
     /// the startup context with the snap-in and its shutdown lock injected and takes "rootNode" as the
     /// root of the console tree. The step after that, merging the Ui.Common WPF styles into the running
     /// WPF application, needs WPF, which this host does not have; the tree is walked without it.
+    /// Connected to the service, COM's part is done in-process: activating the service's CoProvider on
+    /// the server gives a CoProvider of the service container built as the service builds it.
     /// </summary>
+    [Collection(StartedServiceCollection.Name)]
     public class ConsoleSnapinTests : IDisposable
     {
         private const string ServerName = "127.0.0.1";
 
+        private readonly ServiceStartTests.StartedServiceContainer _service;
         private readonly AdminConsoleSnapin _snapIn;
         private readonly IApplicationContext _startupContext;
         private readonly IApplicationContext _productContext;
 
-        public ConsoleSnapinTests()
+        public ConsoleSnapinTests(ServiceStartTests.StartedServiceContainer service)
         {
+            _service = service;
             // The console calls the snap-in on its own thread, which has a synchronization context.
             SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
             _snapIn = new AdminConsoleSnapin();
@@ -81,6 +96,121 @@ namespace Security.Tests
 
             confirmations.Confirm = true;
             Assert.True(tester.TestConnection(ServerName));
+        }
+
+        [Fact]
+        public void SettingsEditedOnAServerAreSavedByItsService()
+        {
+            var server = ConnectToService();
+            var consoleSettings = server.GetObject<IConfigurationManager>("configManager");
+            var serviceSettings = (IConfigurationManager)_service.Factory.ServiceContainer.GetObject("configManager");
+
+            var settings = (IAntispamGeneralSettings)consoleSettings.Load(typeof(IAntispamGeneralSettings));
+            var parsePdf = settings.ParsePdf;
+            settings.ParsePdf = !parsePdf;
+            consoleSettings.Save(settings);
+
+            Assert.Equal(!parsePdf, ((IAntispamGeneralSettings)serviceSettings.Load(typeof(IAntispamGeneralSettings))).ParsePdf);
+            settings.ParsePdf = parsePdf;
+            consoleSettings.Save(settings);
+        }
+
+        [Fact]
+        public void ProductNodesOpenTheirPanesWithTheirViewModels()
+        {
+            var server = ConnectToService();
+
+            Assert.IsType<DashboardViewModel>(OpenPane(server, "dashboardNodeResultPaneFactory").GetObject("viewModel"));
+            Assert.IsType<ProtectionPaneViewModel>(OpenPane(server, "protectionNodeResultPaneFactory").GetObject("viewModel"));
+            // The report pages' view models hold WPF values (Visibility), which this host cannot load; the pane
+            // is made, and its reports are built by the server's service.
+            Assert.IsAssignableFrom<IReportGenerator>(OpenPane(server, "reportsNodeResultPaneFactory").GetObject("reportGenerator"));
+        }
+
+        /// <summary>
+        /// The context of a connected server's node, as the product container's serverNodeFactory builds it,
+        /// in a console whose DCOM activation of the service's CoProvider is done in-process.
+        /// </summary>
+        private IApplicationContext ConnectToService()
+        {
+            var resources = _productContext.GetObject<IResourceProvider>("resourceProvider");
+            var product = new ParametrizedContextFactory().CreateApplicationContext(_startupContext, "ProductContainer.xml, Ui.Mmc",
+                new Dictionary<string, object>
+                {
+                    { "snapin", _snapIn }, { "productServicesGuard", new SynchronizingGuard() },
+                    { "remoteProviderFactory", new DcomRemoteProviderFactory(new InProcessCoProviderActivation(), new EmptyComponentLogger<RemoteProviderEvent>(), resources) }
+                });
+            return new ParametrizedContextFactory().CreateApplicationContext(product, "ServerNode.xml, Ui.Mmc", "serverName", ServerName);
+        }
+
+        /// <summary>
+        /// What a node's result-pane factory builds when MMC shows the node, up to the view: the pane's
+        /// context (its view, a WPF control, is not made here).
+        /// </summary>
+        private static IApplicationContext OpenPane(IApplicationContext server, string paneFactoryName)
+        {
+            var paneFactory = server.GetObject<ParametrizedObjectFactory>(paneFactoryName);
+            var injected = new Dictionary<string, object> { { "mmcControlHost", new ControlHost() } };
+            if (paneFactoryName == "protectionNodeResultPaneFactory")
+            {
+                // The pages' WPF views and the antispam page's agreement dialog (a WPF window) are not made here.
+                injected.Add("pagePresenter", new PagePresenter());
+                injected.Add("cytazoAgreementDialog", new AgreementDialog());
+            }
+            return new ParametrizedContextFactory().CreateApplicationContext(server, paneFactory.ContainerResource, injected);
+        }
+
+        /// <summary>
+        /// COM's part: the service's CoProvider class activated on the server, here the one of the service
+        /// container this process started.
+        /// </summary>
+        private sealed class InProcessCoProviderActivation : IProviderFactory
+        {
+            public IProvider GetProvider(string serverName)
+            {
+                return new ComProviderAdapter(new Service.CoProvider());
+            }
+        }
+
+        private sealed class PagePresenter : IViewPresenter
+        {
+            public void Present(object viewModel)
+            {
+            }
+        }
+
+        private sealed class AgreementDialog : ICytazoAgreementDialog
+        {
+            public void ShowCytazoAgreement()
+            {
+            }
+        }
+
+        /// <summary>
+        /// The view host MMC gives a result pane; navigation selects the node.
+        /// </summary>
+        private sealed class ControlHost : IMmcControlHost
+        {
+            public readonly List<ScopeNode> SelectedNodes = new List<ScopeNode>();
+
+            public event Action Showing = delegate { };
+            public event Action Hiding = delegate { };
+            public event Action Saving = delegate { };
+            public event Action Loading = delegate { };
+            public event EventHandler Creating = delegate { };
+            public event EventHandler Destroying = delegate { };
+            public event Action Refreshing = delegate { };
+
+            public ActionsPaneItemCollection ResultPaneActions { get { return null; } }
+
+            public IMmcSelectionData SelectionData { get { return null; } }
+
+            public bool IsModified { get; set; }
+
+            public void SelectNode(ScopeNode scopeNode)
+            {
+                SelectedNodes.Add(scopeNode);
+            }
         }
 
         private sealed class ConfirmationRecorder : IConfirmationRequester

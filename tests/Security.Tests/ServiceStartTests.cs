@@ -23,7 +23,8 @@ namespace Security.Tests
     /// The service's start as Service.OnStart does it: the container "Watchdog3.xml, welbebex" built
     /// by ServiceProviderFactory under the startup context, then licensing through its facade.
     /// </summary>
-    public class ServiceStartTests : IClassFixture<ServiceStartTests.StartedServiceContainer>
+    [Collection(StartedServiceCollection.Name)]
+    public class ServiceStartTests
     {
         private readonly StartedServiceContainer _service;
 
@@ -84,7 +85,8 @@ namespace Security.Tests
         }
 
         /// <summary>
-        /// ServiceProviderFactory allows one instance per process, so the tests share one start.
+        /// ServiceProviderFactory allows one instance per process, so the tests (these and the console's)
+        /// share one start.
         /// </summary>
         public sealed class StartedServiceContainer : IDisposable
         {
@@ -103,5 +105,11 @@ namespace Security.Tests
                 Factory.Cleanup();
             }
         }
+    }
+
+    [CollectionDefinition(Name)]
+    public sealed class StartedServiceCollection : ICollectionFixture<ServiceStartTests.StartedServiceContainer>
+    {
+        public const string Name = "Started service";
     }
 }

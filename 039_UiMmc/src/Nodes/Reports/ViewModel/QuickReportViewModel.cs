@@ -32,6 +32,7 @@ namespace Ui.Mmc.Nodes.Reports.ViewModel
         private DateTime _periodStart;
         private PeriodStartMode _periodStartMode;
         private bool _isDagMember;
+        private readonly IOnceRunSchedule _onceRunSchedule = new Enterprise.Scheduling.TimeZoneAwareScheduling.ScheduleDataHolders.OnceRunScheduleDataHolder();
 
         public QuickReportViewModel(Controls.Reports.ViewModel.ReportViewModelArguments viewModelArguments)
             : base(viewModelArguments)
@@ -140,9 +141,13 @@ namespace Ui.Mmc.Nodes.Reports.ViewModel
             get { throw new NotSupportedException(); }
         }
 
+        /// <summary>
+        /// The single run the schedule control shows for the allowed OnceRun type: the report runs
+        /// when it is generated.
+        /// </summary>
         public IOnceRunSchedule OnceRunSchedule
         {
-            get { throw new NotSupportedException(); }
+            get { return _onceRunSchedule; }
         }
 
         public override DateTime PeriodStart
