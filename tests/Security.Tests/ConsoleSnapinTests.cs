@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.ServiceProcess;
 using System.Threading;
 using Common;
 using Common.Helpers;
@@ -27,6 +28,7 @@ using Ui.Mmc.Dialogs.CytazoAgreement;
 using Ui.Mmc.Nodes.Dashboard.ViewModel;
 using Ui.Mmc.Nodes.Protection.ViewModel;
 using Xunit;
+using ServiceProviderFactory = Service.ServiceProviderFactory;
 using Action = System.Action;
 
 namespace Security.Tests
@@ -40,19 +42,18 @@ namespace Security.Tests
     /// Connected to the service, COM's part is done in-process: activating the service's CoProvider on
     /// the server gives a CoProvider of the service container built as the service builds it.
     /// </summary>
-    [Collection(StartedServiceCollection.Name)]
+    [Collection("Service container")]
     public class ConsoleSnapinTests : IDisposable
     {
         private const string ServerName = "127.0.0.1";
 
-        private readonly ServiceStartTests.StartedServiceContainer _service;
         private readonly AdminConsoleSnapin _snapIn;
         private readonly IApplicationContext _startupContext;
         private readonly IApplicationContext _productContext;
+        private ServiceProviderFactory _service;
 
-        public ConsoleSnapinTests(ServiceStartTests.StartedServiceContainer service)
+        public ConsoleSnapinTests()
         {
-            _service = service;
             // The console calls the snap-in on its own thread, which has a synchronization context.
             SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
             _snapIn = new AdminConsoleSnapin();
@@ -66,6 +67,12 @@ namespace Security.Tests
         {
             _productContext.Dispose();
             _startupContext.Dispose();
+            if (_service != null)
+            {
+                _service.Cleanup();
+                // The factory allows one instance at a time; the next start in this process makes its own.
+                typeof(ServiceProviderFactory).GetProperty("SingletonProvider").SetValue(null, null);
+            }
         }
 
         [Fact]
@@ -103,7 +110,7 @@ namespace Security.Tests
         {
             var server = ConnectToService();
             var consoleSettings = server.GetObject<IConfigurationManager>("configManager");
-            var serviceSettings = (IConfigurationManager)_service.Factory.ServiceContainer.GetObject("configManager");
+            var serviceSettings = (IConfigurationManager)_service.ServiceContainer.GetObject("configManager");
 
             var settings = (IAntispamGeneralSettings)consoleSettings.Load(typeof(IAntispamGeneralSettings));
             var parsePdf = settings.ParsePdf;
@@ -133,6 +140,12 @@ namespace Security.Tests
         /// </summary>
         private IApplicationContext ConnectToService()
         {
+            // The service on the server, started as Service.OnStart starts it.
+            typeof(ServiceProviderFactory).GetProperty("SingletonProvider").SetValue(null, null);
+            _service = ServiceProviderFactory.CreateProviderFactoryInstance("Watchdog3.xml, welbebex", Service.ClrBugWalkaround.DoWalkaround,
+                ProductStartupEnvironment.CreateStartupEmergencyLoggerInstance("Kernel"), ProductStartupEnvironment.CreateStartupEnvironmentApplicationContext());
+            _service.Startup(new ServiceBase());
+
             var resources = _productContext.GetObject<IResourceProvider>("resourceProvider");
             var product = new ParametrizedContextFactory().CreateApplicationContext(_startupContext, "ProductContainer.xml, Ui.Mmc",
                 new Dictionary<string, object>

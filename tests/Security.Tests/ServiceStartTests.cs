@@ -23,8 +23,8 @@ namespace Security.Tests
     /// The service's start as Service.OnStart does it: the container "Watchdog3.xml, welbebex" built
     /// by ServiceProviderFactory under the startup context, then licensing through its facade.
     /// </summary>
-    [Collection(StartedServiceCollection.Name)]
-    public class ServiceStartTests
+    [Collection("Service container")]
+    public class ServiceStartTests : IClassFixture<ServiceStartTests.StartedServiceContainer>
     {
         private readonly StartedServiceContainer _service;
 
@@ -85,8 +85,7 @@ namespace Security.Tests
         }
 
         /// <summary>
-        /// ServiceProviderFactory allows one instance per process, so the tests (these and the console's)
-        /// share one start.
+        /// ServiceProviderFactory allows one instance per process, so the tests share one start.
         /// </summary>
         public sealed class StartedServiceContainer : IDisposable
         {
@@ -105,11 +104,5 @@ namespace Security.Tests
                 Factory.Cleanup();
             }
         }
-    }
-
-    [CollectionDefinition(Name)]
-    public sealed class StartedServiceCollection : ICollectionFixture<ServiceStartTests.StartedServiceContainer>
-    {
-        public const string Name = "Started service";
     }
 }
