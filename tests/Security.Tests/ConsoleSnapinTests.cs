@@ -14,10 +14,12 @@ using Enterprise.Common.Services;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Services.Dcom;
 using Enterprise.Common.Threading;
+using Enterprise.Configuration;
 using Enterprise.Configuration.ClientHolder.Interfaces;
 using Enterprise.Ui.Mmc;
 using Enterprise.Ui.Mmc.ConnectionManagement;
 using Enterprise.Ui.Mmc.InputServices;
+using Enterprise.Ui.Mmc.Presentation.Persistence;
 using Enterprise.Ui.Mmc.Presentation.Presenters;
 using Enterprise.Ui.Mmc.Presentation.ViewModel;
 using Microsoft.ManagementConsole;
@@ -132,6 +134,60 @@ namespace Security.Tests
             // The report pages' view models hold WPF values (Visibility), which this host cannot load; the pane
             // is made, and its reports are built by the server's service.
             Assert.IsAssignableFrom<IReportGenerator>(OpenPane(server, "reportsNodeResultPaneFactory").GetObject("reportGenerator"));
+        }
+
+        [Fact]
+        public void DashboardPaneShowsTheServicesDashboardData()
+        {
+            var dashboard = (DashboardViewModel)OpenPane(ConnectToService(), "dashboardNodeResultPaneFactory").GetObject("viewModel");
+            var refreshed = new ManualResetEventSlim();
+            Exception failure = null;
+            dashboard.PropertyChanged += (sender, e) => { if (e.PropertyName == "DashboardData") refreshed.Set(); };
+            dashboard.PageLoadFailed += exception => { failure = exception; refreshed.Set(); };
+
+            // What the view does when it is shown.
+            dashboard.LoadCommand.Execute(null);
+
+            Assert.True(refreshed.Wait(TimeSpan.FromMinutes(1)));
+            Assert.Null(failure);
+            // No licence is installed: the licensing engine refuses every key.
+            Assert.False(dashboard.License.Valid);
+            Assert.Equal("Licensing_InvalidityReasonNoLicenseKey", dashboard.License.Status);
+            Assert.Equal("Dashboard_AdditionalLicenceNotInstalled", dashboard.License.AdditionalLicenseStatus);
+            // The components' states as the service sees them (each one's installability, installation and
+            // switch), those that cannot be installed on this server left out.
+            var deployment = dashboard.DashboardData.DeploymentDetails;
+            Assert.Equal(new[] { deployment.AntispamState, deployment.TransportAntivirusState, deployment.MailboxAntivirusState }
+                    .Where(state => state != Common.Dashboard.ProductComponentState.NotInstallable),
+                dashboard.ProductComponents.Select(component => component.State));
+            // The bases were never updated.
+            Assert.NotEmpty(dashboard.DatabaseUpdateStatuses);
+            Assert.All(dashboard.DatabaseUpdateStatuses, status => Assert.False(status.LastUpdateSucceeded));
+            Assert.All(dashboard.DatabaseUpdateStatuses, status => Assert.Null(status.DateOfLastUpdate));
+        }
+
+        [Fact]
+        public void ProtectionPaneSavesTheAntispamSettingsOnTheService()
+        {
+            var server = ConnectToService();
+            var pane = OpenPane(server, "protectionNodeResultPaneFactory");
+            var persistence = new PersistenceManagerCommands(pane.GetObject<IPersistenceManager>("persistenceManager"));
+            var antispam = ((ProtectionPaneViewModel)pane.GetObject("viewModel")).HubProtectionViewModel.AntispamProtectionViewModel;
+
+            persistence.LoadCommand.Execute(null);
+            var parsePdf = antispam.ParsePdf;
+            antispam.ParsePdf = !parsePdf;
+            Assert.True(persistence.SaveCommand.CanExecute(null));
+            persistence.SaveCommand.Execute(null);
+
+            var service = (IConfigurationManager)_service.ServiceContainer.GetObject("configManager");
+            Assert.Equal(!parsePdf, ((IAntispamGeneralSettings)service.Load(typeof(IAntispamGeneralSettings))).ParsePdf);
+            var reopened = OpenPane(server, "protectionNodeResultPaneFactory");
+            reopened.GetObject<IPersistenceManager>("persistenceManager").Load();
+            Assert.Equal(!parsePdf, ((ProtectionPaneViewModel)reopened.GetObject("viewModel")).HubProtectionViewModel.AntispamProtectionViewModel.ParsePdf);
+
+            antispam.ParsePdf = parsePdf;
+            persistence.SaveCommand.Execute(null);
         }
 
         /// <summary>
