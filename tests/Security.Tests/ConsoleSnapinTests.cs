@@ -49,6 +49,12 @@ namespace Security.Tests
     {
         private const string ServerName = "127.0.0.1";
 
+        /// <summary>
+        /// The dashboard's environment (011 WatchdogDashboardContainer) and the storages of the [ExplicitlyStored]
+        /// subsets the protection pages load (deployment information, installed roles, ...) come with issue 13.
+        /// </summary>
+        private const string WaitsForTheWatchdogContainers = "Waits for 011's watchdog containers in Watchdog3.xml (issue 13)";
+
         private readonly AdminConsoleSnapin _snapIn;
         private readonly IApplicationContext _startupContext;
         private readonly IApplicationContext _productContext;
@@ -136,7 +142,7 @@ namespace Security.Tests
             Assert.IsAssignableFrom<IReportGenerator>(OpenPane(server, "reportsNodeResultPaneFactory").GetObject("reportGenerator"));
         }
 
-        [Fact]
+        [Fact(Skip = WaitsForTheWatchdogContainers)]
         public void DashboardPaneShowsTheServicesDashboardData()
         {
             var dashboard = (DashboardViewModel)OpenPane(ConnectToService(), "dashboardNodeResultPaneFactory").GetObject("viewModel");
@@ -166,7 +172,7 @@ namespace Security.Tests
             Assert.All(dashboard.DatabaseUpdateStatuses, status => Assert.Null(status.DateOfLastUpdate));
         }
 
-        [Fact]
+        [Fact(Skip = WaitsForTheWatchdogContainers)]
         public void ProtectionPaneSavesTheAntispamSettingsOnTheService()
         {
             var server = ConnectToService();
