@@ -1,7 +1,9 @@
 using System;
 using System.Globalization;
 using System.IO;
+using Common.Statistics;
 using Configuration.SecurityForExchange.ExchangeAuthentication;
+using Configuration.SecurityForExchange.Statistics;
 using Enterprise.Common;
 using Enterprise.Common.Interop;
 using Enterprise.Common.Localizing;
@@ -19,6 +21,7 @@ using Enterprise.Ui.Mmc.Presentation.InputServices;
 using Enterprise.Ui.Mmc.Presentation.Persistence;
 using Enterprise.Ui.Mmc.Presentation.ViewModel;
 using EnterpriseResources;
+using StringResources;
 using Xunit;
 
 namespace Security.Tests
@@ -82,6 +85,16 @@ namespace Security.Tests
             Assert.Equal("localhost", saved.Load<IProxySettings>().ProxyAddress);
             Assert.Equal(65535, saved.Load<IProxySettings>().ProxyPort);
             Assert.Equal(@"CONTOSO\proxyuser", saved.Load<IProxyAuthenticationSettings>().Login);
+        }
+
+        [Fact]
+        public void AReportWithoutANameIsNamedAfterItsTypeAndDetail()
+        {
+            var names = new ReportFullNameGenerator(new StringResourcesProviderFactory().CreateResourceProvider(CultureInfo.InvariantCulture));
+
+            Assert.Equal("Weekly", names.GenerateReportFullName("Weekly", ReportType.Antispam, ReportDetalization.Detailed));
+            Assert.Equal("Report_DefaultDetailedAntispamReportName", names.GenerateReportFullName("", ReportType.Antispam, ReportDetalization.Detailed));
+            Assert.Equal("Report_DefaultStandardAntivirusForTransportReportName", names.GenerateReportFullName(null, ReportType.AntivirusForTransport, ReportDetalization.Standard));
         }
 
         [Fact]
