@@ -1,3 +1,4 @@
+// Stand-in for the directory object picker dialog (a Windows host piece, shown by the decompiled Enterprise/AdObjectPicker.cs through Module1): no dialog here, so no object is picked.
 using System;
 using System.Collections.Generic;
 using Enterprise.Common.Interop.Interfaces;
