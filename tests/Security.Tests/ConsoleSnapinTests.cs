@@ -4,6 +4,7 @@ using System.Linq;
 using System.ServiceProcess;
 using System.Threading;
 using Common;
+using Common.Dashboard;
 using Common.Helpers;
 using Common.Statistics;
 using Configuration.SecurityForExchange.Antispam.BusinessRules;
@@ -14,6 +15,7 @@ using Enterprise.Common.Services;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Services.Dcom;
 using Enterprise.Common.Threading;
+using Enterprise.Common.XmlSerialization;
 using Enterprise.Configuration;
 using Enterprise.Configuration.ClientHolder.Interfaces;
 using Enterprise.Ui.Mmc;
@@ -145,31 +147,31 @@ namespace Security.Tests
         [Fact(Skip = WaitsForTheWatchdogContainers)]
         public void DashboardPaneShowsTheServicesDashboardData()
         {
-            var dashboard = (DashboardViewModel)OpenPane(ConnectToService(), "dashboardNodeResultPaneFactory").GetObject("viewModel");
-            var refreshed = new ManualResetEventSlim();
-            Exception failure = null;
-            dashboard.PropertyChanged += (sender, e) => { if (e.PropertyName == "DashboardData") refreshed.Set(); };
-            dashboard.PageLoadFailed += exception => { failure = exception; refreshed.Set(); };
+            var pane = OpenPane(ConnectToService(), "dashboardNodeResultPaneFactory");
+            var dashboard = (DashboardViewModel)pane.GetObject("viewModel");
+            var licenceShown = new ManualResetEventSlim();
+            dashboard.License.PropertyChanged += (sender, e) => { if (e.PropertyName == "Status") licenceShown.Set(); };
 
             // What the view does when it is shown.
             dashboard.LoadCommand.Execute(null);
 
-            Assert.True(refreshed.Wait(TimeSpan.FromMinutes(1)));
-            Assert.Null(failure);
+            Assert.True(licenceShown.Wait(TimeSpan.FromMinutes(1)));
             // No licence is installed: the licensing engine refuses every key.
             Assert.False(dashboard.License.Valid);
             Assert.Equal("Licensing_InvalidityReasonNoLicenseKey", dashboard.License.Status);
             Assert.Equal("Dashboard_AdditionalLicenceNotInstalled", dashboard.License.AdditionalLicenseStatus);
-            // The components' states as the service sees them (each one's installability, installation and
-            // switch), those that cannot be installed on this server left out.
-            var deployment = dashboard.DashboardData.DeploymentDetails;
+            // The data the pane's view model reads from the service: the components' states (those that cannot be
+            // installed on this server are not listed) and the bases' update statuses, which the view model shows with
+            // a WPF brush this host cannot load.
+            var data = pane.GetObject<IXmlSerializerProvider>("xmlSerializerProvider")
+                .Deserialize<DashboardData>(pane.GetObject<IDashboardDataProvider>("dashboardDataProvider").ProvideData());
+            var deployment = data.DeploymentDetails;
             Assert.Equal(new[] { deployment.AntispamState, deployment.TransportAntivirusState, deployment.MailboxAntivirusState }
-                    .Where(state => state != Common.Dashboard.ProductComponentState.NotInstallable),
+                    .Where(state => state != ProductComponentState.Unavailable),
                 dashboard.ProductComponents.Select(component => component.State));
-            // The bases were never updated.
-            Assert.NotEmpty(dashboard.DatabaseUpdateStatuses);
-            Assert.All(dashboard.DatabaseUpdateStatuses, status => Assert.False(status.LastUpdateSucceeded));
-            Assert.All(dashboard.DatabaseUpdateStatuses, status => Assert.Null(status.DateOfLastUpdate));
+            Assert.NotEmpty(data.DatabaseUpdateStatuses);
+            Assert.All(data.DatabaseUpdateStatuses, status => Assert.False(status.LastUpdateSucceeded));
+            Assert.All(data.DatabaseUpdateStatuses, status => Assert.Null(status.DateOfLastUpdate));
         }
 
         [Fact(Skip = WaitsForTheWatchdogContainers)]
