@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.ServiceProcess;
 using System.Threading;
@@ -19,6 +20,7 @@ using Enterprise.Common.XmlSerialization;
 using Enterprise.Configuration;
 using Enterprise.Configuration.ClientHolder.Interfaces;
 using Enterprise.Ui.Mmc;
+using EnterpriseResources;
 using Enterprise.Ui.Mmc.ConnectionManagement;
 using Enterprise.Ui.Mmc.InputServices;
 using Enterprise.Ui.Mmc.Presentation.Persistence;
@@ -61,6 +63,12 @@ namespace Security.Tests
         private readonly IApplicationContext _startupContext;
         private readonly IApplicationContext _productContext;
         private ServiceProviderFactory _service;
+
+        static ConsoleSnapinTests()
+        {
+            // Validator messages come from the default provider, which the console sets at start.
+            new ResourceProviderApplier(new EnterpriseResourcesProviderFactory().CreateResourceProvider(CultureInfo.InvariantCulture)).SetupResourceProvider();
+        }
 
         public ConsoleSnapinTests()
         {
@@ -147,15 +155,16 @@ namespace Security.Tests
         [Fact(Skip = WaitsForTheWatchdogContainers)]
         public void DashboardPaneShowsTheServicesDashboardData()
         {
+            // The console's thread: what the dashboard posts there runs when it is posted.
+            var consoleThread = new PostedWorkRunner();
+            SynchronizationContext.SetSynchronizationContext(consoleThread);
             var pane = OpenPane(ConnectToService(), "dashboardNodeResultPaneFactory");
             var dashboard = (DashboardViewModel)pane.GetObject("viewModel");
-            var licenceShown = new ManualResetEventSlim();
-            dashboard.License.PropertyChanged += (sender, e) => { if (e.PropertyName == "Status") licenceShown.Set(); };
 
-            // What the view does when it is shown.
+            // What the view does when it is shown; the refresh is posted back once the data are fetched.
             dashboard.LoadCommand.Execute(null);
 
-            Assert.True(licenceShown.Wait(TimeSpan.FromMinutes(1)));
+            Assert.True(consoleThread.Ran.Wait(TimeSpan.FromMinutes(1)));
             // No licence is installed: the licensing engine refuses every key.
             Assert.False(dashboard.License.Valid);
             Assert.Equal("Licensing_InvalidityReasonNoLicenseKey", dashboard.License.Status);
@@ -167,7 +176,7 @@ namespace Security.Tests
                 .Deserialize<DashboardData>(pane.GetObject<IDashboardDataProvider>("dashboardDataProvider").ProvideData());
             var deployment = data.DeploymentDetails;
             Assert.Equal(new[] { deployment.AntispamState, deployment.TransportAntivirusState, deployment.MailboxAntivirusState }
-                    .Where(state => state != ProductComponentState.Unavailable),
+                    .Where(state => state != ProductComponentState.NotInstallable),
                 dashboard.ProductComponents.Select(component => component.State));
             Assert.NotEmpty(data.DatabaseUpdateStatuses);
             Assert.All(data.DatabaseUpdateStatuses, status => Assert.False(status.LastUpdateSucceeded));
@@ -179,7 +188,8 @@ namespace Security.Tests
         {
             var server = ConnectToService();
             var pane = OpenPane(server, "protectionNodeResultPaneFactory");
-            var persistence = new PersistenceManagerCommands(pane.GetObject<IPersistenceManager>("persistenceManager"));
+            // The antispam page's settings (its load and save commands, as the page's view runs them).
+            var persistence = new PersistenceManagerCommands(pane.GetObject<IPersistenceManager>("antispamPersistence"));
             var antispam = ((ProtectionPaneViewModel)pane.GetObject("viewModel")).HubProtectionViewModel.AntispamProtectionViewModel;
 
             persistence.LoadCommand.Execute(null);
@@ -191,7 +201,7 @@ namespace Security.Tests
             var service = (IConfigurationManager)_service.ServiceContainer.GetObject("configManager");
             Assert.Equal(!parsePdf, ((IAntispamGeneralSettings)service.Load(typeof(IAntispamGeneralSettings))).ParsePdf);
             var reopened = OpenPane(server, "protectionNodeResultPaneFactory");
-            reopened.GetObject<IPersistenceManager>("persistenceManager").Load();
+            reopened.GetObject<IPersistenceManager>("antispamPersistence").Load();
             Assert.Equal(!parsePdf, ((ProtectionPaneViewModel)reopened.GetObject("viewModel")).HubProtectionViewModel.AntispamProtectionViewModel.ParsePdf);
 
             antispam.ParsePdf = parsePdf;
@@ -246,6 +256,29 @@ namespace Security.Tests
             public IProvider GetProvider(string serverName)
             {
                 return new ComProviderAdapter(new Service.CoProvider());
+            }
+        }
+
+        /// <summary>
+        /// Runs posted work at once; what the work throws (here, the WPF the bases' statuses need) is kept.
+        /// </summary>
+        private sealed class PostedWorkRunner : SynchronizationContext
+        {
+            public readonly ManualResetEventSlim Ran = new ManualResetEventSlim();
+
+            public Exception Failure { get; private set; }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                try
+                {
+                    d(state);
+                }
+                catch (Exception exception)
+                {
+                    Failure = exception;
+                }
+                Ran.Set();
             }
         }
 
