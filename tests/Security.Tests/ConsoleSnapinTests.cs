@@ -1,22 +1,40 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.ServiceProcess;
 using System.Threading;
 using Common;
+using Common.Dashboard;
+using Common.Helpers;
+using Common.Statistics;
+using Configuration.SecurityForExchange.Antispam.BusinessRules;
 using Enterprise.Common;
 using Enterprise.Common.Helpers;
 using Enterprise.Common.Patterns;
 using Enterprise.Common.Services;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Services.Dcom;
 using Enterprise.Common.Threading;
+using Enterprise.Common.XmlSerialization;
+using Enterprise.Configuration;
+using Enterprise.Configuration.ClientHolder.Interfaces;
 using Enterprise.Ui.Mmc;
+using EnterpriseResources;
 using Enterprise.Ui.Mmc.ConnectionManagement;
 using Enterprise.Ui.Mmc.InputServices;
+using Enterprise.Ui.Mmc.Presentation.Persistence;
+using Enterprise.Ui.Mmc.Presentation.Presenters;
 using Enterprise.Ui.Mmc.Presentation.ViewModel;
 using Microsoft.ManagementConsole;
 using Spring.Context;
 using Ui.Mmc;
 using Ui.Mmc.ConnectionManagement;
+using Ui.Mmc.Dialogs.CytazoAgreement;
+using Ui.Mmc.Nodes.Dashboard.ViewModel;
+using Ui.Mmc.Nodes.Protection.ViewModel;
 using Xunit;
+using ServiceProviderFactory = Service.ServiceProviderFactory;
 using Action = System.Action;
 
 namespace Security.Tests
@@ -27,14 +45,30 @@ namespace Security.Tests
     /// the startup context with the snap-in and its shutdown lock injected and takes "rootNode" as the
     /// root of the console tree. The step after that, merging the Ui.Common WPF styles into the running
     /// WPF application, needs WPF, which this host does not have; the tree is walked without it.
+    /// Connected to the service, COM's part is done in-process: activating the service's CoProvider on
+    /// the server gives a CoProvider of the service container built as the service builds it.
     /// </summary>
+    [Collection("Service container")]
     public class ConsoleSnapinTests : IDisposable
     {
         private const string ServerName = "127.0.0.1";
 
+        /// <summary>
+        /// The dashboard's environment (011 WatchdogDashboardContainer) and the storages of the [ExplicitlyStored]
+        /// subsets the protection pages load (deployment information, installed roles, ...) come with issue 13.
+        /// </summary>
+        private const string WaitsForTheWatchdogContainers = "Waits for 011's watchdog containers in Watchdog3.xml (issue 13)";
+
         private readonly AdminConsoleSnapin _snapIn;
         private readonly IApplicationContext _startupContext;
         private readonly IApplicationContext _productContext;
+        private ServiceProviderFactory _service;
+
+        static ConsoleSnapinTests()
+        {
+            // Validator messages come from the default provider, which the console sets at start.
+            new ResourceProviderApplier(new EnterpriseResourcesProviderFactory().CreateResourceProvider(CultureInfo.InvariantCulture)).SetupResourceProvider();
+        }
 
         public ConsoleSnapinTests()
         {
@@ -51,6 +85,12 @@ namespace Security.Tests
         {
             _productContext.Dispose();
             _startupContext.Dispose();
+            if (_service != null)
+            {
+                _service.Cleanup();
+                // The factory allows one instance at a time; the next start in this process makes its own.
+                typeof(ServiceProviderFactory).GetProperty("SingletonProvider").SetValue(null, null);
+            }
         }
 
         [Fact]
@@ -81,6 +121,206 @@ namespace Security.Tests
 
             confirmations.Confirm = true;
             Assert.True(tester.TestConnection(ServerName));
+        }
+
+        [Fact]
+        public void SettingsEditedOnAServerAreSavedByItsService()
+        {
+            var server = ConnectToService();
+            var consoleSettings = server.GetObject<IConfigurationManager>("configManager");
+            var serviceSettings = (IConfigurationManager)_service.ServiceContainer.GetObject("configManager");
+
+            var settings = (IAntispamGeneralSettings)consoleSettings.Load(typeof(IAntispamGeneralSettings));
+            var parsePdf = settings.ParsePdf;
+            settings.ParsePdf = !parsePdf;
+            consoleSettings.Save(settings);
+
+            Assert.Equal(!parsePdf, ((IAntispamGeneralSettings)serviceSettings.Load(typeof(IAntispamGeneralSettings))).ParsePdf);
+            settings.ParsePdf = parsePdf;
+            consoleSettings.Save(settings);
+        }
+
+        [Fact]
+        public void ProductNodesOpenTheirPanesWithTheirViewModels()
+        {
+            var server = ConnectToService();
+
+            Assert.IsType<DashboardViewModel>(OpenPane(server, "dashboardNodeResultPaneFactory").GetObject("viewModel"));
+            Assert.IsType<ProtectionPaneViewModel>(OpenPane(server, "protectionNodeResultPaneFactory").GetObject("viewModel"));
+            // The report pages' view models hold WPF values (Visibility), which this host cannot load; the pane
+            // is made, and its reports are built by the server's service.
+            Assert.IsAssignableFrom<IReportGenerator>(OpenPane(server, "reportsNodeResultPaneFactory").GetObject("reportGenerator"));
+        }
+
+        [Fact(Skip = WaitsForTheWatchdogContainers)]
+        public void DashboardPaneShowsTheServicesDashboardData()
+        {
+            // The console's thread: what the dashboard posts there runs when it is posted.
+            var consoleThread = new PostedWorkRunner();
+            SynchronizationContext.SetSynchronizationContext(consoleThread);
+            var pane = OpenPane(ConnectToService(), "dashboardNodeResultPaneFactory");
+            var dashboard = (DashboardViewModel)pane.GetObject("viewModel");
+
+            // What the view does when it is shown; the refresh is posted back once the data are fetched.
+            dashboard.LoadCommand.Execute(null);
+
+            Assert.True(consoleThread.Ran.Wait(TimeSpan.FromMinutes(1)));
+            // No licence is installed: the licensing engine refuses every key.
+            Assert.False(dashboard.License.Valid);
+            Assert.Equal("Licensing_InvalidityReasonNoLicenseKey", dashboard.License.Status);
+            Assert.Equal("Dashboard_AdditionalLicenceNotInstalled", dashboard.License.AdditionalLicenseStatus);
+            // The data the pane's view model reads from the service: the components' states (those that cannot be
+            // installed on this server are not listed) and the bases' update statuses, which the view model shows with
+            // a WPF brush this host cannot load.
+            var data = pane.GetObject<IXmlSerializerProvider>("xmlSerializerProvider")
+                .Deserialize<DashboardData>(pane.GetObject<IDashboardDataProvider>("dashboardDataProvider").ProvideData());
+            var deployment = data.DeploymentDetails;
+            Assert.Equal(new[] { deployment.AntispamState, deployment.TransportAntivirusState, deployment.MailboxAntivirusState }
+                    .Where(state => state != ProductComponentState.NotInstallable),
+                dashboard.ProductComponents.Select(component => component.State));
+            Assert.NotEmpty(data.DatabaseUpdateStatuses);
+            Assert.All(data.DatabaseUpdateStatuses, status => Assert.False(status.LastUpdateSucceeded));
+            Assert.All(data.DatabaseUpdateStatuses, status => Assert.Null(status.DateOfLastUpdate));
+        }
+
+        [Fact(Skip = WaitsForTheWatchdogContainers)]
+        public void ProtectionPaneSavesTheAntispamSettingsOnTheService()
+        {
+            var server = ConnectToService();
+            var pane = OpenPane(server, "protectionNodeResultPaneFactory");
+            // The antispam page's settings (its load and save commands, as the page's view runs them).
+            var persistence = new PersistenceManagerCommands(pane.GetObject<IPersistenceManager>("antispamPersistence"));
+            var antispam = ((ProtectionPaneViewModel)pane.GetObject("viewModel")).HubProtectionViewModel.AntispamProtectionViewModel;
+
+            persistence.LoadCommand.Execute(null);
+            var parsePdf = antispam.ParsePdf;
+            antispam.ParsePdf = !parsePdf;
+            Assert.True(persistence.SaveCommand.CanExecute(null));
+            persistence.SaveCommand.Execute(null);
+
+            var service = (IConfigurationManager)_service.ServiceContainer.GetObject("configManager");
+            Assert.Equal(!parsePdf, ((IAntispamGeneralSettings)service.Load(typeof(IAntispamGeneralSettings))).ParsePdf);
+            var reopened = OpenPane(server, "protectionNodeResultPaneFactory");
+            reopened.GetObject<IPersistenceManager>("antispamPersistence").Load();
+            Assert.Equal(!parsePdf, ((ProtectionPaneViewModel)reopened.GetObject("viewModel")).HubProtectionViewModel.AntispamProtectionViewModel.ParsePdf);
+
+            antispam.ParsePdf = parsePdf;
+            persistence.SaveCommand.Execute(null);
+        }
+
+        /// <summary>
+        /// The context of a connected server's node, as the product container's serverNodeFactory builds it,
+        /// in a console whose DCOM activation of the service's CoProvider is done in-process.
+        /// </summary>
+        private IApplicationContext ConnectToService()
+        {
+            // The service on the server, started as Service.OnStart starts it.
+            typeof(ServiceProviderFactory).GetProperty("SingletonProvider").SetValue(null, null);
+            _service = ServiceProviderFactory.CreateProviderFactoryInstance("Watchdog3.xml, welbebex", Service.ClrBugWalkaround.DoWalkaround,
+                ProductStartupEnvironment.CreateStartupEmergencyLoggerInstance("Kernel"), ProductStartupEnvironment.CreateStartupEnvironmentApplicationContext());
+            _service.Startup(new ServiceBase());
+
+            var resources = _productContext.GetObject<IResourceProvider>("resourceProvider");
+            var product = new ParametrizedContextFactory().CreateApplicationContext(_startupContext, "ProductContainer.xml, Ui.Mmc",
+                new Dictionary<string, object>
+                {
+                    { "snapin", _snapIn }, { "productServicesGuard", new SynchronizingGuard() },
+                    { "remoteProviderFactory", new DcomRemoteProviderFactory(new InProcessCoProviderActivation(), new EmptyComponentLogger<RemoteProviderEvent>(), resources) }
+                });
+            return new ParametrizedContextFactory().CreateApplicationContext(product, "ServerNode.xml, Ui.Mmc", "serverName", ServerName);
+        }
+
+        /// <summary>
+        /// What a node's result-pane factory builds when MMC shows the node, up to the view: the pane's
+        /// context (its view, a WPF control, is not made here).
+        /// </summary>
+        private static IApplicationContext OpenPane(IApplicationContext server, string paneFactoryName)
+        {
+            var paneFactory = server.GetObject<ParametrizedObjectFactory>(paneFactoryName);
+            var injected = new Dictionary<string, object> { { "mmcControlHost", new ControlHost() } };
+            if (paneFactoryName == "protectionNodeResultPaneFactory")
+            {
+                // The pages' WPF views and the antispam page's agreement dialog (a WPF window) are not made here.
+                injected.Add("pagePresenter", new PagePresenter());
+                injected.Add("cytazoAgreementDialog", new AgreementDialog());
+            }
+            return new ParametrizedContextFactory().CreateApplicationContext(server, paneFactory.ContainerResource, injected);
+        }
+
+        /// <summary>
+        /// COM's part: the service's CoProvider class activated on the server, here the one of the service
+        /// container this process started.
+        /// </summary>
+        private sealed class InProcessCoProviderActivation : IProviderFactory
+        {
+            public IProvider GetProvider(string serverName)
+            {
+                return new ComProviderAdapter(new Service.CoProvider());
+            }
+        }
+
+        /// <summary>
+        /// Runs posted work at once; what the work throws (here, the WPF the bases' statuses need) is kept.
+        /// </summary>
+        private sealed class PostedWorkRunner : SynchronizationContext
+        {
+            public readonly ManualResetEventSlim Ran = new ManualResetEventSlim();
+
+            public Exception Failure { get; private set; }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                try
+                {
+                    d(state);
+                }
+                catch (Exception exception)
+                {
+                    Failure = exception;
+                }
+                Ran.Set();
+            }
+        }
+
+        private sealed class PagePresenter : IViewPresenter
+        {
+            public void Present(object viewModel)
+            {
+            }
+        }
+
+        private sealed class AgreementDialog : ICytazoAgreementDialog
+        {
+            public void ShowCytazoAgreement()
+            {
+            }
+        }
+
+        /// <summary>
+        /// The view host MMC gives a result pane; navigation selects the node.
+        /// </summary>
+        private sealed class ControlHost : IMmcControlHost
+        {
+            public readonly List<ScopeNode> SelectedNodes = new List<ScopeNode>();
+
+            public event Action Showing = delegate { };
+            public event Action Hiding = delegate { };
+            public event Action Saving = delegate { };
+            public event Action Loading = delegate { };
+            public event EventHandler Creating = delegate { };
+            public event EventHandler Destroying = delegate { };
+            public event Action Refreshing = delegate { };
+
+            public ActionsPaneItemCollection ResultPaneActions { get { return null; } }
+
+            public IMmcSelectionData SelectionData { get { return null; } }
+
+            public bool IsModified { get; set; }
+
+            public void SelectNode(ScopeNode scopeNode)
+            {
+                SelectedNodes.Add(scopeNode);
+            }
         }
 
         private sealed class ConfirmationRecorder : IConfirmationRequester

@@ -26,7 +26,7 @@ namespace Security.Tests
     /// The service's start as Service.OnStart does it: the container "Watchdog3.xml, welbebex" built
     /// by ServiceProviderFactory under the startup context, then licensing through its facade.
     /// </summary>
-    [Collection("Service start")]
+    [Collection("Service container")]
     public class ServiceStartTests : IClassFixture<ServiceStartTests.StartedServiceContainer>
     {
         private readonly StartedServiceContainer _service;
@@ -107,9 +107,9 @@ namespace Security.Tests
 
         /// <summary>
         /// Run apart from the other tests, which set the process-wide default resource provider
-        /// themselves where they build parts by hand.
+        /// themselves where they build parts by hand; the console's tests start the service container too.
         /// </summary>
-        [CollectionDefinition("Service start", DisableParallelization = true)]
+        [CollectionDefinition("Service container", DisableParallelization = true)]
         public sealed class ServiceStartCollection
         {
         }
