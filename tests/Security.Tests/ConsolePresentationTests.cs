@@ -1,11 +1,8 @@
 using System;
 using System.Globalization;
 using System.IO;
-<<<<<<< HEAD
 using System.Windows.Forms;
-=======
 using Common.Statistics;
->>>>>>> w15
 using Configuration.SecurityForExchange.ExchangeAuthentication;
 using Configuration.SecurityForExchange.Statistics;
 using Enterprise.Common;
