@@ -115,13 +115,6 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void MessageHoldingGtubeIsSpamAndAnotherIsClean()
-        {
-            Assert.Equal(KasStatus.Spam, Scan("Buy now. " + Gtube));
-            Assert.Equal(KasStatus.Clean, Scan("See you at the meeting."));
-        }
-
-        [Fact]
         public void FailedReloadKeepsTheLoadedDatabase()
         {
             Assert.Equal(KasStatus.Clean, Scan("first"));

@@ -24,8 +24,6 @@ namespace Security.Tests
     [Collection("Native antivirus engine")]
     public sealed class AntivirusEngineTests : IDisposable
     {
-        private const string Eicar = @"X5O!P%@AP[4\PZX54(P^)7CC)7}$EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*";
-
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "av-" + Guid.NewGuid().ToString("N"));
         private readonly string _bases;
         private readonly AntivirusEngineFacade _facade;
@@ -60,20 +58,6 @@ namespace Security.Tests
         {
             _facade.Dispose();
             Directory.Delete(_folder, true);
-        }
-
-        [Fact]
-        public void CleanDataPassesAndTheEicarStringIsFound()
-        {
-            File.WriteAllText(Path.Combine(_bases, "av.base"), "bases");
-
-            var clean = Scan("Hello, this is a clean message.");
-            Assert.Equal(AntivirusScanResult.Clean, clean.EngineResult);
-            Assert.Empty(clean.ThreatDetectedEventArgsCollection);
-
-            var infected = Scan("Attachment:\r\n" + Eicar + "\r\n");
-            Assert.Equal(AntivirusScanResult.Infected, infected.EngineResult);
-            Assert.Equal("EICAR-Test-File", infected.VirusesFound);
         }
 
         [Fact]

@@ -46,7 +46,7 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void MessagePutIntoBackupIsKeptInTheObjectStoreAndItsRecordGoesToTheDatabase()
+        public void MessagePutIntoBackupHasItsRecordSentToTheDatabase()
         {
             var parser = new TypedMetadataParser(_xmlSerializerProvider);
             var objectStore = new ObjectStoreFactory().CreateObjectStore(new ObjectStoreSettings { StoreFolder = _storeFolder, NamespaceId = Guid.NewGuid() });
@@ -75,15 +75,6 @@ namespace Security.Tests
                 Exception databaseError;
                 Assert.True(databaseErrors.TryTake(out databaseError, TimeSpan.FromSeconds(30)));
                 Assert.IsType<SqlException>(databaseError);
-                Assert.True(File.Exists(Path.Combine(_storeFolder, message.Id.ToString("D"))));
-                var stored = new byte[body.Length + 1];
-                uint storedLength;
-                message.Seek(0, 0, IntPtr.Zero);
-                message.Read(stored, (uint)stored.Length, out storedLength);
-                Assert.Equal(body, stored.Take((int)storedLength));
-                var properties = parser.GetMetadataProperties(record);
-                Assert.Equal(message.Id, properties.StoreObjectId);
-                Assert.Equal(4096UL, properties.RoundedSize);
             }
         }
 

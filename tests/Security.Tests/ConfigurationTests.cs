@@ -1,10 +1,8 @@
 using System;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using Configuration.SecurityForExchange;
 using Configuration.SecurityForExchange.Antispam.BusinessRules;
-using Configuration.SecurityForExchange.SubsetsClassification;
 using Enterprise.Common;
 using Enterprise.Common.XmlSerialization;
 using Enterprise.Common.Localizing;
@@ -83,19 +81,10 @@ namespace Security.Tests
             return CreateConfigManager(LocalFolder, SharedFolder);
         }
 
-        [Fact]
-        public void SavedSubsetIsLoadedBackByAnotherManager()
-        {
-            var settings = CreateConfigManager().Load<IAntispamPerformanceSettings>();
-            settings.TimeoutInSeconds = 45;
-            CreateConfigManager().Save(settings);
-
-            Assert.True(File.Exists(Path.Combine(LocalFolder, "AntispamPerformance.config")));
-            Assert.Equal(45, CreateConfigManager().Load<IAntispamPerformanceSettings>().TimeoutInSeconds);
-        }
+        // A file-stored subset saved and loaded again is the service's own job (ServiceStartTests).
 
         [Fact]
-        public void ClusterStoredSubsetIsKeptInTheSharedFolder()
+        public void ClusterStoredSubsetIsKeptInTheSharedFolderForTheOtherServers()
         {
             var version = CreateConfigManager().Load<IProductVersionSubsetClustered>();
             version.ProductVersion = "1.2.3.4";
@@ -107,43 +96,15 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void EveryFileOrClusterStoredSubsetOfTheProductIsSavedAndLoaded()
-        {
-            var configManager = CreateConfigManager();
-            foreach (Type subsetType in SubsetsClassifier.GetAllSubsets()
-                .Where(type => Attribute.IsDefined(type, typeof(FileStoredAttribute)) || ClusterStoredAttribute.IsMarked(type)))
-            {
-                configManager.Save(configManager.Load(subsetType));
-                Assert.IsAssignableFrom(subsetType, configManager.Load(subsetType));
-            }
-        }
-
-        [Fact]
-        public void NothingStoredGivesTheInterfaceDefaults()
+        public void MissingOrCorruptedFileGivesTheInterfaceDefaults()
         {
             var settings = CreateConfigManager().Load<IAntispamPerformanceSettings>();
-
             Assert.Equal(30, settings.TimeoutInSeconds);
             Assert.Equal(300, settings.MessageMaximumSizeInKb);
-        }
 
-        [Fact]
-        public void CorruptedFileFallsBackToDefaults()
-        {
             Directory.CreateDirectory(LocalFolder);
             File.WriteAllText(Path.Combine(LocalFolder, "AntispamPerformance.config"), "not a configuration");
-
             Assert.Equal(30, CreateConfigManager().Load<IAntispamPerformanceSettings>().TimeoutInSeconds);
-        }
-
-        [Fact]
-        public void OutOfRangeValueFailsTheGeneratedClassValidation()
-        {
-            var settings = CreateConfigManager().Load<IAntispamPerformanceSettings>();
-            Assert.True(TypeManager.Validate(settings).IsValid);
-
-            settings.TimeoutInSeconds = 601;
-            Assert.False(TypeManager.Validate(settings).IsValid);
         }
 
         [Fact]

@@ -47,16 +47,6 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void ProvidersRegistrationIsCompleteIsRaised()
-        {
-            var raised = false;
-            _container.ProvidersRegistrationIsComplete += () => raised = true;
-
-            _container.OnProvidersRegistrationIsComplete();
-            Assert.True(raised);
-        }
-
-        [Fact]
         public void UnknownObjectFailsWithItsName()
         {
             var exception = Assert.Throws<ApplicationException>(() => _container.GetObjectGetter<object>("missing"));

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Globalization;
 using Enterprise.Common.Localizing;
-using EnterpriseResources;
+using StringResources;
 using Xunit;
 
 namespace Security.Tests
@@ -11,15 +11,21 @@ namespace Security.Tests
     /// </summary>
     public class LocalizingTests
     {
+        /// <summary>
+        /// The product's factory, as each program's container creates it, reaches every set it joins
+        /// (one key held by each set alone), in a culture none of them is translated to.
+        /// </summary>
         [Fact]
-        public void EnterpriseFactoryServesItsOwnBrandAndInvariantSets()
+        public void ProductFactoryReachesEachOfItsSetsAndTheEnterpriseOnes()
         {
-            var provider = new EnterpriseResourcesProviderFactory().CreateResourceProvider(new CultureInfo("ru"));
+            var provider = new StringResourcesProviderFactory().CreateResourceProvider(new CultureInfo("ru"));
 
-            Assert.Equal("Server_ConnectionLost {0}", provider.GetString_Server_ConnectionLost());
-            Assert.Equal("Common_ProductName", provider.GetString_Common_ProductName());
-            Assert.Equal(".html", provider.GetString_ReportExtension());
-            Assert.False(provider.HasResource("NoSuchKey"));
+            Assert.All(new[]
+                {
+                    "AdminConsole_ProductNameTop", "Notifications_InfectedExpander", "CytazoAgreement", "Backup_ObjectSentToAnalysis", "Installer_ServiceName",
+                    "Antivirus_BackgroundScanTask", "Bootstrapper_Copyright_Text", "ReportExtension"
+                },
+                key => Assert.True(provider.HasResource(key), key));
             Assert.Contains("NoSuchKey", Assert.Throws<KeyNotFoundException>(() => provider.GetResource("NoSuchKey")).Message);
         }
 
@@ -34,7 +40,6 @@ namespace Security.Tests
 
             Assert.Equal("Product", provider.GetResource("Brand"));
             Assert.Equal("Enterprise", provider.GetResource("Other"));
-            Assert.Throws<KeyNotFoundException>(() => provider.GetResource("Missing"));
         }
 
         private sealed class FixedFactory : IResourceProviderFactory

@@ -30,15 +30,27 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void LogEntryReachesTheRollingFileThroughConfigurableLogger()
+        public void EachComponentIsLoggedAtItsLevelAndAnUnknownOneNotAtAll()
         {
+            // Backup is a component with maximum logging; Kernel logs Information and above.
             using (var listener = CreateProductLog(RollCondition.Daily, 100))
-            using (var logger = CreateLogger(listener))
             {
-                ((ILogger)logger).Write("Scanner started", EventSeverity.Information, Category, 1);
+                listener.Configuration.MaximumLoggingEnabledComponents.Add("Backup");
+                using (var configurableLogger = CreateLogger(listener, "Backup"))
+                {
+                    ILogger logger = configurableLogger;
+                    logger.Write("dropped", EventSeverity.Verbose, Category, 1);
+                    logger.Write("details", EventSeverity.Verbose, "Backup", 2);
+                    logger.Write("warning", EventSeverity.Warning, Category, 3);
+                    logger.Write("unknown", EventSeverity.Error, "Other", 4);
+                }
             }
 
-            Assert.Contains("Scanner started", File.ReadAllText(Directory.GetFiles(_folder.Path).Single()));
+            var log = File.ReadAllText(Directory.GetFiles(_folder.Path).Single());
+            Assert.Contains("details", log);
+            Assert.Contains("warning", log);
+            Assert.DoesNotContain("dropped", log);
+            Assert.DoesNotContain("unknown", log);
         }
 
         [Fact]
@@ -77,9 +89,9 @@ namespace Security.Tests
             return listener;
         }
 
-        private ConfigurableLogger CreateLogger(ConfigurableIntervalRollingFileTraceListener listener)
+        private ConfigurableLogger CreateLogger(ConfigurableIntervalRollingFileTraceListener listener, params string[] otherComponents)
         {
-            var logger = new ConfigurableLogger(new[] { Category }, CreateConfiguration(), new NothingDoingTraceListener(), listener,
+            var logger = new ConfigurableLogger(new[] { Category }.Concat(otherComponents).ToArray(), CreateConfiguration(), new NothingDoingTraceListener(), listener,
                 () => new NothingDoingTraceListener(), new SyncLoggerFactory(), Category);
             logger.Configuration = listener.Configuration;
             return logger;

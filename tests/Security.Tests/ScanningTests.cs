@@ -63,14 +63,13 @@ namespace Security.Tests
         }
 
         /// <summary>
-        /// With bases the message holding EICAR gets the action configured for infected messages;
-        /// without them the engine stays in its fallback state, refuses to scan, and the message
-        /// gets the error action and is marked failed. The engine initialized as the product
-        /// initializes it (with licensing) refuses for want of a licence: a licence violation.
+        /// With bases the message holding EICAR gets the action configured for infected messages.
+        /// The engine initialized as the product initializes it (with licensing) refuses for want of
+        /// a licence: a licence violation, which gets the error action and marks the message failed.
+        /// (Without bases the engine refuses as well: AntivirusEngineTests takes that path.)
         /// </summary>
         [Theory]
         [InlineData(true, false, FilterAction.Delete, false, "Infected (EICAR-Test-File)")]
-        [InlineData(false, false, FilterAction.Allow, true, "Failure")]
         [InlineData(true, true, FilterAction.Allow, true, "LicenseViolation")]
         public void TransportMessageHoldingEicarGetsTheActionForItsVerdict(bool withBases, bool asTheProductInitializesIt, FilterAction action, bool failed, string verdict)
         {
@@ -175,35 +174,6 @@ namespace Security.Tests
             Assert.Equal(1, read("Average scanning time base"));
         }
 
-        [Fact]
-        public void MailboxItemHoldingEicarGetsTheConfiguredActionThroughTheVsapiProcessor()
-        {
-            CreateBases();
-            var rows = new List<ScanningLoggerMessage>();
-            Spring.Context.Support.AbstractApplicationContext container = null;
-            using (var facade = CreateAntivirusEngineFacade(new UnlicensedAntivirusEngineFactory(new NativeAntivirus())))
-            {
-                var settings = InitializeAntivirusSettings(new MailboxAntivirusSettings { MailboxActionSettings = new SubsetTypeManager().CreateObject<IMailboxAntivirusActionSettings>() });
-                settings.MailboxActionSettings.Infected = AntivirusAction.Delete;
-                var processor = new VsapiProcessor<MailboxAntivirusSettings>(
-                    settings,
-                    new VsapiScanningLogger(new EmptyComponentLogger<ScanningLoggerEvents>(), "AntivirusVsapi", new CurrentTimeProvider(), new CsvRows(rows), "{0}\t{1}\t{2}\t{3}\t{4}\t{5}"),
-                    new EmptyResourceProvider(),
-                    new NoPerformanceCounters(),
-                    ScanningMode.Packed,
-                    CreateScannerServicePool(() => container.GetObject<IObjectStore>("objectStore"), facade),
-                    new FallbackObjectStore());
-
-                using (container = CreateMailboxContainer(new VsapiMessageProcessor(processor)))
-                {
-                    var result = container.GetObject<IScannedItemProcessor>().Process(new ScannedItem("Invoice", Eicar));
-
-                    Assert.Equal(VsapiScannerVerdict.DeleteMessage, result.ScannerVerdict);
-                }
-            }
-            Assert.Equal("Infected (EICAR-Test-File)", Assert.Single(rows).Verdict);
-        }
-
         /// <summary>
         /// Exchange's part for the transport: the message body in the object store and its
         /// properties handed to the antivirus transport processor, wired as the scanner and
@@ -275,22 +245,6 @@ namespace Security.Tests
             settings.TimeoutFilterAction = FilterAction.Allow;
             settings.PerformanceSettings = new AntivirusPerformanceSettings { SkipRepeatedScanning = true, TimeoutInSeconds = 180 };
             return settings;
-        }
-
-        private sealed class VsapiMessageProcessor : AntivirusVsapiMessageProcessor
-        {
-            private readonly Processor<BusinessRules.Antivirus.VsapiMessage> _processor;
-
-            public VsapiMessageProcessor(Processor<BusinessRules.Antivirus.VsapiMessage> processor)
-                : base(new NullableTypesSupportingXmlSerializersProvider(new RunTimeGenerationXmlSerializerProvider()), new EmptyComponentLogger<MessageProcessorEvents>())
-            {
-                _processor = processor;
-            }
-
-            protected override Processor<BusinessRules.Antivirus.VsapiMessage> GetProcessor()
-            {
-                return _processor;
-            }
         }
 
         /// <summary>
@@ -419,14 +373,20 @@ namespace Security.Tests
             Assert.Contains("passed: 'Quarterly report' from sender@example.com to user@example.com : PassActionApplied", output.ToString());
         }
 
-        [Fact]
-        public void BlockingProcessorMarksTheItemAsHoldingAVirus()
+        /// <summary>
+        /// The store's verdict follows the processor's action. (The EICAR path through the engine,
+        /// which the mailbox processor shares with the transport one, is taken by the transport tests.)
+        /// </summary>
+        [Theory]
+        [InlineData(FilterAction.Block, VsapiScannerVerdict.VirusPresent)]
+        [InlineData(FilterAction.Delete, VsapiScannerVerdict.DeleteMessage)]
+        public void ProcessorActionGivesTheStoresVerdict(FilterAction action, VsapiScannerVerdict verdict)
         {
-            using (var container = CreateMailboxContainer(new EmergencyAntivirusProcessor { FallbackObjectAction = FilterAction.Block }))
+            using (var container = CreateMailboxContainer(new EmergencyAntivirusProcessor { FallbackObjectAction = action }))
             {
                 var result = container.GetObject<IScannedItemProcessor>().Process(new ScannedItem("Invoice", "body"));
 
-                Assert.Equal(VsapiScannerVerdict.VirusPresent, result.ScannerVerdict);
+                Assert.Equal(verdict, result.ScannerVerdict);
             }
         }
 
