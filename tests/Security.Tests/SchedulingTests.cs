@@ -38,8 +38,9 @@ namespace Security.Tests
                 Assert.True(task.Started.Wait(TimeSpan.FromSeconds(10)));
                 ((ITaskManager)manager).GetTaskOperator("Update").Abort();
 
-                var seen = Enumerable.Range(0, 4).Select(_ => { ExecutionState state; states.TryTake(out state, TimeSpan.FromSeconds(10)); return state; });
-                Assert.Equal(new[] { ExecutionState.Pending, ExecutionState.Running, ExecutionState.Aborting, ExecutionState.Stopped }, seen.ToArray());
+                // A state not reached in time counts as none (Stopped is the enum's default, so it may not stand for one).
+                var seen = Enumerable.Range(0, 4).Select(_ => { ExecutionState state; return states.TryTake(out state, TimeSpan.FromSeconds(10)) ? (ExecutionState?)state : null; });
+                Assert.Equal(new ExecutionState?[] { ExecutionState.Pending, ExecutionState.Running, ExecutionState.Aborting, ExecutionState.Stopped }, seen.ToArray());
                 Assert.Equal(TaskStartReason.Scheduled, task.StartReason);
             }
         }
