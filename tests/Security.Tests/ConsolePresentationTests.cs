@@ -1,11 +1,9 @@
 using System;
 using System.Globalization;
 using System.IO;
-using System.Windows.Forms;
 using Configuration.SecurityForExchange.ExchangeAuthentication;
 using Enterprise.Common;
 using Enterprise.Common.Interop;
-using Enterprise.Common.Licensing;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Logging;
 using Enterprise.Common.XmlSerialization;
@@ -17,10 +15,6 @@ using Enterprise.Configuration.Logging;
 using Enterprise.Configuration.Storage;
 using Enterprise.Configuration.Subsets.Miscellaneous;
 using Enterprise.Configuration.UpdateNotifications;
-using Enterprise.Licensing;
-using Enterprise.Licensing.Interop;
-using Enterprise.Ui.Mmc;
-using Enterprise.Ui.Mmc.Presentation.Controls.Licensing.ViewModel;
 using Enterprise.Ui.Mmc.Presentation.Controls.Proxy;
 using Enterprise.Ui.Mmc.Presentation.InputServices;
 using Enterprise.Ui.Mmc.Presentation.Persistence;
@@ -105,25 +99,6 @@ namespace Security.Tests
             login.Value = @"CONTOSO\administrator";
             Assert.True(login.IsValid);
             Assert.Equal(string.Empty, login.Error);
-        }
-
-        /// <summary>
-        /// The licence page's message for a key the licensing engine refuses (the view model itself
-        /// needs WPF, which Mono lacks).
-        /// </summary>
-        [Fact]
-        public void ARefusedLicenceKeyIsToldToTheUser()
-        {
-            var resources = new EnterpriseResourcesProviderFactory().CreateResourceProvider(CultureInfo.InvariantCulture);
-            var licensing = new LicensingServices();
-            var provider = new LicensingProvider(licensing.Monitor, licensing.Administration, new LicensingLogger(new EmptyComponentLogger<LicensingEventType>(), resources), resources);
-            var notifier = new RecordingNotifier();
-
-            var result = provider.ChangeActiveKey(new byte[] { 0x4B, 0x45, 0x59 });
-            Assert.NotEqual(LicenseOperationStatus.Void, result.Status);
-            LicenseOperationResultHelper.ShowResult(notifier, result, string.Empty, resources);
-
-            Assert.Equal(MessageBoxIcon.Hand, Assert.IsType<NotificationViewModel>(Assert.Single(notifier.Notices)).Icon);
         }
     }
 }

@@ -7,7 +7,6 @@ using Enterprise.Licensing;
 using Enterprise.Licensing.Interop;
 using Enterprise.Licensing.Tasks;
 using Enterprise.Notifications;
-using Enterprise.Ui.Mmc;
 using EnterpriseResources;
 using Licensing2.Interop;
 using Xunit;
@@ -67,20 +66,15 @@ namespace Security.Tests
     }
 
     /// <summary>
-    /// Keeps what the product tells: licence notices and the console's messages to the user.
+    /// Keeps the licence notices the product sends.
     /// </summary>
-    internal sealed class RecordingNotifier : INotifier, IUserNotifier
+    internal sealed class RecordingNotifier : INotifier
     {
         public readonly List<object> Notices = new List<object>();
 
         public void Notify(IEntityValueProvider valueProvider)
         {
             Notices.Add(valueProvider);
-        }
-
-        public void Notify(NotificationViewModel notification)
-        {
-            Notices.Add(notification);
         }
     }
 }

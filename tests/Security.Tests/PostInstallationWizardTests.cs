@@ -80,6 +80,7 @@ namespace Security.Tests
 
             var notification = Assert.Single(notifier.Notifications);
             Assert.StartsWith(resourceProvider.GetString_PostInstallationWizard_LicenseSavingErrorMessage(), notification.Text);
+            Assert.Equal(System.Windows.Forms.MessageBoxIcon.Hand, notification.Icon);
             Assert.False(_wizardContainer.GetObject<ILicensingProvider>("licensingProvider").GetLicensingStatusInfo().ActiveKey.IsExists);
         }
 

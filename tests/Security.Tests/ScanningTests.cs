@@ -69,14 +69,11 @@ namespace Security.Tests
         /// (Without bases the engine refuses as well: AntivirusEngineTests takes that path.)
         /// </summary>
         [Theory]
-        [InlineData(true, false, FilterAction.Delete, false, "Infected (EICAR-Test-File)")]
-        [InlineData(true, true, FilterAction.Allow, true, "LicenseViolation")]
-        public void TransportMessageHoldingEicarGetsTheActionForItsVerdict(bool withBases, bool asTheProductInitializesIt, FilterAction action, bool failed, string verdict)
+        [InlineData(false, FilterAction.Delete, false, "Infected (EICAR-Test-File)")]
+        [InlineData(true, FilterAction.Allow, true, "LicenseViolation")]
+        public void TransportMessageHoldingEicarGetsTheActionForItsVerdict(bool asTheProductInitializesIt, FilterAction action, bool failed, string verdict)
         {
-            if (withBases)
-            {
-                CreateBases();
-            }
+            CreateBases();
             var rows = new List<ScanningLoggerMessage>();
             var engineFactory = asTheProductInitializesIt
                 ? new AntivirusEngineFactory(new CallbackLoggingNativeAntivirus(new NativeAntivirus(), new EmptyComponentLogger()))
