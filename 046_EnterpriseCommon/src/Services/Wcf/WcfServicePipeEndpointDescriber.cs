@@ -16,6 +16,13 @@ namespace Enterprise.Common.Services.Wcf
         private static readonly TimeSpan WcfReceiveTimeout = TimeSpan.MaxValue;
         private readonly string _instanceIdentifier;
 
+        /// <summary>
+        /// Mono's WCF does not carry net.pipe (the client blocks while the listener loops), so under
+        /// Mono the same endpoint is described as net.tcp on 127.0.0.1, each service on its own
+        /// port derived from the instance identifier and the service name.
+        /// </summary>
+        private static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
+
         public WcfServicePipeEndpointDescriber(string instanceIdentifier)
         {
             _instanceIdentifier = Guard.GetNotEmpty(instanceIdentifier, "instanceIdentifier");
@@ -26,11 +33,43 @@ namespace Enterprise.Common.Services.Wcf
             AdvancedGuard.CheckValuesNotNull(
                 new { serviceType });
 
+            if (IsMono)
+            {
+                return string.Format("net.tcp://127.0.0.1:{0}/{1}/{2}", GetTcpPort(serviceType), _instanceIdentifier, serviceType.Name);
+            }
             return string.Format("net.pipe://localhost/{0}/{1}", _instanceIdentifier, serviceType.Name);
+        }
+
+        /// <summary>
+        /// A stable hash (the same in every process) of the instance identifier and service name,
+        /// mapped below the ephemeral port range.
+        /// </summary>
+        private int GetTcpPort(Type serviceType)
+        {
+            var hash = 17u;
+            foreach (var character in _instanceIdentifier + "/" + serviceType.Name)
+            {
+                hash = unchecked(hash * 31 + character);
+            }
+            return 10000 + (int)(hash % 22000);
         }
 
         public Binding GetServiceBinding()
         {
+            if (IsMono)
+            {
+                return new NetTcpBinding(SecurityMode.None, false)
+                {
+                    TransferMode = TransferMode.Streamed,
+                    MaxReceivedMessageSize = int.MaxValue,
+                    ReceiveTimeout = WcfReceiveTimeout,
+                    SendTimeout = ConnectionTimeout.Timeout,
+                    OpenTimeout = ConnectionTimeout.Timeout,
+                    CloseTimeout = ConnectionTimeout.Timeout,
+                    ReaderQuotas = XmlDictionaryReaderQuotas.Max,
+                    MaxConnections = 100
+                };
+            }
             // Streamed transfer with maximum sizes and quotas allows large payloads; unsecured is
             // acceptable as the pipe is local only.
             return new NetNamedPipeBinding(NetNamedPipeSecurityMode.None)
