@@ -10,6 +10,7 @@ using Enterprise.Common.Helpers;
 using Enterprise.Common.Licensing;
 using Enterprise.Common.Services;
 using Enterprise.Configuration.ClientHolder.Interfaces;
+using Enterprise.Configuration.Subsets.DeploymentInformation;
 using Enterprise.Statistics;
 using Enterprise.Statistics.Server;
 using Enterprise.Licensing;
@@ -23,6 +24,7 @@ namespace Security.Tests
     /// The service's start as Service.OnStart does it: the container "Watchdog3.xml, welbebex" built
     /// by ServiceProviderFactory under the startup context, then licensing through its facade.
     /// </summary>
+    [Collection("Service container")]
     public class ServiceStartTests : IClassFixture<ServiceStartTests.StartedServiceContainer>
     {
         private readonly StartedServiceContainer _service;
@@ -67,6 +69,17 @@ namespace Security.Tests
             var dataFolder = Path.Combine(PathHelper.GetExecutingAssemblyDirectoryFullPath(), "data");
             Assert.True(File.Exists(Path.Combine(dataFolder, "AntispamPerformance.config")));
             Assert.Equal(45, ((IAntispamPerformanceSettings)configManager.Load(typeof(IAntispamPerformanceSettings))).TimeoutInSeconds);
+        }
+
+        [Fact]
+        public void DeploymentInformationListsTheInstalledFeatures()
+        {
+            var configManager = (IConfigurationManager)_service.Factory.ServiceContainer.GetObject("configManager");
+
+            var deploymentInformation = (IDeploymentInformation)configManager.Load(typeof(IDeploymentInformation));
+
+            Assert.True(deploymentInformation.IsComponentInstalled(FeatureId.AntivirusTransport));
+            Assert.True(deploymentInformation.IsComponentInstalled(FeatureId.Antispam));
         }
 
         [Fact]
