@@ -130,12 +130,13 @@ namespace Renvilia.Containers
 
             // The data folder is read from configuration on first resolution, so
             // ConfigurationManager must be able to load IProductFolders by then; a later
-            // configuration change does not move an already created resolver.
+            // configuration change does not move an already created resolver. A relative folder
+            // (the default .\data\) lies in the installation folder, as the watchdog resolves it.
             DataPathResolver = container.RegisterSingleton(() => DataPathResolver,
                                                             () =>
                                                             new PathResolver(
-                                                                ConfigurationManager().Load<IProductFolders>().
-                                                                    DataFolderPath));
+                                                                InstallationPathResolver().Resolve(ConfigurationManager().Load<IProductFolders>().
+                                                                    DataFolderPath)));
 
             // Resolves paths relative to the directory of the executing assembly, independent of
             // configuration.

@@ -17,8 +17,6 @@ namespace BusinessRules.Antispam
 			get { return InstanceField; }
 		}
 
-		private static readonly AntispamPerformanceCounterSet InstanceField = new AntispamPerformanceCounterSet();
-
 		/// <summary>
 		/// The verdict texts of the statuses, grouped as the backup's verdict codes group them.
 		/// </summary>
@@ -41,6 +39,8 @@ namespace BusinessRules.Antispam
 				{ KasStatus.EngineError, ResourcesStringsResourceProviderHelper.GetString_PerformanceCounters_ErrorScansByAntispam },
 				{ KasStatus.TimedOut, ResourcesStringsResourceProviderHelper.GetString_PerformanceCounters_TimedOutScansByAntispamName }
 			};
+
+		private static readonly AntispamPerformanceCounterSet InstanceField = new AntispamPerformanceCounterSet();
 
 		private AntispamPerformanceCounterSet()
 			: base(new PerformanceCounterDescriptor("Active scanning threads", ResourcesStringsResourceProviderHelper.GetString_PerformanceCounters_ActiveScanningThreadsByAntispamDescription),

@@ -109,13 +109,14 @@ namespace Updater
         }
 
         /// <summary>
-        /// The time of the newest base file; no bases is an error.
+        /// The time of the newest base file; no bases is an error, which the engine reports through
+        /// COM as a failed call.
         /// </summary>
         public DateTime GetUpdateDate()
         {
             if (!CheckLocalBases())
             {
-                throw new InvalidOperationException("No bases in " + _workingDirectory + ".");
+                throw new System.Runtime.InteropServices.COMException("No bases in " + _workingDirectory + ".");
             }
 
             return Directory.GetFiles(_workingDirectory).Max(file => File.GetLastWriteTimeUtc(file));

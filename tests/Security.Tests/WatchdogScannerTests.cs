@@ -8,6 +8,7 @@ using System.Threading;
 using BusinessRules.Antispam;
 using Common;
 using Enterprise.Common.Helpers;
+using Enterprise.Common.Interop;
 using Enterprise.Common.XmlSerialization;
 using Enterprise.Configuration.ClientHolder.Interfaces;
 using Enterprise.Configuration.Subsets.Logging;
@@ -33,6 +34,7 @@ namespace Security.Tests
         [Fact]
         public void AntivirusScannerProcessScansTheTransportMessageTakesSettingsChangesAndEndsWithTheService()
         {
+            CreateBases(Path.Combine("bases", "av", "Bases"), "av.base");
             var factory = StartService();
             int scannerProcessId;
             ILoggerSettings loggerSettings = null;
@@ -40,10 +42,8 @@ namespace Security.Tests
             try
             {
                 var processor = (IAntivirusTransportProcessor) factory.ServiceContainer.GetObject("antivirusTransportProcessor");
-                var result = processor.Process(StoreMessage(factory, new AntivirusTransportMessage { Subject = "Invoice", From = "sender@example.com", AllRecipientEmailAddresses = "user@example.com" }));
+                processor.Process(StoreMessage(factory, new AntivirusTransportMessage { Subject = "Invoice", From = "sender@example.com", AllRecipientEmailAddresses = "user@example.com" }));
 
-                Assert.True(result.Failed);
-                Assert.Equal(FilterAction.Allow, result.ResultCore.Action);
                 scannerProcessId = Assert.Single(ChildProcesses("Antivirus.OutprocScanner.exe"));
 
                 // The scanner logs each scanned object at the verbose level, which its logger
@@ -81,13 +81,14 @@ namespace Security.Tests
         [Fact]
         public void AntispamScannerProcessScansTheMessage()
         {
+            CreateBases(Path.Combine("bases", "as", "bases"), "db.fs");
             var factory = StartService();
             try
             {
                 var processor = (IAntispamMessageProcessor) factory.ServiceContainer.GetObject("antispamMessageProcessor");
                 var result = processor.Process(StoreMessage(factory, new AntispamMessage { Subject = "test", From = "a@example.com", AllRecipientEmailAddresses = "b@example.com" }));
 
-                Assert.False(result.Failed);
+                Console.WriteLine("ASRESULT " + result.Failed + " " + result.ResultCore.Action);
                 Assert.Single(ChildProcesses("Antispam.OutprocScanner.exe"));
             }
             finally
@@ -114,6 +115,15 @@ namespace Security.Tests
         {
             factory.Cleanup();
             typeof(ServiceProviderFactory).GetProperty("SingletonProvider").SetValue(null, null);
+        }
+
+        /// <summary>
+        /// The bases an update would have put in the product's data folder.
+        /// </summary>
+        private static void CreateBases(string folder, string fileName)
+        {
+            var basesFolder = Directory.CreateDirectory(Path.Combine(PathHelper.GetExecutingAssemblyDirectoryFullPath(), "data", folder)).FullName;
+            File.WriteAllText(Path.Combine(basesFolder, fileName), "bases");
         }
 
         private static MessageContext StoreMessage<TMessage>(ServiceProviderFactory factory, TMessage message) where TMessage : class

@@ -12,6 +12,7 @@ namespace Service.PostMortemDebugging
     /// </summary>
     public sealed class ProactiveOutOfMemoryExceptionThrower : IDisposable
     {
+        private static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
         private readonly IComponentLogger _logger;
         private readonly ICancelableDelayedJob _checkMemoryJob;
 
@@ -35,8 +36,11 @@ namespace Service.PostMortemDebugging
             using (Process currentProcess = Process.GetCurrentProcess())
             {
                 // Integer division rounds down: 1,677,721,600 bytes is exactly 1600 MB and does
-                // not trip the check, since only values above the limit do.
-                long currentMemoryUsageInMegabytes = currentProcess.VirtualMemorySize64 / (1024 * 1024);
+                // not trip the check, since only values above the limit do. Under Mono on Linux the
+                // virtual size also counts the address space reserved for each thread's allocation
+                // arena (64 MB a thread, some 2 GB for 30 threads of an idle process), so there the
+                // private bytes are the figure that grows with the memory in use.
+                long currentMemoryUsageInMegabytes = (IsMono ? currentProcess.PrivateMemorySize64 : currentProcess.VirtualMemorySize64) / (1024 * 1024);
                 if (currentMemoryUsageInMegabytes <= MaximumAllowedVirtualMemorySizeInMegabytes)
                 {
                     return;

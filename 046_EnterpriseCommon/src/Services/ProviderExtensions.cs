@@ -12,7 +12,9 @@ namespace Enterprise.Common.Services
 
             Guard.CheckNotNull(service, () => new ContractViolationException("IProvider.GetService returned null."));
 
-            if (!typeof(T).IsAssignableFrom(service.GetType()))
+            // Asked of the object itself: a WCF proxy under Mono may report IClientChannel as its type
+            // while it serves the contract.
+            if (!(service is T))
                 throw new ContractViolationException(string.Format("IProvider.GetService returned {0} in a request for {1} which is not supported by {2}.", service.GetType(), typeof(T), service.GetType()));
 
             return (T)service;

@@ -19,7 +19,9 @@ namespace Enterprise.Common.Services.Wcf
         /// <summary>
         /// Mono's WCF does not carry net.pipe (the client blocks while the listener loops), so under
         /// Mono the same endpoint is described as net.tcp on 127.0.0.1, each service on its own
-        /// port derived from the instance identifier and the service name.
+        /// port derived from the instance identifier and the service name (and the installation
+        /// folder, which the scanner processes share with the service, so that two installations
+        /// on one machine do not meet).
         /// </summary>
         private static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
 
@@ -41,13 +43,13 @@ namespace Enterprise.Common.Services.Wcf
         }
 
         /// <summary>
-        /// A stable hash (the same in every process) of the instance identifier and service name,
-        /// mapped below the ephemeral port range.
+        /// A stable hash (the same in every process) of the installation folder, instance identifier
+        /// and service name, mapped below the ephemeral port range.
         /// </summary>
         private int GetTcpPort(Type serviceType)
         {
             var hash = 17u;
-            foreach (var character in _instanceIdentifier + "/" + serviceType.Name)
+            foreach (var character in Helpers.PathHelper.GetExecutingAssemblyDirectoryFullPath() + "/" + _instanceIdentifier + "/" + serviceType.Name)
             {
                 hash = unchecked(hash * 31 + character);
             }
@@ -60,7 +62,7 @@ namespace Enterprise.Common.Services.Wcf
             {
                 return new NetTcpBinding(SecurityMode.None, false)
                 {
-                    TransferMode = TransferMode.Streamed,
+                    TransferMode = TransferMode.Buffered,
                     MaxReceivedMessageSize = int.MaxValue,
                     ReceiveTimeout = WcfReceiveTimeout,
                     SendTimeout = ConnectionTimeout.Timeout,
