@@ -31,20 +31,27 @@ namespace Security.Tests
     {
         private const string Eicar = @"X5O!P%@AP[4\PZX54(P^)7CC)7}$EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*";
 
+        /// <summary>
+        /// One start of the service serves both cases: Mono keeps the performance counter categories
+        /// the processors create in a small per-process area, which a second start of the antispam
+        /// feature in the same test process does not leave room for.
+        /// </summary>
         [Fact]
-        public void AntivirusScannerProcessScansTheTransportMessageTakesSettingsChangesAndEndsWithTheService()
+        public void ScannerProcessesScanTheMessagesTakeSettingsChangesAndEndWithTheService()
         {
             CreateBases(Path.Combine("bases", "av", "Bases"), "av.base");
+            CreateBases(Path.Combine("bases", "as", "bases"), "db.fs");
             var factory = StartService();
-            int scannerProcessId;
+            int[] scannerProcessIds;
             ILoggerSettings loggerSettings = null;
             var configManager = (IConfigurationManager) factory.ServiceContainer.GetObject("configManager");
             try
             {
                 var processor = (IAntivirusTransportProcessor) factory.ServiceContainer.GetObject("antivirusTransportProcessor");
-                processor.Process(StoreMessage(factory, new AntivirusTransportMessage { Subject = "Invoice", From = "sender@example.com", AllRecipientEmailAddresses = "user@example.com" }));
+                var result = processor.Process(StoreMessage(factory, new AntivirusTransportMessage { Subject = "Invoice", From = "sender@example.com", AllRecipientEmailAddresses = "user@example.com" }));
 
-                scannerProcessId = Assert.Single(ChildProcesses("Antivirus.OutprocScanner.exe"));
+                Assert.False(result.Failed);
+                var antivirusScannerProcessId = Assert.Single(ChildProcesses("Antivirus.OutprocScanner.exe"));
 
                 // The scanner logs each scanned object at the verbose level, which its logger
                 // settings (loaded from the watchdog) leave out until the component is enabled.
@@ -64,7 +71,14 @@ namespace Security.Tests
                     Thread.Sleep(500);
                     return false;
                 }));
-                Assert.Equal(scannerProcessId, Assert.Single(ChildProcesses("Antivirus.OutprocScanner.exe")));
+                Assert.Equal(antivirusScannerProcessId, Assert.Single(ChildProcesses("Antivirus.OutprocScanner.exe")));
+
+                var antispamProcessor = (IAntispamMessageProcessor) factory.ServiceContainer.GetObject("antispamMessageProcessor");
+                var antispamResult = antispamProcessor.Process(StoreMessage(factory, new AntispamMessage { Subject = "test", From = "a@example.com", AllRecipientEmailAddresses = "b@example.com" }));
+
+                Assert.False(antispamResult.Failed);
+                Assert.Single(ChildProcesses("Antispam.OutprocScanner.exe"));
+                scannerProcessIds = ChildProcesses("OutprocScanner.exe");
             }
             finally
             {
@@ -75,26 +89,7 @@ namespace Security.Tests
                 StopService(factory);
             }
 
-            Assert.True(WaitUntilEnded(scannerProcessId));
-        }
-
-        [Fact]
-        public void AntispamScannerProcessScansTheMessage()
-        {
-            CreateBases(Path.Combine("bases", "as", "bases"), "db.fs");
-            var factory = StartService();
-            try
-            {
-                var processor = (IAntispamMessageProcessor) factory.ServiceContainer.GetObject("antispamMessageProcessor");
-                var result = processor.Process(StoreMessage(factory, new AntispamMessage { Subject = "test", From = "a@example.com", AllRecipientEmailAddresses = "b@example.com" }));
-
-                Console.WriteLine("ASRESULT " + result.Failed + " " + result.ResultCore.Action);
-                Assert.Single(ChildProcesses("Antispam.OutprocScanner.exe"));
-            }
-            finally
-            {
-                StopService(factory);
-            }
+            Assert.All(scannerProcessIds, processId => Assert.True(WaitUntilEnded(processId)));
         }
 
         /// <summary>
