@@ -24,7 +24,7 @@ namespace Security.Tests
     /// The service's start as Service.OnStart does it: the container "Watchdog3.xml, welbebex" built
     /// by ServiceProviderFactory under the startup context, then licensing through its facade.
     /// </summary>
-    [Collection("Service container")]
+    [Collection("Native antivirus engine")]
     public class ServiceStartTests : IClassFixture<ServiceStartTests.StartedServiceContainer>
     {
         private readonly StartedServiceContainer _service;
