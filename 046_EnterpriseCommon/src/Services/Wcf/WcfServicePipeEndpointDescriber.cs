@@ -37,40 +37,31 @@ namespace Enterprise.Common.Services.Wcf
 
             if (IsMono)
             {
-                return string.Format("net.tcp://127.0.0.1:{0}/{1}/{2}", GetTcpPort(serviceType), _instanceIdentifier, serviceType.Name);
+                return CreateTcpEndpointDescriber(serviceType).GetServiceAddress(serviceType);
             }
             return string.Format("net.pipe://localhost/{0}/{1}", _instanceIdentifier, serviceType.Name);
         }
 
         /// <summary>
-        /// A stable hash (the same in every process) of the installation folder, instance identifier
-        /// and service name, mapped below the ephemeral port range.
+        /// Buffered transfer: Mono's streamed net.tcp request channel fails from the second call on.
+        /// The port is a stable hash (the same in every process) of the installation folder,
+        /// instance identifier and service name, below the ephemeral port range.
         /// </summary>
-        private int GetTcpPort(Type serviceType)
+        private WcfServiceTcpEndpointDescriber CreateTcpEndpointDescriber(Type serviceType)
         {
             var hash = 17u;
             foreach (var character in Helpers.PathHelper.GetExecutingAssemblyDirectoryFullPath() + "/" + _instanceIdentifier + "/" + serviceType.Name)
             {
                 hash = unchecked(hash * 31 + character);
             }
-            return 10000 + (int)(hash % 22000);
+            return new WcfServiceTcpEndpointDescriber(TransferMode.Buffered, "127.0.0.1", 10000 + (int)(hash % 22000), _instanceIdentifier + "/");
         }
 
         public Binding GetServiceBinding()
         {
             if (IsMono)
             {
-                return new NetTcpBinding(SecurityMode.None, false)
-                {
-                    TransferMode = TransferMode.Buffered,
-                    MaxReceivedMessageSize = int.MaxValue,
-                    ReceiveTimeout = WcfReceiveTimeout,
-                    SendTimeout = ConnectionTimeout.Timeout,
-                    OpenTimeout = ConnectionTimeout.Timeout,
-                    CloseTimeout = ConnectionTimeout.Timeout,
-                    ReaderQuotas = XmlDictionaryReaderQuotas.Max,
-                    MaxConnections = 100
-                };
+                return CreateTcpEndpointDescriber(typeof(object)).GetServiceBinding();
             }
             // Streamed transfer with maximum sizes and quotas allows large payloads; unsecured is
             // acceptable as the pipe is local only.
