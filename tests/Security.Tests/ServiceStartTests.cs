@@ -12,6 +12,7 @@ using Enterprise.Common.Licensing;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Services;
 using Enterprise.Configuration.ClientHolder.Interfaces;
+using Enterprise.Configuration.Subsets.DeploymentInformation;
 using Enterprise.Configuration.Validation;
 using Enterprise.Statistics;
 using Enterprise.Statistics.Server;
@@ -71,6 +72,17 @@ namespace Security.Tests
             var dataFolder = Path.Combine(PathHelper.GetExecutingAssemblyDirectoryFullPath(), "data");
             Assert.True(File.Exists(Path.Combine(dataFolder, "AntispamPerformance.config")));
             Assert.Equal(45, ((IAntispamPerformanceSettings)configManager.Load(typeof(IAntispamPerformanceSettings))).TimeoutInSeconds);
+        }
+
+        [Fact]
+        public void DeploymentInformationListsTheInstalledFeatures()
+        {
+            var configManager = (IConfigurationManager)_service.Factory.ServiceContainer.GetObject("configManager");
+
+            var deploymentInformation = (IDeploymentInformation)configManager.Load(typeof(IDeploymentInformation));
+
+            Assert.True(deploymentInformation.IsComponentInstalled(FeatureId.AntivirusTransport));
+            Assert.True(deploymentInformation.IsComponentInstalled(FeatureId.Antispam));
         }
 
         [Fact]
