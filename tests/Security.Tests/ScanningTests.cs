@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Threading;
@@ -150,25 +151,24 @@ namespace Security.Tests
         }
 
         /// <summary>
-        /// The transport feature's counters, created in their own category as its container creates
-        /// them: a message holding EICAR is counted as scanned and under its verdict.
+        /// The transport feature's counters, in the category its container creates them in (Mono
+        /// keeps a process's custom categories in one small shared page, so the test uses the
+        /// product's own): a message holding EICAR is counted as scanned and under its verdict.
         /// </summary>
         [Fact]
         public void ScannedMessageIsCountedUnderItsVerdict()
         {
             CreateBases();
-            var category = "Security Transport Antivirus " + Guid.NewGuid().ToString("N");
+            var category = new StringResources.StringResourcesProviderFactory().CreateResourceProvider(CultureInfo.InvariantCulture).GetString_PerformanceCounters_TransportAntivirusCategoryName();
             var counters = new PerformanceCounterRepository<AntivirusScanResult>(AntivirusPerformanceCounterSet.Instance, new PerformanceCounterFactory(category, new TicksCountProvider()));
+            Func<string, long> read = counterName => new System.Diagnostics.PerformanceCounter(category, counterName, true).RawValue;
+            var names = new[] { "Number of verdicts [Infected]", "Number of verdicts [Clean]", "Total scanned", "Active scanning threads", "Average scanning time base" };
+            var before = names.Select(read).ToArray();
 
             ProcessTransportMessage("Subject: Invoice\r\n\r\n" + Eicar, AntivirusAction.Delete, new List<ScanningLoggerMessage>(),
                 new UnlicensedAntivirusEngineFactory(new NativeAntivirus()), counters);
 
-            Func<string, long> read = counterName => new System.Diagnostics.PerformanceCounter(category, counterName, true).RawValue;
-            Assert.Equal(1, read("Number of verdicts [Infected]"));
-            Assert.Equal(0, read("Number of verdicts [Clean]"));
-            Assert.Equal(1, read("Total scanned"));
-            Assert.Equal(0, read("Active scanning threads"));
-            Assert.Equal(1, read("Average scanning time base"));
+            Assert.Equal(new long[] { 1, 0, 1, 0, 1 }, names.Select((name, index) => read(name) - before[index]));
         }
 
         /// <summary>

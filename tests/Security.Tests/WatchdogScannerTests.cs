@@ -26,7 +26,7 @@ namespace Security.Tests
     /// properties handed to the processor), the scanner process started from the program's folder
     /// and reached over the link, and ended when the service stops.
     /// </summary>
-    [Collection("Native antivirus engine")]
+    [Collection("Service container")]
     public class WatchdogScannerTests
     {
         private const string Eicar = @"X5O!P%@AP[4\PZX54(P^)7CC)7}$EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*";

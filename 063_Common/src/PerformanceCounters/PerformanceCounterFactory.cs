@@ -45,7 +45,7 @@ namespace Common.PerformanceCounters
 				};
 			counters.AddRange(counterSet.VerdictCounters.Select(verdict => CreationData(verdict.Value.Name, PerformanceCounterType.NumberOfItems32)));
 
-			PerformanceCounterCategory.Create(_categoryName, _categoryName, PerformanceCounterCategoryType.SingleInstance, new CounterCreationDataCollection(counters.ToArray()));
+			PerformanceCounterCategory.Create(_categoryName, string.Empty, PerformanceCounterCategoryType.SingleInstance, new CounterCreationDataCollection(counters.ToArray()));
 		}
 
 		public IIncrementalCounter CreateIncrementalCounter(PerformanceCounterDescriptor descriptor)
@@ -76,7 +76,7 @@ namespace Common.PerformanceCounters
 
 		private static CounterCreationData CreationData(string counterName, PerformanceCounterType counterType)
 		{
-			return new CounterCreationData(counterName, counterName, counterType);
+			return new CounterCreationData(counterName, string.Empty, counterType);
 		}
 
 		private sealed class IncrementalCounter : IIncrementalCounter
