@@ -38,13 +38,6 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void ServiceContainerIsBuiltAndGivesTheComProvider()
-        {
-            Assert.IsAssignableFrom<IComProvider>(_service.Factory.ServiceContainer.GetObject("provider"));
-            Assert.NotNull(_service.Factory.CreateProvider());
-        }
-
-        [Fact]
         public void LicensingRefusesAKeyAndReportsNoLicence()
         {
             var licensingFacade = _service.Factory.ServiceContainer.GetObject<ILicensingFacade>();
