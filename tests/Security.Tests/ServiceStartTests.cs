@@ -2,19 +2,22 @@ using System;
 using System.IO;
 using System.Linq;
 using System.ServiceProcess;
+using BusinessRules.Antispam.Statistics;
 using Common;
 using Common.Dashboard;
 using Configuration.SecurityForExchange.Antispam.BusinessRules;
 using Enterprise.Common;
 using Enterprise.Common.Helpers;
 using Enterprise.Common.Licensing;
+using Enterprise.Common.Localizing;
 using Enterprise.Common.Services;
 using Enterprise.Configuration.ClientHolder.Interfaces;
 using Enterprise.Configuration.Subsets.DeploymentInformation;
+using Enterprise.Configuration.Validation;
 using Enterprise.Statistics;
 using Enterprise.Statistics.Server;
 using Enterprise.Licensing;
-using Statistics.Reports;
+using Exchange.Scanning.Antispam.Interfaces;
 using Xunit;
 using ServiceProviderFactory = Service.ServiceProviderFactory;
 
@@ -55,7 +58,7 @@ namespace Security.Tests
             Assert.False(status.IsFunctional);
             Assert.False(status.ActiveKey.IsExists);
             Assert.Equal(FunctionalityLevel.MissingLicense, status.FunctionalityLevel);
-            Assert.Equal(InvalidityReason.MissingLicense, status.InvalidityReason);
+            Assert.Equal(InvalidityReason.NoLicenseKey, status.InvalidityReason);
         }
 
         [Fact]
@@ -83,17 +86,44 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void ScannedMessageIsCountedOnTheDashboard()
+        public void SettingsOutOfRangeAreRefusedWithTheServiceStrings()
+        {
+            var container = _service.Factory.ServiceContainer;
+            var settings = (IAntispamPerformanceSettings)((IConfigurationManager)container.GetObject("configManager")).Load(typeof(IAntispamPerformanceSettings));
+            settings.TimeoutInSeconds = 0;
+
+            var results = ((IValidator)container.GetObject("validator")).Validate(settings);
+
+            Assert.False(results.IsValid);
+            Assert.Same(container.GetObject("resourceProvider"), ResourceProvider.Default);
+        }
+
+        [Fact]
+        public void ScannedMessagesAreCountedOnTheDashboardByTheirVerdicts()
         {
             var container = _service.Factory.ServiceContainer;
             var server = (Statistics.StatServerImplementation)container.GetObject("antispamStatisticsServer");
             var fetcher = (IComponentStatisticsFetcher)container.GetObject("antispamStatisticsFetcher");
-            var before = fetcher.GetDailyStaticstics(1).Single().Statistics.Bad;
+            var before = fetcher.GetDailyStaticstics(1).Single().Statistics;
 
+            // The rows the antispam rules write for a scanned message (012 AntispamStatisticsWriter).
             IComponentDataSink sink = new ComponentDataSink(new StatisticsDataSinkAdapter(server), new CurrentTimeProvider());
-            sink.PutData(new AntispamStatisticsSchema { ServerIdentifier = Environment.MachineName, Verdict = AntispamStatisticsVerdict.Spam, Size = 1000 });
+            var rows = new AntispamStatisticsSchemaItemFactory(Environment.MachineName);
+            sink.PutData(rows.CreateAntispamStatisticsSchemaItem(KasStatus.Spam, 1000));
+            sink.PutData(rows.CreateAntispamStatisticsSchemaItem(KasStatus.Clean, 1000));
 
-            Assert.Equal(before + 1, fetcher.GetDailyStaticstics(1).Single().Statistics.Bad);
+            var after = fetcher.GetDailyStaticstics(1).Single().Statistics;
+            Assert.Equal(before.Bad + 1, after.Bad);
+            Assert.Equal(before.Good + 1, after.Good);
+        }
+
+        /// <summary>
+        /// Run apart from the other tests, which set the process-wide default resource provider
+        /// themselves where they build parts by hand; the console's tests start the service container too.
+        /// </summary>
+        [CollectionDefinition("Service container", DisableParallelization = true)]
+        public sealed class ServiceStartCollection
+        {
         }
 
         /// <summary>
