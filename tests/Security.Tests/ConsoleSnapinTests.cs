@@ -251,7 +251,7 @@ namespace Security.Tests
         /// COM's part: the service's CoProvider class activated on the server, here the one of the service
         /// container this process started.
         /// </summary>
-        private sealed class InProcessCoProviderActivation : IProviderFactory
+        internal sealed class InProcessCoProviderActivation : IProviderFactory
         {
             public IProvider GetProvider(string serverName)
             {

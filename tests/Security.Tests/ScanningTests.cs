@@ -458,7 +458,7 @@ namespace Security.Tests
         /// <summary>
         /// Exchange's part: a message as the store's VSAPI layer hands it to the scanner.
         /// </summary>
-        private sealed class ScannedItem : IScannedItem, IScannedItemProperties, IScannedItemStream
+        internal sealed class ScannedItem : IScannedItem, IScannedItemProperties, IScannedItemStream
         {
             private readonly Dictionary<PropertyTag, object> _properties = new Dictionary<PropertyTag, object>();
             private byte[] _body;
