@@ -6,10 +6,14 @@ using System.Linq;
 using System.ServiceProcess;
 using System.Text;
 using BusinessRules.Antispam;
+using BusinessRules.Scanning.Transport;
 using Common;
 using Common.Helpers;
+using Configuration.SecurityForExchange.Antispam.BusinessRules;
+using Enterprise.Configuration.ClientHolder.Interfaces;
 using Enterprise.Common.Helpers;
 using Enterprise.Common.Localizing;
+using Enterprise.Common.XmlSerialization;
 using Enterprise.ObjectStore;
 using InterceptorContext;
 using Mailbox.Scanner;
@@ -29,70 +33,103 @@ namespace Security.Tests
     /// its scanner process and the engine stand-in.
     /// </summary>
     [Collection("Service container")]
-    public class ExchangeTests : IDisposable
+    public class ExchangeTests : IClassFixture<ExchangeTests.RunningService>, IDisposable
     {
         private const string Eicar = @"X5O!P%@AP[4\PZX54(P^)7CC)7}$EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*";
         private const string Gtube = "XJS*C4JDBQADN1.NSBN3*2IDNEN*GTUBE-STANDARD-ANTI-UBE-TEST-EMAIL*C.34X";
 
-        private readonly ServiceProviderFactory _service;
+        private readonly RunningService _service;
         private readonly IApplicationContext _startupContext = ProductStartupEnvironment.CreateStartupEnvironmentApplicationContext();
         private readonly StringWriter _output = new StringWriter();
         private readonly TextWriter _standardOutput = Console.Out;
+        private readonly string _subject = "Invoice " + Guid.NewGuid().ToString("N");
 
-        public ExchangeTests()
+        public ExchangeTests(RunningService service)
         {
-            // The bases an update would have put in the product's data folder.
-            foreach (var bases in new[] { Path.Combine("bases", "av", "Bases", "av.base"), Path.Combine("bases", "as", "bases", "db.fs") })
-            {
-                var file = Path.Combine(PathHelper.GetExecutingAssemblyDirectoryFullPath(), "data", bases);
-                Directory.CreateDirectory(Path.GetDirectoryName(file));
-                File.WriteAllText(file, "bases");
-            }
-            typeof(ServiceProviderFactory).GetProperty("SingletonProvider").SetValue(null, null);
-            _service = ServiceProviderFactory.CreateProviderFactoryInstance("Watchdog3.xml, welbebex", Service.ClrBugWalkaround.DoWalkaround,
-                ProductStartupEnvironment.CreateStartupEmergencyLoggerInstance("Kernel"), ProductStartupEnvironment.CreateStartupEnvironmentApplicationContext());
-            _service.Startup(new ServiceBase());
+            _service = service;
             Console.SetOut(TextWriter.Synchronized(_output));
         }
 
         public void Dispose()
         {
             Console.SetOut(_standardOutput);
-            _service.Cleanup();
-            typeof(ServiceProviderFactory).GetProperty("SingletonProvider").SetValue(null, null);
             _startupContext.Dispose();
         }
 
+        /// <summary>
+        /// Without a licence the scanner process's engine, initialized as the product initializes it,
+        /// refuses to scan: the service's processor gives the item the error action (pass) with the
+        /// verdict Failure in its message processing log.
+        /// </summary>
         [Fact]
         public void MailboxItemIsJudgedByTheServicesVsapiProcessor()
         {
             // The scanner's container as AntivirusScanner builds it, COM's activation done in-process.
             using (var scanner = new ParametrizedContextFactory().CreateApplicationContext(_startupContext, "Mailbox.Scanner.xml, ExchangeIntegration.Mailbox.Scanner", ComActivation()))
             {
-                ScanningResult result;
-                try { result = scanner.GetObject<IScannedItemProcessor>().Process(new ScanningTests.ScannedItem("Invoice", "Subject: Invoice\r\n\r\n" + Eicar)); }
-                catch (Exception e) { File.WriteAllText("/tmp/w14-ex.txt", e.ToString()); throw; }
+                var result = scanner.GetObject<IScannedItemProcessor>().Process(new ScanningTests.ScannedItem(_subject, "Subject: Invoice\r\n\r\n" + Eicar));
 
-                _standardOutput.WriteLine("MAILBOX " + result.ScannerVerdict + " [" + result.VirusInfo + "] " + _output);
+                Assert.Equal(VsapiScannerVerdict.NoVirus, result.ScannerVerdict);
             }
+            Assert.Contains("passed: '" + _subject + "' from sender@example.com to user@example.com : PassActionApplied", _output.ToString());
+            Assert.Equal(new[] { "Allow", "AntivirusVsapi", "Failure" }, ProcessingLogRow(0, 1, 7));
+            Assert.Single(WatchdogScannerTests.ChildProcesses("Antivirus.OutprocScanner.exe"));
         }
 
         [Fact]
         public void TransportMessageIsJudgedByTheServicesAntivirusTransportProcessor()
         {
-            var message = new AntivirusTransportMessage { Subject = "Invoice", From = "sender@example.com", AllRecipientEmailAddresses = "user@example.com" };
+            var message = new AntivirusTransportMessage { Subject = _subject, From = "sender@example.com", AllRecipientEmailAddresses = "user@example.com" };
+
             var source = HandToFilter("antivirusTransportFilter", message, "Subject: Invoice\r\n\r\n" + Eicar);
 
-            _standardOutput.WriteLine("AVTRANSPORT " + source.Action + " " + message.Subject + " " + _output);
+            Assert.Equal("Pass", source.Action);
+            Assert.Contains("passed: '" + _subject + "' from sender@example.com to user@example.com : PassActionApplied", _output.ToString());
+            Assert.Equal(new[] { "Allow", "AntivirusTransport", "Failure" }, ProcessingLogRow(0, 1, 7));
+            Assert.Single(WatchdogScannerTests.ChildProcesses("Antivirus.OutprocScanner.exe"));
         }
 
+        /// <summary>
+        /// With antispam protection switched on (it is off by default) and no licence, the service's
+        /// antispam processor lets the message through unscanned and marks it not licensed.
+        /// </summary>
         [Fact]
         public void TransportMessageIsJudgedByTheServicesAntispamProcessor()
         {
-            var message = new AntispamMessage { Subject = "Offer", From = "sender@example.com", AllRecipientEmailAddresses = "user@example.com" };
-            var source = HandToFilter("antispamTransportFilter", message, "Subject: Offer\r\n\r\nBuy now. " + Gtube);
+            var settings = (IAntispamGeneralSettings) _service.ConfigManager.Load(typeof(IAntispamGeneralSettings));
+            settings.ProtectionEnabled = true;
+            _service.ConfigManager.Save(settings);
+            try
+            {
+                var message = new AntispamMessage { Subject = _subject, From = "sender@example.com", AllRecipientEmailAddresses = "user@example.com" };
 
-            _standardOutput.WriteLine("ASTRANSPORT " + source.Action + " " + string.Join(";", message.Headers.Select(h => h.Name + "=" + h.Value)) + " " + _output);
+                var source = HandToFilter("antispamTransportFilter", message, "Subject: Offer\r\n\r\nBuy now. " + Gtube);
+
+                Assert.Equal("Pass", source.Action);
+                Assert.Equal("not licensed", message.Headers.Single(header => header.Name == "X-Antispam-Interceptor-Status").Value);
+                Assert.Contains("passed: '" + _subject + "' from sender@example.com to user@example.com : PassActionApplied", _output.ToString());
+            }
+            finally
+            {
+                settings.ProtectionEnabled = false;
+                _service.ConfigManager.Save(settings);
+            }
+        }
+
+        /// <summary>
+        /// The given fields of the service's message processing log row of this test's message.
+        /// </summary>
+        private string[] ProcessingLogRow(params int[] fields)
+        {
+            var logs = Path.Combine(PathHelper.GetExecutingAssemblyDirectoryFullPath(), "logs");
+            var row = Directory.GetFiles(logs, "MessageProcessing*.csv").SelectMany(file =>
+            {
+                using (var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                {
+                    return reader.ReadToEnd().Split('\n');
+                }
+            }).Single(line => line.Contains(_subject)).Trim().Trim('"').Split(new[] { "\",\"" }, StringSplitOptions.None);
+            return fields.Select(field => row[field]).ToArray();
         }
 
         /// <summary>
@@ -106,15 +143,50 @@ namespace Security.Tests
             using (var filters = LiteContainerAwareParametrizedContextFactory.CreateApplicationContext(_startupContext, "Transport.Interceptor.xml, ExchangeIntegration.InterceptorContext", ComActivation()))
             using (var content = new StoredContent(body))
             {
-                var filter = (IMessageHandler) filters.GetObject(filterId, typeof(IMessageHandler), new object[0]);
+                // CreateFilter's call, with the filter's constructor argument the agent gives.
+                var filter = (IMessageHandler) filters.GetObject(filterId, typeof(IMessageHandler), new object[] { Serializers });
                 filter.HandleMessage(message, source, content);
             }
             return source;
         }
 
+        private static readonly IXmlSerializerProvider Serializers = new NullableTypesSupportingXmlSerializersProvider(new RunTimeGenerationXmlSerializerProvider());
+
         private static Dictionary<string, object> ComActivation()
         {
             return new Dictionary<string, object> { { "comProviderFactory", new ConsoleSnapinTests.InProcessCoProviderActivation() } };
+        }
+
+        /// <summary>
+        /// The service, started once for the examples as Service.OnStart starts it, with the bases an
+        /// update would have put in the product's data folder.
+        /// </summary>
+        public sealed class RunningService : IDisposable
+        {
+            private readonly ServiceProviderFactory _service;
+
+            public RunningService()
+            {
+                foreach (var bases in new[] { Path.Combine("bases", "av", "Bases", "av.base"), Path.Combine("bases", "as", "bases", "db.fs") })
+                {
+                    var file = Path.Combine(PathHelper.GetExecutingAssemblyDirectoryFullPath(), "data", bases);
+                    Directory.CreateDirectory(Path.GetDirectoryName(file));
+                    File.WriteAllText(file, "bases");
+                }
+                typeof(ServiceProviderFactory).GetProperty("SingletonProvider").SetValue(null, null);
+                _service = ServiceProviderFactory.CreateProviderFactoryInstance("Watchdog3.xml, welbebex", Service.ClrBugWalkaround.DoWalkaround,
+                    ProductStartupEnvironment.CreateStartupEmergencyLoggerInstance("Kernel"), ProductStartupEnvironment.CreateStartupEnvironmentApplicationContext());
+                _service.Startup(new ServiceBase());
+                ConfigManager = (IConfigurationManager) _service.ServiceContainer.GetObject("configManager");
+            }
+
+            public IConfigurationManager ConfigManager { get; private set; }
+
+            public void Dispose()
+            {
+                _service.Cleanup();
+                typeof(ServiceProviderFactory).GetProperty("SingletonProvider").SetValue(null, null);
+            }
         }
 
         private sealed class MessageSource : IMessageSource

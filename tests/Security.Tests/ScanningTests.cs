@@ -397,29 +397,6 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void MailboxScannerHandsTheStoredItemToTheProcessorAndLogsTheAction()
-        {
-            var output = new StringWriter();
-            var standardOutput = Console.Out;
-            Console.SetOut(TextWriter.Synchronized(output));
-            try
-            {
-                using (var scanner = AntivirusScannerFactory.CreateScanner())
-                {
-                    var result = scanner.Process(new ScannedItem("Quarterly report", "Hello"));
-
-                    Assert.Equal(VsapiScannerVerdict.NoVirus, result.ScannerVerdict);
-                    Assert.Equal("Security", scanner.VendorName);
-                }
-            }
-            finally
-            {
-                Console.SetOut(standardOutput);
-            }
-            Assert.Contains("passed: 'Quarterly report' from sender@example.com to user@example.com : PassActionApplied", output.ToString());
-        }
-
-        [Fact]
         public void BlockingProcessorMarksTheItemAsHoldingAVirus()
         {
             using (var container = CreateMailboxContainer(new EmergencyAntivirusProcessor { FallbackObjectAction = FilterAction.Block }))

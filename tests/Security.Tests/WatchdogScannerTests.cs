@@ -139,7 +139,7 @@ namespace Security.Tests
         /// <summary>
         /// The processes this test host started from the given program (Linux: /proc).
         /// </summary>
-        private static int[] ChildProcesses(string programName)
+        internal static int[] ChildProcesses(string programName)
         {
             var self = System.Diagnostics.Process.GetCurrentProcess().Id.ToString();
             return Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(name => name.All(char.IsDigit)).Where(name =>

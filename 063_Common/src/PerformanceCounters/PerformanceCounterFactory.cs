@@ -45,7 +45,16 @@ namespace Common.PerformanceCounters
 				};
 			counters.AddRange(counterSet.VerdictCounters.Select(verdict => CreationData(verdict.Value.Name, PerformanceCounterType.NumberOfItems32)));
 
-			PerformanceCounterCategory.Create(_categoryName, _categoryName, PerformanceCounterCategoryType.SingleInstance, new CounterCreationDataCollection(counters.ToArray()));
+			try
+			{
+				PerformanceCounterCategory.Create(_categoryName, _categoryName, PerformanceCounterCategoryType.SingleInstance, new CounterCreationDataCollection(counters.ToArray()));
+			}
+			catch (InvalidOperationException) when (Type.GetType("Mono.Runtime") != null)
+			{
+				// Mono keeps the categories a process creates in one area of 4 KB, which holds about
+				// two features' categories; where it is full the category is not made, and Mono's
+				// counters of a missing category count nothing.
+			}
 		}
 
 		public IIncrementalCounter CreateIncrementalCounter(PerformanceCounterDescriptor descriptor)
