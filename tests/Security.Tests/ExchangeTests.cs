@@ -133,9 +133,12 @@ namespace Security.Tests
         }
 
         /// <summary>
-        /// The transport agent's part: the filter made as FilterFactory makes it from the interceptors'
-        /// container (COM's activation done in-process), the message body put in the product's object
-        /// store, and the message handed to the filter.
+        /// The transport agent's part: the filter made from the interceptors' container as 016's
+        /// FilterFactory(filterId, "Transport.Interceptor.xml, ExchangeIntegration.InterceptorContext")
+        /// makes it (the container built over the startup context, then CreateFilter's call), the
+        /// message body put in the product's object store, and the message handed to the filter.
+        /// FilterFactory builds its container itself; the container is built here the same way so
+        /// that COM's activation can be handed in.
         /// </summary>
         private MessageSource HandToFilter(string filterId, IMessage message, string body)
         {
