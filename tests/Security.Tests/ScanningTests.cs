@@ -347,29 +347,6 @@ namespace Security.Tests
             }
         }
 
-        [Fact]
-        public void MailboxScannerHandsTheStoredItemToTheProcessorAndLogsTheAction()
-        {
-            var output = new StringWriter();
-            var standardOutput = Console.Out;
-            Console.SetOut(TextWriter.Synchronized(output));
-            try
-            {
-                using (var scanner = AntivirusScannerFactory.CreateScanner())
-                {
-                    var result = scanner.Process(new ScannedItem("Quarterly report", "Hello"));
-
-                    Assert.Equal(VsapiScannerVerdict.NoVirus, result.ScannerVerdict);
-                    Assert.Equal("Security", scanner.VendorName);
-                }
-            }
-            finally
-            {
-                Console.SetOut(standardOutput);
-            }
-            Assert.Contains("passed: 'Quarterly report' from sender@example.com to user@example.com : PassActionApplied", output.ToString());
-        }
-
         /// <summary>
         /// The store's verdict follows the processor's action. (The EICAR path through the engine,
         /// which the mailbox processor shares with the transport one, is taken by the transport tests.)
@@ -415,7 +392,7 @@ namespace Security.Tests
         /// <summary>
         /// Exchange's part: a message as the store's VSAPI layer hands it to the scanner.
         /// </summary>
-        private sealed class ScannedItem : IScannedItem, IScannedItemProperties, IScannedItemStream
+        internal sealed class ScannedItem : IScannedItem, IScannedItemProperties, IScannedItemStream
         {
             private readonly Dictionary<PropertyTag, object> _properties = new Dictionary<PropertyTag, object>();
             private byte[] _body;

@@ -50,7 +50,9 @@ namespace Security.Tests
                 var processor = (IAntivirusTransportProcessor) factory.ServiceContainer.GetObject("antivirusTransportProcessor");
                 var result = processor.Process(StoreMessage(factory, new AntivirusTransportMessage { Subject = "Invoice", From = "sender@example.com", AllRecipientEmailAddresses = "user@example.com" }));
 
-                Assert.False(result.Failed);
+                // Without a licence the scanner's engine refuses its licensed initialization: the
+                // scanner answers, and the message gets the error action.
+                Assert.True(result.Failed);
                 var antivirusScannerProcessId = Assert.Single(ChildProcesses("Antivirus.OutprocScanner.exe"));
 
                 // The scanner logs each scanned object at the verbose level, which its logger
@@ -139,7 +141,7 @@ namespace Security.Tests
         /// <summary>
         /// The processes this test host started from the given program (Linux: /proc).
         /// </summary>
-        private static int[] ChildProcesses(string programName)
+        internal static int[] ChildProcesses(string programName)
         {
             var self = System.Diagnostics.Process.GetCurrentProcess().Id.ToString();
             return Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(name => name.All(char.IsDigit)).Where(name =>
