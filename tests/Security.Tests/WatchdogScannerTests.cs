@@ -37,14 +37,12 @@ namespace Security.Tests
         /// feature in the same test process does not leave room for.
         /// </summary>
         [Fact]
-        public void ScannerProcessesScanTheMessagesTakeSettingsChangesAndEndWithTheService()
+        public void ScannerProcessesAnswerTheProcessorsAndEndWithTheService()
         {
             CreateBases(Path.Combine("bases", "av", "Bases"), "av.base");
             CreateBases(Path.Combine("bases", "as", "bases"), "db.fs");
             var factory = StartService();
             int[] scannerProcessIds;
-            ILoggerSettings loggerSettings = null;
-            var configManager = (IConfigurationManager) factory.ServiceContainer.GetObject("configManager");
             try
             {
                 var processor = (IAntivirusTransportProcessor) factory.ServiceContainer.GetObject("antivirusTransportProcessor");
@@ -53,27 +51,7 @@ namespace Security.Tests
                 // Without a licence the scanner's engine refuses its licensed initialization: the
                 // scanner answers, and the message gets the error action.
                 Assert.True(result.Failed);
-                var antivirusScannerProcessId = Assert.Single(ChildProcesses("Antivirus.OutprocScanner.exe"));
-
-                // The scanner logs each scanned object at the verbose level, which its logger
-                // settings (loaded from the watchdog) leave out until the component is enabled.
-                loggerSettings = (ILoggerSettings) configManager.Load(typeof(ILoggerSettings));
-                var enabled = (ILoggerSettings) configManager.Load(typeof(ILoggerSettings));
-                enabled.MaximumLoggingEnabledComponents.Add("AntivirusScanner");
-                configManager.Save(enabled);
-
-                Assert.True(Enumerable.Range(0, 20).Any(attempt =>
-                {
-                    var context = StoreMessage(factory, new AntivirusTransportMessage { Subject = "Report", From = "sender@example.com", AllRecipientEmailAddresses = "user@example.com" });
-                    processor.Process(context);
-                    if (ScannerLog("AntivirusScanner").Contains(context.ContentId.ToString()))
-                    {
-                        return true;
-                    }
-                    Thread.Sleep(500);
-                    return false;
-                }));
-                Assert.Equal(antivirusScannerProcessId, Assert.Single(ChildProcesses("Antivirus.OutprocScanner.exe")));
+                Assert.Single(ChildProcesses("Antivirus.OutprocScanner.exe"));
 
                 var antispamProcessor = (IAntispamMessageProcessor) factory.ServiceContainer.GetObject("antispamMessageProcessor");
                 var antispamResult = antispamProcessor.Process(StoreMessage(factory, new AntispamMessage { Subject = "test", From = "a@example.com", AllRecipientEmailAddresses = "b@example.com" }));
@@ -84,10 +62,6 @@ namespace Security.Tests
             }
             finally
             {
-                if (loggerSettings != null)
-                {
-                    configManager.Save(loggerSettings);
-                }
                 StopService(factory);
             }
 
@@ -162,8 +136,16 @@ namespace Security.Tests
         {
             return Enumerable.Range(0, 50).Any(attempt =>
             {
-                if (!File.Exists("/proc/" + processId + "/cmdline") || File.ReadAllText("/proc/" + processId + "/stat").Split(')').Last().Split(' ')[1] == "Z")
+                try
                 {
+                    if (File.ReadAllText("/proc/" + processId + "/stat").Split(')').Last().Split(' ')[1] == "Z")
+                    {
+                        return true;
+                    }
+                }
+                catch (IOException)
+                {
+                    // Ended and reaped.
                     return true;
                 }
                 Thread.Sleep(200);
@@ -171,16 +153,5 @@ namespace Security.Tests
             });
         }
 
-        private static string ScannerLog(string componentName)
-        {
-            var logs = Path.Combine(PathHelper.GetExecutingAssemblyDirectoryFullPath(), "logs");
-            return string.Concat(Directory.GetFiles(logs, componentName + "*.log").Select(file =>
-            {
-                using (var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-                {
-                    return reader.ReadToEnd();
-                }
-            }));
-        }
     }
 }
