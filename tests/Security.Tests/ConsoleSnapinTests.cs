@@ -53,12 +53,6 @@ namespace Security.Tests
     {
         private const string ServerName = "127.0.0.1";
 
-        /// <summary>
-        /// The dashboard's environment (011 WatchdogDashboardContainer) and the storages of the [ExplicitlyStored]
-        /// subsets the protection pages load (deployment information, installed roles, ...) come with issue 13.
-        /// </summary>
-        private const string WaitsForTheWatchdogContainers = "Waits for 011's watchdog containers in Watchdog3.xml (issue 13)";
-
         private readonly AdminConsoleSnapin _snapIn;
         private readonly IApplicationContext _startupContext;
         private readonly IApplicationContext _productContext;
@@ -152,7 +146,7 @@ namespace Security.Tests
             Assert.IsAssignableFrom<IReportGenerator>(OpenPane(server, "reportsNodeResultPaneFactory").GetObject("reportGenerator"));
         }
 
-        [Fact(Skip = WaitsForTheWatchdogContainers)]
+        [Fact]
         public void DashboardPaneShowsTheServicesDashboardData()
         {
             // The console's thread: what the dashboard posts there runs when it is posted.
@@ -183,7 +177,7 @@ namespace Security.Tests
             Assert.All(data.DatabaseUpdateStatuses, status => Assert.Null(status.DateOfLastUpdate));
         }
 
-        [Fact(Skip = WaitsForTheWatchdogContainers)]
+        [Fact]
         public void ProtectionPaneSavesTheAntispamSettingsOnTheService()
         {
             var server = ConnectToService();
