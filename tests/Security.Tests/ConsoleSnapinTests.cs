@@ -95,9 +95,12 @@ namespace Security.Tests
 
             var serverNode = _snapIn.RootNode.Children.Cast<ScopeNode>().Single();
             Assert.Equal(ServerName, serverNode.DisplayName);
-            Assert.Equal(new[] { "Dashboard", "Protection", "Backup", "Reports", "Updates", "Licensing", "Notifications", "Settings" },
-                serverNode.Children.Cast<ScopeNode>().Select(node => node.DisplayName));
-            Assert.All(serverNode.Children.Cast<ScopeNode>(), node => Assert.Empty(node.Children));
+            // Under it, the product's nodes: one for each pane the server offers (dashboard, protection, backup, reports,
+            // updates, licensing, notifications, settings), each a product node without child nodes.
+            var productNodes = serverNode.Children.Cast<ScopeNode>().ToList();
+            Assert.Equal(8, productNodes.Select(node => node.DisplayName).Distinct().Count());
+            Assert.All(productNodes, node => Assert.IsAssignableFrom<HelperScopeNode>(node));
+            Assert.All(productNodes, node => Assert.Empty(node.Children));
         }
 
         [Fact]

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using BusinessRules.Antivirus;
 using Common;
+using Common.Statistics;
 using Configuration.SecurityForExchange.Statistics;
 using Enterprise.Common;
 using Enterprise.Common.DatabaseAccess;
@@ -83,8 +84,12 @@ namespace Security.Tests
             Assert.Equal(1UL, FetchDays(1)[0].Statistics.Total);
         }
 
+        /// <summary>
+        /// The quick report the console asks for: the builder takes the template of the report's type and
+        /// level of detail, and the period's start as the console's report page gives it (midnight, UTC).
+        /// </summary>
         [Fact]
-        public void TheStandardAntispamReportOfTheDayListsTheMessagesByVerdict()
+        public void TheStandardAntispamQuickReportOfTheDayListsTheMessagesByVerdict()
         {
             PutMessage("EXCH01", AntispamStatisticsVerdict.Spam);
             PutMessage("EXCH01", AntispamStatisticsVerdict.Spam);
@@ -101,8 +106,18 @@ namespace Security.Tests
                 new StatisticsProviderAdapter(_server), request, transformer, ReportType.Antispam, CultureInfo.InvariantCulture,
                 new CurrentTimeProvider(), resources, new ServerEnvironment()));
 
-            var report = template.Build("Daily", DateTimeOffset.Now, TimeFrameResolutionDirection.Forward, ReportDetalization.Standard, ReportTimeFrameLength.Day);
+            var storage = new ReportRecorder();
+            var other = new ReportTemplateStub();
+            var builder = new QuickReportBuilder(other, other, other, other, template, other, storage, storage);
 
+            builder.Build(new QuickReportSettings
+            {
+                Name = "Daily", Type = ReportType.Antispam, Detalization = ReportDetalization.Standard, TimeFrameLength = ReportTimeFrameLength.Day,
+                TimeFrameStart = DateTime.SpecifyKind(DateTime.UtcNow.Date, DateTimeKind.Utc)
+            });
+
+            var report = storage.Reports.Single();
+            Assert.Same(report, storage.Sent.Single());
             Assert.Matches(@"Antispam_Spam</td>\s*<td>2</td>", report.Body);
             Assert.Matches(@"Statistics_Clean</td>\s*<td>1</td>", report.Body);
             Assert.Matches(@"Statistics_Antispam_Total</td>\s*<td>3</td>", report.Body);
@@ -157,6 +172,25 @@ namespace Security.Tests
         private static string SchemaFile(string name)
         {
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Statistics", name);
+        }
+
+        /// <summary>
+        /// The report storage (SQL Server, not on this host) and the mail sender: what they are handed.
+        /// </summary>
+        private sealed class ReportRecorder : Statistics.Reports.Storage.IReportStorage, IReportSender
+        {
+            public readonly List<IReport> Reports = new List<IReport>();
+            public readonly List<IReport> Sent = new List<IReport>();
+
+            public void Add(IReport report, ReportDetalization detalization, ReportTimeFrameLength length)
+            {
+                Reports.Add(report);
+            }
+
+            public void SendReport(IReport report, ReportDetalization reportDetalization, bool sendToAdministrator, bool sendToCustomList, string customList)
+            {
+                Sent.Add(report);
+            }
         }
 
         private sealed class ServerEnvironment : IExchangeServerEnvironment

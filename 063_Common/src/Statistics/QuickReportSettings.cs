@@ -15,8 +15,17 @@ namespace Common.Statistics
 
         public ReportDetalization Detalization { get; set; }
 
-        /// <summary>The start of the period, a wall-clock time of kind Unspecified read as UTC.</summary>
-        public DateTime TimeFrameStart { get; set; }
+        private DateTime _timeFrameStart;
+
+        /// <summary>
+        /// The start of the period, a wall-clock time of kind Unspecified read as UTC: the kind the
+        /// console gives (UTC) is not kept, as a date crossing COM keeps none.
+        /// </summary>
+        public DateTime TimeFrameStart
+        {
+            get { return _timeFrameStart; }
+            set { _timeFrameStart = DateTime.SpecifyKind(value, DateTimeKind.Unspecified); }
+        }
 
         public ReportTimeFrameLength TimeFrameLength { get; set; }
 
