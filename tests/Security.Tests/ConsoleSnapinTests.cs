@@ -1,14 +1,17 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.Globalization;
 using System.Linq;
 using System.ServiceProcess;
 using System.Threading;
+using BusinessRules.Antispam.Statistics;
 using Common;
 using Common.Dashboard;
 using Common.Helpers;
 using Common.Statistics;
 using Configuration.SecurityForExchange.Antispam.BusinessRules;
+using Configuration.SecurityForExchange.Statistics;
 using Enterprise.Common;
 using Enterprise.Common.Helpers;
 using Enterprise.Common.Patterns;
@@ -18,9 +21,12 @@ using Enterprise.Common.Services.Dcom;
 using Enterprise.Common.Threading;
 using Enterprise.Common.XmlSerialization;
 using Enterprise.Configuration;
+using Enterprise.Statistics;
+using Enterprise.Statistics.Server;
 using Enterprise.Configuration.ClientHolder.Interfaces;
 using Enterprise.Ui.Mmc;
 using EnterpriseResources;
+using Exchange.Scanning.Antispam.Interfaces;
 using Enterprise.Ui.Mmc.ConnectionManagement;
 using Enterprise.Ui.Mmc.InputServices;
 using Enterprise.Ui.Mmc.Presentation.Persistence;
@@ -28,6 +34,7 @@ using Enterprise.Ui.Mmc.Presentation.Presenters;
 using Enterprise.Ui.Mmc.Presentation.ViewModel;
 using Microsoft.ManagementConsole;
 using Spring.Context;
+using Statistics;
 using Ui.Mmc;
 using Ui.Mmc.ConnectionManagement;
 using Ui.Mmc.Dialogs.CytazoAgreement;
@@ -147,6 +154,35 @@ namespace Security.Tests
             // The report pages' view models hold WPF values (Visibility), which this host cannot load; the pane
             // is made, and its reports are built by the server's service.
             Assert.IsAssignableFrom<IReportGenerator>(OpenPane(server, "reportsNodeResultPaneFactory").GetObject("reportGenerator"));
+        }
+
+        [Fact]
+        public void QuickReportOfTheReportsNodeIsBuiltByTheServiceFromItsStatistics()
+        {
+            var server = ConnectToService();
+            var container = _service.ServiceContainer;
+            // The rows the antispam rules write for a scanned message (012 AntispamStatisticsWriter).
+            IComponentDataSink sink = new ComponentDataSink(
+                new StatisticsDataSinkAdapter((StatServerImplementation)container.GetObject("antispamStatisticsServer")), new CurrentTimeProvider());
+            var rows = new AntispamStatisticsSchemaItemFactory(Environment.MachineName);
+            sink.PutData(rows.CreateAntispamStatisticsSchemaItem(KasStatus.Spam, 1000));
+
+            // What the quick report page's Generate command asks the server's service for: the standard antispam
+            // report of the day, from midnight (UTC) on.
+            var generator = OpenPane(server, "reportsNodeResultPaneFactory").GetObject<IReportGenerator>("reportGenerator");
+            var failure = Record.Exception(() => generator.Build(new QuickReportSettings
+            {
+                Name = "Daily", Type = ReportType.Antispam, Detalization = ReportDetalization.Standard, TimeFrameLength = ReportTimeFrameLength.Day,
+                TimeFrameStart = DateTime.SpecifyKind(DateTime.UtcNow.Date, DateTimeKind.Utc)
+            }));
+
+            // The service's builder stores the report's body in the statistics database (SQL Server), which is not on
+            // this host: the console is told so.
+            Assert.IsType<SqlException>(failure.GetBaseException());
+            // The report itself, as the builder's template makes it from the service's statistics.
+            var report = ((IReportTemplate)container.GetObject("antispamStandardReportTemplate"))
+                .Build("Daily", DateTime.UtcNow.Date, TimeFrameResolutionDirection.Forward, ReportDetalization.Standard, ReportTimeFrameLength.Day);
+            Assert.Matches(@"Antispam_Spam</td>\s*<td>1</td>", report.Body);
         }
 
         [Fact]

@@ -28,13 +28,19 @@ namespace Statistics.Reports {
 		BasesFailureVerdict = 13,
 		/// <summary>
 		/// Processing errors: the standard report merges them into its one processing-error row,
-		/// so they carry no label of their own.
+		/// whose label each carries (the report transformers need a label for every verdict).
 		/// </summary>
+		[LocalizationId("Statistics_Antivirus_ProcessingError")]
 		ArchiveErrorVerdict = 14,
+		[LocalizationId("Statistics_Antivirus_ProcessingError")]
 		ArchiveZipBombAttackVerdict = 15,
+		[LocalizationId("Statistics_Antivirus_ProcessingError")]
 		ObjectIsTooBigVerdict = 16,
+		[LocalizationId("Statistics_Antivirus_ProcessingError")]
 		ObjectIsTooDeeplyPackedVerdict = 17,
+		[LocalizationId("Statistics_Antivirus_ProcessingError")]
 		SignatureBreachVerdict = 18,
+		[LocalizationId("Statistics_Antivirus_ProcessingError")]
 		ProcessingErrorVerdict = 19
 	}
 

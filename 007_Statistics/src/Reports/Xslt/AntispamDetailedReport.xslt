@@ -1,5 +1,5 @@
 <?xml version="1.0" encoding="utf-8"?>
-<!-- The antispam detailed report: one row per step of the period with the messages and their size. -->
+<!-- The detailed report, antispam and antivirus: one row per step of the period with the messages (objects) and their size. -->
 <xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform"
                 xmlns:resourceManager="resourceManager" xmlns:dateFormatter="dateFormatter"
                 exclude-result-prefixes="resourceManager dateFormatter">
@@ -10,7 +10,7 @@
   <xsl:param name="timeOfGeneration" />
   <xsl:param name="reportCaption" />
 
-  <xsl:template match="/AntispamDetailedReportModel">
+  <xsl:template match="/AntispamDetailedReportModel | /AntivirusDetailedReportModel">
     <html>
       <head><title><xsl:value-of select="$name" /></title></head>
       <body>
@@ -22,8 +22,16 @@
         <table border="1">
           <tr>
             <th><xsl:value-of select="resourceManager:GetResource('Statistics_TimePeriod')" /></th>
-            <th><xsl:value-of select="resourceManager:GetResource('Statistics_Antispam_AmountOfLetters')" /></th>
-            <th><xsl:value-of select="resourceManager:GetResource('Statistics_Antispam_Size')" /></th>
+            <xsl:choose>
+              <xsl:when test="self::AntivirusDetailedReportModel">
+                <th><xsl:value-of select="resourceManager:GetResource('Statistics_Antivirus_Amount')" /></th>
+                <th><xsl:value-of select="resourceManager:GetResource('Statistics_Antivirus_Size')" /></th>
+              </xsl:when>
+              <xsl:otherwise>
+                <th><xsl:value-of select="resourceManager:GetResource('Statistics_Antispam_AmountOfLetters')" /></th>
+                <th><xsl:value-of select="resourceManager:GetResource('Statistics_Antispam_Size')" /></th>
+              </xsl:otherwise>
+            </xsl:choose>
           </tr>
           <xsl:apply-templates select="ReportStatisticsData/stat_item" />
         </table>
