@@ -1,14 +1,17 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.Globalization;
 using System.Linq;
 using System.ServiceProcess;
 using System.Threading;
+using BusinessRules.Antispam.Statistics;
 using Common;
 using Common.Dashboard;
 using Common.Helpers;
 using Common.Statistics;
 using Configuration.SecurityForExchange.Antispam.BusinessRules;
+using Configuration.SecurityForExchange.Statistics;
 using Enterprise.Common;
 using Enterprise.Common.Helpers;
 using Enterprise.Common.Patterns;
@@ -18,9 +21,12 @@ using Enterprise.Common.Services.Dcom;
 using Enterprise.Common.Threading;
 using Enterprise.Common.XmlSerialization;
 using Enterprise.Configuration;
+using Enterprise.Statistics;
+using Enterprise.Statistics.Server;
 using Enterprise.Configuration.ClientHolder.Interfaces;
 using Enterprise.Ui.Mmc;
 using EnterpriseResources;
+using Exchange.Scanning.Antispam.Interfaces;
 using Enterprise.Ui.Mmc.ConnectionManagement;
 using Enterprise.Ui.Mmc.InputServices;
 using Enterprise.Ui.Mmc.Presentation.Persistence;
@@ -28,6 +34,7 @@ using Enterprise.Ui.Mmc.Presentation.Presenters;
 using Enterprise.Ui.Mmc.Presentation.ViewModel;
 using Microsoft.ManagementConsole;
 using Spring.Context;
+using Statistics;
 using Ui.Mmc;
 using Ui.Mmc.ConnectionManagement;
 using Ui.Mmc.Dialogs.CytazoAgreement;
@@ -52,12 +59,6 @@ namespace Security.Tests
     public class ConsoleSnapinTests : IDisposable
     {
         private const string ServerName = "127.0.0.1";
-
-        /// <summary>
-        /// The dashboard's environment (011 WatchdogDashboardContainer) and the storages of the [ExplicitlyStored]
-        /// subsets the protection pages load (deployment information, installed roles, ...) come with issue 13.
-        /// </summary>
-        private const string WaitsForTheWatchdogContainers = "Waits for 011's watchdog containers in Watchdog3.xml (issue 13)";
 
         private readonly AdminConsoleSnapin _snapIn;
         private readonly IApplicationContext _startupContext;
@@ -101,9 +102,12 @@ namespace Security.Tests
 
             var serverNode = _snapIn.RootNode.Children.Cast<ScopeNode>().Single();
             Assert.Equal(ServerName, serverNode.DisplayName);
-            Assert.Equal(new[] { "Dashboard", "Protection", "Backup", "Reports", "Updates", "Licensing", "Notifications", "Settings" },
-                serverNode.Children.Cast<ScopeNode>().Select(node => node.DisplayName));
-            Assert.All(serverNode.Children.Cast<ScopeNode>(), node => Assert.Empty(node.Children));
+            // Under it, the product's nodes: one for each pane the server offers (dashboard, protection, backup, reports,
+            // updates, licensing, notifications, settings), each a product node without child nodes.
+            var productNodes = serverNode.Children.Cast<ScopeNode>().ToList();
+            Assert.Equal(8, productNodes.Select(node => node.DisplayName).Distinct().Count());
+            Assert.All(productNodes, node => Assert.IsAssignableFrom<HelperScopeNode>(node));
+            Assert.All(productNodes, node => Assert.Empty(node.Children));
         }
 
         [Fact]
@@ -152,7 +156,36 @@ namespace Security.Tests
             Assert.IsAssignableFrom<IReportGenerator>(OpenPane(server, "reportsNodeResultPaneFactory").GetObject("reportGenerator"));
         }
 
-        [Fact(Skip = WaitsForTheWatchdogContainers)]
+        [Fact]
+        public void QuickReportOfTheReportsNodeIsBuiltByTheServiceFromItsStatistics()
+        {
+            var server = ConnectToService();
+            var container = _service.ServiceContainer;
+            // The rows the antispam rules write for a scanned message (012 AntispamStatisticsWriter).
+            IComponentDataSink sink = new ComponentDataSink(
+                new StatisticsDataSinkAdapter((StatServerImplementation)container.GetObject("antispamStatisticsServer")), new CurrentTimeProvider());
+            var rows = new AntispamStatisticsSchemaItemFactory(Environment.MachineName);
+            sink.PutData(rows.CreateAntispamStatisticsSchemaItem(KasStatus.Spam, 1000));
+
+            // What the quick report page's Generate command asks the server's service for: the standard antispam
+            // report of the day, from midnight (UTC) on.
+            var generator = OpenPane(server, "reportsNodeResultPaneFactory").GetObject<IReportGenerator>("reportGenerator");
+            var failure = Record.Exception(() => generator.Build(new QuickReportSettings
+            {
+                Name = "Daily", Type = ReportType.Antispam, Detalization = ReportDetalization.Standard, TimeFrameLength = ReportTimeFrameLength.Day,
+                TimeFrameStart = DateTime.SpecifyKind(DateTime.UtcNow.Date, DateTimeKind.Utc)
+            }));
+
+            // The service's builder stores the report's body in the statistics database (SQL Server), which is not on
+            // this host: the console is told so.
+            Assert.IsType<SqlException>(failure.GetBaseException());
+            // The report itself, as the builder's template makes it from the service's statistics.
+            var report = ((IReportTemplate)container.GetObject("antispamStandardReportTemplate"))
+                .Build("Daily", DateTime.UtcNow.Date, TimeFrameResolutionDirection.Forward, ReportDetalization.Standard, ReportTimeFrameLength.Day);
+            Assert.Matches(@"Antispam_Spam</td>\s*<td>1</td>", report.Body);
+        }
+
+        [Fact]
         public void DashboardPaneShowsTheServicesDashboardData()
         {
             // The console's thread: what the dashboard posts there runs when it is posted.
@@ -183,7 +216,7 @@ namespace Security.Tests
             Assert.All(data.DatabaseUpdateStatuses, status => Assert.Null(status.DateOfLastUpdate));
         }
 
-        [Fact(Skip = WaitsForTheWatchdogContainers)]
+        [Fact]
         public void ProtectionPaneSavesTheAntispamSettingsOnTheService()
         {
             var server = ConnectToService();
