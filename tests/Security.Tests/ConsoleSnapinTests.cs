@@ -88,9 +88,7 @@ namespace Security.Tests
             _startupContext.Dispose();
             if (_service != null)
             {
-                _service.Cleanup();
-                // The factory allows one instance at a time; the next start in this process makes its own.
-                typeof(ServiceProviderFactory).GetProperty("SingletonProvider").SetValue(null, null);
+                ServiceStartTests.StopService(_service);
             }
         }
 
@@ -248,10 +246,7 @@ namespace Security.Tests
         private IApplicationContext ConnectToService()
         {
             // The service on the server, started as Service.OnStart starts it.
-            typeof(ServiceProviderFactory).GetProperty("SingletonProvider").SetValue(null, null);
-            _service = ServiceProviderFactory.CreateProviderFactoryInstance("Watchdog3.xml, welbebex", Service.ClrBugWalkaround.DoWalkaround,
-                ProductStartupEnvironment.CreateStartupEmergencyLoggerInstance("Kernel"), ProductStartupEnvironment.CreateStartupEnvironmentApplicationContext());
-            _service.Startup(new ServiceBase());
+            _service = ServiceStartTests.StartService();
 
             var resources = _productContext.GetObject<IResourceProvider>("resourceProvider");
             var product = new ParametrizedContextFactory().CreateApplicationContext(_startupContext, "ProductContainer.xml, Ui.Mmc",

@@ -170,16 +170,8 @@ namespace Security.Tests
 
             public RunningService()
             {
-                foreach (var bases in new[] { Path.Combine("bases", "av", "Bases", "av.base"), Path.Combine("bases", "as", "bases", "db.fs") })
-                {
-                    var file = Path.Combine(PathHelper.GetExecutingAssemblyDirectoryFullPath(), "data", bases);
-                    Directory.CreateDirectory(Path.GetDirectoryName(file));
-                    File.WriteAllText(file, "bases");
-                }
-                typeof(ServiceProviderFactory).GetProperty("SingletonProvider").SetValue(null, null);
-                _service = ServiceProviderFactory.CreateProviderFactoryInstance("Watchdog3.xml, welbebex", Service.ClrBugWalkaround.DoWalkaround,
-                    ProductStartupEnvironment.CreateStartupEmergencyLoggerInstance("Kernel"), ProductStartupEnvironment.CreateStartupEnvironmentApplicationContext());
-                _service.Startup(new ServiceBase());
+                ServiceStartTests.CreateBases();
+                _service = ServiceStartTests.StartService();
                 ConfigManager = (IConfigurationManager) _service.ServiceContainer.GetObject("configManager");
             }
 
@@ -187,8 +179,7 @@ namespace Security.Tests
 
             public void Dispose()
             {
-                _service.Cleanup();
-                typeof(ServiceProviderFactory).GetProperty("SingletonProvider").SetValue(null, null);
+                ServiceStartTests.StopService(_service);
             }
         }
 

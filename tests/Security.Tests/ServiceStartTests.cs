@@ -126,18 +126,49 @@ namespace Security.Tests
         {
             public StartedServiceContainer()
             {
-                Factory = ServiceProviderFactory.CreateProviderFactoryInstance("Watchdog3.xml, welbebex", Service.ClrBugWalkaround.DoWalkaround,
-                    ProductStartupEnvironment.CreateStartupEmergencyLoggerInstance("Kernel"),
-                    ProductStartupEnvironment.CreateStartupEnvironmentApplicationContext());
-                Factory.Startup(new ServiceBase());
+                Factory = StartService();
             }
 
             public ServiceProviderFactory Factory { get; private set; }
 
             public void Dispose()
             {
-                Factory.Cleanup();
+                StopService(Factory);
             }
+        }
+
+        /// <summary>
+        /// The service started as Service.OnStart starts it. ServiceProviderFactory allows one
+        /// instance per process; the classes of the "Service container" collection run one after
+        /// another, and each start is the only one while it runs.
+        /// </summary>
+        internal static ServiceProviderFactory StartService()
+        {
+            typeof(ServiceProviderFactory).GetProperty("SingletonProvider").SetValue(null, null);
+            var factory = ServiceProviderFactory.CreateProviderFactoryInstance("Watchdog3.xml, welbebex", Service.ClrBugWalkaround.DoWalkaround,
+                ProductStartupEnvironment.CreateStartupEmergencyLoggerInstance("Kernel"),
+                ProductStartupEnvironment.CreateStartupEnvironmentApplicationContext());
+            factory.Startup(new ServiceBase());
+            return factory;
+        }
+
+        /// <summary>
+        /// The antivirus and antispam bases an update would have put in the product's data folder.
+        /// </summary>
+        internal static void CreateBases()
+        {
+            foreach (var bases in new[] { Path.Combine("bases", "av", "Bases", "av.base"), Path.Combine("bases", "as", "bases", "db.fs") })
+            {
+                var file = Path.Combine(PathHelper.GetExecutingAssemblyDirectoryFullPath(), "data", bases);
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                File.WriteAllText(file, "bases");
+            }
+        }
+
+        internal static void StopService(ServiceProviderFactory factory)
+        {
+            factory.Cleanup();
+            typeof(ServiceProviderFactory).GetProperty("SingletonProvider").SetValue(null, null);
         }
     }
 }

@@ -39,9 +39,8 @@ namespace Security.Tests
         [Fact]
         public void ScannerProcessesAnswerTheProcessorsAndEndWithTheService()
         {
-            CreateBases(Path.Combine("bases", "av", "Bases"), "av.base");
-            CreateBases(Path.Combine("bases", "as", "bases"), "db.fs");
-            var factory = StartService();
+            ServiceStartTests.CreateBases();
+            var factory = ServiceStartTests.StartService();
             int[] scannerProcessIds;
             try
             {
@@ -62,39 +61,10 @@ namespace Security.Tests
             }
             finally
             {
-                StopService(factory);
+                ServiceStartTests.StopService(factory);
             }
 
             Assert.All(scannerProcessIds, processId => Assert.True(WaitUntilEnded(processId)));
-        }
-
-        /// <summary>
-        /// ServiceProviderFactory allows one instance per process; the classes of this collection
-        /// run one after another, and each start here is the only one while it runs.
-        /// </summary>
-        private static ServiceProviderFactory StartService()
-        {
-            typeof(ServiceProviderFactory).GetProperty("SingletonProvider").SetValue(null, null);
-            var factory = ServiceProviderFactory.CreateProviderFactoryInstance("Watchdog3.xml, welbebex", Service.ClrBugWalkaround.DoWalkaround,
-                ProductStartupEnvironment.CreateStartupEmergencyLoggerInstance("Kernel"),
-                ProductStartupEnvironment.CreateStartupEnvironmentApplicationContext());
-            factory.Startup(new ServiceBase());
-            return factory;
-        }
-
-        private static void StopService(ServiceProviderFactory factory)
-        {
-            factory.Cleanup();
-            typeof(ServiceProviderFactory).GetProperty("SingletonProvider").SetValue(null, null);
-        }
-
-        /// <summary>
-        /// The bases an update would have put in the product's data folder.
-        /// </summary>
-        private static void CreateBases(string folder, string fileName)
-        {
-            var basesFolder = Directory.CreateDirectory(Path.Combine(PathHelper.GetExecutingAssemblyDirectoryFullPath(), "data", folder)).FullName;
-            File.WriteAllText(Path.Combine(basesFolder, fileName), "bases");
         }
 
         private static MessageContext StoreMessage<TMessage>(ServiceProviderFactory factory, TMessage message) where TMessage : class
