@@ -12,7 +12,6 @@ using Enterprise.Configuration.Subsets.Antivirus;
 using Enterprise.ObjectStore;
 using Enterprise.Scanning.Antivirus;
 using InterceptorContext;
-using Scanning.Antivirus.Engine;
 using Scanning.Antivirus.Engine.Interop;
 using AntivirusScannerResult = BusinessRules.Antivirus.AntivirusScannerService.AntivirusScannerService.AntivirusScannerResult;
 
@@ -89,11 +88,6 @@ namespace BusinessRules.Antivirus
 				try
 				{
 					scanResult = scannerService.Value.Scan(storeObjectId, TimeSpan.FromSeconds(_settings.PerformanceSettings.TimeoutInSeconds), cleaningMode, _scanningMode);
-				}
-				catch (LicenseExpiredOrMissingException)
-				{
-					// The engine refuses to scan without a licence: the message gets the error action.
-					scanResult = new AntivirusScannerResult { EngineResult = AntivirusScanResult.LicenseViolation };
 				}
 				catch (Exception)
 				{

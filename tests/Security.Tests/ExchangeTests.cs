@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.ServiceProcess;
 using System.Text;
 using BusinessRules.Antispam;
 using BusinessRules.Scanning.Transport;
@@ -30,23 +29,26 @@ namespace Security.Tests
     /// hands it; each reaches the service's own processor through the service's provider. COM's part is
     /// done in-process: activating the service's CoProvider gives the one of the service container
     /// built as the service builds it (ServiceProviderFactory with Watchdog3.xml), which scans through
-    /// its scanner process and the engine stand-in.
+    /// its scanner process and the engine stand-in. Each example starts the service, with the bases an
+    /// update would have put in the product's data folder: after its first refusal the scanner's engine
+    /// stays in its fallback state, whose refusals no longer say why.
     /// </summary>
     [Collection("Service container")]
-    public class ExchangeTests : IClassFixture<ExchangeTests.RunningService>, IDisposable
+    public class ExchangeTests : IDisposable
     {
         private const string Eicar = @"X5O!P%@AP[4\PZX54(P^)7CC)7}$EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*";
         private const string Gtube = "XJS*C4JDBQADN1.NSBN3*2IDNEN*GTUBE-STANDARD-ANTI-UBE-TEST-EMAIL*C.34X";
 
-        private readonly RunningService _service;
+        private readonly ServiceProviderFactory _service;
         private readonly IApplicationContext _startupContext = ProductStartupEnvironment.CreateStartupEnvironmentApplicationContext();
         private readonly StringWriter _output = new StringWriter();
         private readonly TextWriter _standardOutput = Console.Out;
         private readonly string _subject = "Invoice " + Guid.NewGuid().ToString("N");
 
-        public ExchangeTests(RunningService service)
+        public ExchangeTests()
         {
-            _service = service;
+            ServiceStartTests.CreateBases();
+            _service = ServiceStartTests.StartService();
             Console.SetOut(TextWriter.Synchronized(_output));
         }
 
@@ -54,12 +56,13 @@ namespace Security.Tests
         {
             Console.SetOut(_standardOutput);
             _startupContext.Dispose();
+            ServiceStartTests.StopService(_service);
         }
 
         /// <summary>
         /// Without a licence the scanner process's engine, initialized as the product initializes it,
-        /// refuses to scan: the service's processor gives the item the error action (pass) with the
-        /// verdict Failure in its message processing log.
+        /// refuses to scan: the scanner process answers with the verdict LicenseViolation, and the
+        /// service's processor gives the item the error action (pass) and logs the verdict.
         /// </summary>
         [Fact]
         public void MailboxItemIsJudgedByTheServicesVsapiProcessor()
@@ -72,7 +75,7 @@ namespace Security.Tests
                 Assert.Equal(VsapiScannerVerdict.NoVirus, result.ScannerVerdict);
             }
             Assert.Contains("passed: '" + _subject + "' from sender@example.com to user@example.com : PassActionApplied", _output.ToString());
-            Assert.Equal(new[] { "Allow", "AntivirusVsapi", "Failure" }, ProcessingLogRow(0, 1, 7));
+            Assert.Equal(new[] { "Allow", "AntivirusVsapi", "LicenseViolation" }, ProcessingLogRow(0, 1, 7));
             Assert.Single(WatchdogScannerTests.ChildProcesses("Antivirus.OutprocScanner.exe"));
         }
 
@@ -85,7 +88,7 @@ namespace Security.Tests
 
             Assert.Equal("Pass", source.Action);
             Assert.Contains("passed: '" + _subject + "' from sender@example.com to user@example.com : PassActionApplied", _output.ToString());
-            Assert.Equal(new[] { "Allow", "AntivirusTransport", "Failure" }, ProcessingLogRow(0, 1, 7));
+            Assert.Equal(new[] { "Allow", "AntivirusTransport", "LicenseViolation" }, ProcessingLogRow(0, 1, 7));
             Assert.Single(WatchdogScannerTests.ChildProcesses("Antivirus.OutprocScanner.exe"));
         }
 
@@ -96,9 +99,10 @@ namespace Security.Tests
         [Fact]
         public void TransportMessageIsJudgedByTheServicesAntispamProcessor()
         {
-            var settings = (IAntispamGeneralSettings) _service.ConfigManager.Load(typeof(IAntispamGeneralSettings));
+            var configManager = (IConfigurationManager) _service.ServiceContainer.GetObject("configManager");
+            var settings = (IAntispamGeneralSettings) configManager.Load(typeof(IAntispamGeneralSettings));
             settings.ProtectionEnabled = true;
-            _service.ConfigManager.Save(settings);
+            configManager.Save(settings);
             try
             {
                 var message = new AntispamMessage { Subject = _subject, From = "sender@example.com", AllRecipientEmailAddresses = "user@example.com" };
@@ -112,7 +116,7 @@ namespace Security.Tests
             finally
             {
                 settings.ProtectionEnabled = false;
-                _service.ConfigManager.Save(settings);
+                configManager.Save(settings);
             }
         }
 
@@ -158,29 +162,6 @@ namespace Security.Tests
         private static Dictionary<string, object> ComActivation()
         {
             return new Dictionary<string, object> { { "comProviderFactory", new ConsoleSnapinTests.InProcessCoProviderActivation() } };
-        }
-
-        /// <summary>
-        /// The service, started once for the examples as Service.OnStart starts it, with the bases an
-        /// update would have put in the product's data folder.
-        /// </summary>
-        public sealed class RunningService : IDisposable
-        {
-            private readonly ServiceProviderFactory _service;
-
-            public RunningService()
-            {
-                ServiceStartTests.CreateBases();
-                _service = ServiceStartTests.StartService();
-                ConfigManager = (IConfigurationManager) _service.ServiceContainer.GetObject("configManager");
-            }
-
-            public IConfigurationManager ConfigManager { get; private set; }
-
-            public void Dispose()
-            {
-                ServiceStartTests.StopService(_service);
-            }
         }
 
         private sealed class MessageSource : IMessageSource

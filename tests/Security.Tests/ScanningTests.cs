@@ -21,6 +21,7 @@ using Enterprise.Common.Interop;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Logging;
 using Enterprise.Common.Patterns.ObjectsPooling;
+using Enterprise.Common.Services;
 using Enterprise.Common.Threading;
 using Enterprise.Common.Utilities;
 using Enterprise.Common.XmlSerialization;
@@ -348,26 +349,58 @@ namespace Security.Tests
         }
 
         /// <summary>
-        /// The store's verdict follows the processor's action. (The EICAR path through the engine,
-        /// which the mailbox processor shares with the transport one, is taken by the transport tests.)
+        /// The store's way: the scanner's own container, whose provider hands it the service's VSAPI
+        /// processor as COM's activation would, made as the service's mailbox feature container makes
+        /// it and scanning through the scanner service: an item holding EICAR gets the store's verdict
+        /// of the action configured for infected items, a clean item passes.
         /// </summary>
         [Theory]
-        [InlineData(FilterAction.Block, VsapiScannerVerdict.VirusPresent)]
-        [InlineData(FilterAction.Delete, VsapiScannerVerdict.DeleteMessage)]
-        public void ProcessorActionGivesTheStoresVerdict(FilterAction action, VsapiScannerVerdict verdict)
+        [InlineData(Eicar, VsapiScannerVerdict.DeleteMessage)]
+        [InlineData("Hello", VsapiScannerVerdict.NoVirus)]
+        public void MailboxItemGetsTheStoresVerdictForItsScan(string body, VsapiScannerVerdict verdict)
         {
-            using (var container = CreateMailboxContainer(new EmergencyAntivirusProcessor { FallbackObjectAction = action }))
+            CreateBases();
+            var service = new StuffableProvider();
+            using (var container = CreateMailboxContainer("comProviderFactory", new ProviderActivation(service)))
+            using (var facade = CreateAntivirusEngineFacade(new UnlicensedAntivirusEngineFactory(new NativeAntivirus())))
+            {
+                var settings = InitializeAntivirusSettings(new MailboxAntivirusSettings { MailboxActionSettings = new SubsetTypeManager().CreateObject<IMailboxAntivirusActionSettings>() });
+                settings.MailboxActionSettings.Infected = AntivirusAction.Delete;
+                var store = (IObjectStore) container.GetObject("objectStore");
+                service.Services.Add(new VsapiMessageProcessor(new VsapiProcessor<MailboxAntivirusSettings>(
+                    settings,
+                    new VsapiScanningLogger(new EmptyComponentLogger<ScanningLoggerEvents>(), "AntivirusVsapi", new CurrentTimeProvider(), new CsvRows(new List<ScanningLoggerMessage>()), "{0}\t{1}\t{2}\t{3}\t{4}\t{5}"),
+                    new EmptyResourceProvider(),
+                    new NoPerformanceCounters(),
+                    ScanningMode.sfeEnhancedDetectionMailer,
+                    CreateScannerServicePool(() => store, facade),
+                    store)));
+
+                var result = container.GetObject<IScannedItemProcessor>().Process(new ScannedItem("Invoice", "Subject: Invoice\r\n\r\n" + body));
+
+                Assert.Equal(verdict, result.ScannerVerdict);
+            }
+        }
+
+        /// <summary>
+        /// The stand-by processor, which the scanner falls back to while the service cannot be
+        /// reached, blocks with its action: the store's verdict for a blocked item.
+        /// </summary>
+        [Fact]
+        public void BlockingProcessorGivesTheStoresVerdict()
+        {
+            using (var container = CreateMailboxContainer("antivirusVsapiProcessor", new EmergencyAntivirusProcessor { FallbackObjectAction = FilterAction.Block }))
             {
                 var result = container.GetObject<IScannedItemProcessor>().Process(new ScannedItem("Invoice", "body"));
 
-                Assert.Equal(verdict, result.ScannerVerdict);
+                Assert.Equal(VsapiScannerVerdict.VirusPresent, result.ScannerVerdict);
             }
         }
 
         [Fact]
         public void ItemWithAnUnavailablePropertyIsPassedUnscanned()
         {
-            using (var container = CreateMailboxContainer(new EmergencyAntivirusProcessor { FallbackObjectAction = FilterAction.Block }))
+            using (var container = CreateMailboxContainer("antivirusVsapiProcessor", new EmergencyAntivirusProcessor { FallbackObjectAction = FilterAction.Block }))
             {
                 var item = new ScannedItem("Invoice", "body") { UnavailableProperty = PropertyTag.Subject };
 
@@ -378,15 +411,51 @@ namespace Security.Tests
         }
 
         /// <summary>
-        /// The scanner's own container with the processor the service would give replaced by
-        /// <paramref name="processor"/>.
+        /// The scanner's own container with its object <paramref name="id"/> given as <paramref name="value"/>.
         /// </summary>
-        private static Spring.Context.Support.AbstractApplicationContext CreateMailboxContainer(IAntivirusVsapiProcessor processor)
+        private static Spring.Context.Support.AbstractApplicationContext CreateMailboxContainer(string id, object value)
         {
             return new ParametrizedContextFactory().CreateApplicationContext(
                 ProductStartupEnvironment.CreateStartupEnvironmentApplicationContext(),
                 "Mailbox.Scanner.xml, ExchangeIntegration.Mailbox.Scanner",
-                new Dictionary<string, object> { { "antivirusVsapiProcessor", processor } });
+                new Dictionary<string, object> { { id, value } });
+        }
+
+        /// <summary>
+        /// COM's part: the service's CoProvider class activated on this server, here the given provider.
+        /// </summary>
+        private sealed class ProviderActivation : IProviderFactory
+        {
+            private readonly IProvider _provider;
+
+            public ProviderActivation(IProvider provider)
+            {
+                _provider = provider;
+            }
+
+            public IProvider GetProvider(string serverName)
+            {
+                return _provider;
+            }
+        }
+
+        /// <summary>
+        /// What the service's container does with the lookup method: the core processor it holds.
+        /// </summary>
+        private sealed class VsapiMessageProcessor : AntivirusVsapiMessageProcessor
+        {
+            private readonly Processor<BusinessRules.Antivirus.VsapiMessage> _processor;
+
+            public VsapiMessageProcessor(Processor<BusinessRules.Antivirus.VsapiMessage> processor)
+                : base(new NullableTypesSupportingXmlSerializersProvider(new RunTimeGenerationXmlSerializerProvider()), new EmptyComponentLogger<MessageProcessorEvents>())
+            {
+                _processor = processor;
+            }
+
+            protected override Processor<BusinessRules.Antivirus.VsapiMessage> GetProcessor()
+            {
+                return _processor;
+            }
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ using Enterprise.Common;
 using Enterprise.Common.Logging;
 using Enterprise.ObjectStore;
 using Enterprise.Scanning.Antivirus;
+using Scanning.Antivirus.Engine;
 using Scanning.Antivirus.Engine.Interop;
 
 namespace BusinessRules.Antivirus.AntivirusScannerService
@@ -40,7 +41,17 @@ namespace BusinessRules.Antivirus.AntivirusScannerService
 
 			using (var storeObject = _objectStore.OpenObject(storeObjectId))
 			{
-				var scanResult = new AntivirusScanningTaskScanner().Scan(_antivirusEngineFacade.CreateScanTask(storeObject, timeout, cleaningMode, scanningMode));
+				AntivirusCumulativeScanResult scanResult;
+				try
+				{
+					scanResult = new AntivirusScanningTaskScanner().Scan(_antivirusEngineFacade.CreateScanTask(storeObject, timeout, cleaningMode, scanningMode));
+				}
+				catch (LicenseExpiredOrMissingException)
+				{
+					// The engine refuses to scan without a licence: a verdict of its own, which crosses
+					// to the service (the exception would not); the message gets the error action there.
+					scanResult = new AntivirusCumulativeScanResult { EngineResult = AntivirusScanResult.LicenseViolation };
+				}
 				_logger.Write(EventSeverity.Debug, string.Format("object {0} scanned: {1}", storeObjectId, scanResult));
 				return new AntivirusScannerResult
 				{
