@@ -42,17 +42,16 @@ namespace Security.Tests
 
         public AntispamTests()
         {
-            ConfigManager configManager;
-            var wrapper = CreateScanner(_folder, out _objectStore, out configManager);
+            var wrapper = CreateScanner(_folder, out _objectStore);
             _scanner = wrapper;
             _scannerManager = wrapper;
         }
 
         /// <summary>
         /// The scanner as the scanner process wires it, with its bases, store and settings under
-        /// <paramref name="folder"/>; the settings through <paramref name="configManager"/>.
+        /// <paramref name="folder"/>.
         /// </summary>
-        internal static AntispamScannerLazyWrapper CreateScanner(TemporaryDirectory folder, out IObjectStore objectStore, out ConfigManager configManager)
+        private static AntispamScannerLazyWrapper CreateScanner(TemporaryDirectory folder, out IObjectStore objectStore)
         {
             var logger = new EmptyComponentLogger();
             var typeManager = new SubsetTypeManager();
@@ -64,7 +63,7 @@ namespace Security.Tests
                         new SerializableConfigurationStorageFactoryParameters(serializers, codecs, new EmptyConfigurationLogger()))
                 });
             var notifier = new SubsetUpdatingNotifier();
-            configManager = new ConfigManager(logger, codecs, new SubsetInstantiator(storageFactory, typeManager), serializers,
+            var configManager = new ConfigManager(logger, codecs, new SubsetInstantiator(storageFactory, typeManager), serializers,
                 storageFactory, notifier, typeManager);
 
             string basesFolder = Path.Combine(folder.Path, "bases", "as", "bases");

@@ -343,6 +343,12 @@ namespace Spring.Objects.Factory.Support
                 {
                     SetProperty(instance, property.Key, Resolve(property.Value));
                 }
+                foreach (var listener in definition.Listeners)
+                {
+                    var source = Resolve(listener.Source);
+                    var sourceEvent = source.GetType().GetEvent(listener.EventName);
+                    sourceEvent.AddEventHandler(source, Delegate.CreateDelegate(sourceEvent.EventHandlerType, instance, listener.MethodName));
+                }
                 var factoryAware = instance as IObjectFactoryAware;
                 if (factoryAware != null)
                 {

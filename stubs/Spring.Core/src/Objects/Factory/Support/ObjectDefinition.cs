@@ -12,6 +12,7 @@ namespace Spring.Objects.Factory.Support
             ConstructorArguments = new List<ArgumentValue>();
             Properties = new List<KeyValuePair<string, ValueSpec>>();
             MethodOverrides = new List<MethodOverride>();
+            Listeners = new List<Listener>();
             DependsOn = new string[0];
         }
 
@@ -30,6 +31,7 @@ namespace Spring.Objects.Factory.Support
         public List<ArgumentValue> ConstructorArguments { get; private set; }
         public List<KeyValuePair<string, ValueSpec>> Properties { get; private set; }
         public List<MethodOverride> MethodOverrides { get; private set; }
+        public List<Listener> Listeners { get; private set; }
 
         /// <summary>
         /// The subclass built for the method overrides, once made.
@@ -65,6 +67,8 @@ namespace Spring.Objects.Factory.Support
             merged.Properties.AddRange(Properties);
             merged.MethodOverrides.AddRange(parent.MethodOverrides);
             merged.MethodOverrides.AddRange(MethodOverrides);
+            merged.Listeners.AddRange(parent.Listeners);
+            merged.Listeners.AddRange(Listeners);
             return merged;
         }
     }
@@ -101,5 +105,22 @@ namespace Spring.Objects.Factory.Support
         public string MethodName { get; private set; }
         public string ObjectName { get; private set; }
         public bool IsReplacer { get; private set; }
+    }
+
+    /// <summary>
+    /// listener: the object's method is added to the named event of the source object when the object is made.
+    /// </summary>
+    internal sealed class Listener
+    {
+        public Listener(string eventName, string methodName, ValueSpec source)
+        {
+            EventName = eventName;
+            MethodName = methodName;
+            Source = source;
+        }
+
+        public string EventName { get; private set; }
+        public string MethodName { get; private set; }
+        public ValueSpec Source { get; private set; }
     }
 }

@@ -113,6 +113,9 @@ namespace Spring.Objects.Factory.Xml
                     case "replaced-method":
                         definition.MethodOverrides.Add(new MethodOverride(Required(child, "name"), Required(child, "replacer"), true));
                         break;
+                    case "listener":
+                        definition.Listeners.Add(new Listener(Required(child, "event"), Required(child, "method"), ReadValueElement(SingleChild(child))));
+                        break;
                     case "description":
                         break;
                     default:
