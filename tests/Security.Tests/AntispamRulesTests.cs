@@ -1,7 +1,9 @@
+using System;
 using System.Linq;
 using BusinessRules.Antispam;
 using Configuration.SecurityForExchange.Antispam.BusinessRules;
 using Enterprise.Common.XmlSerialization;
+using Enterprise.Configuration.ClientHolder.Interfaces;
 using InterceptorContext;
 using Xunit;
 using ServiceProviderFactory = Service.ServiceProviderFactory;
@@ -16,15 +18,23 @@ namespace Security.Tests
     /// let the message through unscanned (ExchangeTests); these cases begin behind them.
     /// </summary>
     [Collection("Service container")]
-    public class AntispamRulesTests : IClassFixture<ExchangeTests.RunningService>
+    public class AntispamRulesTests : IDisposable
     {
         private static readonly IXmlSerializerProvider Serializers = new RunTimeGenerationXmlSerializerProvider();
 
-        private readonly ExchangeTests.RunningService _service;
+        private readonly ServiceProviderFactory _service;
+        private readonly IConfigurationManager _configManager;
 
-        public AntispamRulesTests(ExchangeTests.RunningService service)
+        public AntispamRulesTests()
         {
-            _service = service;
+            ServiceStartTests.CreateBases();
+            _service = ServiceStartTests.StartService();
+            _configManager = (IConfigurationManager) _service.ServiceContainer.GetObject("configManager");
+        }
+
+        public void Dispose()
+        {
+            ServiceStartTests.StopService(_service);
         }
 
         /// <summary>
@@ -33,7 +43,7 @@ namespace Security.Tests
         /// </summary>
         private System.Tuple<FilterAction, AntispamMessage> Process(string body)
         {
-            var container = ServiceProviderFactory.SingletonProvider.ServiceContainer;
+            var container = _service.ServiceContainer;
             var message = new AntispamMessage { Subject = "Offer", From = "a@example.com", AllRecipientEmailAddresses = "b@example.com" };
             var result = ((IAntispamMessageProcessor) container.GetObject("antispamMessageProcessor")).Process(new MessageContext
             {
@@ -51,13 +61,13 @@ namespace Security.Tests
         [Fact]
         public void SpamGetsTheConfiguredActionSclHeadersAndPrefixAndACleanMessagePasses()
         {
-            var saved = _service.ConfigManager.Load(typeof(IAntispamActionSettings));
-            var actions = (IAntispamActionSettings) _service.ConfigManager.Load(typeof(IAntispamActionSettings));
+            var saved = _configManager.Load(typeof(IAntispamActionSettings));
+            var actions = (IAntispamActionSettings) _configManager.Load(typeof(IAntispamActionSettings));
             actions.Spam.Action = AntispamFilterAction.Reject;
             actions.Spam.AddSpamConfidenceLevelHeader = true;
             actions.Spam.AddSubjectPrefix = true;
             actions.Spam.SubjectPrefix = "[!!Spam]";
-            _service.ConfigManager.Save(actions);
+            _configManager.Save(actions);
             try
             {
                 var spam = Process("Buy now. " + AntispamTests.Gtube);
@@ -74,7 +84,7 @@ namespace Security.Tests
             }
             finally
             {
-                _service.ConfigManager.Save(saved);
+                _configManager.Save(saved);
             }
         }
     }
