@@ -12,6 +12,7 @@ using Common.Helpers;
 using Common.Statistics;
 using Configuration.SecurityForExchange.Antispam.BusinessRules;
 using Configuration.SecurityForExchange.Statistics;
+using Configuration.SecurityForExchange.SubsetsClassification;
 using Enterprise.Common;
 using Enterprise.Common.Helpers;
 using Enterprise.Common.Patterns;
@@ -21,6 +22,7 @@ using Enterprise.Common.Services.Dcom;
 using Enterprise.Common.Threading;
 using Enterprise.Common.XmlSerialization;
 using Enterprise.Configuration;
+using Enterprise.Configuration.DefaultValues;
 using Enterprise.Statistics;
 using Enterprise.Statistics.Server;
 using Enterprise.Configuration.ClientHolder.Interfaces;
@@ -237,6 +239,35 @@ namespace Security.Tests
 
             antispam.ParsePdf = parsePdf;
             persistence.SaveCommand.Execute(null);
+        }
+
+        /// <summary>
+        /// The protection pane's reset of the hub settings, as its command runs once the user confirms: the
+        /// service's resetter gives the subsets the defaults built in code (the spam subject prefix) and turns
+        /// antispam protection back on.
+        /// </summary>
+        [Fact]
+        public void ProtectionPaneResetsTheHubSettingsToTheServicesDefaults()
+        {
+            var server = ConnectToService();
+            var service = (IConfigurationManager)_service.ServiceContainer.GetObject("configManager");
+            var hubSubsets = SubsetsClassifier.GetClassifiedSubsets(ConfigurationArea.HubProtection);
+            var saved = hubSubsets.Select(service.Load).ToList();
+            var actions = (IAntispamActionSettings)service.Load(typeof(IAntispamActionSettings));
+            actions.Spam.SubjectPrefix = "[edited]";
+            service.Save(actions);
+            try
+            {
+                Assert.NotNull(OpenPane(server, "protectionNodeResultPaneFactory").GetObject("hubReset"));
+                server.GetObject<IProvider>("serviceProvider").GetService<IResetterSubsetToDefaultValues>().ResetSubsetsToDefaultValues(hubSubsets);
+
+                Assert.Equal("[!!Spam]", ((IAntispamActionSettings)service.Load(typeof(IAntispamActionSettings))).Spam.SubjectPrefix);
+                Assert.True(((IAntispamGeneralSettings)service.Load(typeof(IAntispamGeneralSettings))).ProtectionEnabled);
+            }
+            finally
+            {
+                saved.ForEach(service.Save);
+            }
         }
 
         /// <summary>
