@@ -2,10 +2,12 @@ using System;
 using System.IO;
 using System.Linq;
 using System.ServiceProcess;
+using System.Threading;
 using BusinessRules.Antispam.Statistics;
 using Common;
 using Common.Dashboard;
 using Configuration.SecurityForExchange.Antispam.BusinessRules;
+using Configuration.SecurityForExchange.Antivirus;
 using Enterprise.Common;
 using Enterprise.Common.Helpers;
 using Enterprise.Common.Licensing;
@@ -13,6 +15,7 @@ using Enterprise.Common.Localizing;
 using Enterprise.Common.Services;
 using Enterprise.Configuration.ClientHolder.Interfaces;
 using Enterprise.Configuration.Subsets.DeploymentInformation;
+using Enterprise.Configuration.UpdateNotifications;
 using Enterprise.Configuration.Validation;
 using Enterprise.Statistics;
 using Enterprise.Statistics.Server;
@@ -108,6 +111,41 @@ namespace Security.Tests
             var after = fetcher.GetDailyStaticstics(1).Single().Statistics;
             Assert.Equal(before.Bad + 1, after.Bad);
             Assert.Equal(before.Good + 1, after.Good);
+        }
+
+        /// <summary>
+        /// A background job of the service that fails is written to the kernel log and ends there:
+        /// here the exclusions refresh, whose relay to a scanner fails when the service stops while
+        /// its scanners are coming up.
+        /// </summary>
+        [Fact]
+        public void AFailedExclusionsRefreshIsWrittenToTheKernelLog()
+        {
+            var container = _service.Factory.ServiceContainer;
+            var marker = Guid.NewGuid().ToString();
+            var relayed = new ManualResetEvent(false);
+            var source = (ISubsetUpdatedEventSource)container.GetObject("subsetUpdatedEventSource");
+            using (source.SubscribeToSubsetUpdatedEvent(typeof(IGroupExpandedAntivirusUserScanExclusions), () =>
+                   {
+                       relayed.Set();
+                       throw new System.TimeoutException(marker);
+                   }))
+            {
+                var configManager = (IConfigurationManager)container.GetObject("configManager");
+                configManager.Save(configManager.Load(typeof(IAntivirusExclusionSettings3)));
+                Assert.True(relayed.WaitOne(TimeSpan.FromSeconds(60)));
+            }
+
+            var logFolder = Path.Combine(PathHelper.GetExecutingAssemblyDirectoryFullPath(), "logs");
+            Func<bool> logged = () =>
+            {
+                var log = new DirectoryInfo(logFolder).GetFiles("startup*.log").OrderBy(file => file.LastWriteTimeUtc).Last();
+                using (var reader = new StreamReader(new FileStream(log.FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                {
+                    return reader.ReadToEnd().Contains("System.TimeoutException: " + marker);
+                }
+            };
+            Assert.True(SpinWait.SpinUntil(logged, TimeSpan.FromSeconds(10)));
         }
 
         /// <summary>
