@@ -7,12 +7,15 @@ namespace Enterprise.Common.Interop
     /// <summary>
     /// The half of <see cref="Win32JobObject"/> whose native body is absent from the decompiled
     /// folder. The job keeps the processes added to it; when the job is closed (acj, on Dispose)
-    /// and KillJobProcessesWhenJobClosed was called, the processes still running are killed.
+    /// and KillJobProcessesWhenJobClosed was called, the processes still running are killed. A
+    /// process handed to a job already closed is not kept: the call fails, as the native one does
+    /// on a closed handle, and the process is ended as the closing would have ended it.
     /// </summary>
     public partial class Win32JobObject
     {
         private readonly List<Process> _processes = new List<Process>();
         private bool _killProcessesWhenClosed;
+        private bool _closed;
 
         public Win32JobObject()
         {
@@ -29,6 +32,14 @@ namespace Enterprise.Common.Interop
 
             lock (_processes)
             {
+                if (_closed)
+                {
+                    if (_killProcessesWhenClosed && !process.HasExited)
+                    {
+                        process.Kill();
+                    }
+                    throw new System.ObjectDisposedException(nameof(Win32JobObject));
+                }
                 _processes.Add(process);
             }
         }
@@ -48,6 +59,7 @@ namespace Enterprise.Common.Interop
                     }
                 }
                 _processes.Clear();
+                _closed = true;
             }
         }
     }
