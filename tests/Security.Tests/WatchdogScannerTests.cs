@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.ServiceProcess;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using BusinessRules.Antispam;
 using Common;
@@ -24,7 +25,8 @@ namespace Security.Tests
     /// The watchdog and its scanner processes: the service container built as Service.OnStart
     /// builds it, Exchange's part done by the test (the message body in the object store, its
     /// properties handed to the processor), the scanner process started from the program's folder
-    /// and reached over the link, and ended when the service stops.
+    /// and reached over the link, told of the settings saved in the watchdog, and ended when the
+    /// service stops.
     /// </summary>
     [Collection("Service container")]
     public class WatchdogScannerTests
@@ -37,11 +39,13 @@ namespace Security.Tests
         /// feature in the same test process does not leave room for.
         /// </summary>
         [Fact]
-        public void ScannerProcessesAnswerTheProcessorsAndEndWithTheService()
+        public void ScannerProcessesAnswerTheProcessorsTakeSettingsChangesAndEndWithTheService()
         {
             ServiceStartTests.CreateBases();
             var factory = ServiceStartTests.StartService();
             int[] scannerProcessIds;
+            var configManager = (IConfigurationManager) factory.ServiceContainer.GetObject("configManager");
+            var loggerSettings = (ILoggerSettings) configManager.Load(typeof(ILoggerSettings));
             try
             {
                 var processor = (IAntivirusTransportProcessor) factory.ServiceContainer.GetObject("antivirusTransportProcessor");
@@ -57,10 +61,20 @@ namespace Security.Tests
 
                 Assert.False(antispamResult.Failed);
                 Assert.Single(ChildProcesses("Antispam.OutprocScanner.exe"));
+
+                // A settings change saved in the watchdog reaches the running scanner through its
+                // relay before Save returns: the engine's component at maximum logging changes the
+                // engine's log level, and the scanner reloads the engine's database.
+                var reloads = Reloads();
+                var enabled = (ILoggerSettings) configManager.Load(typeof(ILoggerSettings));
+                enabled.MaximumLoggingEnabledComponents.Add("AntispamEngine");
+                configManager.Save(enabled);
+                Assert.True(Reloads() > reloads);
                 scannerProcessIds = ChildProcesses("OutprocScanner.exe");
             }
             finally
             {
+                configManager.Save(loggerSettings);
                 ServiceStartTests.StopService(factory);
             }
 
@@ -100,6 +114,21 @@ namespace Security.Tests
                     return false;
                 }
             }).Select(int.Parse).ToArray();
+        }
+
+        /// <summary>
+        /// The times the antispam scanner has logged a reload of its engine's database.
+        /// </summary>
+        private static int Reloads()
+        {
+            var logs = Path.Combine(PathHelper.GetExecutingAssemblyDirectoryFullPath(), "logs");
+            return Directory.GetFiles(logs, "AntispamEngine*.log").Sum(file =>
+            {
+                using (var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                {
+                    return Regex.Matches(reader.ReadToEnd(), "Reloading KAS database").Count;
+                }
+            });
         }
 
         private static bool WaitUntilEnded(int processId)
