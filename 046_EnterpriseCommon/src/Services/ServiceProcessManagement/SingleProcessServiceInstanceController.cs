@@ -67,19 +67,21 @@ namespace Enterprise.Common.Services.ServiceProcessManagement
 
         /// <summary>
         /// Swaps in a fresh pool before disposing the old one, so callers never see a disposed
-        /// pool; providers from the old process are dropped.
+        /// pool; providers from the old process are dropped. The old pool is disposed outside the
+        /// lock: it waits for its objects, and one still being created needs the lock.
         /// </summary>
         private void ResetPool()
         {
+            IDisposable oldPool;
             lock (_syncRoot)
             {
-                var oldPool = _currentServiceProvidersPool as IDisposable;
+                oldPool = _currentServiceProvidersPool as IDisposable;
                 _currentServiceProvidersPool = new ObjectsPool<IProvider>(
                     int.MaxValue, CreateServiceProvider);
-                oldPool.DisposeIfNotNull();
-
-                _componentLogger.Write(SingleProcessServiceInstanceControllerEvents.ServiceProvidersPoolWasReset);
             }
+            oldPool.DisposeIfNotNull();
+
+            _componentLogger.Write(SingleProcessServiceInstanceControllerEvents.ServiceProvidersPoolWasReset);
         }
     }
 }
