@@ -3,6 +3,7 @@ using System.Linq;
 using BusinessRules.Antispam;
 using Configuration.SecurityForExchange.Antispam.BusinessRules;
 using Enterprise.Common.XmlSerialization;
+using Enterprise.Configuration;
 using Enterprise.Configuration.ClientHolder.Interfaces;
 using InterceptorContext;
 using Xunit;
@@ -62,7 +63,8 @@ namespace Security.Tests
         public void SpamGetsTheConfiguredActionSclHeadersAndPrefixAndACleanMessagePasses()
         {
             var saved = _configManager.Load(typeof(IAntispamActionSettings));
-            var actions = (IAntispamActionSettings) _configManager.Load(typeof(IAntispamActionSettings));
+            // Edited on a copy, as the console's editing does: an unsaved subset is the instantiator's default itself.
+            var actions = new SubsetTypeManager().CloneObject((IAntispamActionSettings) _configManager.Load(typeof(IAntispamActionSettings)));
             actions.Spam.Action = AntispamFilterAction.Reject;
             actions.Spam.AddSpamConfidenceLevelHeader = true;
             actions.Spam.AddSubjectPrefix = true;

@@ -253,7 +253,8 @@ namespace Security.Tests
             var service = (IConfigurationManager)_service.ServiceContainer.GetObject("configManager");
             var hubSubsets = SubsetsClassifier.GetClassifiedSubsets(ConfigurationArea.HubProtection);
             var saved = hubSubsets.Select(service.Load).ToList();
-            var actions = (IAntispamActionSettings)service.Load(typeof(IAntispamActionSettings));
+            // Edited on a copy, as the console's editing does: an unsaved subset is the instantiator's default itself.
+            var actions = new SubsetTypeManager().CloneObject((IAntispamActionSettings)service.Load(typeof(IAntispamActionSettings)));
             actions.Spam.SubjectPrefix = "[edited]";
             service.Save(actions);
             try
