@@ -125,14 +125,8 @@ namespace Security.Tests
         /// </summary>
         private string[] ProcessingLogRow(params int[] fields)
         {
-            var logs = Path.Combine(PathHelper.GetExecutingAssemblyDirectoryFullPath(), "logs");
-            var row = Directory.GetFiles(logs, "MessageProcessing*.csv").SelectMany(file =>
-            {
-                using (var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-                {
-                    return reader.ReadToEnd().Split('\n');
-                }
-            }).Single(line => line.Contains(_subject)).Trim().Trim('"').Split(new[] { "\",\"" }, StringSplitOptions.None);
+            var row = ServiceStartTests.ReadLogs("MessageProcessing*.csv").SelectMany(log => log.Split('\n'))
+                .Single(line => line.Contains(_subject)).Trim().Trim('"').Split(new[] { "\",\"" }, StringSplitOptions.None);
             return fields.Select(field => row[field]).ToArray();
         }
 

@@ -136,15 +136,7 @@ namespace Security.Tests
                 Assert.True(relayed.WaitOne(TimeSpan.FromSeconds(60)));
             }
 
-            var logFolder = Path.Combine(PathHelper.GetExecutingAssemblyDirectoryFullPath(), "logs");
-            Func<bool> logged = () =>
-            {
-                var log = new DirectoryInfo(logFolder).GetFiles("startup*.log").OrderBy(file => file.LastWriteTimeUtc).Last();
-                using (var reader = new StreamReader(new FileStream(log.FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-                {
-                    return reader.ReadToEnd().Contains("System.TimeoutException: " + marker);
-                }
-            };
+            Func<bool> logged = () => ReadLogs("startup*.log").Any(log => log.Contains("System.TimeoutException: " + marker));
             Assert.True(SpinWait.SpinUntil(logged, TimeSpan.FromSeconds(10)));
         }
 
@@ -207,6 +199,22 @@ namespace Security.Tests
         {
             factory.Cleanup();
             typeof(ServiceProviderFactory).GetProperty("SingletonProvider").SetValue(null, null);
+        }
+
+        /// <summary>
+        /// The texts of the product's log files named by <paramref name="pattern"/>, read while the
+        /// service may still be writing them.
+        /// </summary>
+        internal static string[] ReadLogs(string pattern)
+        {
+            var logs = Path.Combine(PathHelper.GetExecutingAssemblyDirectoryFullPath(), "logs");
+            return Directory.GetFiles(logs, pattern).Select(file =>
+            {
+                using (var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                {
+                    return reader.ReadToEnd();
+                }
+            }).ToArray();
         }
     }
 }

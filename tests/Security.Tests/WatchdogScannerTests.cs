@@ -6,7 +6,6 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using BusinessRules.Antispam;
 using Common;
-using Enterprise.Common.Helpers;
 using Enterprise.Common.Interop;
 using Enterprise.Common.XmlSerialization;
 using Enterprise.Configuration.ClientHolder.Interfaces;
@@ -119,14 +118,7 @@ namespace Security.Tests
         /// </summary>
         private static int Reloads()
         {
-            var logs = Path.Combine(PathHelper.GetExecutingAssemblyDirectoryFullPath(), "logs");
-            return Directory.GetFiles(logs, "AntispamEngine*.log").Sum(file =>
-            {
-                using (var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-                {
-                    return Regex.Matches(reader.ReadToEnd(), "Reloading KAS database").Count;
-                }
-            });
+            return ServiceStartTests.ReadLogs("AntispamEngine*.log").Sum(log => Regex.Matches(log, "Reloading KAS database").Count);
         }
 
         private static bool WaitUntilEnded(int processId)
