@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
 using System.Globalization;
 using System.Linq;
 using System.ServiceProcess;
@@ -42,6 +44,15 @@ using Ui.Mmc.ConnectionManagement;
 using Ui.Mmc.Dialogs.CytazoAgreement;
 using Ui.Mmc.Nodes.Dashboard.ViewModel;
 using Ui.Mmc.Nodes.Protection.ViewModel;
+using Ui.Mmc.Nodes.Notifications.ViewModel;
+using Ui.Mmc.Nodes.Server.ViewModel;
+using Ui.Mmc.Nodes.Settings.ViewModel;
+using Configuration.SecurityForExchange.ExchangeAuthentication;
+using Enterprise.Configuration.Subsets.DeploymentInformation;
+using Enterprise.Configuration.Subsets.EmailSendingSettings;
+using Enterprise.Configuration.Subsets.Logging;
+using Configuration.SecurityForExchange.Notifications;
+using Enterprise.Ui.Mmc.Presentation.Actions;
 using Xunit;
 using ServiceProviderFactory = Service.ServiceProviderFactory;
 using Action = System.Action;
@@ -66,6 +77,7 @@ namespace Security.Tests
         private readonly IApplicationContext _startupContext;
         private readonly IApplicationContext _productContext;
         private ServiceProviderFactory _service;
+        private readonly List<string> _notices = new List<string>();
 
         static ConsoleSnapinTests()
         {
@@ -80,7 +92,12 @@ namespace Security.Tests
             _snapIn = new AdminConsoleSnapin();
             _startupContext = ProductStartupEnvironment.CreateStartupEnvironmentApplicationContext();
             _productContext = new ParametrizedContextFactory().CreateApplicationContext(_startupContext, "ProductContainer.xml, Ui.Mmc",
-                new Dictionary<string, object> { { "snapin", _snapIn }, { "productServicesGuard", new SynchronizingGuard() } });
+                new Dictionary<string, object>
+                {
+                    { "snapin", _snapIn }, { "productServicesGuard", new SynchronizingGuard() },
+                    // The console's message box, answered Yes.
+                    { "removeServerConfirmationRequester", new ConfirmationRecorder { Confirm = true } }
+                });
             _snapIn.RootNode = _productContext.GetObject<ScopeNode>("rootNode");
         }
 
@@ -154,6 +171,164 @@ namespace Security.Tests
             // The report pages' view models hold WPF values (Visibility), which this host cannot load; the pane
             // is made, and its reports are built by the server's service.
             Assert.IsAssignableFrom<IReportGenerator>(OpenPane(server, "reportsNodeResultPaneFactory").GetObject("reportGenerator"));
+            Assert.IsType<ServerPaneViewModel>(OpenPane(server, "serverNodeResultPaneFactory").GetObject("viewModel"));
+            Assert.IsType<NotificationListViewModel>(OpenPane(server, "notificationsNodeResultPaneFactory").GetObject("viewModel"));
+            Assert.IsType<SettingsPaneViewModel>(OpenPane(server, "settingsNodeResultPaneFactory").GetObject("viewModel"));
+            // The root pane is built under the product's context.
+            Assert.IsType<RootPaneViewModel>(OpenPane(_productContext, "rootNodeResultPaneFactory").GetObject("viewModel"));
+        }
+
+        [Fact]
+        public void RootPaneListsTheConnectedServersAndRemovesTheSelectedOne()
+        {
+            var connections = _productContext.GetObject<ServerConnectionManager>("serverConnectionManager");
+            connections.AddConnection(ServerName);
+            var pane = OpenPane(_productContext, "rootNodeResultPaneFactory");
+            var root = (RootPaneViewModel)pane.GetObject("viewModel");
+
+            // The connected server, then the add button.
+            root.CurrentServer = root.Servers.OfType<ConnectedServerViewModel>().Single(server => server.ServerName == ServerName);
+            root.SelectedServerChangedCommand.Execute(null);
+            // The action the actions pane shows for the selected server.
+            pane.GetObject<MmcAction>("removeServerAction").Command.Execute(null);
+
+            Assert.Empty(_snapIn.RootNode.Children);
+            Assert.Empty(root.Servers.OfType<ConnectedServerViewModel>());
+        }
+
+        [Fact]
+        public void ServerPaneShowsTheServerAndTheLicenceStatusItsServiceGives()
+        {
+            var pane = OpenPane(ConnectToService(), "serverNodeResultPaneFactory");
+            var server = (ServerPaneViewModel)pane.GetObject("viewModel");
+
+            // What the view does when it is shown.
+            pane.GetObject<IPersistenceManager>("persistenceManager").Load();
+            server.LoadCommand.Execute(null);
+
+            Assert.Equal(ServerName, server.ServerName);
+            // No licence is installed: the licensing engine refuses every key.
+            Assert.Equal("Licensing_InvalidityReasonNoLicenseKey", server.InvalidityReasonDescription);
+            var stored = (IServerInformationSubset)((IConfigurationManager)_service.ServiceContainer.GetObject("configManager")).Load(typeof(IServerInformationSubset));
+            Assert.Equal(FileVersionInfo.GetVersionInfo(typeof(Service.CoProvider).Assembly.Location).FileVersion, server.Version);
+            Assert.True(File.Exists(Path.Combine(stored.InstallationPath, "welbebex.exe")));
+            Assert.Equal(stored.InstallationPath, server.InstallationPath);
+        }
+
+        [Fact]
+        public void NotificationsPaneSavesTheNotificationListOnTheService()
+        {
+            var pane = OpenPane(ConnectToService(), "notificationsNodeResultPaneFactory");
+            var persistence = pane.GetObject<IPersistenceManager>("persistenceManager");
+            persistence.Load();
+            // The system issues' entry is always listed, last.
+            var updateIssues = ((NotificationListViewModel)pane.GetObject("viewModel")).Notifications.Last().ExtendedFlags.First();
+            var notify = updateIssues.IsChecked;
+
+            updateIssues.IsChecked = !notify;
+            persistence.Save();
+
+            var service = (IConfigurationManager)_service.ServiceContainer.GetObject("configManager");
+            Assert.Equal(!notify, ((INotificationListSubset)service.Load(typeof(INotificationListSubset))).SystemNotificationSubset.NotifyAboutUpdateIssues);
+            updateIssues.IsChecked = notify;
+            persistence.Save();
+        }
+
+        /// <summary>
+        /// A notification's e-mail test: the service sends a test message with its own e-mail settings,
+        /// and the console tells whether it went.
+        /// </summary>
+        [Fact]
+        public void NotificationsPaneEmailTestIsSentByTheService()
+        {
+            var pane = OpenPane(ConnectToService(), "notificationsNodeResultPaneFactory");
+            pane.GetObject<IPersistenceManager>("persistenceManager").Load();
+            var systemIssues = ((NotificationListViewModel)pane.GetObject("viewModel")).Notifications.Last();
+            systemIssues.SendEmailToAdditionalAddresses = true;
+            systemIssues.AdditionalAddresses.Value = "admin@example.com; security@example.com";
+
+            // No Exchange Web Services address is set on the service.
+            systemIssues.SendEmailCommand.Execute(null);
+            Assert.Equal("Emailing_TrySendTestEmailFailed", _notices.Single());
+
+            using (var mail = new SentMail())
+            {
+                var service = (IConfigurationManager)_service.ServiceContainer.GetObject("configManager");
+                var saved = new object[] { service.Load(typeof(IEmailSendingSettingsSubset)), service.Load(typeof(IExchangeAuthenticationSettings)) };
+                var subsets = new SubsetTypeManager();
+                var emailSending = subsets.CloneObject((IEmailSendingSettingsSubset)saved[0]);
+                emailSending.WebServiceAddress = mail.Server.Url;
+                var account = subsets.CloneObject((IExchangeAuthenticationSettings)saved[1]);
+                account.Login = "sender";
+                account.Password = "password";
+                service.Save(emailSending);
+                service.Save(account);
+                try
+                {
+                    systemIssues.SendEmailCommand.Execute(null);
+                }
+                finally
+                {
+                    saved.ToList().ForEach(service.Save);
+                }
+                Assert.Equal("Emailing_TrySendTestEmailSuccessfully", _notices.Last());
+                Assert.StartsWith("To: admin@example.com, security@example.com\r\nSubject: Service_Watchdog_EmailSendingTestMessageSubject", mail.Single());
+            }
+        }
+
+        [Fact]
+        public void SettingsPaneClearsTheServicesStatistics()
+        {
+            var pane = OpenPane(ConnectToService(), "settingsNodeResultPaneFactory");
+            var container = _service.ServiceContainer;
+            IComponentDataSink sink = new ComponentDataSink(
+                new StatisticsDataSinkAdapter((StatServerImplementation)container.GetObject("antispamStatisticsServer")), new CurrentTimeProvider());
+            sink.PutData(new AntispamStatisticsSchemaItemFactory(Environment.MachineName).CreateAntispamStatisticsSchemaItem(KasStatus.Spam, 1000));
+            var dashboard = (IComponentStatisticsFetcher)container.GetObject("antispamStatisticsFetcher");
+            Assert.NotEqual(0UL, dashboard.GetDailyStaticstics(1).Single().Statistics.Total);
+
+            // What the clean-up command does once the user confirms.
+            ((SettingsPaneViewModel)pane.GetObject("viewModel")).Statistics.ClearStatisticsWithoutConfirmation();
+
+            Assert.Equal(0UL, dashboard.GetDailyStaticstics(1).Single().Statistics.Total);
+        }
+
+        [Fact]
+        public void SettingsPaneEmailTestIsSentByTheServiceWithTheSettingsGiven()
+        {
+            var pane = OpenPane(ConnectToService(), "settingsNodeResultPaneFactory");
+            pane.GetObject<IPersistenceManager>("persistenceManager").Load();
+            var emailSending = ((SettingsPaneViewModel)pane.GetObject("viewModel")).Notification;
+
+            using (var mail = new SentMail())
+            {
+                // The settings as typed, not yet saved.
+                emailSending.WebServiceAddress.Value = mail.Server.Url;
+                emailSending.AccountName.Value = "sender";
+                emailSending.PasswordChanged.Execute("password");
+                emailSending.EmailAddress.Value = "admin@example.com";
+                emailSending.SendEmailCommand.Execute(null);
+
+                Assert.Equal("Emailing_TrySendTestEmailSuccessfully", _notices.Single());
+                Assert.StartsWith("To: admin@example.com\r\n", mail.Single());
+            }
+        }
+
+        [Fact]
+        public void SettingsPaneSavesTheLoggingSettingsOnTheService()
+        {
+            var pane = OpenPane(ConnectToService(), "settingsNodeResultPaneFactory");
+            var persistence = pane.GetObject<IPersistenceManager>("persistenceManager");
+            persistence.Load();
+            var backup = ((SettingsPaneViewModel)pane.GetObject("viewModel")).Logging.Categories.Single(category => category.CategoryDescription == "Backup");
+
+            backup.Enabled = !backup.Enabled;
+            persistence.Save();
+
+            var service = (IConfigurationManager)_service.ServiceContainer.GetObject("configManager");
+            Assert.Equal(backup.Enabled, ((ILoggerSettings)service.Load(typeof(ILoggerSettings))).MaximumLoggingEnabledComponents.Contains("Backup"));
+            backup.Enabled = !backup.Enabled;
+            persistence.Save();
         }
 
         [Fact]
@@ -294,10 +469,16 @@ namespace Security.Tests
         /// What a node's result-pane factory builds when MMC shows the node, up to the view: the pane's
         /// context (its view, a WPF control, is not made here).
         /// </summary>
-        private static IApplicationContext OpenPane(IApplicationContext server, string paneFactoryName)
+        private IApplicationContext OpenPane(IApplicationContext server, string paneFactoryName)
         {
             var paneFactory = server.GetObject<ParametrizedObjectFactory>(paneFactoryName);
             var injected = new Dictionary<string, object> { { "mmcControlHost", new ControlHost() } };
+            if (paneFactoryName == "notificationsNodeResultPaneFactory" || paneFactoryName == "settingsNodeResultPaneFactory")
+            {
+                // The wait dialog and the message boxes of the e-mail tests.
+                injected.Add("progressTrackerFacility", new WaitingProgressTrackerFacility());
+                injected.Add("userNotifier", new UserNotifierRecorder(_notices));
+            }
             if (paneFactoryName == "protectionNodeResultPaneFactory")
             {
                 // The pages' WPF views and the antispam page's agreement dialog (a WPF window) are not made here.
@@ -373,13 +554,81 @@ namespace Security.Tests
 
             public ActionsPaneItemCollection ResultPaneActions { get { return null; } }
 
-            public IMmcSelectionData SelectionData { get { return null; } }
+            public IMmcSelectionData SelectionData { get; } = new SelectionDataRecorder();
 
             public bool IsModified { get; set; }
 
             public void SelectNode(ScopeNode scopeNode)
             {
                 SelectedNodes.Add(scopeNode);
+            }
+        }
+
+        private sealed class SelectionDataRecorder : IMmcSelectionData
+        {
+            public string DisplayName { get; set; }
+
+            public string Description { get; set; }
+
+            public string HelpTopic { get; set; }
+
+            public ActionsPaneItemCollection ActionsPaneItems { get; } = new ActionsPaneItemCollection();
+
+            public void Clear()
+            {
+            }
+
+            public void Update(object selectionObject, SelectionMode selectionMode, IEnumerable<Guid> uniqueNodeTypes, WritableSharedData sharedData)
+            {
+            }
+        }
+
+        private sealed class UserNotifierRecorder : IUserNotifier
+        {
+            private readonly List<string> _notices;
+
+            public UserNotifierRecorder(List<string> notices)
+            {
+                _notices = notices;
+            }
+
+            public void Notify(Enterprise.Ui.Mmc.NotificationViewModel notification)
+            {
+                _notices.Add(notification.Text);
+            }
+        }
+
+        /// <summary>
+        /// The Exchange Web Services stand-in on a free 127.0.0.1 port, and the messages it was given.
+        /// </summary>
+        private sealed class SentMail : IDisposable
+        {
+            private readonly string _folder = Path.Combine(Path.GetTempPath(), "sent-mail-" + Guid.NewGuid().ToString("N"));
+
+            public SentMail()
+            {
+                var freePort = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                freePort.Start();
+                var port = ((System.Net.IPEndPoint)freePort.LocalEndpoint).Port;
+                freePort.Stop();
+                Server = new ExchangeWebServicesStandIn.ExchangeWebServicesServer(port, _folder);
+            }
+
+            public ExchangeWebServicesStandIn.ExchangeWebServicesServer Server { get; private set; }
+
+            public string Single()
+            {
+                Assert.True(SpinWait.SpinUntil(() => Directory.Exists(_folder) && Directory.GetFiles(_folder).Length > 0, TimeSpan.FromSeconds(30)));
+                return File.ReadAllText(Directory.GetFiles(_folder).Single());
+            }
+
+            public void Dispose()
+            {
+                Server.Dispose();
+                if (Directory.Exists(_folder))
+                {
+                    Directory.Delete(_folder, true);
+                }
             }
         }
 
