@@ -241,6 +241,8 @@ namespace Security.Tests
         [Fact]
         public void NotificationsPaneEmailTestIsSentByTheService()
         {
+            // The scanners the service relays the saved e-mail settings to load their bases.
+            ServiceStartTests.CreateBases();
             var pane = OpenPane(ConnectToService(), "notificationsNodeResultPaneFactory");
             pane.GetObject<IPersistenceManager>("persistenceManager").Load();
             var systemIssues = ((NotificationListViewModel)pane.GetObject("viewModel")).Notifications.Last();
@@ -259,7 +261,7 @@ namespace Security.Tests
                 var emailSending = subsets.CloneObject((IEmailSendingSettingsSubset)saved[0]);
                 emailSending.WebServiceAddress = mail.Server.Url;
                 var account = subsets.CloneObject((IExchangeAuthenticationSettings)saved[1]);
-                account.Login = "sender";
+                account.Login = "sender@example.com";
                 account.Password = "password";
                 service.Save(emailSending);
                 service.Save(account);
@@ -304,7 +306,7 @@ namespace Security.Tests
             {
                 // The settings as typed, not yet saved.
                 emailSending.WebServiceAddress.Value = mail.Server.Url;
-                emailSending.AccountName.Value = "sender";
+                emailSending.AccountName.Value = "sender@example.com";
                 emailSending.PasswordChanged.Execute("password");
                 emailSending.EmailAddress.Value = "admin@example.com";
                 emailSending.SendEmailCommand.Execute(null);
@@ -320,7 +322,7 @@ namespace Security.Tests
             var pane = OpenPane(ConnectToService(), "settingsNodeResultPaneFactory");
             var persistence = pane.GetObject<IPersistenceManager>("persistenceManager");
             persistence.Load();
-            var backup = ((SettingsPaneViewModel)pane.GetObject("viewModel")).Logging.Categories.Single(category => category.CategoryDescription == "Backup");
+            var backup = ((SettingsPaneViewModel)pane.GetObject("viewModel")).Logging.Categories.Single(category => category.CategoryDescription == "Logging_Component_Backup");
 
             backup.Enabled = !backup.Enabled;
             persistence.Save();
