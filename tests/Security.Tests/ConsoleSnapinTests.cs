@@ -186,7 +186,7 @@ namespace Security.Tests
             var pane = OpenPane(_productContext, "rootNodeResultPaneFactory");
             var root = (RootPaneViewModel)pane.GetObject("viewModel");
 
-            // The connected server, then the add button.
+            // The user selects the connected server (the list ends with the add button).
             root.CurrentServer = root.Servers.OfType<ConnectedServerViewModel>().Single(server => server.ServerName == ServerName);
             root.SelectedServerChangedCommand.Execute(null);
             // The action the actions pane shows for the selected server.
