@@ -241,8 +241,6 @@ namespace Security.Tests
         [Fact]
         public void NotificationsPaneEmailTestIsSentByTheService()
         {
-            // The scanners the service relays the saved e-mail settings to load their bases.
-            ServiceStartTests.CreateBases();
             var pane = OpenPane(ConnectToService(), "notificationsNodeResultPaneFactory");
             pane.GetObject<IPersistenceManager>("persistenceManager").Load();
             var systemIssues = ((NotificationListViewModel)pane.GetObject("viewModel")).Notifications.Last();
@@ -454,7 +452,9 @@ namespace Security.Tests
         /// </summary>
         private IApplicationContext ConnectToService()
         {
-            // The service on the server, started as Service.OnStart starts it.
+            // The service on the server, started as Service.OnStart starts it, with the bases its scanners load (a
+            // saved setting is relayed to them).
+            ServiceStartTests.CreateBases();
             _service = ServiceStartTests.StartService();
 
             var resources = _productContext.GetObject<IResourceProvider>("resourceProvider");
