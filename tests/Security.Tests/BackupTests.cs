@@ -7,6 +7,9 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
+using BusinessRules.Antispam;
+using Configuration.SecurityForExchange.Antispam.BusinessRules;
 using BackupServices;
 using BackupServices.ClientFacade;
 using BackupServices.ClientFacade.QuarantineBackupMetadata;
@@ -16,14 +19,25 @@ using Enterprise.Backup.MetadataStore;
 using Enterprise.Backup.MetadataStore.Events;
 using Enterprise.Common;
 using Enterprise.Common.DatabaseAccess;
+using Enterprise.Common.Helpers;
+using Enterprise.Common.Scheduling;
+using Enterprise.Common.Services;
+using Enterprise.Common.Services.Dcom;
+using Enterprise.Configuration;
+using Enterprise.Configuration.ClientHolder.Interfaces;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.XmlSerialization;
 using Enterprise.Configuration.Subsets.DeploymentInformation;
 using Enterprise.ObjectStore;
+using Enterprise.Scheduling;
 using Exchange.Scanning.Antispam.Interfaces;
+using InterceptorContext;
+using Lanrodex.Ui.Mmc.Backup.Model;
 using QuarantineBackup.Adapters;
 using QuarantineBackup.Adapters.AdaptersImplementation;
+using QuarantineBackup.Adapters.Events;
 using Xunit;
+using ServiceProviderFactory = Service.ServiceProviderFactory;
 
 namespace Security.Tests
 {
@@ -135,18 +149,128 @@ namespace Security.Tests
             }
         }
 
-        private MetadataStoreFacade CreateMetadataStore(MetadataStoreEventsManager events)
+        /// <summary>
+        /// The backup's database settings: a free port of this machine, where no server listens.
+        /// </summary>
+        internal static BackendDatabaseConfiguration UnreachableDatabase()
         {
             var freePort = new TcpListener(IPAddress.Loopback, 0);
             freePort.Start();
-            var settings = new BackupConfiguration(new BackendDatabaseConfiguration
-            {
-                SqlServerName = IPAddress.Loopback + "," + ((IPEndPoint)freePort.LocalEndpoint).Port, DatabaseName = "Backup"
-            });
+            var settings = new BackendDatabaseConfiguration { SqlServerName = IPAddress.Loopback + "," + ((IPEndPoint)freePort.LocalEndpoint).Port, DatabaseName = "Backup" };
             freePort.Stop();
+            return settings;
+        }
+
+        private MetadataStoreFacade CreateMetadataStore(MetadataStoreEventsManager events)
+        {
+            var settings = new BackupConfiguration(UnreachableDatabase());
 
             return new MetadataStoreFacade(new SqlServerDbConnectionFactory(settings.SqlServerName, settings.DatabaseName, 2), 0, _xmlSerializerProvider,
                                            new ProductMetadataStoreSchemaDefinitions(_xmlSerializerProvider), events);
+        }
+    }
+    /// <summary>
+    /// The backup store as the service container (Watchdog3.xml) joins it, over the backup's stored
+    /// database settings, which point at a free port of this machine (SQL Server is not here).
+    /// </summary>
+    [Collection("Service container")]
+    public sealed class BackupServiceTests : IDisposable
+    {
+        private readonly ServiceProviderFactory _service;
+        private readonly IConfigurationManager _configManager;
+        private readonly object _savedDatabase;
+        private readonly BlockingCollection<Exception> _storeErrors = new BlockingCollection<Exception>();
+
+        public BackupServiceTests()
+        {
+            ServiceStartTests.CreateBases();
+            _service = ServiceStartTests.StartService();
+            _configManager = (IConfigurationManager)_service.ServiceContainer.GetObject("configManager");
+            _savedDatabase = _configManager.Load(typeof(IBackendDatabaseConfiguration));
+            _configManager.Save(BackupTests.UnreachableDatabase());
+            ((QuarantineBackupAdaptersEventManager)_service.ServiceContainer.GetObject("backupEventsManager")).ExceptionHappened += _storeErrors.Add;
+        }
+
+        public void Dispose()
+        {
+            _configManager.Save(_savedDatabase);
+            ServiceStartTests.StopService(_service);
+        }
+
+        /// <summary>
+        /// The errors of the backup store, in order, as many as are expected within a minute.
+        /// </summary>
+        private Type[] StoreErrors(int count)
+        {
+            Exception error;
+            return Enumerable.Range(0, count).Select(_ => _storeErrors.TryTake(out error, TimeSpan.FromSeconds(60)) ? error.GetType() : null).ToArray();
+        }
+
+        [Fact]
+        public void SpamWhoseActionIncludesBackupIsCopiedIntoTheStoreAndItsRecordSentToTheDatabase()
+        {
+            var container = _service.ServiceContainer;
+            var saved = _configManager.Load(typeof(IAntispamActionSettings));
+            var actions = new SubsetTypeManager().CloneObject((IAntispamActionSettings)saved);
+            actions.Spam.Action = AntispamFilterAction.Reject;
+            actions.Spam.BackupMessage = true;
+            _configManager.Save(actions);
+            try
+            {
+                Func<int> loggedInserts = () => ServiceStartTests.ReadLogs("startup*.log").Sum(log => log.Split(new[] { "AsyncMetadataInserter" }, StringSplitOptions.None).Length - 1);
+                var insertsBefore = loggedInserts();
+                var marker = Guid.NewGuid().ToString();
+                var objectStore = (IObjectStore)container.GetObject("objectStore");
+                var result = ((IAntispamMessageProcessor)container.GetObject("antispamMessageProcessor")).Process(new MessageContext
+                {
+                    ContentId = AntispamTests.Store(objectStore, marker + " " + AntispamTests.Gtube),
+                    Properties = new MessagePropertySet(new AntispamMessage { Subject = "Offer", From = "a@example.com", AllRecipientEmailAddresses = "b@example.com" },
+                                                        new RunTimeGenerationXmlSerializerProvider())
+                });
+
+                Assert.Equal(FilterAction.Intercept, result.ResultCore.Action);
+                // The store is made at the first backup: its database is unreachable, and then so is the record's insert.
+                Assert.Equal(new[] { typeof(SqlException), typeof(InvalidOperationException), typeof(SqlException) }, StoreErrors(3));
+                var storeFolder = Path.Combine(PathHelper.GetExecutingAssemblyDirectoryFullPath(), "data", "store");
+                Assert.Equal(2, Directory.GetFiles(storeFolder).Count(file => ReadShared(file).Contains(marker)));
+                // The insert's error is logged as the backup's.
+                Assert.True(SpinWait.SpinUntil(() => loggedInserts() > insertsBefore, TimeSpan.FromSeconds(10)));
+            }
+            finally
+            {
+                _configManager.Save(saved);
+            }
+        }
+
+        [Fact]
+        public void ConsolesBackupPaneGetsTheSqlErrorForTheStoresSummary()
+        {
+            var resources = (IResourceProvider)_service.ServiceContainer.GetObject("resourceProvider");
+            var connector = new BackupConnector(new DcomRemoteProviderFactory(new ConsoleSnapinTests.InProcessCoProviderActivation(),
+                                                                              new EmptyComponentLogger<RemoteProviderEvent>(), resources));
+
+            var failure = Record.Exception(() => connector.GetBackupPresentation("127.0.0.1").GetBriefCollectionSummary(string.Empty, new BackupPropertyCondition[0]));
+
+            Assert.IsType<SqlException>(failure.GetBaseException());
+            Assert.NotNull(connector.GetBackupActionExecuter("127.0.0.1"));
+        }
+
+        [Fact]
+        public void BackupCleanerRunByTheTaskManagerReachesTheMetadataStore()
+        {
+            var taskManager = (ITaskManager)_service.ServiceContainer.GetObject("taskManager");
+
+            taskManager.GetTaskOperator("BackupCleaner").Run(TaskStartReason.Manual);
+
+            Assert.Equal(new[] { typeof(SqlException), typeof(InvalidOperationException) }, StoreErrors(2));
+        }
+
+        private static string ReadShared(string file)
+        {
+            using (var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete)))
+            {
+                return reader.ReadToEnd();
+            }
         }
     }
 }

@@ -28,6 +28,12 @@ namespace Spring.Aop.Framework
 
         public ITargetSource TargetSource { get; set; }
 
+        public Type[] Interfaces
+        {
+            get { return _interfaces.ToArray(); }
+            set { _interfaces.Clear(); Array.ForEach(value, AddInterface); }
+        }
+
         public void AddInterface(Type intf)
         {
             if (!intf.IsInterface)

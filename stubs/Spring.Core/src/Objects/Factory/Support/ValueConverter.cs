@@ -39,6 +39,10 @@ namespace Spring.Objects.Factory.Support
             {
                 return ConvertText(text, Nullable.GetUnderlyingType(target) ?? target);
             }
+            if (value is IConvertible && target.IsPrimitive)
+            {
+                return System.Convert.ChangeType(value, target, CultureInfo.InvariantCulture);
+            }
             throw new InvalidCastException(string.Format("{0} cannot be given as {1}.", value.GetType(), target));
         }
 
