@@ -42,9 +42,8 @@ namespace Security.Tests
         /// The interceptor's call once the preprocessing asks for a scan: the message's properties
         /// and the id of its stored content; the properties the rules changed are applied back.
         /// </summary>
-        private System.Tuple<FilterAction, AntispamMessage> Process(string body)
+        internal static System.Tuple<FilterAction, AntispamMessage> Process(Spring.Context.IApplicationContext container, string body)
         {
-            var container = _service.ServiceContainer;
             var message = new AntispamMessage { Subject = "Offer", From = "a@example.com", AllRecipientEmailAddresses = "b@example.com" };
             var result = ((IAntispamMessageProcessor) container.GetObject("antispamMessageProcessor")).Process(new MessageContext
             {
@@ -72,14 +71,14 @@ namespace Security.Tests
             _configManager.Save(actions);
             try
             {
-                var spam = Process("Buy now. " + AntispamTests.Gtube);
+                var spam = Process(_service.ServiceContainer, "Buy now. " + AntispamTests.Gtube);
                 Assert.Equal(FilterAction.Intercept, spam.Item1);
                 Assert.Equal("Spam", Header(spam.Item2, "X-Antispam-Status"));
                 Assert.Equal("ok", Header(spam.Item2, "X-Antispam-Interceptor-Status"));
                 Assert.Equal("9", spam.Item2.Scl);
                 Assert.Equal("[!!Spam]Offer", spam.Item2.Subject);
 
-                var clean = Process("See you at the meeting.");
+                var clean = Process(_service.ServiceContainer, "See you at the meeting.");
                 Assert.Equal(FilterAction.Pass, clean.Item1);
                 Assert.Equal("Clean", Header(clean.Item2, "X-Antispam-Status"));
                 Assert.Equal("Offer", clean.Item2.Subject);

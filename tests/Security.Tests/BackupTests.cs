@@ -8,7 +8,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using BusinessRules.Antispam;
 using Configuration.SecurityForExchange.Antispam.BusinessRules;
 using BackupServices;
 using BackupServices.ClientFacade;
@@ -209,7 +208,6 @@ namespace Security.Tests
         [Fact]
         public void SpamWhoseActionIncludesBackupIsCopiedIntoTheStoreAndItsRecordSentToTheDatabase()
         {
-            var container = _service.ServiceContainer;
             var saved = _configManager.Load(typeof(IAntispamActionSettings));
             var actions = new SubsetTypeManager().CloneObject((IAntispamActionSettings)saved);
             actions.Spam.Action = AntispamFilterAction.Reject;
@@ -220,19 +218,13 @@ namespace Security.Tests
                 Func<int> loggedInserts = () => ServiceStartTests.ReadLogs("startup*.log").Sum(log => log.Split(new[] { "AsyncMetadataInserter" }, StringSplitOptions.None).Length - 1);
                 var insertsBefore = loggedInserts();
                 var marker = Guid.NewGuid().ToString();
-                var objectStore = (IObjectStore)container.GetObject("objectStore");
-                var result = ((IAntispamMessageProcessor)container.GetObject("antispamMessageProcessor")).Process(new MessageContext
-                {
-                    ContentId = AntispamTests.Store(objectStore, marker + " " + AntispamTests.Gtube),
-                    Properties = new MessagePropertySet(new AntispamMessage { Subject = "Offer", From = "a@example.com", AllRecipientEmailAddresses = "b@example.com" },
-                                                        new RunTimeGenerationXmlSerializerProvider())
-                });
+                var result = AntispamRulesTests.Process(_service.ServiceContainer, marker + " " + AntispamTests.Gtube);
 
-                Assert.Equal(FilterAction.Intercept, result.ResultCore.Action);
+                Assert.Equal(FilterAction.Intercept, result.Item1);
                 // The store is made at the first backup: its database is unreachable, and then so is the record's insert.
                 Assert.Equal(new[] { typeof(SqlException), typeof(InvalidOperationException), typeof(SqlException) }, StoreErrors(3));
                 var storeFolder = Path.Combine(PathHelper.GetExecutingAssemblyDirectoryFullPath(), "data", "store");
-                Assert.Equal(2, Directory.GetFiles(storeFolder).Count(file => ReadShared(file).Contains(marker)));
+                Assert.Equal(2, Directory.GetFiles(storeFolder).Count(file => ServiceStartTests.ReadShared(file).Contains(marker)));
                 // The insert's error is logged as the backup's.
                 Assert.True(SpinWait.SpinUntil(() => loggedInserts() > insertsBefore, TimeSpan.FromSeconds(10)));
             }
@@ -243,16 +235,17 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void ConsolesBackupPaneGetsTheSqlErrorForTheStoresSummary()
+        public void ConsolesBackupPaneGetsTheSqlErrorsOfTheStoresSummaryAndOfADeletion()
         {
             var resources = (IResourceProvider)_service.ServiceContainer.GetObject("resourceProvider");
             var connector = new BackupConnector(new DcomRemoteProviderFactory(new ConsoleSnapinTests.InProcessCoProviderActivation(),
                                                                               new EmptyComponentLogger<RemoteProviderEvent>(), resources));
 
-            var failure = Record.Exception(() => connector.GetBackupPresentation("127.0.0.1").GetBriefCollectionSummary(string.Empty, new BackupPropertyCondition[0]));
+            var summary = Record.Exception(() => connector.GetBackupPresentation("127.0.0.1").GetBriefCollectionSummary(string.Empty, new BackupPropertyCondition[0]));
+            var deletion = Record.Exception(() => connector.GetBackupActionExecuter("127.0.0.1").ExecuteAction("delete backup objects", 1, string.Empty));
 
-            Assert.IsType<SqlException>(failure.GetBaseException());
-            Assert.NotNull(connector.GetBackupActionExecuter("127.0.0.1"));
+            Assert.IsType<SqlException>(summary.GetBaseException());
+            Assert.IsType<SqlException>(deletion.GetBaseException());
         }
 
         [Fact]
@@ -263,14 +256,6 @@ namespace Security.Tests
             taskManager.GetTaskOperator("BackupCleaner").Run(TaskStartReason.Manual);
 
             Assert.Equal(new[] { typeof(SqlException), typeof(InvalidOperationException) }, StoreErrors(2));
-        }
-
-        private static string ReadShared(string file)
-        {
-            using (var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete)))
-            {
-                return reader.ReadToEnd();
-            }
         }
     }
 }

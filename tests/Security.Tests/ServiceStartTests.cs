@@ -208,13 +208,18 @@ namespace Security.Tests
         internal static string[] ReadLogs(string pattern)
         {
             var logs = Path.Combine(PathHelper.GetExecutingAssemblyDirectoryFullPath(), "logs");
-            return Directory.GetFiles(logs, pattern).Select(file =>
+            return Directory.GetFiles(logs, pattern).Select(ReadShared).ToArray();
+        }
+
+        /// <summary>
+        /// The text of a file another part of the program holds open.
+        /// </summary>
+        internal static string ReadShared(string file)
+        {
+            using (var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete)))
             {
-                using (var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-                {
-                    return reader.ReadToEnd();
-                }
-            }).ToArray();
+                return reader.ReadToEnd();
+            }
         }
     }
 }
