@@ -2,15 +2,20 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
+using Configuration.SecurityForExchange.Updates;
 using Enterprise.Common;
+using Enterprise.Common.Services;
 using Enterprise.Common.Scheduling;
 using Enterprise.Common.Threading;
 using Enterprise.Configuration;
+using Enterprise.Configuration.ClientHolder.Interfaces;
 using Enterprise.Configuration.Subsets.Updates;
 using Enterprise.Scheduling;
 using Enterprise.Scheduling.DelayCalculators;
 using Enterprise.Scheduling.Managing;
 using Enterprise.Scheduling.Managing.TaskFactories;
+using Enterprise.Scheduling.Remote;
 using Enterprise.Updater.Tasks.Scheduling;
 using Xunit;
 
@@ -153,6 +158,83 @@ namespace Security.Tests
             public override DateTime GetCurrentUtcTime()
             {
                 return new DateTime(2026, 1, 1, 10, 0, 59, 950, DateTimeKind.Utc);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The service's scheduled tasks, in the service container as Service.OnStart builds it. There is no
+    /// licence here: the update tasks stop at the licence check and record its refusal.
+    /// </summary>
+    [Collection("Service container")]
+    public class ServiceSchedulingTests : IClassFixture<ServiceSchedulingTests.StartedServiceWithBases>
+    {
+        private readonly IConfigurationManager _configManager;
+
+        public ServiceSchedulingTests(StartedServiceWithBases service)
+        {
+            _configManager = (IConfigurationManager)service.Factory.ServiceContainer.GetObject("configManager");
+        }
+
+        [Fact]
+        public void AnUpdateScheduleSavedInTheSettingsRunsTheUpdateTask()
+        {
+            var status = new SubsetTypeManager().CloneObject(_configManager.Load<IAntivirusUpdateStatusSubset>());
+            status.ResultCode = null;
+            _configManager.Save(status);
+            var saved = _configManager.Load<IAntivirusUpdaterTaskSubset>();
+            var schedule = new SubsetTypeManager().CloneObject(saved);
+            schedule.ScheduleType = FrequentScheduleType.Periodical;
+            schedule.PeriodicalSchedule.PeriodType = PeriodType.Minute;
+            schedule.PeriodicalSchedule.TimesPerPeriod = 1;
+            _configManager.Save(schedule);
+            try
+            {
+                Assert.True(SpinWait.SpinUntil(() => _configManager.Load<IAntivirusUpdateStatusSubset>().ResultCode == ResultCode.LicenseExpired, TimeSpan.FromSeconds(90)));
+                Func<bool> logged = () => ServiceStartTests.ReadLogs("*.log").Any(log => log.Contains("Task Update_AvBasesUpdates started") && log.Contains("Task Update_AvBasesUpdates stopped"));
+                Assert.True(SpinWait.SpinUntil(logged, TimeSpan.FromSeconds(10)));
+            }
+            finally
+            {
+                _configManager.Save(saved);
+            }
+        }
+
+        [Fact]
+        public void TheConsoleRunsAnUpdateTaskThroughThePublishedTaskManager()
+        {
+            var status = new SubsetTypeManager().CloneObject(_configManager.Load<IAntispamUpdateStatusSubset>());
+            status.ResultCode = null;
+            _configManager.Save(status);
+            // COM's part: the service's CoProvider, as the console's DCOM activation would give it.
+            var taskManager = new ComProviderAdapter(new Service.CoProvider()).GetService<IRemoteTaskManager>();
+            var update = new RemoteTaskOperator("AntispamUpdater", taskManager);
+
+            update.Run();
+
+            Assert.True(SpinWait.SpinUntil(() => update.GetState().ExecutionState == ExecutionState.Stopped, TimeSpan.FromSeconds(30)));
+            Assert.Equal(ResultCode.LicenseExpired, _configManager.Load<IAntispamUpdateStatusSubset>().ResultCode);
+            var refused = Assert.Throws<TaskException>(() => new RemoteTaskOperator("NoSuchTask", taskManager).Run());
+            Assert.IsType<NotSupportedException>(refused.InnerException);
+        }
+
+        /// <summary>
+        /// The service started with bases in its data folder, so that its scanner processes come up and
+        /// take the settings saved here.
+        /// </summary>
+        public sealed class StartedServiceWithBases : IDisposable
+        {
+            public StartedServiceWithBases()
+            {
+                ServiceStartTests.CreateBases();
+                Factory = ServiceStartTests.StartService();
+            }
+
+            public Service.ServiceProviderFactory Factory { get; private set; }
+
+            public void Dispose()
+            {
+                ServiceStartTests.StopService(Factory);
             }
         }
     }
