@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using Configuration.SecurityForExchange.Statistics;
 using Configuration.SecurityForExchange.Updates;
 using Enterprise.Common;
 using Enterprise.Common.Services;
@@ -10,6 +11,8 @@ using Enterprise.Common.Scheduling;
 using Enterprise.Common.Threading;
 using Enterprise.Configuration;
 using Enterprise.Configuration.ClientHolder.Interfaces;
+using Enterprise.Configuration.Subsets.Scheduling;
+using Enterprise.Configuration.Subsets.Statistics;
 using Enterprise.Configuration.Subsets.Updates;
 using Enterprise.Scheduling;
 using Enterprise.Scheduling.DelayCalculators;
@@ -216,6 +219,29 @@ namespace Security.Tests
             Assert.Equal(ResultCode.LicenseExpired, _configManager.Load<IAntispamUpdateStatusSubset>().ResultCode);
             var refused = Assert.Throws<TaskException>(() => new RemoteTaskOperator("NoSuchTask", taskManager).Run());
             Assert.IsType<NotSupportedException>(refused.InnerException);
+        }
+
+        [Fact]
+        public void AReportScheduleSavedInTheSettingsRunsTheReportTaskUpToTheStorage()
+        {
+            var saved = _configManager.Load<IAntispamReportTemplateSubset>();
+            var schedule = new SubsetTypeManager().CloneObject(saved);
+            schedule.PerformScheduledGeneration = true;
+            schedule.ScheduleType = StatisticsScheduleType.Daily;
+            schedule.DailySchedule.SetTimeOfDay(DateTime.UtcNow.AddSeconds(70).TimeOfDay);
+            _configManager.Save(schedule);
+            try
+            {
+                // The task's report storage keeps the report bodies in SQL Server, which is not here: its
+                // error ends the run in the kernel log, and the service goes on.
+                Func<bool> logged = () => ServiceStartTests.ReadLogs("*.log").Any(log =>
+                    log.Contains("TaskId = AntispamReport") && log.Contains("SqlException") && log.Contains("Task Report_Antispam stopped"));
+                Assert.True(SpinWait.SpinUntil(logged, TimeSpan.FromSeconds(150)));
+            }
+            finally
+            {
+                _configManager.Save(saved);
+            }
         }
 
         /// <summary>
