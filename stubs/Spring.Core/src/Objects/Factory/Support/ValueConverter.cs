@@ -1,4 +1,4 @@
-// Stand-in for Spring.NET's type conversion (Spring.Core.TypeConversion): turns XML text, lists and dictionaries into the type a constructor, method or property takes.
+// Stand-in for Spring.NET's type conversion (Spring.Core.TypeConversion): turns XML text, lists, dictionaries and numbers into the type a constructor, method or property takes.
 using System;
 using System.Collections;
 using System.Collections.Generic;
