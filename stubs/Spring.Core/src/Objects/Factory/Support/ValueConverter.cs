@@ -1,4 +1,4 @@
-// Stand-in for Spring.NET's type conversion (Spring.Core.TypeConversion): turns XML text, lists and dictionaries into the type a constructor, method or property takes.
+// Stand-in for Spring.NET's type conversion (Spring.Core.TypeConversion): turns XML text, lists, dictionaries and numbers into the type a constructor, method or property takes.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -38,6 +38,10 @@ namespace Spring.Objects.Factory.Support
             if (text != null)
             {
                 return ConvertText(text, Nullable.GetUnderlyingType(target) ?? target);
+            }
+            if (value is IConvertible && target.IsPrimitive)
+            {
+                return System.Convert.ChangeType(value, target, CultureInfo.InvariantCulture);
             }
             throw new InvalidCastException(string.Format("{0} cannot be given as {1}.", value.GetType(), target));
         }
