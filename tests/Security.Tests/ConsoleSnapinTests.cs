@@ -53,7 +53,14 @@ using Enterprise.Configuration.Subsets.EmailSendingSettings;
 using Enterprise.Configuration.Subsets.Logging;
 using Configuration.SecurityForExchange.Notifications;
 using Enterprise.Ui.Mmc.Presentation.Actions;
+using BackupServices.ClientFacade;
+using Enterprise.Common.Licensing;
+using Enterprise.Configuration.Subsets.Updates;
+using Enterprise.Scheduling;
+using Enterprise.Ui.Mmc.Presentation.TaskManaging;
+using Ui.Mmc.Nodes.Updater.ViewModel;
 using Xunit;
+using ResultCode = Enterprise.Configuration.Subsets.Updates.ResultCode;
 using ServiceProviderFactory = Service.ServiceProviderFactory;
 using Action = System.Action;
 
@@ -447,6 +454,69 @@ namespace Security.Tests
         }
 
         /// <summary>
+        /// The updates pane's antivirus "update now", as its button runs it while the pane is shown: the service's
+        /// update task runs until it stops, and without a licence it records the refusal in the antivirus bases'
+        /// update status.
+        /// </summary>
+        [Fact]
+        public void UpdatesPaneRunsTheServicesAntivirusUpdateTask()
+        {
+            var pane = OpenPane(ConnectToService(), "updaterNodeResultPaneFactory");
+            var service = (IConfigurationManager)_service.ServiceContainer.GetObject("configManager");
+            var status = new SubsetTypeManager().CloneObject((IAntivirusUpdateStatusSubset)service.Load(typeof(IAntivirusUpdateStatusSubset)));
+            status.ResultCode = null;
+            service.Save(status);
+            ExecutionState? polled = null;
+            pane.GetObject<IAsyncRemoteTaskOperator>("antivirusUpdateAction").TaskStateUpdated += (sender, args) => polled = args.TaskState.ExecutionState;
+            pane.GetObject<ControlHost>("mmcControlHost").Show();
+
+            ((UpdatesPaneViewModel)pane.GetObject("viewModel")).AntivirusUpdates.RunUpdateCommand.Execute(null);
+
+            Assert.True(SpinWait.SpinUntil(() => ((IAntivirusUpdateStatusSubset)service.Load(typeof(IAntivirusUpdateStatusSubset))).ResultCode == ResultCode.LicenseExpired,
+                TimeSpan.FromMinutes(1)));
+            polled = null;
+            Assert.True(SpinWait.SpinUntil(() => polled == ExecutionState.Stopped, TimeSpan.FromMinutes(1)));
+        }
+
+        /// <summary>
+        /// The licensing pane's view models hold WPF values and are not made here; the keys the pane adds go to the
+        /// service's licensing, whose engine (the stand-in) declines a made-up key.
+        /// </summary>
+        [Fact]
+        public void LicensingPaneHandsTheKeyToTheServicesLicensing()
+        {
+            var pane = OpenPane(ConnectToService(), "licensingNodeResultPaneFactory");
+
+            var result = pane.GetObject<ILicensingProvider>("licensingProvider").ChangeActiveKey(new byte[] { 0x4B, 0x45, 0x59 });
+
+            Assert.Equal(LicenseOperationStatus.Declined, result.Status);
+        }
+
+        /// <summary>
+        /// The backup pane's view model reaches WPF and is not made here; the backup it reads is the service's,
+        /// whose database (SQL Server, not on this host) cannot be reached.
+        /// </summary>
+        [Fact]
+        public void BackupPaneReadsTheServicesBackup()
+        {
+            var pane = OpenPane(ConnectToService(), "backupNodeResultPaneFactory");
+            var service = (IConfigurationManager)_service.ServiceContainer.GetObject("configManager");
+            var saved = service.Load(typeof(IBackendDatabaseConfiguration));
+            service.Save(BackupTests.UnreachableDatabase());
+            try
+            {
+                var failure = Record.Exception(() => pane.GetObject<IBackupPresentation>("backupPresentation")
+                    .GetBriefCollectionSummary(CultureInfo.InvariantCulture.Name, new BackupPropertyCondition[0]));
+
+                Assert.IsType<SqlException>(failure.GetBaseException());
+            }
+            finally
+            {
+                service.Save(saved);
+            }
+        }
+
+        /// <summary>
         /// The context of a connected server's node, as the product container's serverNodeFactory builds it,
         /// in a console whose DCOM activation of the service's CoProvider is done in-process.
         /// </summary>
@@ -561,6 +631,11 @@ namespace Security.Tests
             public void SelectNode(ScopeNode scopeNode)
             {
                 SelectedNodes.Add(scopeNode);
+            }
+
+            public void Show()
+            {
+                Showing();
             }
         }
 
