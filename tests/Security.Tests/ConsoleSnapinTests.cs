@@ -58,6 +58,8 @@ using Enterprise.Common.Licensing;
 using Enterprise.Configuration.Subsets.Updates;
 using Enterprise.Scheduling;
 using Enterprise.Ui.Mmc.Presentation.TaskManaging;
+using Enterprise.Ui.Mmc.Presentation.Controls.Schedule.Model;
+using Enterprise.Common.Scheduling;
 using Ui.Mmc.Nodes.Updater.ViewModel;
 using Xunit;
 using ResultCode = Enterprise.Configuration.Subsets.Updates.ResultCode;
@@ -456,26 +458,52 @@ namespace Security.Tests
         /// <summary>
         /// The updates pane's antivirus "update now", as its button runs it while the pane is shown: the service's
         /// update task runs until it stops, and without a licence it records the refusal in the antivirus bases'
-        /// update status.
+        /// update status. An update schedule saved from the pane (every minute) is planned by the service's
+        /// scheduler, which then runs the task itself.
         /// </summary>
         [Fact]
-        public void UpdatesPaneRunsTheServicesAntivirusUpdateTask()
+        public void UpdatesPaneRunsAndSchedulesTheServicesAntivirusUpdateTask()
         {
             var pane = OpenPane(ConnectToService(), "updaterNodeResultPaneFactory");
             var service = (IConfigurationManager)_service.ServiceContainer.GetObject("configManager");
-            var status = new SubsetTypeManager().CloneObject((IAntivirusUpdateStatusSubset)service.Load(typeof(IAntivirusUpdateStatusSubset)));
-            status.ResultCode = null;
-            service.Save(status);
+            Func<bool> refusalRecorded = () => ((IAntivirusUpdateStatusSubset)service.Load(typeof(IAntivirusUpdateStatusSubset))).ResultCode == ResultCode.LicenseExpired;
+            Action clearStatus = () =>
+            {
+                var status = new SubsetTypeManager().CloneObject((IAntivirusUpdateStatusSubset)service.Load(typeof(IAntivirusUpdateStatusSubset)));
+                status.ResultCode = null;
+                service.Save(status);
+            };
+            clearStatus();
             ExecutionState? polled = null;
             pane.GetObject<IAsyncRemoteTaskOperator>("antivirusUpdateAction").TaskStateUpdated += (sender, args) => polled = args.TaskState.ExecutionState;
             pane.GetObject<ControlHost>("mmcControlHost").Show();
+            var antivirus = ((UpdatesPaneViewModel)pane.GetObject("viewModel")).AntivirusUpdates;
 
-            ((UpdatesPaneViewModel)pane.GetObject("viewModel")).AntivirusUpdates.RunUpdateCommand.Execute(null);
+            antivirus.RunUpdateCommand.Execute(null);
 
-            Assert.True(SpinWait.SpinUntil(() => ((IAntivirusUpdateStatusSubset)service.Load(typeof(IAntivirusUpdateStatusSubset))).ResultCode == ResultCode.LicenseExpired,
-                TimeSpan.FromMinutes(1)));
+            Assert.True(SpinWait.SpinUntil(refusalRecorded, TimeSpan.FromMinutes(1)));
             polled = null;
             Assert.True(SpinWait.SpinUntil(() => polled == ExecutionState.Stopped, TimeSpan.FromMinutes(1)));
+
+            // The page's settings, loaded and saved as the pane's persistence manager does (it also loads the update
+            // status, which the page shows with WPF brushes this host cannot load).
+            var settings = pane.GetObject<IConfigurationManager>("configManager");
+            var schedule = service.Load(typeof(IAntivirusUpdaterTaskSubset));
+            antivirus.Settings = (IAntivirusUpdaterTaskSubset)settings.Load(typeof(IAntivirusUpdaterTaskSubset));
+            clearStatus();
+            antivirus.ScheduleType = ScheduleTypes.Periodically;
+            antivirus.PeriodicalSchedule.PeriodType = PeriodType.Minute;
+            antivirus.PeriodicalSchedule.TimesPerPeriod = 1;
+            settings.Save(antivirus.Settings);
+            try
+            {
+                Assert.Equal(FrequentScheduleType.Periodical, ((IAntivirusUpdaterTaskSubset)service.Load(typeof(IAntivirusUpdaterTaskSubset))).ScheduleType);
+                Assert.True(SpinWait.SpinUntil(refusalRecorded, TimeSpan.FromSeconds(90)));
+            }
+            finally
+            {
+                service.Save(schedule);
+            }
         }
 
         /// <summary>
