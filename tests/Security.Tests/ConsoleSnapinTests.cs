@@ -195,7 +195,7 @@ namespace Security.Tests
             var pane = OpenPane(_productContext, "rootNodeResultPaneFactory");
             var root = (RootPaneViewModel)pane.GetObject("viewModel");
 
-            // The connected server, then the add button.
+            // The user selects the connected server (the list ends with the add button).
             root.CurrentServer = root.Servers.OfType<ConnectedServerViewModel>().Single(server => server.ServerName == ServerName);
             root.SelectedServerChangedCommand.Execute(null);
             // The action the actions pane shows for the selected server.
@@ -250,6 +250,8 @@ namespace Security.Tests
         [Fact]
         public void NotificationsPaneEmailTestIsSentByTheService()
         {
+            // The scanners the service relays the saved e-mail settings to load their bases.
+            ServiceStartTests.CreateBases();
             var pane = OpenPane(ConnectToService(), "notificationsNodeResultPaneFactory");
             pane.GetObject<IPersistenceManager>("persistenceManager").Load();
             var systemIssues = ((NotificationListViewModel)pane.GetObject("viewModel")).Notifications.Last();
@@ -268,7 +270,7 @@ namespace Security.Tests
                 var emailSending = subsets.CloneObject((IEmailSendingSettingsSubset)saved[0]);
                 emailSending.WebServiceAddress = mail.Server.Url;
                 var account = subsets.CloneObject((IExchangeAuthenticationSettings)saved[1]);
-                account.Login = "sender";
+                account.Login = "sender@example.com";
                 account.Password = "password";
                 service.Save(emailSending);
                 service.Save(account);
@@ -313,7 +315,7 @@ namespace Security.Tests
             {
                 // The settings as typed, not yet saved.
                 emailSending.WebServiceAddress.Value = mail.Server.Url;
-                emailSending.AccountName.Value = "sender";
+                emailSending.AccountName.Value = "sender@example.com";
                 emailSending.PasswordChanged.Execute("password");
                 emailSending.EmailAddress.Value = "admin@example.com";
                 emailSending.SendEmailCommand.Execute(null);
@@ -329,7 +331,7 @@ namespace Security.Tests
             var pane = OpenPane(ConnectToService(), "settingsNodeResultPaneFactory");
             var persistence = pane.GetObject<IPersistenceManager>("persistenceManager");
             persistence.Load();
-            var backup = ((SettingsPaneViewModel)pane.GetObject("viewModel")).Logging.Categories.Single(category => category.CategoryDescription == "Backup");
+            var backup = ((SettingsPaneViewModel)pane.GetObject("viewModel")).Logging.Categories.Single(category => category.CategoryDescription == "Logging_Component_Backup");
 
             backup.Enabled = !backup.Enabled;
             persistence.Save();
