@@ -244,6 +244,17 @@ namespace Security.Tests
             }
         }
 
+        [Fact]
+        public void TheMissingLicenceIsNotedInTheProductLog()
+        {
+            var taskManager = new ComProviderAdapter(new Service.CoProvider()).GetService<IRemoteTaskManager>();
+
+            taskManager.RunTask("LicenseNotInstalled");
+
+            Func<bool> noted = () => ServiceStartTests.ReadLogs("watchdog*.log").Any(log => log.Contains("Licence notice: key"));
+            Assert.True(SpinWait.SpinUntil(noted, TimeSpan.FromSeconds(30)));
+        }
+
         /// <summary>
         /// The service started with bases in its data folder, so that its scanner processes come up and
         /// take the settings saved here.
