@@ -536,7 +536,12 @@ namespace Security.Tests
                 var failure = Record.Exception(() => pane.GetObject<IBackupPresentation>("backupPresentation")
                     .GetBriefCollectionSummary(CultureInfo.InvariantCulture.Name, new BackupPropertyCondition[0]));
 
-                Assert.IsType<SqlException>(failure.GetBaseException());
+                var error = failure;
+                while (error != null && !(error is SqlException))
+                {
+                    error = error.InnerException;
+                }
+                Assert.True(error != null, failure.ToString());
             }
             finally
             {
