@@ -20,18 +20,15 @@ using Enterprise.Common;
 using Enterprise.Common.DatabaseAccess;
 using Enterprise.Common.Helpers;
 using Enterprise.Common.Scheduling;
-using Enterprise.Common.Services;
-using Enterprise.Common.Services.Dcom;
+using Enterprise.Common.Localizing;
 using Enterprise.Configuration;
 using Enterprise.Configuration.ClientHolder.Interfaces;
-using Enterprise.Common.Localizing;
 using Enterprise.Common.XmlSerialization;
 using Enterprise.Configuration.Subsets.DeploymentInformation;
 using Enterprise.ObjectStore;
 using Enterprise.Scheduling;
 using Exchange.Scanning.Antispam.Interfaces;
 using InterceptorContext;
-using Lanrodex.Ui.Mmc.Backup.Model;
 using QuarantineBackup.Adapters;
 using QuarantineBackup.Adapters.AdaptersImplementation;
 using QuarantineBackup.Adapters.Events;
@@ -232,20 +229,6 @@ namespace Security.Tests
             {
                 _configManager.Save(saved);
             }
-        }
-
-        [Fact]
-        public void ConsolesBackupPaneGetsTheSqlErrorsOfTheStoresSummaryAndOfADeletion()
-        {
-            var resources = (IResourceProvider)_service.ServiceContainer.GetObject("resourceProvider");
-            var connector = new BackupConnector(new DcomRemoteProviderFactory(new ConsoleSnapinTests.InProcessCoProviderActivation(),
-                                                                              new EmptyComponentLogger<RemoteProviderEvent>(), resources));
-
-            var summary = Record.Exception(() => connector.GetBackupPresentation("127.0.0.1").GetBriefCollectionSummary(string.Empty, new BackupPropertyCondition[0]));
-            var deletion = Record.Exception(() => connector.GetBackupActionExecuter("127.0.0.1").ExecuteAction("delete backup objects", 1, string.Empty));
-
-            Assert.IsType<SqlException>(summary.GetBaseException());
-            Assert.IsType<SqlException>(deletion.GetBaseException());
         }
 
         [Fact]

@@ -521,8 +521,8 @@ namespace Security.Tests
         }
 
         /// <summary>
-        /// The backup pane's view model reaches WPF and is not made here; the backup it reads is the service's,
-        /// whose database (SQL Server, not on this host) cannot be reached.
+        /// The backup pane's view model reaches WPF and is not made here; the backup it reads and acts on is the
+        /// service's, whose database (SQL Server, not on this host) cannot be reached.
         /// </summary>
         [Fact]
         public void BackupPaneReadsTheServicesBackup()
@@ -533,15 +533,20 @@ namespace Security.Tests
             service.Save(BackupTests.UnreachableDatabase());
             try
             {
-                var failure = Record.Exception(() => pane.GetObject<IBackupPresentation>("backupPresentation")
+                var summary = Record.Exception(() => pane.GetObject<IBackupPresentation>("backupPresentation")
                     .GetBriefCollectionSummary(CultureInfo.InvariantCulture.Name, new BackupPropertyCondition[0]));
+                var deletion = Record.Exception(() => pane.GetObject<Lanrodex.Ui.Mmc.Backup.Model.BackupConnector>("backupConnector")
+                    .GetBackupActionExecuter(ServerName).ExecuteAction("delete backup objects", 1, string.Empty));
 
-                var error = failure;
-                while (error != null && !(error is SqlException))
+                foreach (var failure in new[] { summary, deletion })
                 {
-                    error = error.InnerException;
+                    var error = failure;
+                    while (error != null && !(error is SqlException))
+                    {
+                        error = error.InnerException;
+                    }
+                    Assert.True(error != null, failure?.ToString());
                 }
-                Assert.True(error != null, failure.ToString());
             }
             finally
             {
