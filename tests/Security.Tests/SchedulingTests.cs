@@ -232,10 +232,10 @@ namespace Security.Tests
             _configManager.Save(schedule);
             try
             {
-                // The task's report storage keeps the report bodies in SQL Server, which is not here: its
-                // error ends the run in the kernel log, and the service goes on.
-                Func<bool> logged = () => ServiceStartTests.ReadLogs("*.log").Any(log =>
-                    log.Contains("TaskId = AntispamReport") && log.Contains("SqlException") && log.Contains("Task Report_Antispam stopped"));
+                // The task builds the report and adds it to the report storage, which keeps the report bodies in
+                // SQL Server, not here: its error ends the run in the kernel log, and the service goes on.
+                Func<bool> logged = () => ServiceStartTests.ReadLogs("*.log").Any(log => log.Contains("TaskId = AntispamReport") &&
+                    log.Contains("SqlException") && log.Contains("ReportBuilderTask.Execute") && log.Contains("Task Report_Antispam stopped"));
                 Assert.True(SpinWait.SpinUntil(logged, TimeSpan.FromSeconds(150)));
             }
             finally
