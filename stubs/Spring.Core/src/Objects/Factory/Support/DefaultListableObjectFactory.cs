@@ -202,9 +202,17 @@ namespace Spring.Objects.Factory.Support
                 _singletons.Clear();
                 _singletonOrder.Clear();
             }
+            // As Spring.NET does, an object whose disposal fails is reported and the others are still disposed.
             foreach (var pair in singletons)
             {
-                DestroyObject(pair.Key, pair.Value);
+                try
+                {
+                    DestroyObject(pair.Key, pair.Value);
+                }
+                catch (Exception e)
+                {
+                    System.Diagnostics.Trace.TraceError("Destroy of object '{0}' threw an exception: {1}", pair.Key, e);
+                }
             }
         }
 
