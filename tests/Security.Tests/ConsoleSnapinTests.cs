@@ -222,6 +222,8 @@ namespace Security.Tests
             Assert.Equal(FileVersionInfo.GetVersionInfo(typeof(Service.CoProvider).Assembly.Location).FileVersion, server.Version);
             Assert.True(File.Exists(Path.Combine(stored.InstallationPath, "welbebex.exe")));
             Assert.Equal(stored.InstallationPath, server.InstallationPath);
+            // The components the service's deployment information gives, by the names the pane's map gives them.
+            Assert.Equal(new[] { "Antispam_Component", "Antivirus_Component", "Antivirus_TransportAgent", "Antivirus_VsapiAgent" }, server.InstalledComponentNames);
         }
 
         [Fact]

@@ -371,7 +371,10 @@ namespace Spring.Objects.Factory.Support
                 {
                     instance.GetType().GetMethod(definition.InitMethodName, AnyInstance, null, Type.EmptyTypes, null).Invoke(instance, null);
                 }
-                return _postProcessors.Aggregate(instance, (current, postProcessor) => postProcessor.PostProcessAfterInitialization(current, name));
+                instance = _postProcessors.Aggregate(instance, (current, postProcessor) => postProcessor.PostProcessAfterInitialization(current, name));
+                // A method-invoking factory object stands for what its method returns.
+                var methodInvoker = instance as MethodInvokingFactoryObject;
+                return methodInvoker != null ? methodInvoker.Invoke() : instance;
             }
             catch (NoSuchObjectDefinitionException e) when (e.ObjectName == name)
             {
