@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using Configuration.SecurityForExchange.Statistics;
 using Configuration.SecurityForExchange.Updates;
 using Enterprise.Common;
+using Enterprise.Common.Helpers;
 using Enterprise.Common.Services;
 using Enterprise.Common.Scheduling;
 using Enterprise.Common.Threading;
@@ -20,7 +22,12 @@ using Enterprise.Scheduling.Managing;
 using Enterprise.Scheduling.Managing.TaskFactories;
 using Enterprise.Scheduling.Remote;
 using Enterprise.Updater.Tasks.Scheduling;
+using Spring.Context;
+using Updater.BusinessRules;
+using Updater.BusinessRules.Interfaces;
+using Updater.Service;
 using Xunit;
+using ResultCode = Enterprise.Configuration.Subsets.Updates.ResultCode;
 
 namespace Security.Tests
 {
@@ -172,11 +179,13 @@ namespace Security.Tests
     [Collection("Service container")]
     public class ServiceSchedulingTests : IClassFixture<ServiceSchedulingTests.StartedServiceWithBases>
     {
+        private readonly IApplicationContext _services;
         private readonly IConfigurationManager _configManager;
 
         public ServiceSchedulingTests(StartedServiceWithBases service)
         {
-            _configManager = (IConfigurationManager)service.Factory.ServiceContainer.GetObject("configManager");
+            _services = service.Factory.ServiceContainer;
+            _configManager = (IConfigurationManager)_services.GetObject("configManager");
         }
 
         [Fact]
@@ -219,6 +228,48 @@ namespace Security.Tests
             Assert.Equal(ResultCode.LicenseExpired, _configManager.Load<IAntispamUpdateStatusSubset>().ResultCode);
             var refused = Assert.Throws<TaskException>(() => new RemoteTaskOperator("NoSuchTask", taskManager).Run());
             Assert.IsType<NotSupportedException>(refused.InnerException);
+        }
+
+        /// <summary>
+        /// A folder source saved in the settings is the one the service's own updater configuration container hands the
+        /// updater. The task still stops at the licence check and records it; behind the check, an update with the
+        /// container's settings copies the bases from that folder.
+        /// </summary>
+        [Fact]
+        public void AFolderSourceSavedInTheSettingsIsTheOneTheUpdateTakesTheBasesFrom()
+        {
+            var source = Path.Combine(Path.GetTempPath(), "UpdateSource-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(source);
+            File.WriteAllText(Path.Combine(source, "av.base"), "new bases");
+            var status = new SubsetTypeManager().CloneObject(_configManager.Load<IAntivirusUpdateStatusSubset>());
+            status.ResultCode = null;
+            _configManager.Save(status);
+            var saved = _configManager.Load<IAntivirusUpdaterTaskSubset>();
+            var settings = new SubsetTypeManager().CloneObject(saved);
+            settings.UpdateSource = UpdateSourceUsagePolicy.UserSpecified;
+            settings.UserSpecifiedSource = source;
+            _configManager.Save(settings);
+            try
+            {
+                var container = (IConfigurationContainer)_services.GetObject("antivirusUpdaterConfigurationContainer");
+                Assert.Equal(new[] { source }, container.UpdateSettings.Sources);
+                new ComProviderAdapter(new Service.CoProvider()).GetService<IRemoteTaskManager>().RunTask("AntivirusUpdater");
+                Assert.True(SpinWait.SpinUntil(() => _configManager.Load<IAntivirusUpdateStatusSubset>().ResultCode == ResultCode.LicenseExpired, TimeSpan.FromSeconds(30)));
+
+                var updated = ((IGuardedResource<IUpdaterService1Factory>)_services.GetObject("antivirusUpdaterServiceFactory")).InvokeWith(updaters =>
+                {
+                    var updater = updaters.CreateUpdater(container.UpdaterServiceSettings).Updater;
+                    updater.InitiateUpdate(container.ApplicationSettings, container.UpdateSettings);
+                    return SpinWait.SpinUntil(() => updater.Poll().UpdateStatus == OperationStatus.Ok, TimeSpan.FromSeconds(30));
+                });
+                Assert.True(updated);
+                Assert.Equal("new bases", File.ReadAllText(Path.Combine(PathHelper.GetExecutingAssemblyDirectoryFullPath(), "data", "bases", "av", "Bases", "av.base")));
+            }
+            finally
+            {
+                _configManager.Save(saved);
+                Directory.Delete(source, true);
+            }
         }
 
         [Fact]

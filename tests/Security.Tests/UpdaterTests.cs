@@ -71,9 +71,7 @@ namespace Security.Tests
                 new[] { "StatusSubset", "InstallationIdentitySubset", "ProxySettings", "ConnectionSettings", "ProxyAuthenticationSettings" });
             persistenceManager.Load();
             _container.SubsetSaver = persistenceManager;
-            // Not persisted: the source's pattern takes only Windows drive paths, UNC paths and
-            // URLs, and a folder here has none of these forms.
-            _container.TaskSubset = _configManager.Load<IAntivirusUpdaterTaskSubset>();
+            new PersistenceManager(TypeManager, TypeManager, _configManager, notifier, _container, new[] { "TaskSubset" }).Load();
 
             var fileOperator = new FileOperator();
             var transactionManager = new UpdaterTransactionManager<IAntivirusUpdaterTransactionSubset>(
@@ -164,8 +162,10 @@ namespace Security.Tests
         private void OfferNewBases(UpdateSourceUsagePolicy policy)
         {
             File.WriteAllText(Path.Combine(Source, "av.dat"), "new bases");
-            _container.TaskSubset.UpdateSource = policy;
-            _container.TaskSubset.UserSpecifiedSource = Source;
+            var settings = _configManager.Load<IAntivirusUpdaterTaskSubset>();
+            settings.UpdateSource = policy;
+            settings.UserSpecifiedSource = Source;
+            _configManager.Save(settings);
         }
 
         private IAntivirusUpdateStatusSubset AssertRecorded(ResultCode resultCode, LastUpdateState state)
