@@ -188,12 +188,20 @@ namespace Security.Tests
             _configManager = (IConfigurationManager)_services.GetObject("configManager");
         }
 
+        /// <summary>
+        /// Clears the result an earlier update recorded in the bases' update status.
+        /// </summary>
+        private void ClearUpdateResult<TStatus>() where TStatus : class, IUpdateStatus
+        {
+            var status = new SubsetTypeManager().CloneObject(_configManager.Load<TStatus>());
+            status.ResultCode = null;
+            _configManager.Save(status);
+        }
+
         [Fact]
         public void AnUpdateScheduleSavedInTheSettingsRunsTheUpdateTask()
         {
-            var status = new SubsetTypeManager().CloneObject(_configManager.Load<IAntivirusUpdateStatusSubset>());
-            status.ResultCode = null;
-            _configManager.Save(status);
+            ClearUpdateResult<IAntivirusUpdateStatusSubset>();
             var saved = _configManager.Load<IAntivirusUpdaterTaskSubset>();
             var schedule = new SubsetTypeManager().CloneObject(saved);
             schedule.ScheduleType = FrequentScheduleType.Periodical;
@@ -215,9 +223,7 @@ namespace Security.Tests
         [Fact]
         public void TheConsoleRunsAnUpdateTaskThroughThePublishedTaskManager()
         {
-            var status = new SubsetTypeManager().CloneObject(_configManager.Load<IAntispamUpdateStatusSubset>());
-            status.ResultCode = null;
-            _configManager.Save(status);
+            ClearUpdateResult<IAntispamUpdateStatusSubset>();
             // COM's part: the service's CoProvider, as the console's DCOM activation would give it.
             var taskManager = new ComProviderAdapter(new Service.CoProvider()).GetService<IRemoteTaskManager>();
             var update = new RemoteTaskOperator("AntispamUpdater", taskManager);
@@ -241,9 +247,7 @@ namespace Security.Tests
             var source = Path.Combine(Path.GetTempPath(), "UpdateSource-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(source);
             File.WriteAllText(Path.Combine(source, "av.base"), "new bases");
-            var status = new SubsetTypeManager().CloneObject(_configManager.Load<IAntivirusUpdateStatusSubset>());
-            status.ResultCode = null;
-            _configManager.Save(status);
+            ClearUpdateResult<IAntivirusUpdateStatusSubset>();
             var saved = _configManager.Load<IAntivirusUpdaterTaskSubset>();
             var settings = new SubsetTypeManager().CloneObject(saved);
             settings.UpdateSource = UpdateSourceUsagePolicy.UserSpecified;
