@@ -469,13 +469,7 @@ namespace Security.Tests
             var pane = OpenPane(ConnectToService(), "updaterNodeResultPaneFactory");
             var service = (IConfigurationManager)_service.ServiceContainer.GetObject("configManager");
             Func<bool> refusalRecorded = () => ((IAntivirusUpdateStatusSubset)service.Load(typeof(IAntivirusUpdateStatusSubset))).ResultCode == ResultCode.LicenseExpired;
-            Action clearStatus = () =>
-            {
-                var status = new SubsetTypeManager().CloneObject((IAntivirusUpdateStatusSubset)service.Load(typeof(IAntivirusUpdateStatusSubset)));
-                status.ResultCode = null;
-                service.Save(status);
-            };
-            clearStatus();
+            ServiceSchedulingTests.ClearUpdateResult<IAntivirusUpdateStatusSubset>(service);
             ExecutionState? polled = null;
             pane.GetObject<IAsyncRemoteTaskOperator>("antivirusUpdateAction").TaskStateUpdated += (sender, args) => polled = args.TaskState.ExecutionState;
             pane.GetObject<ControlHost>("mmcControlHost").Show();
@@ -492,7 +486,7 @@ namespace Security.Tests
             var settings = pane.GetObject<IConfigurationManager>("configManager");
             var schedule = service.Load(typeof(IAntivirusUpdaterTaskSubset));
             antivirus.Settings = (IAntivirusUpdaterTaskSubset)settings.Load(typeof(IAntivirusUpdaterTaskSubset));
-            clearStatus();
+            ServiceSchedulingTests.ClearUpdateResult<IAntivirusUpdateStatusSubset>(service);
             antivirus.ScheduleType = ScheduleTypes.Periodically;
             antivirus.PeriodicalSchedule.PeriodType = PeriodType.Minute;
             antivirus.PeriodicalSchedule.TimesPerPeriod = 1;
@@ -712,40 +706,6 @@ namespace Security.Tests
             public void Notify(Enterprise.Ui.Mmc.NotificationViewModel notification)
             {
                 _notices.Add(notification.Text);
-            }
-        }
-
-        /// <summary>
-        /// The Exchange Web Services stand-in on a free 127.0.0.1 port, and the messages it was given.
-        /// </summary>
-        private sealed class SentMail : IDisposable
-        {
-            private readonly string _folder = Path.Combine(Path.GetTempPath(), "sent-mail-" + Guid.NewGuid().ToString("N"));
-
-            public SentMail()
-            {
-                var freePort = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-                freePort.Start();
-                var port = ((System.Net.IPEndPoint)freePort.LocalEndpoint).Port;
-                freePort.Stop();
-                Server = new ExchangeWebServicesStandIn.ExchangeWebServicesServer(port, _folder);
-            }
-
-            public ExchangeWebServicesStandIn.ExchangeWebServicesServer Server { get; private set; }
-
-            public string Single()
-            {
-                Assert.True(SpinWait.SpinUntil(() => Directory.Exists(_folder) && Directory.GetFiles(_folder).Length > 0, TimeSpan.FromSeconds(30)));
-                return File.ReadAllText(Directory.GetFiles(_folder).Single());
-            }
-
-            public void Dispose()
-            {
-                Server.Dispose();
-                if (Directory.Exists(_folder))
-                {
-                    Directory.Delete(_folder, true);
-                }
             }
         }
 

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using Enterprise.Common;
 using Enterprise.Common.Logging;
 using Enterprise.Common.Mailing;
@@ -20,22 +21,11 @@ namespace Security.Tests
     /// </summary>
     public sealed class MailSenderTests : IDisposable
     {
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "sent-mail-" + Guid.NewGuid().ToString("N"));
-        private readonly ExchangeWebServicesServer _server;
-
-        public MailSenderTests()
-        {
-            var freePort = new TcpListener(IPAddress.Loopback, 0);
-            freePort.Start();
-            var port = ((IPEndPoint)freePort.LocalEndpoint).Port;
-            freePort.Stop();
-            _server = new ExchangeWebServicesServer(port, _folder);
-        }
+        private readonly SentMail _mail = new SentMail();
 
         public void Dispose()
         {
-            _server.Dispose();
-            Directory.Delete(_folder, true);
+            _mail.Dispose();
         }
 
         [Fact]
@@ -48,7 +38,7 @@ namespace Security.Tests
 
             Send(new EmptyComponentLogger<LogEventType>(), sender => sender.SendMessage(message));
 
-            var sent = File.ReadAllText(Directory.GetFiles(_folder).Single());
+            var sent = _mail.Single();
             Assert.Contains("To: admin@example.com\r\nSubject: Report\r\n", sent);
             Assert.Contains("Content-Type: text/html", sent);
             Assert.Contains("filename=\"report.csv\"\r\n\r\n" + Convert.ToBase64String(content), sent);
@@ -63,8 +53,8 @@ namespace Security.Tests
 
             Send(new EmptyComponentLogger<LogEventType>(), sender => sender.SendMessage(message));
 
-            var sent = Directory.GetFiles(_folder).Select(File.ReadAllText).ToList();
-            Assert.Equal(2, sent.Count);
+            var sent = _mail.Messages();
+            Assert.Equal(2, sent.Length);
             Assert.Contains(sent, text => text.StartsWith("To: admin@example.com\r\nSubject: Alert"));
             Assert.Contains(sent, text => text.StartsWith("To: Administrator\r\nSubject: Alert"));
         }
@@ -76,17 +66,56 @@ namespace Security.Tests
                 () => Send(new EmptyComponentLogger<LogEventType>(), sender => sender.SendMime(Encoding.ASCII.GetBytes("Subject: nobody\r\n\r\nbody\r\n"))));
 
             Assert.Contains("At least one recipient is required", error.Message);
-            Assert.Contains(_server.Url, error.Message);
-            Assert.Empty(Directory.GetFiles(_folder));
+            Assert.Contains(_mail.Server.Url, error.Message);
+            Assert.Empty(_mail.Messages());
         }
 
         private void Send(IComponentLogger logger, Action<ExchangeMailSenderFacade> send)
         {
             using (var executer = new ThreadPooledJobExecuter())
-            using (var sender = new ExchangeMailSenderFacade(logger, executer, new NetworkCredential("sender", "password"), _server.Url, "en-US"))
+            using (var sender = new ExchangeMailSenderFacade(logger, executer, new NetworkCredential("sender", "password"), _mail.Server.Url, "en-US"))
             {
                 send(sender);
             }
+        }
+    }
+
+    /// <summary>
+    /// The Exchange Web Services stand-in on a free 127.0.0.1 port, and the messages it was given.
+    /// </summary>
+    internal sealed class SentMail : IDisposable
+    {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "sent-mail-" + Guid.NewGuid().ToString("N"));
+
+        public SentMail()
+        {
+            var freePort = new TcpListener(IPAddress.Loopback, 0);
+            freePort.Start();
+            var port = ((IPEndPoint)freePort.LocalEndpoint).Port;
+            freePort.Stop();
+            Server = new ExchangeWebServicesServer(port, _folder);
+        }
+
+        public ExchangeWebServicesServer Server { get; private set; }
+
+        public string[] Messages()
+        {
+            return Directory.GetFiles(_folder).Select(File.ReadAllText).ToArray();
+        }
+
+        /// <summary>
+        /// The one message the server was given, waited for up to 30 seconds.
+        /// </summary>
+        public string Single()
+        {
+            Assert.True(SpinWait.SpinUntil(() => Directory.GetFiles(_folder).Length > 0, TimeSpan.FromSeconds(30)));
+            return Messages().Single();
+        }
+
+        public void Dispose()
+        {
+            Server.Dispose();
+            Directory.Delete(_folder, true);
         }
     }
 }

@@ -181,27 +181,30 @@ namespace Security.Tests
     {
         private readonly IApplicationContext _services;
         private readonly IConfigurationManager _configManager;
+        private readonly IRemoteTaskManager _taskManager;
 
         public ServiceSchedulingTests(StartedServiceWithBases service)
         {
             _services = service.Factory.ServiceContainer;
             _configManager = (IConfigurationManager)_services.GetObject("configManager");
+            // COM's part: the service's CoProvider, as the console's DCOM activation would give it.
+            _taskManager = new ComProviderAdapter(new Service.CoProvider()).GetService<IRemoteTaskManager>();
         }
 
         /// <summary>
         /// Clears the result an earlier update recorded in the bases' update status.
         /// </summary>
-        private void ClearUpdateResult<TStatus>() where TStatus : class, IUpdateStatus
+        internal static void ClearUpdateResult<TStatus>(IConfigurationManager configManager) where TStatus : class, IUpdateStatus
         {
-            var status = new SubsetTypeManager().CloneObject(_configManager.Load<TStatus>());
+            var status = new SubsetTypeManager().CloneObject(configManager.Load<TStatus>());
             status.ResultCode = null;
-            _configManager.Save(status);
+            configManager.Save(status);
         }
 
         [Fact]
         public void AnUpdateScheduleSavedInTheSettingsRunsTheUpdateTask()
         {
-            ClearUpdateResult<IAntivirusUpdateStatusSubset>();
+            ClearUpdateResult<IAntivirusUpdateStatusSubset>(_configManager);
             var saved = _configManager.Load<IAntivirusUpdaterTaskSubset>();
             var schedule = new SubsetTypeManager().CloneObject(saved);
             schedule.ScheduleType = FrequentScheduleType.Periodical;
@@ -223,16 +226,14 @@ namespace Security.Tests
         [Fact]
         public void TheConsoleRunsAnUpdateTaskThroughThePublishedTaskManager()
         {
-            ClearUpdateResult<IAntispamUpdateStatusSubset>();
-            // COM's part: the service's CoProvider, as the console's DCOM activation would give it.
-            var taskManager = new ComProviderAdapter(new Service.CoProvider()).GetService<IRemoteTaskManager>();
-            var update = new RemoteTaskOperator("AntispamUpdater", taskManager);
+            ClearUpdateResult<IAntispamUpdateStatusSubset>(_configManager);
+            var update = new RemoteTaskOperator("AntispamUpdater", _taskManager);
 
             update.Run();
 
             Assert.True(SpinWait.SpinUntil(() => update.GetState().ExecutionState == ExecutionState.Stopped, TimeSpan.FromSeconds(30)));
             Assert.Equal(ResultCode.LicenseExpired, _configManager.Load<IAntispamUpdateStatusSubset>().ResultCode);
-            var refused = Assert.Throws<TaskException>(() => new RemoteTaskOperator("NoSuchTask", taskManager).Run());
+            var refused = Assert.Throws<TaskException>(() => new RemoteTaskOperator("NoSuchTask", _taskManager).Run());
             Assert.IsType<NotSupportedException>(refused.InnerException);
         }
 
@@ -247,7 +248,7 @@ namespace Security.Tests
             var source = Path.Combine(Path.GetTempPath(), "UpdateSource-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(source);
             File.WriteAllText(Path.Combine(source, "av.base"), "new bases");
-            ClearUpdateResult<IAntivirusUpdateStatusSubset>();
+            ClearUpdateResult<IAntivirusUpdateStatusSubset>(_configManager);
             var saved = _configManager.Load<IAntivirusUpdaterTaskSubset>();
             var settings = new SubsetTypeManager().CloneObject(saved);
             settings.UpdateSource = UpdateSourceUsagePolicy.UserSpecified;
@@ -257,7 +258,7 @@ namespace Security.Tests
             {
                 var container = (IConfigurationContainer)_services.GetObject("antivirusUpdaterConfigurationContainer");
                 Assert.Equal(new[] { source }, container.UpdateSettings.Sources);
-                new ComProviderAdapter(new Service.CoProvider()).GetService<IRemoteTaskManager>().RunTask("AntivirusUpdater");
+                _taskManager.RunTask("AntivirusUpdater");
                 Assert.True(SpinWait.SpinUntil(() => _configManager.Load<IAntivirusUpdateStatusSubset>().ResultCode == ResultCode.LicenseExpired, TimeSpan.FromSeconds(30)));
 
                 var updated = ((IGuardedResource<IUpdaterService1Factory>)_services.GetObject("antivirusUpdaterServiceFactory")).InvokeWith(updaters =>
@@ -302,9 +303,7 @@ namespace Security.Tests
         [Fact]
         public void TheMissingLicenceIsNotedInTheProductLog()
         {
-            var taskManager = new ComProviderAdapter(new Service.CoProvider()).GetService<IRemoteTaskManager>();
-
-            taskManager.RunTask("LicenseNotInstalled");
+            _taskManager.RunTask("LicenseNotInstalled");
 
             Func<bool> noted = () => ServiceStartTests.ReadLogs("watchdog*.log").Any(log => log.Contains("Licence notice: key"));
             Assert.True(SpinWait.SpinUntil(noted, TimeSpan.FromSeconds(30)));
