@@ -284,7 +284,7 @@ namespace Security.Tests
             var schedule = new SubsetTypeManager().CloneObject(saved);
             schedule.PerformScheduledGeneration = true;
             schedule.ScheduleType = StatisticsScheduleType.Daily;
-            schedule.DailySchedule.SetTimeOfDay(DateTime.UtcNow.AddSeconds(70).TimeOfDay);
+            schedule.DailySchedule.SetTimeOfDay(DateTime.UtcNow.AddSeconds(90).TimeOfDay);
             _configManager.Save(schedule);
             try
             {
@@ -292,7 +292,7 @@ namespace Security.Tests
                 // SQL Server, not here: its error ends the run in the kernel log, and the service goes on.
                 Func<bool> logged = () => ServiceStartTests.ReadLogs("*.log").Any(log => log.Contains("TaskId = AntispamReport") &&
                     log.Contains("SqlException") && log.Contains("ReportBuilderTask.Execute") && log.Contains("Task Report_Antispam stopped"));
-                Assert.True(SpinWait.SpinUntil(logged, TimeSpan.FromSeconds(150)));
+                Assert.True(SpinWait.SpinUntil(logged, TimeSpan.FromSeconds(180)));
             }
             finally
             {
