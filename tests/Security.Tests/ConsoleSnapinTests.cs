@@ -551,6 +551,33 @@ namespace Security.Tests
         }
 
         /// <summary>
+        /// A custom filter line of the backup pane offers the conditions of its column's type, and the filter becomes
+        /// the backup condition the pane sends.
+        /// </summary>
+        [Fact]
+        public void BackupPaneCustomFilterOffersItsColumnsConditions()
+        {
+            // The console's thread: the loaded context is posted there.
+            SynchronizationContext.SetSynchronizationContext(new PostedWorkRunner());
+            var pane = OpenPane(ConnectToService(), "backupNodeResultPaneFactory");
+            pane.GetObject<Ui.Mmc.Controls.Backup.MVVM.ViewModel.Utils.BackupContextLoader>("contextLoader").Load();
+            var context = pane.GetObject<Lanrodex.Ui.Mmc.Backup.Model.BackupPaneModel>("paneModel").FilterEditingContext;
+
+            var line = new Ui.Mmc.Controls.Backup.MVVM.ViewModel.CustomFilterViewModel("Backup_UserFilter", context);
+            line.SelectedColumn = context.KnownColumns.Single(column => column.CultureNeutralName == "Verdict");
+            Assert.Contains(pane.GetObject<Lanrodex.Ui.Mmc.Backup.FilterEditor.Model.ConditionType>("isOneOf"), line.Condition.AppropriateConditionTypes);
+            line.SelectedColumn = context.KnownColumns.Single(column => column.CultureNeutralName == "Subject");
+            line.Condition.SelectedConditionType = pane.GetObject<Lanrodex.Ui.Mmc.Backup.FilterEditor.Model.ConditionType>("contains");
+            ((Ui.Mmc.Controls.Backup.MVVM.ViewModel.ConditionWithSingleParameterViewModel)line.Condition.ActiveParameters).Value = "offer";
+
+            var condition = pane.GetObject<Lanrodex.Ui.Mmc.Backup.Model.FilteringConditionRepository>("conditionRepository")
+                .CreateLogicalConditionFromFilter(line.DescribeSelf());
+            Assert.Equal("Subject", condition.PropertyName);
+            Assert.Equal(BackupPropertyConditionType.TextSearchCondition, condition.ConditionType);
+            Assert.Equal("%offer%", condition.ExactValue);
+        }
+
+        /// <summary>
         /// The context of a connected server's node, as the product container's serverNodeFactory builds it,
         /// in a console whose DCOM activation of the service's CoProvider is done in-process.
         /// </summary>
