@@ -78,18 +78,22 @@ namespace Statistics.Reports.Model
 					totalCategoryName,
 					Parameters.ResourceProvider);
 
-			// Percentages are added to each entry's existing value, not assigned.
-			StatisticsReportHelpers.CalculatePercentages(Entries, Total.Count, entry => entry.Count, (entry, value) => entry.Percentage += value);
+			// Percentages are added to each entry's existing value, not assigned. The verdict rows
+			// make up the 100 percent; the unchecked row repeats two of them and takes their shares.
+			var verdictEntries = Entries.Take(Entries.Count - 1).ToList();
+			StatisticsReportHelpers.CalculatePercentages(verdictEntries, Total.Count, entry => entry.Count, (entry, value) => entry.Percentage += value);
+			Entries.Last().Percentage += UncheckedVerdicts.Sum(verdict => verdictEntries[verdict].Percentage);
 		}
 
 		private StandardReportEntry CalculateTotal(
 			string totalCategoryName, IResourceProvider resourceProvider)
 		{
+			// The last entry, the unchecked row, repeats two verdict rows and is left out.
 			var stats = new StandardReportEntry(resourceProvider, Parameters.RegionalSettingsProvider)
 			    {
 				    Name = totalCategoryName,
-				    Count = Entries.Sum(item => item.Count),
-				    Size = Entries.Sum(item => item.Size),
+				    Count = Entries.Take(Entries.Count - 1).Sum(item => item.Count),
+				    Size = Entries.Take(Entries.Count - 1).Sum(item => item.Size),
 				    Percentage = 100.0M
 			    };
 			// An empty period shows 0% instead of 100%.
