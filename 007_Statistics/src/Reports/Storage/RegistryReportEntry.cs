@@ -1,4 +1,5 @@
 using System;
+using System.Xml;
 using System.Xml.Serialization;
 
 using Configuration.SecurityForExchange.Statistics;
@@ -48,14 +49,40 @@ namespace Statistics.Reports.Storage
 		[XmlElement("detalization")]
 		public ReportDetalization Detalization { get; set; }
 
-		[XmlElement("timeOfGeneration")]
+		[XmlIgnore]
 		public DateTimeOffset TimeOfGeneration { get; set; }
 
-		[XmlElement("timeFrameStart")]
+		[XmlElement("timeOfGeneration")]
+		public string TimeOfGenerationXml
+		{
+			get { return XmlConvert.ToString(TimeOfGeneration); }
+			set { TimeOfGeneration = ParseDateTimeOffset(value); }
+		}
+
+		[XmlIgnore]
 		public DateTimeOffset TimeFrameStart { get; set; }
 
-		[XmlElement("timeFrameEnd")]
+		[XmlElement("timeFrameStart")]
+		public string TimeFrameStartXml
+		{
+			get { return XmlConvert.ToString(TimeFrameStart); }
+			set { TimeFrameStart = ParseDateTimeOffset(value); }
+		}
+
+		[XmlIgnore]
 		public DateTimeOffset TimeFrameEnd { get; set; }
+
+		[XmlElement("timeFrameEnd")]
+		public string TimeFrameEndXml
+		{
+			get { return XmlConvert.ToString(TimeFrameEnd); }
+			set { TimeFrameEnd = ParseDateTimeOffset(value); }
+		}
+
+		private static DateTimeOffset ParseDateTimeOffset(string value)
+		{
+			return string.IsNullOrEmpty(value) ? default(DateTimeOffset) : XmlConvert.ToDateTimeOffset(value);
+		}
 
 		[XmlElement("timeFrameLength")]
 		public ReportTimeFrameLength TimeFrameLength { get; set; }
