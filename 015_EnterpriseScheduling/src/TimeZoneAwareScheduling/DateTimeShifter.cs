@@ -21,8 +21,8 @@ namespace Enterprise.Scheduling.TimeZoneAwareScheduling
     {
       var timeSpanToShift = new TimeSpan(hours, minutes, 0) + timeSpan;
 
-      // Anything past 23 whole hours counts as the next day, so 23:30 also sets this flag.
-      var isOverflownForward = timeSpanToShift.TotalHours > 23;
+      // Only 24 whole hours or more counts as the next day, so 23:30 does not set this flag.
+      var isOverflownForward = timeSpanToShift.TotalHours >= 24;
       var isOverflownBackward = timeSpanToShift.TotalHours < 0;
 
       var hour = timeSpanToShift.TotalHours.GetValueInRangeCyclic(0d, 23d);
