@@ -60,7 +60,7 @@ namespace InterceptorContext
 			var targetPropertiesTable = GetPropertiesTable(target);
 			// Properties the target doesn't have are skipped, as are read-only ones below, so
 			// applying is a best-effort match by name.
-			foreach (var sourceProperty in _properties.Where(sourceProperty => targetPropertiesTable.ContainsKey(sourceProperty.Id)))
+			foreach (var sourceProperty in (_properties ?? new MessageProperty[0]).Where(sourceProperty => targetPropertiesTable.ContainsKey(sourceProperty.Id)))
 			{
 				var targetProperty = targetPropertiesTable[sourceProperty.Id];
 				if (targetProperty.CanWrite)
@@ -84,7 +84,7 @@ namespace InterceptorContext
 			// Returns only properties whose serialized value changed, e.g. Subject "a" edited to
 			// "b" yields {Subject: b}; properties missing on updatedMessage are dropped.
 			return new MessagePropertySet(
-				_properties
+				(_properties ?? new MessageProperty[0])
 					.Where(property => targetPropertiesTable.ContainsKey(property.Id))
 					.Select(property => new
 					{
