@@ -14,6 +14,7 @@ namespace Enterprise.Logging.Aggregation
 		private bool _disposed;
 		private readonly Func<IAggregator<T>> _aggregatorFactory;
 		private IAggregator<T> _currentAggregator;
+		private readonly object _sync = new object();
 
 		public EntriesGrouper(Func<IAggregator<T>> aggregatorFactory)
 		{
@@ -34,7 +35,8 @@ namespace Enterprise.Logging.Aggregation
 		
 		private void AddRecursive(T item, int attemptCount)
 		{
-			GetCurrentAggregator().TryAdd(item, entry =>
+			var aggregator = GetCurrentAggregator();
+			aggregator.TryAdd(item, entry =>
 			                                                 	{
                                                         // Five tries are allowed (attempt counts 0 to 4)
                                                         // before failing, to stop endless retries if new
@@ -45,7 +47,11 @@ namespace Enterprise.Logging.Aggregation
                                                             "failed to add item to the groups: too many adding attempt failed");
                                                         }
 
-			                                                 		InvalidateCurrentAggregator();
+			                                                 		lock (_sync)
+			                                                 		{
+			                                                 			if (ReferenceEquals(_currentAggregator, aggregator))
+			                                                 				InvalidateCurrentAggregator();
+			                                                 		}
 			                                                 		AddRecursive(item, attemptCount + 1);
 			                                                 	});
 		}
@@ -54,8 +60,11 @@ namespace Enterprise.Logging.Aggregation
 		{
       // Created lazily, so a grouper that never gets an item never creates an aggregator, but
       // Dispose still creates one just to dispose it.
-      return _currentAggregator ??
-        (_currentAggregator = _aggregatorFactory());
+      lock (_sync)
+      {
+        return _currentAggregator ??
+          (_currentAggregator = _aggregatorFactory());
+      }
 		}
 
 		private void InvalidateCurrentAggregator()
