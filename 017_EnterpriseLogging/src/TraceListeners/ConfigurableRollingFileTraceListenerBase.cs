@@ -119,5 +119,22 @@ namespace Enterprise.Logging.TraceListeners
 				_textFileTraceListener.WriteLine( TextLogFormatter.Format( new LogEntry { Message = message } ) );
 			}
 		}
+
+		protected override void Dispose( bool disposing )
+		{
+			if ( disposing )
+			{
+				lock ( _lock )
+				{
+					if ( _textFileTraceListener != null )
+					{
+						_textFileTraceListener.Dispose();
+						_textFileTraceListener = null;
+					}
+				}
+			}
+
+			base.Dispose( disposing );
+		}
 	}
 }
