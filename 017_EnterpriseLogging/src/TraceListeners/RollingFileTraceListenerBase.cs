@@ -32,9 +32,8 @@ namespace Enterprise.Logging.TraceListeners
 		{
 			AdvancedGuard.CheckValuesNotNull( new { configuration, roller, formatter } );
 
-			// The raw path is created, while the file list uses it with environment variables
-			// expanded.
-			Directory.CreateDirectory( configuration.LogPath );
+			// The path is created with environment variables expanded, as the file list uses it.
+			Directory.CreateDirectory( EnvironmentHelper.ReplaceEnvironmentVariables( configuration.LogPath ) );
 			_jobExecuter = jobExecuter;
 			_roller = roller;
 			_autoflush = configuration.Autoflush;
