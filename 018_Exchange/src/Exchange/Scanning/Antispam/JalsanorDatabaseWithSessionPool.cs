@@ -164,14 +164,17 @@ namespace Exchange.Scanning.Antispam
             var eventsCopy = this._sessionDestroyedEvents.ToArray();
             this._sessionDestroyedEvents.Clear();
 
-            // WaitHandle.WaitAll throws on an empty array, hence the early return.
+            // Nothing to wait for when no pool was reset, hence the early return.
             if (!eventsCopy.Any())
             {
                 return;
             }
 
             // ждем, пока все ресетнутые пулы будут закрыты
-            WaitHandle.WaitAll(eventsCopy);
+            foreach (EventWaitHandle eventWaitHandle in eventsCopy)
+            {
+                eventWaitHandle.WaitOne();
+            }
             
             // закрываем хэндлы событий
             foreach (EventWaitHandle eventWaitHandle in eventsCopy)
