@@ -51,8 +51,8 @@ namespace Enterprise.Scanning.Antivirus
             var stringBuilder = new InternalStringBuilder();
             stringBuilder.Append("ObjectName", eventArgs.ObjectName);
             stringBuilder.Append("ResponseType", eventArgs.ResponseType);
-            // The password value is written into the formatted text as it is.
-            stringBuilder.Append("Password", eventArgs.Password);
+            // The password value is masked in the formatted text.
+            stringBuilder.Append("Password", "***");
 
             return stringBuilder.ToString();
         }
