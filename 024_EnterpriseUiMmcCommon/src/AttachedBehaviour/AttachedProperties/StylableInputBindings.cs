@@ -21,6 +21,11 @@ namespace Enterprise.Ui.Mmc.Common.AttachedBehaviour.AttachedProperties
                 DefaultValue = new InputBindingCollection(),
                 OnValueChanged = (element, _, newValue) =>
                 {
+                    // The element's own collection is already in place and needs no copying.
+                    if (ReferenceEquals(newValue, element.InputBindings))
+                    {
+                        return;
+                    }
                     // Clearing first makes the attached collection replace any bindings the
                     // element already had, instead of adding to them. The same happens when a
                     // style sets the value.
@@ -41,9 +46,15 @@ namespace Enterprise.Ui.Mmc.Common.AttachedBehaviour.AttachedProperties
 
         public static InputBindingCollection GetInputBindings(UIElement element)
         {
-            // Unless set, the single default collection created at registration is returned,
-            // shared by every element.
-            return (InputBindingCollection)element.GetValue(InputBindingsProperty);
+            // Unless set, the element's own input bindings collection is attached and returned,
+            // so items added to it apply to that element only.
+            var inputBindings = (InputBindingCollection)element.GetValue(InputBindingsProperty);
+            if (ReferenceEquals(inputBindings, InputBindingsProperty.GetMetadata(element).DefaultValue))
+            {
+                inputBindings = element.InputBindings;
+                element.SetValue(InputBindingsProperty, inputBindings);
+            }
+            return inputBindings;
         }
 
         #endregion
