@@ -46,6 +46,9 @@ namespace Enterprise.Ui.Mmc.Common.Dashboard.ViewModel
             GrayFill.Freeze();
             GreenFill.Freeze();
             YellowFill.Freeze();
+            GrayStroke.Freeze();
+            GreenStroke.Freeze();
+            YellowStroke.Freeze();
         }
         public DashboardStatisticsBarParameters this[TEnum key]
         {
