@@ -117,9 +117,9 @@ namespace ClusterAwareness.ActiveDirectoryServices
 
             var objectArray = value as object[];
 
-            // Only multi-valued attributes come back as object[]; a value held singly yields an
-            // empty collection, not a one-element one.
-            return objectArray == null ? defaultResult : objectArray.ToReadOnlyCollection();
+            // Only multi-valued attributes come back as object[]; a value held singly yields a
+            // one-element collection.
+            return objectArray == null ? new ReadOnlyCollection<object>(new List<object> { value }) : objectArray.ToReadOnlyCollection();
         }
 
         private DirectoryEntry CreateDirectoryEntry()
