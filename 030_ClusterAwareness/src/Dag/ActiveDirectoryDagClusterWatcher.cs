@@ -46,7 +46,7 @@ namespace ClusterAwareness.Dag
                                               })
                     let dagActiveDirectoryPath = dagEntry.dagEntry.Attributes["distinguishedName"].ToString()
                     let dagMemberNames = GetDagMemberNames(dagEntry.dagEntry)
-                    where dagMemberNames.Any(dagMemberName => dagMemberName == Environment.MachineName)
+                    where dagMemberNames.Any(dagMemberName => string.Equals(dagMemberName, Environment.MachineName, StringComparison.OrdinalIgnoreCase))
                     select Enterprise.Common.Tuple.Create(dagEntry.dagName, dagActiveDirectoryPath);
 
                 if (!dagNames.Any())
