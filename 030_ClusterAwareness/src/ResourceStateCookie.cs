@@ -47,11 +47,11 @@ namespace ClusterAwareness
         [XmlArray("Resources")]
         public List<ResourceStateDescriptor> States
         {
-            // Every read adds all entries to the cached list again without clearing it, so
-            // repeated reads collect duplicates. XmlSerializer reads this getter when it
-            // serializes.
+            // Every read first merges entries added to the cached list (for example by
+            // XmlSerializer while deserializing), then rebuilds the list from the dictionary.
             get
             {
+                MergePendingStates();
                 foreach (var pair in _state)
                 {
                     ResourceStateDescriptor descriptor = new ResourceStateDescriptor {ResourceName = pair.Key, ProtectionState = pair.Value};
@@ -63,6 +63,7 @@ namespace ClusterAwareness
             set
             {
                 // Entries are merged by name and the last one wins. A null ResourceName throws.
+                MergePendingStates();
                 foreach (var state in value)
                 {
                     _state[state.ResourceName] = state.ProtectionState;
@@ -78,17 +79,28 @@ namespace ClusterAwareness
                 Guard.CheckNotEmpty(key, "key");
 
                 // Throws KeyNotFoundException for an unknown resource name.
+                MergePendingStates();
                 return _state[key];
             }
 
             set
             {
                 // The setter does not check the key, unlike the getter; a null key throws.
+                MergePendingStates();
                 _state[key] = value;
             }
         }
 
         private List<ResourceStateDescriptor> _stateList = new List<ResourceStateDescriptor>();
+
+        private void MergePendingStates()
+        {
+            foreach (var state in _stateList)
+            {
+                _state[state.ResourceName] = state.ProtectionState;
+            }
+            _stateList.Clear();
+        }
         /// <summary>
         /// Keys are case-sensitive.
         /// </summary>
