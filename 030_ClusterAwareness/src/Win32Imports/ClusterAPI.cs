@@ -159,7 +159,7 @@ namespace ClusterAwareness.Win32Imports
         [DllImport("ClusApi.dll", SetLastError = true, CharSet = CharSet.Unicode, EntryPoint = "OpenClusterNode")]
         static public extern NodeHandle Open(ClusterHandle cluster, string name);
 
-        [DllImport("ClusApi.dll", SetLastError = true, EntryPoint = "GetNodeClusterState")]
+        [DllImport("ClusApi.dll", SetLastError = true, CharSet = CharSet.Unicode, EntryPoint = "GetNodeClusterState")]
         static public extern int GetClusterState(string nodeName, out ClusterState clusterState);
 
         public static bool IsClustered
