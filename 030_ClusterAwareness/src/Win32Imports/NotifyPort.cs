@@ -45,7 +45,7 @@ namespace ClusterAwareness.Win32Imports {
             /// <summary>
             /// All covers the defined change bits in one mask.
             /// </summary>
-            All = 0xf21fffff
+            All = 0xffffffff
         }
 
         [DllImport("ClusApi.dll", EntryPoint = "CreateClusterNotifyPort", SetLastError=true)]
