@@ -58,6 +58,10 @@ namespace Scanning.Antivirus.Engine
     {
       try
       {
+        if(_firstTime)
+        {
+          Feed(new byte[0]);
+        }
         return ScanMethod(data, ChunkType.Last);
       }
       finally
