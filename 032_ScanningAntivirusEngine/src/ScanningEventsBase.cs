@@ -268,9 +268,9 @@ namespace Scanning.Antivirus.Engine
         {
             // Parameter1 carries the address of a native block: a 4-byte length, then that many
             // data bytes. Example: a block starting 03 00 00 00 followed by AA BB CC gives count 3
-            // and data {AA, BB, CC}. The int cast keeps only 32 bits of the value before it
-            // becomes a pointer.
-            IntPtr ptrParam1 = new IntPtr((int)e.Parameter1);
+            // and data {AA, BB, CC}. The long cast widens the unsigned value without sign
+            // extension before it becomes a pointer.
+            IntPtr ptrParam1 = new IntPtr((long)e.Parameter1);
             int count = Marshal.ReadInt32(ptrParam1, 0);
             
             // A count of zero gives an empty array and the handlers still run with an empty
