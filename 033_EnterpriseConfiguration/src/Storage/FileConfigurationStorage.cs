@@ -84,7 +84,7 @@ namespace Enterprise.Configuration.Storage
                     File.WriteAllText(tempFileName, serializedConfiguration);
                     // File.Move throws if the target exists, so the old file has to be deleted
                     // first; a failure between the two calls leaves no configuration file, only
-                    // the temporary one, which the finally block then removes.
+                    // the temporary one, which the finally block then keeps.
                     File.Delete(_configurationFileName);
                     File.Move(tempFileName, _configurationFileName);
                 }
@@ -92,7 +92,8 @@ namespace Enterprise.Configuration.Storage
                 {
                     // Runs on success too: after a successful Move the temporary name no longer
                     // exists, and File.Delete does not throw for a missing file.
-                    File.Delete(tempFileName);
+                    if (File.Exists(_configurationFileName))
+                        File.Delete(tempFileName);
                 }
             }
         }
