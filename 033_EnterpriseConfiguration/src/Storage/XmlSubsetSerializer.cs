@@ -94,10 +94,13 @@ namespace Enterprise.Configuration.Storage
         private static void ReadFirstElement(XmlReader subsetXmlReader)
         {
             // On a reader with no element, Read returns false at the end and NodeType stays None,
-            // so this loop never ends.
+            // so the loop stops there.
             while (subsetXmlReader.NodeType != XmlNodeType.Element)
             {
-                subsetXmlReader.Read();
+                if (!subsetXmlReader.Read())
+                {
+                    break;
+                }
             }
         }
     }
