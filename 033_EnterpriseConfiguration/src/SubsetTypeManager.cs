@@ -311,13 +311,15 @@ namespace Enterprise.Configuration
             }
 
             // Interface-typed properties without their own default are descended into so nested
-            // subsets get defaults too; a null nested value is passed on as is.
+            // subsets get defaults too; a null nested value is skipped.
             var interfacesToCheck = from propertyInfo in allProperties.Except(defaultedProperties)
                                     where propertyInfo.PropertyType.IsInterface
                                     where !ReflectionHelper.IsGenericCollection(propertyInfo.PropertyType)
                                     select new {value = propertyInfo.GetValue(subset, null), type = propertyInfo.PropertyType};
             foreach (var item in interfacesToCheck)
             {
+                if (item.value == null)
+                    continue;
                 SetDefaultValues(item.value, item.type);
             }
 
