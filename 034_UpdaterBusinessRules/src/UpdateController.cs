@@ -165,7 +165,10 @@ namespace Updater.BusinessRules
             // Cancelling counts too, because the loop in WaitForUpdate can end while a cancel is
             // still being processed.
             if (_lastPollResult.UpdateStatus == OperationStatus.Cancelling || _resultCode == ResultCode.Cancelled)
+            {
+              _resultCode = ResultCode.Cancelled;
               return false;
+            }
             else if (_lastPollResult.UpdateStatus == OperationStatus.NetworkError || _lastPollResult.UpdateStatus == OperationStatus.OtherError || _lastPollResult.UpdateStatus == OperationStatus.KavFailed
               || _lastPollResult.UpdateStatus == OperationStatus.HipsFailed)
               throw new UpdateFailedException(EnumValueLocalizer.GetLocalizedValue(_resultCode, _resourceProvider));
