@@ -155,7 +155,7 @@ namespace Enterprise.Pelnelix.Interop.Managed
         }
         internal unsafe static int GetName(FileStreamImpl* stream, pelnelix.types.dn* name)
         {
-            buf(name, (pelnelix.types.dn*)((nint)stream + 8));
+            buf(name, (pelnelix.types.dn*)((nint)stream + 12));
             return 0;
         }
         internal unsafe static int GetMode(FileStreamImpl* stream, uint* mode)
