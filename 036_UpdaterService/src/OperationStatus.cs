@@ -72,7 +72,6 @@ namespace Updater.Service {
         Updater.Interop.ResultCode.ErrorAlreadyAttemptedOther,
         Updater.Interop.ResultCode.ErrorAlreadyAttemptedOtherSmsg,
         Updater.Interop.ResultCode.JrJreNotificationOnly,
-        Updater.Interop.ResultCode.ErrorDiskIO,
         Updater.Interop.ResultCode.ErrorBasicAuthenticationFailed)]
     OtherError,
     /// <summary>
