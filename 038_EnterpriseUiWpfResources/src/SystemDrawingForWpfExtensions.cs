@@ -18,6 +18,7 @@ namespace Enterprise.Ui.WpfResources
                 // Round-trips through PNG so WPF can decode the bitmap without sharing memory with
                 // System.Drawing.
                 image.Save(memoryStream, ImageFormat.Png);
+                memoryStream.Position = 0;
 
                 var bitmapImage = new BitmapImage();
                 bitmapImage.BeginInit();
