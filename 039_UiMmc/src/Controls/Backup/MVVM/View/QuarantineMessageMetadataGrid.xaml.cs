@@ -269,6 +269,8 @@ namespace Ui.Mmc.Controls.Backup.MVVM.View
 
 		private void SetupColumnsDisplayOrder()
 		{
+			_wasColumnOrderInitialized = false;
+
 			foreach (var map in GetColumnPropertiesMap())
 			{
 				map.Key.DisplayIndex = map.Value.DisplayOrder;
