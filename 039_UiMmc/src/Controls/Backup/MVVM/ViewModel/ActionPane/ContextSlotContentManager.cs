@@ -37,11 +37,17 @@ namespace Ui.Mmc.Controls.Backup.MVVM.ViewModel.ActionPane
             }
             set
             {
+                var previous = base.ActiveAspect;
+                if (previous != null)
+                {
+                    previous.CurrentPageData.ViewModel.CurrentSelectionChanged -= DataGridSelectionChanged;
+                }
+
                 // A null value throws on the next line, after the base has already stored it.
                 base.ActiveAspect = value;
 
                 // Unsubscribing first keeps a single handler when the same grid is activated
-                // again. A grid from a previously active view stays subscribed.
+                // again. The grid of the previously active view was unsubscribed above.
                 value.CurrentPageData.ViewModel.CurrentSelectionChanged -= DataGridSelectionChanged;
                 value.CurrentPageData.ViewModel.CurrentSelectionChanged += DataGridSelectionChanged;
                 // Called at once, so the pane reflects the current selection without waiting for
