@@ -496,7 +496,7 @@ namespace Ui.Mmc.Controls.Backup.MVVM.ViewModel
 
         private ColumnSetVisibilitiesViewModel CreateColumnSetVisibilityViewModel()
         {
-			var allColumnsProperties = AspectSubset != null ? UseDefaultValuesForMissingColumns(AspectSubset.BackupGridColumnProperties) : new List<IBackupGridColumnProperties>();
+			var allColumnsProperties = AspectSubset != null ? (IEnumerable<IBackupGridColumnProperties>)CurrentPageData.ViewModel.ColumnProperties : new List<IBackupGridColumnProperties>();
 
 			// Hidden columns are taken from IsVisible, so column visibility in the dialog starts
 			// out matching the saved subset.
