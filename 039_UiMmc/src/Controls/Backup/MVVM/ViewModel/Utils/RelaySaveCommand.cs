@@ -36,8 +36,9 @@ namespace Ui.Mmc.Controls.Backup.MVVM.ViewModel.Utils {
 		}
 
 		public override void Execute(object parameter) {
-			_unmodifiedData = _dataFetcher();
-			_dataSaver(_unmodifiedData);
+			var data = _dataFetcher();
+			_dataSaver(data);
+			_unmodifiedData = data;
 			// Prompts WPF to re-query, which disables Save now that the snapshot matches.
 			CommandManager.InvalidateRequerySuggested();
 		}
