@@ -74,11 +74,12 @@ namespace Ui.Mmc.Dialogs.CytazoAgreement
 
         private static FlowDocument CreateFlowDocumentCopyForPrinting(FlowDocument document)
         {
-            // The stream is rewound by nothing here; Load reads from the position Save left.
+            // The stream is rewound before Load so that it reads what Save wrote from the start.
             using (MemoryStream documentStream = SerializeDocumentInXaml(document))
             {
                 var flowDocumentCopy = new FlowDocument();
                 var documentCopyTextRange = new TextRange(flowDocumentCopy.ContentStart, flowDocumentCopy.ContentEnd);
+                documentStream.Position = 0;
                 documentCopyTextRange.Load(documentStream, DataFormats.Xaml);
                 return flowDocumentCopy;
             }
