@@ -70,10 +70,11 @@ namespace Ui.Mmc.Nodes.Protection.ViewModel
             set
             {
                 _currentPage = value;
-                // Every assignment is pushed to the presenter, so PagePresenter must be set before
-                // CurrentPage is assigned.
+                // Every page assigned is pushed to the presenter, so PagePresenter must be set
+                // before CurrentPage is assigned; no page (null) is not presented.
                 Guard.CheckNotNull(PagePresenter, "Page presentor is null!");
-                PagePresenter.Present(_currentPage);
+                if (_currentPage != null)
+                    PagePresenter.Present(_currentPage);
                 InvokePropertyChanged(() => CurrentPage);
             }
         }
@@ -92,8 +93,8 @@ namespace Ui.Mmc.Nodes.Protection.ViewModel
             // the user back to the first page.
             if (newPages.SequenceEqual(Pages)) return;
             Pages.ReplaceContentWithRange(newPages);
-            // First() throws if no protection feature is deployed and the list comes out empty.
-            CurrentPage = Pages.First();
+            // No page is current if no protection feature is deployed and the list comes out empty.
+            CurrentPage = Pages.FirstOrDefault();
         }
 
         private ICommand ActiveDefaultConfigurationResetterCommand
