@@ -19,14 +19,15 @@ namespace Enterprise.Common.DatabaseAccess.DatabaseReferenceCounting
 
         public void Add()
         {
-            // The existence check and the create or increment run in one transaction so that
-            // concurrent callers are serialized by it.
+            // The existence check and the create or increment run in one transaction, under an
+            // exclusive application lock it owns, so that concurrent callers are serialized.
             DatabaseUtilities.ExecuteInTransactionScope(
                 IsolationLevel.ReadCommitted,
                 () =>
                 {
                     using (var connection = new ThreadConnection(_databaseConnectionFactory))
                     {
+                        connection.Connection.ExecuteNonQuery("EXEC sp_getapplock @Resource = 'dbo.DatabaseReferences', @LockMode = 'Exclusive', @LockOwner = 'Transaction'");
                         if (connection.Connection.TableExists("dbo.DatabaseReferences"))
                         {
                             connection.Connection.ExecuteNonQuery("UPDATE dbo.DatabaseReferences SET ReferencesCount = ReferencesCount + 1");
