@@ -88,7 +88,7 @@ namespace Enterprise.Common.DatabaseAccess
 
             if (connection != null)
             {
-                if (connection.State == ConnectionState.Closed || connection.State == ConnectionState.Broken)
+                if (connection.State == ConnectionState.Broken)
                 {
                     isValidInvariant = false;
                     fault = "Invalig thread connection state. Thread has connection in invalid state " + connection.State;
