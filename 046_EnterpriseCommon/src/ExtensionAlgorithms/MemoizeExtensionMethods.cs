@@ -16,6 +16,9 @@ namespace Enterprise.Common.ExtensionAlgorithms {
 			Guard.CheckNotNull(func, "func");
 
 			var cache = new Dictionary<TKey, TResult>();
+			// Dictionary rejects a null key, so the result for a null key is kept separately.
+			var hasNullKeyValue = false;
+			var nullKeyValue = default(TResult);
 			// The whole lookup runs under the guard, so func is evaluated inside it and calls on
 			// the same key are serialised.
 			var guard = new Threading.ConcurrenceGuard();
@@ -25,8 +28,16 @@ namespace Enterprise.Common.ExtensionAlgorithms {
 				using (guard.Guard())
 				{
 					TResult value;
-					// Dictionary rejects a null key, even though the comment above says a null key
-					// is intended.
+					// A null key is intended, as the comment above says, and is cached outside the dictionary.
+					if (key == null)
+					{
+						if (!hasNullKeyValue)
+						{
+							nullKeyValue = func(key);
+							hasNullKeyValue = true;
+						}
+						return nullKeyValue;
+					}
 					return cache.TryGetValue(key, out value) ? value : (cache[key] = func(key));
 				}
 			};
