@@ -31,7 +31,7 @@ namespace Enterprise.Common.Interop
 			{
 				// Items are read at a stride of itemSize bytes. With itemSize 12, item 3 starts 36
 				// bytes after arrayPointer.
-				var item = (TStruct) Marshal.PtrToStructure(new IntPtr((int) arrayPointer + itemSize * i), type);
+				var item = (TStruct) Marshal.PtrToStructure(new IntPtr(arrayPointer.ToInt64() + (long) itemSize * i), type);
 				list.Add(translator(item));
 			}
 			// If itemsCount is 0 or negative the list is empty. Items keep their native order, and
