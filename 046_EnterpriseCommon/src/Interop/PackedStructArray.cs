@@ -94,7 +94,7 @@ namespace Enterprise.Common.Interop
 		{
 			// Item addresses are the base plus _structSize times index. With base 0x1000 and a
 			// 16-byte struct, index 2 is at 0x1020.
-			return new IntPtr((uint) (int) basePoint + _structSize * index);
+			return new IntPtr(basePoint.ToInt64() + (long) _structSize * index);
 		}
 
         /// <summary>
