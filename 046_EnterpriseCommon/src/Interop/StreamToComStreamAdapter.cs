@@ -194,17 +194,19 @@ namespace Enterprise.Common.Interop
         {
             AdvancedGuard.CheckValuesNotNull(new { stream });
 
-            // The loop runs until a read returns 0, and each pass asks for up to count bytes. The
-            // buffer is therefore sized to count.
-            var buffer = new byte[count];
+            // The loop runs until a read returns 0 or count bytes have been read. Each pass asks
+            // for at most one buffer of bytes, so the buffer need not hold the whole count.
+            var buffer = new byte[Math.Min(count, 4096)];
             int bytesRead;
+            long remaining = count;
 
             long totalBytesRead = 0;
             long totalBytesWritten = 0;
 
             do
             {
-                bytesRead = _stream.Read(buffer, 0, (int)count);
+                bytesRead = _stream.Read(buffer, 0, (int)Math.Min(remaining, buffer.Length));
+                remaining -= bytesRead;
                 if (bytesReadPtr != IntPtr.Zero)
                 {
                     // The value stored is the running total, not this pass's count.
@@ -220,7 +222,7 @@ namespace Enterprise.Common.Interop
                     Marshal.WriteInt64(bytesWrittenPtr, 0);
                 }
 
-                // On the last pass bytesRead is 0, so the destination receives an empty write.
+                // When the source is exhausted bytesRead is 0, so the destination receives an empty write.
                 stream.Write(buffer, (uint)bytesRead, bytesWrittenPtr);
                 if (bytesWrittenPtr != IntPtr.Zero)
                 {
@@ -229,7 +231,7 @@ namespace Enterprise.Common.Interop
                     totalBytesWritten += Marshal.ReadInt64(bytesWrittenPtr);
                     Marshal.WriteInt64(bytesWrittenPtr, totalBytesWritten);
                 }
-            } while (bytesRead > 0);
+            } while (bytesRead > 0 && remaining > 0);
         }
 
         /// <summary>

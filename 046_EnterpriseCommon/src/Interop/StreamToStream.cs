@@ -50,8 +50,8 @@ namespace Enterprise.Common.Interop
         {
             Guard.CheckNotNull(source, "source");
             Guard.CheckNotNull(destination, "destination");
-            // The adapter's own CopyTo reads source until it ends, so the first call here copies
-            // everything.
+            // The adapter's own CopyTo reads at most the requested count, so the loop in
+            // CarryAllImpl copies source chunk by chunk until it ends.
             CarryAllImpl(new StreamToComStreamAdapter(source), destination);
             return destination;
         }
