@@ -146,7 +146,7 @@ namespace Enterprise.Common.Interop
         private static IntPtr Offset(IntPtr basePointer, int offset)
         {
             // The offset is in bytes.
-            return new IntPtr(basePointer.ToInt32() + offset);
+            return new IntPtr(basePointer.ToInt64() + offset);
         }
 
         #endregion
