@@ -24,7 +24,7 @@ namespace Enterprise.Common.Interop
             // the two-byte zero. For "ab", bytes 0 to 3 hold the characters and bytes 4 and 5 hold
             // the terminator, 6 bytes in all, matching GetBufferSize.
             Marshal.Copy(source.ToCharArray(), 0, buffer, source.Length);
-            Marshal.WriteInt16(new IntPtr(buffer.ToInt32() + (source.Length * CharSize)), 0);
+            Marshal.WriteInt16(buffer, source.Length * CharSize, 0);
         }
 
         /// <summary>
