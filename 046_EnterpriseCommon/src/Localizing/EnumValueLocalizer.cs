@@ -45,7 +45,7 @@ namespace Enterprise.Common.Localizing
             // member without the attribute makes the whole call throw.
             return Enum.GetValues(typeof(T))
                         .Cast<T>()
-                        .Where(enumValue => GetLocalizedValue(enumValue, resourceProvider).Equals(localizedValue))
+                        .Where(enumValue => localizedValue != null && localizedValue.Equals(GetLocalizedValue(enumValue, resourceProvider)))
                         .Single();
         }
 
