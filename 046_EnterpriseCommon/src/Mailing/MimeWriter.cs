@@ -94,6 +94,7 @@ namespace Enterprise.Common.Mailing
 		private static IEnumerable<string> BuildEpilogue()
 		{
 			// The single "." line ends the whole text.
+			yield return BoundaryLine + "--";
 			yield return ".";
 			yield return string.Empty;
 			yield return string.Empty;
