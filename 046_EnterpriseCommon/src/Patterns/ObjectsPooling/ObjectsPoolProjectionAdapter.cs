@@ -28,8 +28,18 @@ namespace Enterprise.Common.Patterns.ObjectsPooling
 			var resultObjectHolder = _sourcePool.GetObject (timeOut);
 			// The projection runs on every checkout. Disposing the returned holder gives the
 			// source object back to the source pool, not the projected value.
+			TDestination projectedValue;
+			try
+			{
+				projectedValue = _projectSourceToDestination(resultObjectHolder.Value);
+			}
+			catch
+			{
+				resultObjectHolder.Dispose ();
+				throw;
+			}
 			return new PooledObjectHolder<TDestination> (
-				_projectSourceToDestination(resultObjectHolder.Value),
+				projectedValue,
 				_ => resultObjectHolder.Dispose ());
 		}
 
