@@ -50,8 +50,10 @@ namespace Enterprise.Common
 		/// </summary>
 		public static bool PathExists (this IRegistryReader reader, string keyPath, string valueName)
 		{
+			AdvancedGuard.CheckValuesNotNull(new { reader });
+
 			object value;
-			return TryReadValue (reader, keyPath, valueName, out value);
+			return reader.TryReadValue (keyPath, valueName, out value);
 		}
 	}
 }
