@@ -21,11 +21,18 @@ namespace Enterprise.Common.Services.Wcf
         protected abstract TService CreateChannel(TChannelFactory channelFactory);
 
         /// <summary>
-        /// Valid only after Initialize; the channel is closed before its factory.
+        /// Valid only after Initialize; the channel is closed (or aborted, if faulted) before its factory.
         /// </summary>
         public void Dispose()
         {
-            _communicationObject.Close();
+            if (_communicationObject.State == CommunicationState.Faulted)
+            {
+                _communicationObject.Abort();
+            }
+            else
+            {
+                _communicationObject.Close();
+            }
             _channelFactory.Close();
         }
 
