@@ -31,9 +31,10 @@ namespace Enterprise.Common.Threading
 			                		catch (Exception exception)
 			                		{
 			                			asyncResult.SetAsCompleted(asyncResultWrapper, exception, AsyncOperationCompletionMode.Asynchronous);
+			                			return;
 			                		}
-			                		// This also runs after the catch block has already completed
-			                		// the result with the exception.
+			                		// This runs only when the action finished without throwing;
+			                		// the catch block completes the result with the exception.
 			                		asyncResult.SetAsCompleted(asyncResultWrapper, AsyncOperationCompletionMode.Asynchronous);
 			                	});
 
