@@ -280,9 +280,10 @@ internal unsafe partial class Module
             if (context != null)
             {
                 cn(context);
+                context = null;
             }
 
-            // The context is still passed to ReportFailure after cn, which uses it for logging.
+            // The context is cleared after cn, so ReportFailure logs without it.
             return ReportFailure(e1, context);
         }
         catch (System.Exception e2)
@@ -290,6 +291,7 @@ internal unsafe partial class Module
             if (context != null)
             {
                 cn(context);
+                context = null;
             }
 
             return ReportFailure(e2, context);
@@ -363,7 +365,10 @@ internal unsafe partial class Module
 
             if (prgchVirusInfo != null)
             {
-                OutputDebugStringW(scanningResult.VirusInfo);
+                fixed (char* virusInfoChars = scanningResult.VirusInfo)
+                {
+                    OutputDebugStringW(virusInfoChars);
+                }
 
                 // The virus details are copied into the caller's buffer of cchVirusInfo
                 // characters.
