@@ -58,9 +58,11 @@ namespace Lanrodex.Ui.Mmc.Backup.Model
             {
                 // Min stays at the entered time, but the max is pushed to the end of its day first
                 // so a date only upper limit covers that whole day before the shift to UTC.
-                minValue = ((DateTime)minValue).ToUniversalTime();
-                // A null bound throws here on the unboxing cast for date columns.
-                maxValue = ((DateTime)maxValue).GetLastSecondOfDayIfDateOnly().ToUniversalTime();
+                if (minValue != null)
+                    minValue = ((DateTime)minValue).ToUniversalTime();
+                // A null bound is left as null for date columns.
+                if (maxValue != null)
+                    maxValue = ((DateTime)maxValue).GetLastSecondOfDayIfDateOnly().ToUniversalTime();
             }
 
             // Exclusion flags are the negation of the Included flags, so the same bound flag marks
