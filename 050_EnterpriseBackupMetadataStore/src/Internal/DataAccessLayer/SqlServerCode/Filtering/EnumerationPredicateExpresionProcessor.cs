@@ -35,6 +35,11 @@ namespace Enterprise.Backup.MetadataStore.Internal.DataAccessLayer.SqlServerCode
 
             var enumerationPredicate = (EnumerationPredicate) expression;
 
+            if (!enumerationPredicate.Values.Any())
+            {
+                return new GeneratedSqlFilter("(1=0)", sqlGenerationContext.Parameters);
+            }
+
             return new GeneratedSqlFilter(
                 string.Format(
                     "({0}.{1} IN ({2}))",
