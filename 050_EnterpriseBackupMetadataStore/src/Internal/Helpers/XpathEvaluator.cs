@@ -58,7 +58,7 @@ namespace Enterprise.Backup.MetadataStore.Internal.Helpers
 			// "2020-01-01T10:00:00+02:00" gives 08:00 UTC.
 			var convertedValue = type == typeof (DateTime)
 			                     	? DateTime.Parse(stringValue, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind).ToUniversalTime()
-			                     	: Convert.ChangeType(stringValue, type);
+			                     	: node.SchemaInfo.SchemaType.Datatype.ParseValue(stringValue, _xmlDocument.NameTable, node.CreateNavigator());
 
 			return convertedValue;
 		}
