@@ -94,6 +94,14 @@ namespace Enterprise.Backup.MetadataStore.Internal.MetadataValidation
 				}
 			}
 
+			if (node.Attributes != null)
+			{
+				foreach (XmlAttribute attribute in node.Attributes)
+				{
+					ValidateDateTimeFields(attribute, errors);
+				}
+			}
+
 			foreach (var childNode in node.ChildNodes)
 			{
 				ValidateDateTimeFields((XmlNode)childNode, errors);
