@@ -37,10 +37,8 @@ namespace Enterprise.Backup.MetadataStore
 					yield return metadata;
 				}
 
-				// Stops early when fewer matches than one page exist. If the total is larger,
-				// pages keep being fetched until totalPages is reached, even if they come back
-				// empty.
-				if (metadataProvidingResult.TotalMatchedObjects < pageSize)
+				// Stops early once the pages fetched so far cover all matched objects.
+				if ((decimal)(pageIndex + 1) * pageSize >= metadataProvidingResult.TotalMatchedObjects)
 				{
 					break;
 				}
