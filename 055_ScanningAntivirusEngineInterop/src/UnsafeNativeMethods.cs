@@ -603,8 +603,12 @@ namespace Scanning.Antivirus.Engine.Interop
                 var result =
                     GetMonitorSettingsInternal(data.MonitorType, buffer.DangerousGetHandle(), true);
 
-                // The buffer is read even when the result is non-zero, so on failure the loaded
-                // values may be uninitialised memory.
+                if (result != 0)
+                {
+                    return result;
+                }
+
+                // The buffer is read only when the call succeeded.
                 var marshaledData =
                     Marshal.PtrToStructure(buffer.DangerousGetHandle(), data.NativeStructureType);
                 // Strings are copied into managed memory at this point, before the native pointers
