@@ -57,7 +57,7 @@ namespace Scanning.Antivirus.Engine.Interop
                 if (field.FieldType.Equals(typeof(string)))
                 {
                     // Each string field sits in the buffer as a pointer at its marshalled offset.
-                    deallocator(Marshal.ReadIntPtr(buffer, Marshal.OffsetOf(type, field.Name).ToInt32()));
+                    deallocator(Marshal.ReadIntPtr(buffer.DangerousGetHandle(), Marshal.OffsetOf(type, field.Name).ToInt32()));
                 }
             }
         }
