@@ -17,8 +17,8 @@ namespace Enterprise.Ui.Mmc
 
         public MmcControlHost()
         {
-            // Subscribes to a static event, so any selection request reaches every host created so
-            // far.
+            // Subscribes to a static event, so any selection request reaches every host that has not
+            // shut down.
             GlobalScopeNodeSelectionManager.ScopeNodeSelectionRequested += SelectNode;
 
             _mmcSelectionData = new SelectionDataAdapter(base.SelectionData);
@@ -116,6 +116,8 @@ namespace Enterprise.Ui.Mmc
 
         protected override void OnShutdown(SyncStatus status)
         {
+            GlobalScopeNodeSelectionManager.ScopeNodeSelectionRequested -= SelectNode;
+
             using (ScopeNodeServices.ConsoleShutdownLock.Aquire())
             {
                 Destroying(this, EventArgs.Empty);
