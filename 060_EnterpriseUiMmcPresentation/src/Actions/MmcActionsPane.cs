@@ -64,6 +64,7 @@ namespace Enterprise.Ui.Mmc.Presentation.Actions
         {
             if (_viewModel == null) return;
             _viewModel.CollectionChanged -= OnViewModelCollectionChanged;
+            foreach (var item in _viewModel) item.VisibilityChanged -= OnItemVisibilityChanged;
         }
 
         private void SubscribeToViewModel()
@@ -115,6 +116,7 @@ namespace Enterprise.Ui.Mmc.Presentation.Actions
         {
             foreach (var item in items)
             {
+                item.VisibilityChanged -= OnItemVisibilityChanged;
                 item.VisibilityChanged += OnItemVisibilityChanged;
                 InsertItemToView(item);
             }
