@@ -30,26 +30,12 @@ namespace Enterprise.Ui.Mmc.Presentation.AttachedBehaviour.AttachedProperties
 
             // Null becomes an empty string, and the value is written back as a string.
             var groupName = String.Format("{0}", args.NewValue ?? String.Empty);
-            sender.SetValue(GroupNameProperty, groupName);
+            sender.SetCurrentValue(GroupNameProperty, groupName);
 
-            // Every change adds another handler, and none is ever removed, so repeated changes
-            // each collapse the same expanders again.
-            uiElement.AddHandler(Expander.ExpandedEvent, new RoutedEventHandler((_, arguments) =>
-            {
-                var expander = arguments.OriginalSource as Expander;
-                if (expander == null) return;
-
-                var excludeSelf = new Func<Expander, bool>(it => !Object.ReferenceEquals(expander, it));
-                // Searches from the top of the visual tree, so expanders in sibling panels of the
-                // same window are included.
-                var rootOfRoots = FindLogicalRoot(uiElement);
-                // The group name is the value when the handler was added, not the current one.
-                foreach (var other in FindExpanders(rootOfRoots, groupName).Where(excludeSelf))
-                {
-                    other.IsExpanded = false;
-                    other.InvalidateMeasure();
-                }
-            }));
+            // Each change replaces the handler, and an empty group name leaves none attached.
+            uiElement.RemoveHandler(Expander.ExpandedEvent, new RoutedEventHandler(OnExpanded));
+            if (groupName.Length == 0) return;
+            uiElement.AddHandler(Expander.ExpandedEvent, new RoutedEventHandler(OnExpanded));
         }
 
         static public void SetGroupName(FrameworkElement frameworkElement, string groupName)
@@ -65,6 +51,27 @@ namespace Enterprise.Ui.Mmc.Presentation.AttachedBehaviour.AttachedProperties
         #endregion Public methods
 
         #region Private methods
+
+        private static void OnExpanded(object sender, RoutedEventArgs arguments)
+        {
+            var uiElement = sender as UIElement;
+            if (uiElement == null) return;
+
+            var expander = arguments.OriginalSource as Expander;
+            if (expander == null) return;
+
+            var excludeSelf = new Func<Expander, bool>(it => !Object.ReferenceEquals(expander, it));
+            // Searches from the top of the visual tree, so expanders in sibling panels of the
+            // same window are included.
+            var rootOfRoots = FindLogicalRoot(uiElement);
+            // The group name is the current value on the element.
+            var groupName = GetGroupName(uiElement);
+            foreach (var other in FindExpanders(rootOfRoots, groupName).Where(excludeSelf))
+            {
+                other.IsExpanded = false;
+                other.InvalidateMeasure();
+            }
+        }
 
         /// <summary>
         /// Follows visual parents, not logical ones, despite the name.
