@@ -116,9 +116,13 @@ namespace Enterprise.Ui.Mmc.Presentation.AttachedBehaviour.AttachedProperties
             // Runs only for edits while the box has focus and only for non-empty text. The
             // clearing on lost focus also raises PasswordChanged, but this check keeps it from
             // executing the command.
+            var command = GetPasswordChangedCommand(passwordBox);
+
             if (passwordBox.IsFocused
-                    && !string.IsNullOrEmpty(passwordBox.Password))
-                GetPasswordChangedCommand(passwordBox).Execute(passwordBox.Password);
+                    && !string.IsNullOrEmpty(passwordBox.Password)
+                    && command != null
+                    && command.CanExecute(passwordBox.Password))
+                command.Execute(passwordBox.Password);
         }
 
         private static void PasswordBoxLostFocus(object sender, RoutedEventArgs e)
