@@ -167,7 +167,7 @@ namespace Enterprise.Ui.Mmc.Presentation.AttachedBehaviour.AttachedProperties
             // The value is compared through ToString, so content that renders as an empty string
             // counts as empty.
             if (textDependencyProperty != null)
-                return string.IsNullOrEmpty((control.GetValue(textDependencyProperty) ?? new object()).ToString());
+                return string.IsNullOrEmpty((control.GetValue(textDependencyProperty) ?? string.Empty).ToString());
 
             return true;
         }
