@@ -34,6 +34,7 @@ namespace Enterprise.Ui.Mmc.Presentation.AttachedBehaviour.AttachedProperties
         {
             var webBrowser = dependencyObject as WebBrowser;
             var content = (string) args.NewValue;
+            if (string.IsNullOrEmpty(content)) content = " ";
             webBrowser.NavigateToString(content);
         }
     }
