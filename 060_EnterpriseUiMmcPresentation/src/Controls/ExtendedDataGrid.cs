@@ -43,6 +43,7 @@ namespace Enterprise.Ui.Mmc.Presentation.Controls
       if (e.Key == Key.Delete && DeleteKeyCommand != null && DeleteKeyCommand.CanExecute(SelectedItems))
       {
         DeleteKeyCommand.Execute(SelectedItems);
+        _deleteExecutedOnKeyDown = true;
         e.Handled = true;
       }
 
@@ -73,9 +74,17 @@ namespace Enterprise.Ui.Mmc.Presentation.Controls
       base.OnPreviewMouseDoubleClick(e);
     }
 
+    private bool _deleteExecutedOnKeyDown;
+
     protected override void OnKeyUp(KeyEventArgs e)
     {
       base.OnKeyUp(e);
+
+      if (e.Key == Key.Delete && _deleteExecutedOnKeyDown)
+      {
+        _deleteExecutedOnKeyDown = false;
+        return;
+      }
 
       if (e.Key == Key.Delete && DeleteKeyCommand != null && DeleteKeyCommand.CanExecute(SelectedItems))
       {
