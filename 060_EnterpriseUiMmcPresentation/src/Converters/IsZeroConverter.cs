@@ -21,7 +21,7 @@ namespace Enterprise.Ui.Mmc.Presentation.Converters
 
 		public override object ProvideValue(IServiceProvider serviceProvider)
 		{
-			return _instance ?? (_instance = new IsZeroConverter());
+			return Inverted ? this : _instance ?? (_instance = new IsZeroConverter());
 		}
 
 		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
