@@ -290,7 +290,12 @@ namespace Enterprise.Ui.Mmc.Presentation.Navigation.ViewModel
             // closes instead.
             UpdateCurrentPageViewModel(++CurrentPageIndex);
             // A page without a runnable after-move-next step never raises OperationStarted or
-            // OperationCompleted, so the button states are left as they were.
+            // OperationCompleted, so it is treated as completed at once.
+            if (!CurrentPageViewModel.AfterMoveNextCommand.CanExecute(null))
+            {
+                AfterMoveNextCompletedHandler();
+                return;
+            }
             ExecuteAfterMoveNextCommand();
         }
 
