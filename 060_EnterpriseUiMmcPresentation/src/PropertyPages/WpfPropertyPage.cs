@@ -49,10 +49,14 @@ namespace Enterprise.Ui.Mmc.Presentation.PropertyPages {
             worker.DoWork += (_, __) => action();
             // Closing the wait cursor when the work finishes lets the modal ShowDialog below
             // return.
-            worker.RunWorkerCompleted += (_, __) => waitCursor.Exit();
+            var failed = false;
+            worker.RunWorkerCompleted += (_, e) => {
+                failed = e.Error != null;
+                waitCursor.Exit();
+            };
             worker.RunWorkerAsync();
 
-            return base.ParentSheet.ShowDialog(new Form(), waitCursor) == DialogResult.OK;
+            return base.ParentSheet.ShowDialog(new Form(), waitCursor) == DialogResult.OK && !failed;
         }
 
         protected override void OnCancel() {
