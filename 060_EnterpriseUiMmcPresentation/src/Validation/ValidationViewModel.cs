@@ -67,7 +67,7 @@ namespace Enterprise.Ui.Mmc.Presentation.Validation
             }
             if (validationError.Action == ValidationErrorEventAction.Removed)
             {
-                _errorCache.Remove(validationError.OriginalSource);
+                _errorCache.Remove(validationError.Error);
                 // When one source is cleared, the message falls back to any error still cached,
                 // and becomes empty when none remain. Dictionary order is unspecified, so which
                 // remaining message is shown is not fixed.
@@ -76,9 +76,9 @@ namespace Enterprise.Ui.Mmc.Presentation.Validation
             else
             {
                 ErrorString = GetValidationErrorMessage(validationError.Error);
-                // Dictionary.Add throws if the same source adds a second error before its first
-                // one is removed.
-                _errorCache.Add(validationError.OriginalSource, ErrorString);
+                // Keyed by the error itself, so a source that adds a second error before its first
+                // one is removed keeps both until each is removed.
+                _errorCache[validationError.Error] = ErrorString;
             }
             validationError.Handled = true;
         }
