@@ -40,7 +40,7 @@ namespace Enterprise.Ui.Mmc.Presentation.View
 					OnValueChanged = (dateTimePicker, _, newValue) => dateTimePicker.Value = dateTimePicker.DatePart + newValue
 				}.Register();
 
-		public static readonly RoutedEvent ValueChangedEvent = EventManager.RegisterRoutedEvent("ValueChanged", RoutingStrategy.Bubble, typeof (RoutedPropertyChangedEventHandler<DateTime>), typeof (DateTimePicker));
+		public static readonly RoutedEvent ValueChangedEvent = EventManager.RegisterRoutedEvent("ValueChanged", RoutingStrategy.Bubble, typeof (RoutedPropertyChangedEventHandler<DateTime?>), typeof (DateTimePicker));
 
 		static DateTimePicker()
 		{
@@ -65,7 +65,7 @@ namespace Enterprise.Ui.Mmc.Presentation.View
 			set { SetValue(TimePartProperty, value); }
 		}
 
-		public event RoutedPropertyChangedEventHandler<DateTime> ValueChanged
+		public event RoutedPropertyChangedEventHandler<DateTime?> ValueChanged
 		{
 			add { AddHandler(ValueChangedEvent, value); }
 			remove { RemoveHandler(ValueChangedEvent, value); }
