@@ -15,8 +15,8 @@ namespace Enterprise.Ui.Mmc.Presentation.View
 		/// </summary>
 		public string HeaderImage
 		{
-			get { return ((Image)Template.FindName("_image", FindVisualChild<ContentPresenter>(this))).Uid; }
-			set { ((Image)Template.FindName("_image", FindVisualChild<ContentPresenter>(this))).Uid = value; }
+			get { return ((Image)Template.FindName("_image", this)).Uid; }
+			set { ((Image)Template.FindName("_image", this)).Uid = value; }
 		}
 
 		/// <summary>
