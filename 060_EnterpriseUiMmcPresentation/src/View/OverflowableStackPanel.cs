@@ -49,7 +49,7 @@ namespace Enterprise.Ui.Mmc.Presentation.View
 		{
 			var stableItems = GetStableItems();
 			var totalWidth = 0d;
-			// The width of the stable items is set aside before any other item is placed.
+			// The width of the stable items not yet placed is set aside for them.
 			var stableItemsWidth = stableItems.Sum(item => item.DesiredSize.Width);
 			var isOverflown = false;
 			var lastVisibleItemIndex = 0;
@@ -72,6 +72,7 @@ namespace Enterprise.Ui.Mmc.Presentation.View
 				// visible item.
 				child.Arrange(new Rect(totalWidth, 0, child.DesiredSize.Width, arrangeSize.Height));
 				totalWidth += child.DesiredSize.Width;
+				if (stableItems.Contains(child)) stableItemsWidth -= child.DesiredSize.Width;
 				// A count of the items placed before the first hidden one. With three items of
 				// width 50 in a width of 120, the third is hidden and the count is 2.
 				if (!isOverflown) lastVisibleItemIndex++;
