@@ -27,9 +27,10 @@ namespace Enterprise.Ui.Mmc.Presentation.ViewModel
             AdvancedGuard.CheckValuesNotNull(items, getMemberFunc);
 
             _getMemberFunc = getMemberFunc;
-            // No rebuild here, so FilteredAndSortedItems stays empty until Sort, ApplyFilter or
+            // Rebuild here, so FilteredAndSortedItems holds the items before any Sort, ApplyFilter or
             // Change is called.
             _allItems.Change(items);
+            UpdateFilteredAndSortedItems();
         }
 
         public IItemsProvider<TItem> AllItems
