@@ -61,7 +61,7 @@ namespace Mailbox.Scanner
 				catch (Exception ex)
 				{
 					_logger.Write(EventSeverity.Exception, ex.ToString());
-					return scanningResult;
+					throw;
 				}
 			}
 		}
