@@ -254,7 +254,7 @@ namespace Mailbox.Scanner
 
 		private object GetPropertyValue(PropertyTag propertyTag)
 		{
-			if (propertyTag == PropertyTag.IsRecievedThroughBackgroundScan)
+			if (propertyTag == PropertyTag.IsRecievedThroughBackgroundScan && _item.Properties[propertyTag] != null)
 			{
 				return ((int) _item.Properties[PropertyTag.IsRecievedThroughBackgroundScan]) != 0;
 			}
