@@ -103,6 +103,23 @@ namespace Security.Tests
         }
 
         /// <summary>
+        /// The console's weekly schedule, set at 20:30 on Monday three hours behind UTC: it is kept as 23:30 UTC on
+        /// the same Monday, and still shows Monday.
+        /// </summary>
+        [Fact]
+        public void AWeeklyTimeSetBeforeMidnightUtcStaysOnItsDay()
+        {
+            var utcSchedule = new Enterprise.Scheduling.TimeZoneAwareScheduling.ScheduleDataHolders.WeeklyScheduleDataHolder { DayOfWeek = DayOfWeek.Monday, Hour = 18 };
+            var localSchedule = new Enterprise.Scheduling.TimeZoneAwareScheduling.WeeklyScheduleLocalTimeDecorator(utcSchedule, new CurrentTimeProvider(TimeSpan.FromHours(-3)));
+
+            localSchedule.Hour = 20;
+            localSchedule.Minute = 30;
+
+            Assert.Equal(new object[] { DayOfWeek.Monday, 23, 30 }, new object[] { utcSchedule.DayOfWeek, utcSchedule.Hour, utcSchedule.Minute });
+            Assert.Equal(DayOfWeek.Monday, localSchedule.DayOfWeek);
+        }
+
+        /// <summary>
         /// Notes the task of each planner made; the planned jobs never run.
         /// </summary>
         private sealed class PlannedTasks : ITaskAwareDelayedJobExecuterFactory, IDelayedJobExecuter, ICancelableDelayedJob

@@ -123,6 +123,38 @@ namespace Security.Tests
             Assert.Matches(@"Statistics_Antispam_Total</td>\s*<td>3</td>", report.Body);
         }
 
+        /// <summary>
+        /// A message unscanned for its size has its own row and is repeated in the unchecked row: it counts
+        /// once in the total, and the verdict rows share the 100 percent.
+        /// </summary>
+        [Fact]
+        public void TheStandardAntispamReportCountsAnUncheckedMessageOnceInTheTotal()
+        {
+            PutMessage("EXCH01", AntispamStatisticsVerdict.Spam);
+            PutMessage("EXCH01", AntispamStatisticsVerdict.Spam);
+            PutMessage("EXCH01", AntispamStatisticsVerdict.Clean);
+            PutMessage("EXCH01", AntispamStatisticsVerdict.UnscannedDueToSizeRestrictions);
+
+            var resources = new StringResourcesProviderFactory().CreateResourceProvider(CultureInfo.InvariantCulture);
+            var transformer = new AntispamStandardReportTransformer(
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Statistics", "Reports", "AntispamStandardReport.xslt"),
+                new ModelBasedReportTransformerParameters(
+                    new RunTimeGenerationXmlSerializerProvider(), resources,
+                    new StatisticsReportModelBaseParameters(resources, CultureInfo.InvariantCulture, new ServerIdentity("exch01"))));
+            var request = new GroupingRequest(typeof(AntispamStatisticsSchema), "antispam_overall", new FixedField[0], new[] { "Verdict", "ServerIdentifier" });
+            var template = new ReportTemplate(new ReportTemplateArguments(
+                new StatisticsProviderAdapter(_server), request, transformer, ReportType.Antispam, CultureInfo.InvariantCulture,
+                new CurrentTimeProvider(), resources, new ServerEnvironment()));
+
+            var body = template.Build("Daily", DateTime.SpecifyKind(DateTime.UtcNow.Date, DateTimeKind.Utc), TimeFrameResolutionDirection.Forward,
+                ReportDetalization.Standard, ReportTimeFrameLength.Day).Body;
+
+            Assert.Matches(@"Statistics_Antispam_Total</td>\s*<td>4</td>", body);
+            Assert.Matches(@"Antispam_Spam</td>\s*<td>2</td>\s*<td>[^<]*</td>\s*<td>50.0%</td>", body);
+            Assert.Matches(@"Statistics_Antispam_Unchecked</td>\s*<td>1</td>\s*<td>[^<]*</td>\s*<td>25.0%</td>", body);
+            Assert.DoesNotMatch(@"<td>-", body);
+        }
+
         [Fact]
         public void TheAntivirusDashboardOfOneSourceCountsOnlyItsOwnDetections()
         {
