@@ -73,6 +73,29 @@ namespace Security.Tests
             Assert.Equal(AntivirusScanResult.Clean, Scan("Hello").EngineResult);
         }
 
+        [Fact]
+        public void AStreamSentAsItsLastChunkOnlyReportsToItsOwnTask()
+        {
+            File.WriteAllText(Path.Combine(_bases, "av.base"), "bases");
+            using (var engine = new UnlicensedAntivirusEngineFactory(new NativeAntivirus()).CreateInprocEngine(_bases, Path.Combine(_folder, "tmp"), 5, 1000, AntivirusEngineType.Antivirus))
+            {
+                var other = engine.CreateScanChunksTask(0, TimeSpan.FromSeconds(30), CleaningMode.Skip, ScanningMode.Packed);
+                var whole = engine.CreateScanChunksTask(0, TimeSpan.FromSeconds(30), CleaningMode.Skip, ScanningMode.Packed);
+                int otherDetected = 0, otherClean = 0, wholeDetected = 0;
+                other.ThreatDetected += (sender, e) => otherDetected++;
+                other.ObjectFoundToBeClean += (sender, e) => otherClean++;
+                whole.ThreatDetected += (sender, e) => wholeDetected++;
+
+                other.Feed(Encoding.ASCII.GetBytes("Hello, "));
+                Assert.Equal(ScanResult.Infected, whole.FeedLast(Encoding.ASCII.GetBytes(@"X5O!P%@AP[4\PZX54(P^)7CC)7}$EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*")));
+                Assert.Equal(ScanResult.Clean, other.FeedLast(Encoding.ASCII.GetBytes("world")));
+
+                Assert.Equal(1, wholeDetected);
+                Assert.Equal(0, otherDetected);
+                Assert.Equal(1, otherClean);
+            }
+        }
+
         private AntivirusCumulativeScanResult Scan(string content)
         {
             var stream = new StreamToComStreamAdapter(new MemoryStream(Encoding.ASCII.GetBytes(content)));
