@@ -411,6 +411,40 @@ namespace Security.Tests
         }
 
         /// <summary>
+        /// An item the store did not mark as met by its background scan (the property is missing)
+        /// gets its verdict like any other.
+        /// </summary>
+        [Fact]
+        public void ItemWithoutTheBackgroundScanMarkGetsItsVerdict()
+        {
+            using (var container = CreateMailboxContainer("antivirusVsapiProcessor", new EmergencyAntivirusProcessor { FallbackObjectAction = FilterAction.Block }))
+            {
+                var item = new ScannedItem("Invoice", "body");
+                item[PropertyTag.IsRecievedThroughBackgroundScan] = null;
+
+                var result = container.GetObject<IScannedItemProcessor>().Process(item);
+
+                Assert.Equal(VsapiScannerVerdict.VirusPresent, result.ScannerVerdict);
+            }
+        }
+
+        /// <summary>
+        /// The scanner's own container as AntivirusScanner builds it, while the service cannot be
+        /// reached (no COM activation here): the scan fails, the item does not pass as clean.
+        /// </summary>
+        [Fact]
+        public void ItemIsNotPassedAsCleanWhileTheServiceCannotBeReached()
+        {
+            using (var container = new ParametrizedContextFactory().CreateApplicationContext(
+                ProductStartupEnvironment.CreateStartupEnvironmentApplicationContext(),
+                "Mailbox.Scanner.xml, ExchangeIntegration.Mailbox.Scanner",
+                new Dictionary<string, object>()))
+            {
+                Assert.ThrowsAny<Exception>(() => container.GetObject<IScannedItemProcessor>().Process(new ScannedItem("Invoice", "body")));
+            }
+        }
+
+        /// <summary>
         /// The scanner's own container with its object <paramref name="id"/> given as <paramref name="value"/>.
         /// </summary>
         private static Spring.Context.Support.AbstractApplicationContext CreateMailboxContainer(string id, object value)
