@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Enterprise.Common.Helpers;
+using Enterprise.Common.Patterns.ObjectsPooling;
 using Enterprise.Common.Spring;
+using Enterprise.Common.Threading;
 using Enterprise.Common.Utilities;
 using Xunit;
 
@@ -45,6 +47,34 @@ namespace Security.Tests
             }
         }
 
+        [Fact]
+        public void FailedJobCompletesOnceAndEndInvokeRethrowsItsError()
+        {
+            var error = new InvalidOperationException("send failed");
+            var method = typeof(EnterpriseCommonTests).GetMethod("FailedJobCompletesOnceAndEndInvokeRethrowsItsError");
+            var executer = new InlineJobExecuter();
+
+            var result = executer.BeginInvoke(this, method, () => { throw error; }, _ => { }, null);
+
+            Assert.Same(error, Assert.Throws<InvalidOperationException>(() => executer.EndInvoke(result, this, method)));
+        }
+
+        [Fact]
+        public void FailedProjectionGivesTheSourceObjectBackToThePool()
+        {
+            var fail = true;
+            var pool = new ObjectsPoolProjectionAdapter<string, string>(
+                new ObjectsPool<string>(1, () => "provider"),
+                provider => { if (fail) throw new InvalidOperationException("no service"); return provider + " service"; });
+
+            Assert.Throws<InvalidOperationException>(() => pool.GetObject(TimeSpan.FromSeconds(1)));
+            fail = false;
+            using (var holder = pool.GetObject(TimeSpan.FromSeconds(1)))
+            {
+                Assert.Equal("provider service", holder.Value);
+            }
+        }
+
         private static void AssertInjected(string container)
         {
             var injected = new object();
@@ -52,6 +82,18 @@ namespace Security.Tests
             {
                 Assert.Same(injected, ((InjectedHolder)context.GetObject("holder")).Injected);
             }
+        }
+    }
+
+    internal sealed class InlineJobExecuter : IJobExecuter
+    {
+        public void Add(Job job)
+        {
+            job.Action();
+        }
+
+        public void Dispose()
+        {
         }
     }
 
