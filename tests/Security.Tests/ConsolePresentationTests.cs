@@ -1,4 +1,5 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Globalization;
 using System.IO;
 using Common.Statistics;
@@ -17,6 +18,7 @@ using Enterprise.Configuration.Logging;
 using Enterprise.Configuration.Storage;
 using Enterprise.Configuration.Subsets.Miscellaneous;
 using Enterprise.Configuration.UpdateNotifications;
+using Enterprise.Ui.Mmc.Presentation.Actions;
 using Enterprise.Ui.Mmc.Presentation.Controls.Proxy;
 using Enterprise.Ui.Mmc.Presentation.InputServices;
 using Enterprise.Ui.Mmc.Presentation.Persistence;
@@ -112,6 +114,26 @@ namespace Security.Tests
             login.Value = @"CONTOSO\administrator";
             Assert.True(login.IsValid);
             Assert.Equal(string.Empty, login.Error);
+        }
+
+        [Fact]
+        public void ActionsPaneShowsOnlyTheActionsOfTheCollectionNowBound()
+        {
+            // As the root pane does: nothing selected, then a server; the console's item list is
+            // bound again when the control host is set again.
+            var noSelection = new MmcAction();
+            var serverSelected = new MmcAction();
+            var view = new Microsoft.ManagementConsole.ActionsPaneItemCollection();
+            var pane = new MmcActionsPane { View = view, ViewModel = new ObservableCollection<MmcActionsPaneItem> { noSelection } };
+            pane.ViewModel = new ObservableCollection<MmcActionsPaneItem> { serverSelected };
+            pane.View = view;
+
+            noSelection.Visible = false;
+            Assert.Same(serverSelected.ToActionPaneItem(), Assert.Single(view));
+
+            serverSelected.Visible = false;
+            serverSelected.Visible = true;
+            Assert.Same(serverSelected.ToActionPaneItem(), Assert.Single(view));
         }
     }
 }
