@@ -224,7 +224,7 @@ namespace ClusterAwareness.Win32Imports
         {
             return new ResourceStateCookie
             {
-                States = GetStringStates(resourceType)
+                States = GetResourceStates(resourceType)
             };
         }
 
@@ -237,7 +237,7 @@ namespace ClusterAwareness.Win32Imports
         {
 
             
-            GetStringByType(resourceType)
+            GetResourcesByType(resourceType)
                 .Where(res =>
                 {
                     // The && short-circuits, so a resource that is not running never gets an
@@ -291,7 +291,7 @@ namespace ClusterAwareness.Win32Imports
         /// Lazily yields the resources of the given type owned by this machine. Each handle is
         /// closed once the caller moves on, so it must be used before the next item is requested.
         /// </summary>
-        static IEnumerable<KeyValuePair<string, ResourceHandle>> GetStringByType(string resourceType)
+        static IEnumerable<KeyValuePair<string, ResourceHandle>> GetResourcesByType(string resourceType)
         {
             using (ClusterHandle cluster = Cluster.Open(string.Empty))
             {
@@ -319,12 +319,12 @@ namespace ClusterAwareness.Win32Imports
                                     continue;
                                 }
 
-                                string resourceString;
-                                Resource.GetState(resource, out resourceString);
+                                string ownerNodeName;
+                                Resource.GetState(resource, out ownerNodeName);
 
                                 // The owner node name is compared with the machine name ignoring
                                 // case.
-                                if (string.Compare(resourceString, Environment.MachineName, true) != 0)
+                                if (string.Compare(ownerNodeName, Environment.MachineName, true) != 0)
                                 {
                                     continue;
                                 }
@@ -344,12 +344,12 @@ namespace ClusterAwareness.Win32Imports
         /// Polls every five seconds until the target state is reached or the timeout passes; a
         /// timeout returns quietly with no error.
         /// </summary>
-        static void WaitForResourceState (ResourceHandle resource, ResourceState tarGetStringState, TimeSpan timeToWait, ICurrentTimeProvider currentTimeProvider, ISleeper sleeper)
+        static void WaitForResourceState (ResourceHandle resource, ResourceState targetState, TimeSpan timeToWait, ICurrentTimeProvider currentTimeProvider, ISleeper sleeper)
         {
             string resourceNode = null;
            DateTime now =  currentTimeProvider.GetCurrentUtcTime();
 
-            while (Resource.GetState(resource, out resourceNode) != tarGetStringState)
+            while (Resource.GetState(resource, out resourceNode) != targetState)
             {
                 sleeper.Sleep(TimeSpan.FromMilliseconds(5000));
 
@@ -364,12 +364,12 @@ namespace ClusterAwareness.Win32Imports
         /// Builds a flat list of each matching resource followed by the resources that depend on
         /// it, depth first.
         /// </summary>
-        static List<ResourceStateDescriptor> GetStringStates(string resourceType)
+        static List<ResourceStateDescriptor> GetResourceStates(string resourceType)
         {
             List<ResourceStateDescriptor> resourcesList = new List<ResourceStateDescriptor>();
 
-            foreach (KeyValuePair<string, ResourceHandle> resource in GetStringByType(resourceType))
-                func(resourcesList, resource);
+            foreach (KeyValuePair<string, ResourceHandle> resource in GetResourcesByType(resourceType))
+                AddStateWithDependents(resourcesList, resource);
 
             return resourcesList;
         }
@@ -378,7 +378,7 @@ namespace ClusterAwareness.Win32Imports
         /// Records the resource's current state, then recurses into each resource that depends on
         /// it. A dependent shared by several parents is recorded once for each parent.
         /// </summary>
-        private static void func(ICollection<ResourceStateDescriptor> list, KeyValuePair<string, ResourceHandle> resourcePair)
+        private static void AddStateWithDependents(ICollection<ResourceStateDescriptor> list, KeyValuePair<string, ResourceHandle> resourcePair)
         {
             using (ClusterHandle cluster = Cluster.Open(string.Empty))
             {
@@ -405,7 +405,7 @@ namespace ClusterAwareness.Win32Imports
 
                             Win32Guard.CheckTrue(!resourceHandle.IsInvalid);
                             
-                            func(list, new KeyValuePair<string, ResourceHandle>(resourceName, resourceHandle));
+                            AddStateWithDependents(list, new KeyValuePair<string, ResourceHandle>(resourceName, resourceHandle));
                         }
                     }
                 }
