@@ -9,13 +9,13 @@ namespace Enterprise
                 private unsafe void* m_jobObjectHandle;
 
                 /// <summary>
-                /// Calls acj only on explicit disposal; finalization takes no action on the handle.
+                /// Calls CloseJob only on explicit disposal; finalization takes no action on the handle.
                 /// </summary>
                 protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
                 {
                     if (disposing == true)
                     {
-                        acj();
+                        CloseJob();
                     }
                 }
 

@@ -6,7 +6,7 @@ namespace Enterprise.Common.Interop
 {
     /// <summary>
     /// The half of <see cref="Win32JobObject"/> whose native body is absent from the decompiled
-    /// folder. The job keeps the processes added to it; when the job is closed (acj, on Dispose)
+    /// folder. The job keeps the processes added to it; when the job is closed (CloseJob, on Dispose)
     /// and KillJobProcessesWhenJobClosed was called, the processes still running are killed. A
     /// process handed to a job already closed is not kept: the call fails, as the native one does
     /// on a closed handle, and the process is ended as the closing would have ended it.
@@ -44,7 +44,7 @@ namespace Enterprise.Common.Interop
             }
         }
 
-        private void acj()
+        private void CloseJob()
         {
             lock (_processes)
             {
