@@ -87,7 +87,7 @@ namespace Enterprise.Common
                 uint storedType;
                 var regQueryValueResult = RegQueryValueEx(keyHandle, propertyName, 0, out storedType, resultBuffer, ref bufferSize);
 
-                return regQueryValueResult == 0 ? resultBuffer.ToString() : string.Empty;
+                return regQueryValueResult == success ? resultBuffer.ToString() : string.Empty;
             }
             finally
             {
