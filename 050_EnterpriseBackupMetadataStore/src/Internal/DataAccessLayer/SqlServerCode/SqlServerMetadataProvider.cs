@@ -21,7 +21,7 @@ namespace Enterprise.Backup.MetadataStore.Internal.DataAccessLayer.SqlServerCode
         /// Used as a command timeout, which ADO.NET counts in seconds, so this is a finite limit of
         /// 1000 seconds.
         /// </summary>
-        private const int WaitInfinitely = 1000;
+        private const int StatisticsCommandTimeoutInSeconds = 1000;
         private readonly IDatabaseConnectionFactory _databaseConnectionFactory;
         private readonly IFilteringExpressionProcessor _filteringExpressionProcessor;
 
@@ -165,7 +165,7 @@ WHERE
                 {
                     // Aggregates over the whole table can run long, so this raises the timeout
                     // above the default.
-                    dbCommand.CommandTimeout = WaitInfinitely;
+                    dbCommand.CommandTimeout = StatisticsCommandTimeoutInSeconds;
                     return dbCommand.ExecuteReaderEnum(
                         reader => new StatisticsCalculationResult(
                                       statisticsCalculationParameters.StatisticsCalculationFields
