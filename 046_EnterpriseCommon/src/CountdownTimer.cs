@@ -76,7 +76,6 @@ namespace Enterprise.Common
         /// </summary>
         private static TimeSpan GetValidForWaitMethodTimespan(TimeSpan mayBeExceedingMaxValueResult)
         {
-            // Mantis 146156 - Timing issue
             // According to:
             //      http://msdn.microsoft.com/en-us/library/system.threading.manualresetevent.waitone.aspx
             //      http://msdn.microsoft.com/en-us/library/system.threading.semaphore.waitone.aspx
