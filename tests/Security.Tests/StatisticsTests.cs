@@ -95,16 +95,7 @@ namespace Security.Tests
             PutMessage("EXCH01", AntispamStatisticsVerdict.Spam);
             PutMessage("EXCH01", AntispamStatisticsVerdict.Clean);
 
-            var resources = new StringResourcesProviderFactory().CreateResourceProvider(CultureInfo.InvariantCulture);
-            var transformer = new AntispamStandardReportTransformer(
-                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Statistics", "Reports", "AntispamStandardReport.xslt"),
-                new ModelBasedReportTransformerParameters(
-                    new RunTimeGenerationXmlSerializerProvider(), resources,
-                    new StatisticsReportModelBaseParameters(resources, CultureInfo.InvariantCulture, new ServerIdentity("exch01"))));
-            var request = new GroupingRequest(typeof(AntispamStatisticsSchema), "antispam_overall", new FixedField[0], new[] { "Verdict", "ServerIdentifier" });
-            var template = new ReportTemplate(new ReportTemplateArguments(
-                new StatisticsProviderAdapter(_server), request, transformer, ReportType.Antispam, CultureInfo.InvariantCulture,
-                new CurrentTimeProvider(), resources, new ServerEnvironment()));
+            var template = AntispamReportTemplate();
 
             var storage = new ReportRecorder();
             var other = new ReportTemplateStub();
@@ -123,6 +114,20 @@ namespace Security.Tests
             Assert.Matches(@"Statistics_Antispam_Total</td>\s*<td>3</td>", report.Body);
         }
 
+        private ReportTemplate AntispamReportTemplate()
+        {
+            var resources = new StringResourcesProviderFactory().CreateResourceProvider(CultureInfo.InvariantCulture);
+            var transformer = new AntispamStandardReportTransformer(
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Statistics", "Reports", "AntispamStandardReport.xslt"),
+                new ModelBasedReportTransformerParameters(
+                    new RunTimeGenerationXmlSerializerProvider(), resources,
+                    new StatisticsReportModelBaseParameters(resources, CultureInfo.InvariantCulture, new ServerIdentity("exch01"))));
+            var request = new GroupingRequest(typeof(AntispamStatisticsSchema), "antispam_overall", new FixedField[0], new[] { "Verdict", "ServerIdentifier" });
+            return new ReportTemplate(new ReportTemplateArguments(
+                new StatisticsProviderAdapter(_server), request, transformer, ReportType.Antispam, CultureInfo.InvariantCulture,
+                new CurrentTimeProvider(), resources, new ServerEnvironment()));
+        }
+
         /// <summary>
         /// A message unscanned for its size has its own row and is repeated in the unchecked row: it counts
         /// once in the total, and the verdict rows share the 100 percent.
@@ -135,16 +140,7 @@ namespace Security.Tests
             PutMessage("EXCH01", AntispamStatisticsVerdict.Clean);
             PutMessage("EXCH01", AntispamStatisticsVerdict.UnscannedDueToSizeRestrictions);
 
-            var resources = new StringResourcesProviderFactory().CreateResourceProvider(CultureInfo.InvariantCulture);
-            var transformer = new AntispamStandardReportTransformer(
-                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Statistics", "Reports", "AntispamStandardReport.xslt"),
-                new ModelBasedReportTransformerParameters(
-                    new RunTimeGenerationXmlSerializerProvider(), resources,
-                    new StatisticsReportModelBaseParameters(resources, CultureInfo.InvariantCulture, new ServerIdentity("exch01"))));
-            var request = new GroupingRequest(typeof(AntispamStatisticsSchema), "antispam_overall", new FixedField[0], new[] { "Verdict", "ServerIdentifier" });
-            var template = new ReportTemplate(new ReportTemplateArguments(
-                new StatisticsProviderAdapter(_server), request, transformer, ReportType.Antispam, CultureInfo.InvariantCulture,
-                new CurrentTimeProvider(), resources, new ServerEnvironment()));
+            var template = AntispamReportTemplate();
 
             var body = template.Build("Daily", DateTime.SpecifyKind(DateTime.UtcNow.Date, DateTimeKind.Utc), TimeFrameResolutionDirection.Forward,
                 ReportDetalization.Standard, ReportTimeFrameLength.Day).Body;
