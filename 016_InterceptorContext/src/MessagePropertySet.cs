@@ -42,6 +42,14 @@ namespace InterceptorContext
 			_properties = properties;
 		}
 
+		/// <summary>
+		/// A default-constructed struct has a null array; it is treated as empty.
+		/// </summary>
+		private MessageProperty[] Properties
+		{
+			get { return _properties ?? new MessageProperty[0]; }
+		}
+
 		public static MessagePropertySet EmptySet
 		{
 			// A new empty array each time; applying it changes nothing.
@@ -60,7 +68,7 @@ namespace InterceptorContext
 			var targetPropertiesTable = GetPropertiesTable(target);
 			// Properties the target doesn't have are skipped, as are read-only ones below, so
 			// applying is a best-effort match by name.
-			foreach (var sourceProperty in (_properties ?? new MessageProperty[0]).Where(sourceProperty => targetPropertiesTable.ContainsKey(sourceProperty.Id)))
+			foreach (var sourceProperty in Properties.Where(sourceProperty => targetPropertiesTable.ContainsKey(sourceProperty.Id)))
 			{
 				var targetProperty = targetPropertiesTable[sourceProperty.Id];
 				if (targetProperty.CanWrite)
@@ -84,7 +92,7 @@ namespace InterceptorContext
 			// Returns only properties whose serialized value changed, e.g. Subject "a" edited to
 			// "b" yields {Subject: b}; properties missing on updatedMessage are dropped.
 			return new MessagePropertySet(
-				(_properties ?? new MessageProperty[0])
+				Properties
 					.Where(property => targetPropertiesTable.ContainsKey(property.Id))
 					.Select(property => new
 					{
@@ -103,8 +111,8 @@ namespace InterceptorContext
 
 		public override string ToString()
 		{
-			// A default-constructed struct has a null array; treated as empty, giving "{}".
-			var properties = _properties ?? new MessageProperty[0];
+			// A default-constructed struct has no properties, giving "{}".
+			var properties = Properties;
 			var itemStrings = properties.Select(item => item.ToString());
 			return "{" +
 				   (itemStrings.Any() ? properties.Select(item => item.ToString()).Aggregate((accumulate, item) => accumulate + "; " + item) : String.Empty)

@@ -119,7 +119,7 @@ namespace ClusterAwareness.ActiveDirectoryServices
 
             // Only multi-valued attributes come back as object[]; a value held singly yields a
             // one-element collection.
-            return objectArray == null ? new ReadOnlyCollection<object>(new List<object> { value }) : objectArray.ToReadOnlyCollection();
+            return objectArray == null ? new[] { value }.ToReadOnlyCollection() : objectArray.ToReadOnlyCollection();
         }
 
         private DirectoryEntry CreateDirectoryEntry()

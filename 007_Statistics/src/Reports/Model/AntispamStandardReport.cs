@@ -57,6 +57,14 @@ namespace Statistics.Reports.Model
 			set;
 		}
 
+		/// <summary>
+		/// The entries without the last one, the unchecked row, which repeats two verdict rows.
+		/// </summary>
+		private IEnumerable<StandardReportEntry> VerdictEntries
+		{
+			get { return Entries.Take(Entries.Count - 1); }
+		}
+
 		#region IEquatable<AntispamStandardReport> Members
 
 		public bool Equals(
@@ -80,7 +88,7 @@ namespace Statistics.Reports.Model
 
 			// Percentages are added to each entry's existing value, not assigned. The verdict rows
 			// make up the 100 percent; the unchecked row repeats two of them and takes their shares.
-			var verdictEntries = Entries.Take(Entries.Count - 1).ToList();
+			var verdictEntries = VerdictEntries.ToList();
 			StatisticsReportHelpers.CalculatePercentages(verdictEntries, Total.Count, entry => entry.Count, (entry, value) => entry.Percentage += value);
 			Entries.Last().Percentage += UncheckedVerdicts.Sum(verdict => verdictEntries[verdict].Percentage);
 		}
@@ -88,12 +96,11 @@ namespace Statistics.Reports.Model
 		private StandardReportEntry CalculateTotal(
 			string totalCategoryName, IResourceProvider resourceProvider)
 		{
-			// The last entry, the unchecked row, repeats two verdict rows and is left out.
 			var stats = new StandardReportEntry(resourceProvider, Parameters.RegionalSettingsProvider)
 			    {
 				    Name = totalCategoryName,
-				    Count = Entries.Take(Entries.Count - 1).Sum(item => item.Count),
-				    Size = Entries.Take(Entries.Count - 1).Sum(item => item.Size),
+				    Count = VerdictEntries.Sum(item => item.Count),
+				    Size = VerdictEntries.Sum(item => item.Size),
 				    Percentage = 100.0M
 			    };
 			// An empty period shows 0% instead of 100%.
