@@ -117,9 +117,7 @@ namespace Scanning.Antivirus.Engine
 
 		public int ThreadCount
 		{
-			// The getter reads the scanners count while the setter writes the scanning-thread
-			// count, so reading after a write need not return the written value.
-			get { return Utilities.GetInt(NativeAntivirus.GetScannersCount); }
+			get { return Utilities.GetInt(NativeAntivirus.GetScanningThreadsCount); }
 			set { Utilities.SetInt(value, NativeAntivirus.SetScanningThreadsCount); }
 		}
 
