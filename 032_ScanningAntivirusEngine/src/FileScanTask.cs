@@ -30,8 +30,8 @@ namespace Scanning.Antivirus.Engine
 
     protected override int ScanMethod(uint scanPriority, ScanningMode scanningMode, CleaningMode cleaningMode, uint timeout, IntPtr context, out uint objectId, IntPtr result)
     {
-      // Passes the context and result buffer through unchanged; both are zero for background
-      // scans.
+      // Passes the context and result buffer through unchanged; the result buffer is zero for
+      // background scans.
       return NativeAntivirus.ScanFile(_filePath, scanPriority, scanningMode, cleaningMode, timeout, context, out objectId, result);
     }
 

@@ -54,7 +54,7 @@ namespace Scanning.Antivirus.Engine
 		public int ErrorCode
 		{
 			get;
-			private set;
+			set;
 		}
 
 		public AsyncCallback AsyncCallback

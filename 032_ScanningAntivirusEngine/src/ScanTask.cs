@@ -137,19 +137,19 @@ namespace Scanning.Antivirus.Engine
     {
       ScanAsyncResult result;
       uint objectId;
-      int errorCode;
 
       lock (_locker)
       {
         CheckIfCanStart();
         Subscribe();
-       
-        // No context and no result buffer here; the result arrives through the Result
-        // callback, which finishes the async result.
-        errorCode = ScanMethod((uint) ScanPriority, ScanningMode, CleaningMode, (uint) Timeout.TotalMilliseconds, IntPtr.Zero, out objectId, IntPtr.Zero);
+        // Created before the call, as the engine can report the result before the call returns.
+        result = CreateAsyncResult(0, asyncCallback);
+
+        // No result buffer here; the result arrives through the Result callback, which finishes
+        // the async result. The subscription Id is the context, letting that callback reach OnNotify.
+        result.ErrorCode = ScanMethod((uint) ScanPriority, ScanningMode, CleaningMode, (uint) Timeout.TotalMilliseconds, new IntPtr(Id), out objectId, IntPtr.Zero);
 
         ObjectId = (int) objectId;
-        result = CreateAsyncResult(errorCode, asyncCallback);
         _state = TaskState.Asyncrhonus;
       }
 

@@ -96,6 +96,28 @@ namespace Security.Tests
             }
         }
 
+        [Fact]
+        public void ABackgroundScanReportsToItsOwnTaskAndEnds()
+        {
+            File.WriteAllText(Path.Combine(_bases, "av.base"), "bases");
+            string clean = Path.Combine(_folder, "clean.txt"), infected = Path.Combine(_folder, "eicar.txt");
+            File.WriteAllText(clean, "Hello");
+            File.WriteAllText(infected, @"X5O!P%@AP[4\PZX54(P^)7CC)7}$EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*");
+            using (var engine = new UnlicensedAntivirusEngineFactory(new NativeAntivirus()).CreateInprocEngine(_bases, Path.Combine(_folder, "tmp"), 5, 1000, AntivirusEngineType.Antivirus))
+            {
+                Assert.Equal(ScanResult.Clean, engine.CreateScanFileTask(clean, 0, TimeSpan.FromSeconds(30), CleaningMode.Skip, ScanningMode.Packed).Scan());
+                var task = engine.CreateScanFileTask(infected, 0, TimeSpan.FromSeconds(30), CleaningMode.Skip, ScanningMode.Packed);
+                int detected = 0;
+                task.ThreatDetected += (sender, e) => detected++;
+
+                var asyncResult = task.BeginScan(null);
+
+                Assert.True(asyncResult.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(10)));
+                Assert.Equal(ScanResult.Infected, task.EndScan(asyncResult));
+                Assert.Equal(1, detected);
+            }
+        }
+
         private AntivirusCumulativeScanResult Scan(string content)
         {
             var stream = new StreamToComStreamAdapter(new MemoryStream(Encoding.ASCII.GetBytes(content)));
