@@ -179,13 +179,17 @@ namespace Scanning.Antivirus.Engine
         {
           throw new ArgumentException("Given asyncResult if of another task instance.");
         }
+      }
 
-        if(!_asyncResult.IsCompleted)
-        {
-          // Blocks until Result calls Finish or the start failed.
-          _asyncResult.AsyncWaitHandle.WaitOne();
-        }
+      if(!_asyncResult.IsCompleted)
+      {
+        // Blocks until Result calls Finish or the start failed; outside the lock, so CancelScan
+        // can stop the scan meanwhile.
+        _asyncResult.AsyncWaitHandle.WaitOne();
+      }
 
+      lock (_locker)
+      {
         try
         {
           Unsubscribe();
