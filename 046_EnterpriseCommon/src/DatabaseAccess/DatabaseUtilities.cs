@@ -106,11 +106,14 @@ namespace Enterprise.Common.DatabaseAccess
         public static IEnumerable<T> ExecuteReaderEnum<T>(this DbConnection connection, string sql, IDictionary<string, object> parameters, Func<DbDataReader, T> resultExtractFunc)
         {
             AdvancedGuard.CheckValuesNotNull(resultExtractFunc);
-            // The command is disposed when this method returns, before the lazy enumeration runs,
-            // so enumeration uses an already disposed command.
+            // Iterator as well: the command is disposed only when the enumeration ends or is
+            // disposed.
             using (DbCommand command = CreateCommand(connection, sql, parameters))
             {
-                return command.ExecuteReaderEnum(resultExtractFunc);
+                foreach (T item in command.ExecuteReaderEnum(resultExtractFunc))
+                {
+                    yield return item;
+                }
             }
         }
 
