@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Enterprise.Common.DatabaseAccess;
 using Enterprise.Common.Helpers;
 using Enterprise.Common.Patterns.ObjectsPooling;
 using Enterprise.Common.Spring;
@@ -73,6 +74,13 @@ namespace Security.Tests
             {
                 Assert.Equal("provider service", holder.Value);
             }
+        }
+
+        [Fact]
+        public void SqlScriptIsSplitOnlyAtLinesHoldingGo()
+        {
+            Assert.Equal(new[] { "update dbo.Metadata set ServerHostName = N'EXCHGO01'", "delete from dbo.MetadataVersion" },
+                         DatabaseUtilities.SplitSqlScript("update dbo.Metadata set ServerHostName = N'EXCHGO01'\r\nGO\r\ndelete from dbo.MetadataVersion"));
         }
 
         private static void AssertInjected(string container)

@@ -223,8 +223,8 @@ namespace Enterprise.Common.DatabaseAccess
         {
             Guard.CheckNotEmpty(sqlScript, "sqlScript");
 
-            // The pattern matches "GO" anywhere, even inside identifiers or strings, and also
-            // consumes the whitespace around it.
+            // The pattern matches "GO" only on a line of its own, and also consumes the whitespace
+            // around it.
             MatchCollection matches = ScriptPattern.Matches(sqlScript);
             if (matches.Count == 0)
             {
@@ -287,6 +287,6 @@ namespace Enterprise.Common.DatabaseAccess
             return ExecuteInTransactionScope(isolationLevel, DatabaseAccessConstants.DefaultTimeout, funcToExecute);
         }
 
-        private static readonly Regex ScriptPattern = new Regex(@"\s*GO\s*");
+        private static readonly Regex ScriptPattern = new Regex(@"\s*^\s*GO\s*$\s*", RegexOptions.Multiline);
     }
 }
