@@ -83,6 +83,23 @@ namespace Security.Tests
                          DatabaseUtilities.SplitSqlScript("update dbo.Metadata set ServerHostName = N'EXCHGO01'\r\nGO\r\ndelete from dbo.MetadataVersion"));
         }
 
+        [Fact]
+        public void TerminatedQueueReportsEachDroppedItemAsPurged()
+        {
+            foreach (var inner in new IQueue<string>[] { new LimitedQueue<string>(2), new Enterprise.Common.Threading.Queue<string>() })
+            {
+                var queue = new BlockingQueue<string>(inner);
+                var purged = new List<string>();
+                queue.ItemPurged += purged.Add;
+                queue.Enqueue("first");
+                queue.Enqueue("second");
+
+                queue.Terminate();
+
+                Assert.Equal(new[] { "first", "second" }, purged);
+            }
+        }
+
         private static void AssertInjected(string container)
         {
             var injected = new object();

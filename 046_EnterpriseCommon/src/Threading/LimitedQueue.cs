@@ -21,6 +21,8 @@ namespace Enterprise.Common.Threading
 
 
 			_maxQueueLength = maxQueueLength;
+			// Items the inner queue drops on Clear are reported to this queue's subscribers.
+			_list.ItemPurged += item => _itemPurged(item);
 		}
 
 		#region Implementation of IQueue<T>

@@ -22,7 +22,12 @@ namespace Enterprise.Common.Threading
 
         void IQueue<T>.Clear()
         {
+            T[] purged = ToArray();
             Clear();
+            foreach (T item in purged)
+            {
+                ItemPurged?.Invoke(item);
+            }
         }
     }
 }
