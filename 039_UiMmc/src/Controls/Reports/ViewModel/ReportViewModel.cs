@@ -186,15 +186,15 @@ namespace Ui.Mmc.Controls.Reports.ViewModel
 
         /// <summary>
         /// Gives the start of a period that ends now, not a period start aligned to midnight. For
-        /// example, Weekly at 10:30 UTC returns the same time seven days back. Daily returns now
-        /// itself, so its span is empty.
+        /// example, Weekly at 10:30 UTC returns the same time seven days back, and Daily the same
+        /// time one day back.
         /// </summary>
         protected DateTime EvaluatePeriodEndingAtNow(ReportTimeFrameLength periodType)
         {
             switch (periodType)
             {
                 case ReportTimeFrameLength.Day:
-                    return CurrentTimeProvider.GetCurrentUtcTime();
+                    return CurrentTimeProvider.GetCurrentUtcTime().AddDays(-1);
                 case ReportTimeFrameLength.Month:
                     return CurrentTimeProvider.GetCurrentUtcTime().AddMonths(-1);
                 case ReportTimeFrameLength.Week:
