@@ -38,7 +38,8 @@ namespace BackupServices.ClientFacade
         #region IntervalCondition
 
         /// <summary>
-        /// When true the interval is negated, rendered as "not (...)".
+        /// When true the interval is negated, rendered as "not (...)". An EnumeratingCondition
+        /// with it set matches the values other than the listed ones.
         /// </summary>
         [MarshalAs(UnmanagedType.VariantBool)]
         public bool ExcludeInterval;

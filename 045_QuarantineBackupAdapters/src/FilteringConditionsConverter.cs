@@ -61,11 +61,11 @@ namespace QuarantineBackup.Adapters
 			}
 			else if (condition.MaxValue != null && condition.MinValue != null)
 			{
-				// Equal bounds collapse to a single value. The result is "not equal" only when
-				// both ends are excluded; otherwise it is "equal".
+				// Equal bounds collapse to a single value. The result is "not equal" when both
+				// ends or the interval are excluded; otherwise it is "equal".
 				if (condition.MaxValue.Equals(condition.MinValue))
 				{
-					var predicateType = condition.ExcludeMaxValue && condition.ExcludeMinValue ? BinaryPredicateTypes.NotEqual : BinaryPredicateTypes.Equal;
+					var predicateType = (condition.ExcludeMaxValue && condition.ExcludeMinValue) || condition.ExcludeInterval ? BinaryPredicateTypes.NotEqual : BinaryPredicateTypes.Equal;
 					return new BinaryPredicate(columnName, predicateType, condition.MinValue);
 				}
 				else
@@ -81,15 +81,15 @@ namespace QuarantineBackup.Adapters
 				// "Spam". These two branches do not check ListedValues for null.
 				if (columnName == MetadataProperties.Type)
 				{
-					return new EnumerationPredicate(columnName, condition.ListedValues.Select(it => ((QuarantineBackupMetadata.MetadataType)it).ToString()).ToArray());
+					return ConvertListedValues(columnName, condition.ListedValues.Select(it => ((QuarantineBackupMetadata.MetadataType)it).ToString()).ToArray(), condition.ExcludeInterval);
 				}
 				else if ( columnName == MetadataProperties.Verdict )
 				{
-					return new EnumerationPredicate(columnName, condition.ListedValues.Select(it => ((VerdictCodes)it).ToString()).ToArray());
+					return ConvertListedValues(columnName, condition.ListedValues.Select(it => ((VerdictCodes)it).ToString()).ToArray(), condition.ExcludeInterval);
 				}
 				else if (condition.ListedValues != null)
 				{
-					return new EnumerationPredicate(columnName, condition.ListedValues.Select(it => (object)it).ToArray());
+					return ConvertListedValues(columnName, condition.ListedValues.Select(it => (object)it).ToArray(), condition.ExcludeInterval);
 				}
 				else if (condition.ExactValue != null && !String.IsNullOrEmpty(condition.ExactValue.ToString()))
 				{
@@ -140,6 +140,20 @@ namespace QuarantineBackup.Adapters
 					throw new ApplicationException("Invalid condition");
 				}
 			}
+		}
+
+		/// <summary>
+		/// The listed values, or, when they are excluded (the console's "not equal" on a dictionary
+		/// column), every value other than them.
+		/// </summary>
+		private static MetadataFilteringExpression ConvertListedValues(string columnName, object[] values, bool excluded)
+		{
+			if (!excluded)
+			{
+				return new EnumerationPredicate(columnName, values);
+			}
+
+			return new AndAggregatedExpression(values.Select(value => (MetadataFilteringExpression)new BinaryPredicate(columnName, BinaryPredicateTypes.NotEqual, value)).ToArray());
 		}
 
 		#endregion

@@ -16,6 +16,7 @@ using Enterprise.Backup;
 using Enterprise.Backup.Events;
 using Enterprise.Backup.MetadataStore;
 using Enterprise.Backup.MetadataStore.Events;
+using Enterprise.Backup.MetadataStore.MetadataFiltering;
 using Enterprise.Common;
 using Enterprise.Common.DatabaseAccess;
 using Enterprise.Common.Helpers;
@@ -25,13 +26,17 @@ using Enterprise.Configuration;
 using Enterprise.Configuration.ClientHolder.Interfaces;
 using Enterprise.Common.XmlSerialization;
 using Enterprise.Configuration.Subsets.DeploymentInformation;
+using Enterprise.Configuration.Subsets.Ui.Mmc.Backup.Model;
 using Enterprise.ObjectStore;
 using Enterprise.Scheduling;
 using Exchange.Scanning.Antispam.Interfaces;
 using InterceptorContext;
+using Lanrodex.Ui.Mmc.Backup.FilterEditor.Model;
+using Lanrodex.Ui.Mmc.Backup.Model;
 using QuarantineBackup.Adapters;
 using QuarantineBackup.Adapters.AdaptersImplementation;
 using QuarantineBackup.Adapters.Events;
+using StringResources;
 using Xunit;
 using ServiceProviderFactory = Service.ServiceProviderFactory;
 
@@ -124,6 +129,53 @@ namespace Security.Tests
             Assert.Equal(2, errors.Count);
             Assert.IsType<SqlException>(errors[0]);
             Assert.Equal("Backup database is inaccessible.", Assert.IsType<InvalidOperationException>(errors[1]).Message);
+        }
+
+        [Fact]
+        public void NotEqualFiltersOnTheVerdictAndATimeMatchTheOtherRecords()
+        {
+            // The console's "is not equal to" (BackupNodeResultPane.xml), as the service's backup presentation reads it.
+            var notEqual = new EqualityConditionFactory(new Dictionary<string, Func<ISingleValuePropertyFilter, bool, BackupPropertyCondition>>
+            {
+                { "DictionaryEntry", EqualityConditionFactory.MakeDictionaryCondition }, { "DateTime", EqualityConditionFactory.MakeDateTimeCondition }
+            }) { Negated = true };
+            Func<string, Type, SupportedValueType, object, BackupPropertyCondition> condition = (column, type, valueType, value) =>
+            {
+                var filter = new SingleValuePropertyFilter { FilterData = new SubsetTypeManager().CreateObject<IUniversalFilterDataHolder>(), ValueType = valueType };
+                filter.Value = value;
+                return notEqual.CreateCondition(new BackupColumnDescriptor(column, column, type), filter);
+            };
+            var requests = new RecordedRequests();
+
+            new BackupPresentation(requests, new TypedMetadataParser(_xmlSerializerProvider), _xmlSerializerProvider, new StringResourcesProviderFactory())
+                .GetObjectIdsInFilter(new[]
+                {
+                    condition("Verdict", typeof(DictionaryEntry), SupportedValueType.DictionaryItem, (int)VerdictCodes.AntispamSpam),
+                    condition("TimeSent", typeof(DateTime), SupportedValueType.DateAndTime, new DateTime(2020, 3, 5, 10, 30, 0))
+                });
+
+            var predicates = ((AndAggregatedExpression)requests.Single().FilteringCriteria).AggregatedExpressions;
+            var verdict = Assert.IsType<BinaryPredicate>(Assert.Single(Assert.IsType<AndAggregatedExpression>(predicates[0]).AggregatedExpressions));
+            Assert.Equal(BinaryPredicateTypes.NotEqual, verdict.PredicateType);
+            Assert.Equal("AntispamSpam", verdict.Parameter);
+            Assert.Equal(BinaryPredicateTypes.NotEqual, Assert.IsType<BinaryPredicate>(predicates[1]).PredicateType);
+        }
+
+        /// <summary>
+        /// A backup's records that keep the requests they are given and hold no record.
+        /// </summary>
+        private sealed class RecordedRequests : List<MetadataProvidingCriteria>, IQuarantineBackupMetadataProvider
+        {
+            public Metadata GetMetadataById(int metadataId) { return null; }
+            public StoreMetadata GetStoreMetadataById(int metadataId) { return null; }
+            public StoreMetadataProvidingResult GetStoreMetadata(MetadataProvidingCriteria criteria) { return null; }
+            public StatisticsCalculationResult[] CalculateStatistics(StatisticsCalculationParameters parameters) { return null; }
+
+            public MetadataProvidingResult GetMetadata(MetadataProvidingCriteria criteria)
+            {
+                Add(criteria);
+                return new MetadataProvidingResult(0, new Metadata[0]);
+            }
         }
 
         /// <summary>

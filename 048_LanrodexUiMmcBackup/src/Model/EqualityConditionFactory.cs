@@ -132,11 +132,12 @@ namespace Lanrodex.Ui.Mmc.Backup.Model
         {
             get
             {
-                // This maker ignores the negation flag, so a negated condition here matches the
-                // same entries as a plain one. Convert.ToInt32 throws if the value is not numeric.
+                // Negation excludes the listed value, as it excludes the interval in the DateTime
+                // maker. Convert.ToInt32 throws if the value is not numeric.
                 return ( ISingleValuePropertyFilter filter, bool negateEquality ) =>
                        new BackupPropertyCondition {
                        	ConditionType		= BackupPropertyConditionType.EnumeratingCondition 
+                       	,ExcludeInterval	= negateEquality
                        	,ListedValues		= new [] { Convert.ToInt32( filter.Value ) }
                 };
             }
