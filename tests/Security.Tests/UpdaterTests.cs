@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using BusinessRules.Antispam;
 using Enterprise.Common;
 using Enterprise.Common.Licensing;
 using Enterprise.Common.Localizing;
@@ -47,6 +48,7 @@ namespace Security.Tests
         private readonly ConfigManager _configManager;
         private readonly AntivirusConfigurationContainer _container;
         private readonly TransactionalUpdateController _controller;
+        private readonly UpdaterTransactionManager<IAntivirusUpdaterTransactionSubset> _transactionManager;
         private readonly IResourceProvider _resourceProvider;
         private readonly SynchronizedResource<IUpdaterService1Factory> _serviceFactory;
 
@@ -74,13 +76,13 @@ namespace Security.Tests
             new PersistenceManager(TypeManager, TypeManager, _configManager, notifier, _container, new[] { "TaskSubset" }).Load();
 
             var fileOperator = new FileOperator();
-            var transactionManager = new UpdaterTransactionManager<IAntivirusUpdaterTransactionSubset>(
+            _transactionManager = new UpdaterTransactionManager<IAntivirusUpdaterTransactionSubset>(
                 new BasesBackuper(fileOperator, Working, _container.DatabaseBackupPath, new NeverStopped(), new EmptyComponentLogger<BasesBackuperEvents>()),
                 _configManager, new EmptyComponentLogger<UpdaterTransactionManagerEvents>());
             _controller = new TransactionalUpdateController(new TransactionalUpdateControllerParameters(
                 _container,
                 _resourceProvider,
-                transactionManager,
+                _transactionManager,
                 new ScannerReloadingBasesSmokeTester(scanner),
                 _serviceFactory,
                 new EmptyComponentLogger()));
@@ -136,6 +138,23 @@ namespace Security.Tests
             Assert.Equal("old bases", File.ReadAllText(Path.Combine(Working, "av.dat")));
             AssertRecorded(ResultCode.CantLoadDownloadManifest, LastUpdateState.UpdatedWithFailure);
             Assert.False(_configManager.Load<IAntivirusUpdaterTransactionSubset>().UpdateTransactionIsInProgress);
+        }
+
+        /// <summary>
+        /// The antispam update's smoke test (its compiled database) over bases that hold none.
+        /// </summary>
+        [Fact]
+        public void BasesFailingTheSmokeTestAreRolledBackAndRecordedAsFailed()
+        {
+            OfferNewBases(UpdateSourceUsagePolicy.UserSpecified);
+            var controller = new TransactionalUpdateController(new TransactionalUpdateControllerParameters(
+                _container, _resourceProvider, _transactionManager, new AntispamCompilationArtifactsCheckingBasesSmokeTester(Working), _serviceFactory, new EmptyComponentLogger()));
+
+            var result = controller.Update(Actions.DoNothing<UpdateControllerResultCode>);
+
+            Assert.Equal(global::Updater.BusinessRules.Interfaces.ResultCode.DownloadedBasesSmokeTestFailed, result);
+            Assert.Equal("old bases", File.ReadAllText(Path.Combine(Working, "av.dat")));
+            AssertRecorded(ResultCode.DownloadedBasesSmokeTestFailed, LastUpdateState.UpdatedWithFailure);
         }
 
         [Fact]
@@ -223,5 +242,6 @@ namespace Security.Tests
             {
             }
         }
+
     }
 }

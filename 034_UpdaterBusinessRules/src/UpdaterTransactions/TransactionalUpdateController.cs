@@ -121,8 +121,18 @@ namespace Updater.BusinessRules.UpdaterTransactions
 				//Если ничего не скачано, нет смысла тестировать сборки.
 				return;
 			ExecuteContinuation(updateContinuation, updateControllerResultCode);
-			if (!_controllerParameters.BasesSmokeTester.PerformBasesSmokeTest())
-				throw new UpdateFailedException("Bases smoke test failed");
+			try
+			{
+				if (!_controllerParameters.BasesSmokeTester.PerformBasesSmokeTest())
+					throw new UpdateFailedException("Bases smoke test failed");
+			}
+			catch (Exception)
+			{
+				// A smoke test that fails or throws is recorded before the rollback, so the saved
+				// stats do not report the rolled-back update as a success.
+				_resultCode = ResultCode.DownloadedBasesSmokeTestFailed;
+				throw;
+			}
 		}
 
 		private void SaveBasesStats(IBasesSet bases)
