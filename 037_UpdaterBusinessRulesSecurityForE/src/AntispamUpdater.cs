@@ -37,10 +37,9 @@ namespace Updater.BusinessRules.SecurityForExchange
             {
                 try
                 {
-                    // When updates were downloaded and the smoke test passes, the step ends here
-                    // and skips the configuration refresh and compilation; when no updates are
-                    // available, both always run.
-                    if (resultCode != UpdateControllerResultCode.SuccessfulAndNothingWasDownloaded && _basesSmokeTester.PerformBasesSmokeTest())
+                    // When nothing was downloaded and the current bases pass the smoke test, there is
+                    // nothing to refresh or compile; downloaded bases are always compiled.
+                    if (resultCode == UpdateControllerResultCode.SuccessfulAndNothingWasDownloaded && _basesSmokeTester.PerformBasesSmokeTest())
                     {
                         return;
                     }

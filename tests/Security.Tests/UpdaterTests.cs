@@ -22,9 +22,12 @@ using Enterprise.Configuration.UpdateNotifications;
 using Enterprise.Updater.Tasks;
 using Enterprise.Updater.Tasks.UpdaterTransactions;
 using EnterpriseResources;
+using Exchange.Scanning.Antispam;
+using Scanning.Antispam;
 using Updater;
 using Updater.BusinessRules;
 using Updater.BusinessRules.Interfaces;
+using Updater.BusinessRules.SecurityForExchange;
 using Updater.BusinessRules.UpdaterTransactions;
 using Updater.Service;
 using Xunit;
@@ -157,6 +160,24 @@ namespace Security.Tests
             AssertRecorded(ResultCode.DownloadedBasesSmokeTestFailed, LastUpdateState.UpdatedWithFailure);
         }
 
+        /// <summary>
+        /// The antispam update's own step, as its task hands it to the controller, over bases compiled before.
+        /// </summary>
+        [Fact]
+        public void TheAntispamStepCompilesTheDownloadedBases()
+        {
+            OfferNewBases(UpdateSourceUsagePolicy.UserSpecified);
+            File.WriteAllText(Path.Combine(Working, "db.fs"), "old compiled bases");
+            var updater = new AntispamStep(new TransactionalUpdaterParametersBase(null, _container, new SynchronizingGuard(), _serviceFactory,
+                new TerminalBaseProperties(_container, _serviceFactory, Path.Combine(_folder, "updater.log")), _resourceProvider, new EmptyComponentLogger(), _controller),
+                new AntispamCompiler(new CopyingDataBaseCompiler(), "db.fs"), new AntispamCompilationArtifactsCheckingBasesSmokeTester(Working));
+
+            var result = _controller.Update(updater.Step);
+
+            Assert.Equal(global::Updater.BusinessRules.Interfaces.ResultCode.NoError, result);
+            Assert.Equal("new bases", File.ReadAllText(Path.Combine(Working, "db.fs")));
+        }
+
         [Fact]
         public void TheUpdateTaskRecordsTheRefusedLicenceAndLeavesTheBases()
         {
@@ -243,5 +264,38 @@ namespace Security.Tests
             }
         }
 
+        /// <summary>
+        /// The antispam update task, with the step its Execute hands the controller made public.
+        /// </summary>
+        private sealed class AntispamStep : AntispamUpdater
+        {
+            public AntispamStep(TransactionalUpdaterParametersBase parameters, IAntispamCompiler compiler, IBasesSmokeTester basesSmokeTester)
+                : base(parameters, compiler, new NeverStopped(), new UnchangedCytazoConfiguration(), basesSmokeTester)
+            {
+            }
+
+            public Action<UpdateControllerResultCode> Step
+            {
+                get { return CreateCustomAction(); }
+            }
+        }
+
+        /// <summary>
+        /// The engine's database compiler (kas_db_compiler.exe, not here): the compiled database holds the base file.
+        /// </summary>
+        private sealed class CopyingDataBaseCompiler : IAntispamDataBaseCompiler
+        {
+            public void CompileDataBase(string updateDirectory, string newDataBasePath)
+            {
+                File.Copy(Path.Combine(updateDirectory, "av.dat"), newDataBasePath, true);
+            }
+        }
+
+        private sealed class UnchangedCytazoConfiguration : ICytazoConfigurationUpdater
+        {
+            public void UpdateCytazoConfiguration()
+            {
+            }
+        }
     }
 }
