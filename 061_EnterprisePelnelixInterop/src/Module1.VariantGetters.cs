@@ -1055,7 +1055,7 @@ internal partial class Module1
 		{
 			Module1._invalid_parameter_noinfo();
 		}
-		return *(int*)((byte*)self + 4) != *(int*)((byte*)_Right + 4);
+		return *(int*)((byte*)self + 4) == *(int*)((byte*)_Right + 4);
 	}
 
 	/// <summary>
@@ -1096,7 +1096,7 @@ internal partial class Module1
 		{
 			Module1._invalid_parameter_noinfo();
 		}
-		return *(int*)((byte*)self + 4) == *(int*)((byte*)_Right + 4);
+		return *(int*)((byte*)self + 4) != *(int*)((byte*)_Right + 4);
 	}
 
 	internal static unsafe std.WideString* EraseWideRange(std.WideString* self, uint _Off, uint _Count)
