@@ -6,9 +6,10 @@ namespace Enterprise.Scheduling
 	public interface ITaskOperator
 	{
 		/// <summary>
-		/// Blocks until the task finishes. TaskPlanner depends on this to prevent overlapping runs.
+		/// Queues the task and returns without waiting for it to finish. A Run while the task is
+		/// pending or running does nothing, so TaskPlanner's runs never overlap.
 		/// </summary>
-		void Run(TaskStartReason taskStartReason); // Метод блокирует выполнение до окончания задачи.
+		void Run(TaskStartReason taskStartReason);
 		void Abort();
 		string TaskId { get; }
 		ExecutionState ExecutionState { get; }

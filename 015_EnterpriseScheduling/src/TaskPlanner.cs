@@ -7,8 +7,8 @@ using Enterprise.Scheduling.DelayCalculators;
 namespace Enterprise.Scheduling
 {
 	/// <summary>
-	/// Runs a task again and again. The next run is planned only after the previous Run returns, so
-	/// runs never overlap.
+	/// Runs a task again and again. The next run is planned once Run has queued the task; a run that
+	/// falls due while the task is still pending or running does nothing, so runs never overlap.
 	/// </summary>
 	internal sealed class TaskPlanner
 	{
