@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Globalization;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.ServiceProcess;
 using System.Threading;
 using BusinessRules.Antispam.Statistics;
@@ -139,10 +140,11 @@ namespace Security.Tests
         [Fact]
         public void UnreachableServerIsAddedOnlyWhenTheUserConfirms()
         {
-            // The service's COM class cannot be activated here (no DCOM), as on a server whose service
-            // does not answer.
+            // The service's COM class cannot be activated, as on a server whose service does not answer.
             var confirmations = new ConfirmationRecorder();
-            var tester = new ConnectionTester(_productContext.GetObject<IRemoteServiceProviderFactory>("remoteProviderFactory"), confirmations,
+            var remoteProviderFactory = new DcomRemoteProviderFactory(new UnreachableServer(), new EmptyComponentLogger<RemoteProviderEvent>(),
+                _productContext.GetObject<IResourceProvider>("resourceProvider"));
+            var tester = new ConnectionTester(remoteProviderFactory, confirmations,
                 new WaitingProgressTrackerFacility(), new ThreadPooledJobExecuter(),
                 _productContext.GetObject<IHandler<Exception, ErrorViewModel>>("errorFilter"), _productContext.GetObject<Enterprise.Common.Localizing.IResourceProvider>("resourceProvider"));
 
@@ -630,6 +632,18 @@ namespace Security.Tests
             public IProvider GetProvider(string serverName)
             {
                 return new ComProviderAdapter(new Service.CoProvider());
+            }
+        }
+
+        /// <summary>
+        /// COM's part while the service does not answer: activating its CoProvider fails as for an
+        /// unavailable RPC server. Mono has no COM activation of its own, and aborts on one.
+        /// </summary>
+        internal sealed class UnreachableServer : IProviderFactory
+        {
+            public IProvider GetProvider(string serverName)
+            {
+                throw new COMException("The RPC server is unavailable.", unchecked((int)0x800706BA));
             }
         }
 

@@ -430,15 +430,12 @@ namespace Security.Tests
 
         /// <summary>
         /// The scanner's own container as AntivirusScanner builds it, while the service cannot be
-        /// reached (no COM activation here): the scan fails, the item does not pass as clean.
+        /// reached (its COM activation fails): the scan fails, the item does not pass as clean.
         /// </summary>
         [Fact]
         public void ItemIsNotPassedAsCleanWhileTheServiceCannotBeReached()
         {
-            using (var container = new ParametrizedContextFactory().CreateApplicationContext(
-                ProductStartupEnvironment.CreateStartupEnvironmentApplicationContext(),
-                "Mailbox.Scanner.xml, ExchangeIntegration.Mailbox.Scanner",
-                new Dictionary<string, object>()))
+            using (var container = CreateMailboxContainer("comProviderFactory", new ConsoleSnapinTests.UnreachableServer()))
             {
                 Assert.ThrowsAny<Exception>(() => container.GetObject<IScannedItemProcessor>().Process(new ScannedItem("Invoice", "body")));
             }
